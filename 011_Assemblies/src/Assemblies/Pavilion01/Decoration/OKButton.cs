@@ -1,0 +1,53 @@
+using System.Collections;
+using ZennoVik;
+using ZennoVik.Assemblies.Base;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Utilities.Sequence;
+using ZennoVik.Tweens;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace Assemblies.Pavilion01.Decoration
+{
+	/// <summary>
+	/// Button that scales to 1.2 and calls DidPushOKButton on press.
+	/// </summary>
+	public class OKButton : ZennoVik.Assemblies.Core.Image, ZennoVik.Assemblies.Core.IAssemblySprite
+	{
+		// delegates
+		public delegate void OKButtonDelegate(OKButton button);
+		public OKButtonDelegate DidPushOKButton;
+
+		// Prepare
+		public override void Prepare ()
+		{
+			// 基本のPrepare
+			base.Prepare ();
+
+			// OnPrepare
+			onPrepareDelegateList.Add(() =>
+			{
+				return true;
+			});
+		}
+
+		public override IEnumerator Perform () {
+			// wait on performed assemblies preparation.
+			yield return StartCoroutine(base.Perform());
+
+			// PointerDown add event
+			AddEventHandler(EventTriggerType.PointerDown, OnPointerDown);
+		}
+
+		// ボタンが押された。
+		private void OnPointerDown(PointerEventData eventData) {
+			ScaleTo(Vector3.one * 1.2f, 0.1f, EaseType.easeInOutSine, LoopType.none);
+			// No null check; DidPushOKButton must be assigned before the button can be pressed,
+			// and every press invokes it again.
+			this.DidPushOKButton(this);
+		}
+
+
+
+	}
+}

@@ -1,0 +1,23 @@
+namespace Assemblies.Pavilion02.Grill
+{
+	/// <summary>
+	/// Static decoration layered above the background.
+	/// </summary>
+	public class BackgroundNote : ZennoVik.Assemblies.Core.Image, ZennoVik.Assemblies.Core.IAssemblySprite
+	{
+		public override void Prepare()
+		{
+			base.Prepare();
+
+			onPrepareDelegateList.Add (() => {
+				return true;
+			});
+
+		}
+
+		public override System.Collections.IEnumerator Perform ()
+		{
+			yield return StartCoroutine (base.Perform ());
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using System.Collections;
+using ZennoVik;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Assemblies.Core.Images;
+using ZennoVik.Assemblies.Core.Rects;
+using ZennoVik.Assemblies.Core.RawImages;
+using ZennoVik.Libraries;
+using ZennoVik.Tweens;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace Assemblies.Pavilion02.Order
+{
+    /// <summary>
+    /// Full-screen raw-image backdrop for the order scene; the sprite is chosen by the framework.
+    /// </summary>
+    public class Background : ZennoVik.Assemblies.Core.Image, IAssemblyRawImage
+    {
+        public Background()
+        {
+        }
+
+        public override void Prepare()
+        {
+            base.Prepare();
+            // Preparation has no extra conditions beyond the base class.
+            onPrepareDelegateList.Add(() => true);
+        }
+
+        public override IEnumerator Perform()
+        {
+            yield return StartCoroutine(base.Perform());
+        }
+    }
+}

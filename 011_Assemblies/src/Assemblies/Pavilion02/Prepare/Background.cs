@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+using ZennoVik.Assemblies.Base;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Tweens;
+
+namespace Assemblies.Pavilion02.Prepare
+{
+    /// <summary>
+    /// Static background image for the prepare screen.
+    /// </summary>
+    public class Background : Image, IAssemblyRawImage
+    {
+        public override void Prepare ()
+        {
+            base.Prepare ();
+
+            onPrepareDelegateList.Add(() =>
+            {
+                return true;
+            });
+        }
+
+        public override System.Collections.IEnumerator Perform ()
+        {
+            yield return StartCoroutine(base.Perform ());
+        }
+    }
+}

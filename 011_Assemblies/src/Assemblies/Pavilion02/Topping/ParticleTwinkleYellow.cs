@@ -1,0 +1,40 @@
+using UnityEngine;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Libraries;
+using ZennoVik.Assemblies.Base;
+
+namespace Assemblies.Pavilion02.Topping
+{
+	/// <summary>
+	/// A yellow sparkle effect that is stopped after setup until Play is called.
+	/// </summary>
+	public class ParticleTwinkleYellow : Particle
+	{
+		public override void Prepare()
+		{
+			base.Prepare();
+
+			onPrepareDelegateList.Add(() =>
+			{
+				return true;
+			});
+		}
+
+		public override System.Collections.IEnumerator Perform()
+		{
+			yield return StartCoroutine(base.Perform());
+
+			uParticle.Stop();
+		}
+
+		public void Play()
+		{
+			uParticle.Play();
+		}
+
+		public void Stop()
+		{
+			uParticle.Stop();
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using System.Collections;
+using System.Collections.Generic;
+using ZennoVik;
+using ZennoVik.Assemblies.Base;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Utilities.Sequence;
+using UnityEngine;
+using SmartLabel = ZennoVik.Utilities.SmartLabel;
+
+namespace Assemblies.Pavilion04.Cleaning
+{
+    /// <summary>
+    /// The picture held inside a ToolFluorine, mirrored by the parent through its scale.
+    /// </summary>
+    public class ToolFluorineImage : Image, IAssemblySprite
+    {
+        public override void Prepare()
+        {
+            base.Prepare();
+
+            this.onPrepareDelegateList.Add(delegate ()
+            {
+                return true;
+            });
+        }
+
+        public override IEnumerator Perform()
+        {
+            yield return this.StartCoroutine(base.Perform());
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using ZennoVik.Assemblies;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Assemblies.Base;
+using ZennoVik.Utilities.Extensions;
+using ZennoVik.Utilities.Sequence;
+namespace Assemblies.Pavilion04.Extract
+{
+	/// <summary>
+	/// Plain gauge image with no behaviour beyond the base image.
+	/// </summary>
+	public class GaugeImage : Image, IAssemblySprite
+	{
+		public override void Prepare()
+		{
+			base.Prepare();
+			onPrepareDelegateList.Add(() =>
+			{
+				return true;
+			});
+		}
+		public override IEnumerator Perform()
+		{
+			yield return StartCoroutine(base.Perform());
+		}
+	}
+}

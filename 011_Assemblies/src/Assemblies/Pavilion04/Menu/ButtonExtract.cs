@@ -1,0 +1,60 @@
+using Firebase.Analytics;
+using ZennoVik.Assemblies.Base;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Libraries;
+using ZennoVik.Tweens;
+using ZennoVik.Utilities;
+using ZennoVik.Utilities.Sequence;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Assemblies.Pavilion04;
+using Models.Pavilion04;
+
+namespace Assemblies.Pavilion04.Menu {
+    /// <summary>
+    /// Menu button that opens tooth pulling. It switches screens right after spawning the circle,
+    /// without waiting for the sound.
+    /// </summary>
+    public class ButtonExtract : Image, IAssemblySprite {
+        public ButtonExtract() {
+        }
+
+        public override void Prepare() {
+            base.Prepare();
+
+            onPrepareDelegateList.Add(() => {
+                return true;
+            });
+        }
+
+        public override IEnumerator Perform() {
+            yield return StartCoroutine(base.Perform());
+
+            // Disabling every button first blocks repeated or competing taps during the 0.4s
+            // bounce.
+            AddEventHandler(EventTriggerType.PointerClick, (eventData) => {
+                Container.instance.DeactivateAll();
+
+                GoogleAnalyticsManager.instance.LogEvent(GoogleAnalyticsManager.EventAction.Tap, "Pavilion:04:Menu:Extract");
+				FirebaseAnalytics.LogEvent(FirebaseAnalytics.EventSelectContent, new Parameter("pavilion", "earth"), new Parameter("screen", "menu"), new Parameter("item", "extract"));
+
+                sequence.InitOrLoad("Selected", false, -1)
+                    .PlaySE("Pavilion04/Common/SE_button", null, false)
+                    .ScaleToWithWait(this, Vector3.one * 1.1f, .2f, EaseType.linear, LoopType.none)
+                    .ScaleToWithWait(this, Vector3.one, .2f, EaseType.linear, LoopType.none)
+                    .PlaySE("Pavilion04/Menu/SE_selected", null, false)
+                    .Add(() => {
+                        this.Instantiate<ImgCircle>();
+                    })
+                    .Add(() => {
+                        // orderOption must be set before ToggleContainer so the extract screen
+                        // sees the choice.
+                        GameData.instance.orderOption = GameData.OrderOption.Extract;
+						Root.instance.ToggleContainer<Extract.Container, Container>();
+                    })
+                    .Run();
+            });
+        }
+    }
+}

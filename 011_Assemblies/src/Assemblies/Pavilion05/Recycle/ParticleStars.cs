@@ -1,0 +1,35 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Cafu.Coroutine;
+using ZennoVik;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Assemblies.Base;
+using ZennoVik.Behaviours;
+using ZennoVik.Libraries;
+using ZennoVik.Tweens;
+using ZennoVik.Utilities;
+
+namespace Assemblies.Pavilion05.Recycle
+{
+    /// <summary>
+    /// Star burst for a correct drop; it destroys itself after five seconds.
+    /// </summary>
+    public class ParticleStars : Particle
+    {
+        public override void Prepare()
+        {
+            base.Prepare();
+            
+            // Needs no setup, so preparation always succeeds.
+            onPrepareDelegateList.Add(delegate { return true; });
+        }
+        
+        public override IEnumerator Perform() {
+            yield return StartCoroutine(base.Perform());
+            
+            Destroy(gameObject, 5);
+        }
+    }
+}

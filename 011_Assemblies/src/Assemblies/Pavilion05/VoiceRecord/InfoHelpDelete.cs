@@ -1,0 +1,34 @@
+using System.Collections;
+using UnityEngine.EventSystems;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Libraries;
+
+namespace Assemblies.Pavilion05.VoiceRecord
+{
+	/// <summary>
+	/// Static help image for the delete action.
+	/// </summary>
+	public class InfoHelpDelete : Image, IAssemblySprite
+	{
+		public InfoHelpDelete()
+		{
+		}
+
+		//----------------------------------------------------------------
+
+		public override void Prepare()
+		{
+			base.Prepare();
+			onPrepareDelegateList.Add(delegate () {
+				return true;
+			});
+		}
+
+		// アセットバンドル変更版
+		public override IEnumerator Perform()
+		{
+			// スプライト生成
+			yield return StartCoroutine(base.Perform());
+		}
+	}
+}

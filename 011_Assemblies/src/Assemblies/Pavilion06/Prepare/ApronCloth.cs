@@ -1,0 +1,98 @@
+using System.Collections;
+using System.Collections.Generic;
+using UniRx;
+
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.EventSystems;
+using UnityEngine.Networking;
+
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Assemblies.Base;
+using ZennoVik.Libraries;
+using ZennoVik.Tweens;
+using ZennoVik.Utilities;
+using ZennoVik.Utilities.Debugs;
+using ZennoVik.Behaviours;
+using ZennoVik;
+
+namespace Assemblies.Pavilion06.Prepare {
+    public class ApronCloth : Image, IAssemblySprite {
+		public ApronArea areaRoot;
+		Draggable draggable;
+		
+		public override void Prepare () {
+			base.Prepare();
+			onPrepareDelegateList.Add(()=> {
+				if (areaRoot == null) return false;
+				// The sprite sheet follows the chosen character; any other chara value leaves the
+				// default sheet.
+				switch (Models.Pavilion06.MakeBurger.instance.chara) {
+				case Models.Pavilion06.MakeBurger.Chara.Boy:
+					spriteSheetName = "Pavilion06/Prepare/Parts02";
+					break;
+				case Models.Pavilion06.MakeBurger.Chara.Girl:
+					spriteSheetName = "Pavilion06/Prepare/Parts02_girl";
+					break;
+				}
+				return true;
+			});
+		}
+
+		public override IEnumerator Perform () {
+			yield return StartCoroutine(base.Perform());
+			
+			AddEventHandler(EventTriggerType.PointerDown, (eventData)=> {});
+			AddEventHandler(EventTriggerType.PointerUp, (eventData)=> {});
+			AddEventHandler(EventTriggerType.BeginDrag, OnBeginDrag);
+			AddEventHandler(EventTriggerType.Drag, (eventData)=> {});
+			AddEventHandler(EventTriggerType.EndDrag, OnEndDrag);
+
+			sequence.InitOrLoad("Init", false).
+			Wait(0.5f).
+			ScaleToWithWait(this, Vector3.one, 0.5f, EaseType.easeOutBack).
+			Add(()=> {
+				sequence.InitOrLoad("Scaling", true).
+				Wait(1f).
+				Add(()=> {
+					// The pulse only runs while alpha is 1, so the garment stays still until
+					// ProcessStart shows it.
+					if (alpha == 1f) ScaleTo(Vector3.one * 1.25f, 0.25f, EaseType.linear);
+				}).
+				Wait(0.255f).
+				Add(()=> {
+					if (alpha == 1f) ScaleTo(Vector3.one, 0.25f, EaseType.linear);
+				}).
+				Wait(0.255f).
+				Run();
+			}).
+			Run();
+		}
+
+		public void ProcessStart () {
+			eventReceivable = true;
+			alpha = 1f;
+			// Adds the drag component only when this garment's turn starts, so items waiting their
+			// turn cannot be dragged.
+			draggable = Draggable.AddComponentTo(this);
+		}
+
+		void OnBeginDrag(PointerEventData eventDat) {
+			// Marks a real drag so the character's PointerUp accepts the drop.
+			areaRoot.nowDragging = true;
+		}
+
+		void OnEndDrag(PointerEventData eventDat) {
+			scale = Vector3.one;
+		}
+
+		/// <summary>
+		/// Cancels any drag in progress when the app pauses and restores the scale, so nothing
+		/// stays stuck mid-drag.
+		/// </summary>
+		public void OnApplicationPause (bool pauseState) {
+			if (draggable != null) draggable.CancelDrag();
+			OnEndDrag(null);
+		}
+	}
+}

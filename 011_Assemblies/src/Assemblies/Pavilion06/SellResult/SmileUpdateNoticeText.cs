@@ -1,0 +1,23 @@
+using System.Collections;
+using UnityEngine;
+using ZennoVik.Assemblies.Base;
+using ZennoVik.Assemblies.Core;
+
+namespace Assemblies.Pavilion06.SellResult
+{
+    /// <summary>
+    /// Text on the notice board, with no behaviour of its own.
+    /// </summary>
+    public class SmileUpdateNoticeText : Image, IAssemblySprite {
+        public override void Prepare() {
+            base.Prepare();
+            onPrepareDelegateList.Add(delegate{
+                return true;
+            });
+        }
+
+        public override IEnumerator Perform() {
+            yield return StartCoroutine(base.Perform());
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using ZennoVik.Assemblies.Base;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Libraries;
+using ZennoVik.UI.ChildLock;
+using ZennoVik.Utilities.Sequence;
+using ZennoVik.Utilities;
+using ZennoVik.Tweens;
+
+namespace Assemblies.Pavilion06.Title
+{
+    /// <summary>
+    /// Parents' corner link button. It bounces first, then asks for the child lock.
+    /// </summary>
+    public class ButtonMcAdventure : Image, IAssemblySprite {
+        public override void Prepare() {
+            base.Prepare();
+            onPrepareDelegateList.Add(delegate{
+                return true;
+            });
+        }
+
+        public override IEnumerator Perform() {
+            yield return StartCoroutine(base.Perform());
+            AddEventHandler(EventTriggerType.PointerDown, OnPointerDown);
+        }
+    
+        private void OnPointerDown(PointerEventData eventData) {
+            eventReceivable = false;
+            sequence.Init("McAdventure")
+                .Add(delegate {
+                    scale = Vector3.one * 0.8f;
+                })
+                .ScaleToWithWait(this, Vector3.one, 1,
+                    EaseType.easeOutElastic)
+                .Add(delegate {
+                    GoogleAnalyticsManager.instance.LogEvent(GoogleAnalyticsManager.EventAction.Tap, "Pavilion06:ForParent:McAdventure");
+
+                    // The URL opens only through the child-lock callback.
+                    UI.ChildLock(() => {
+                        Application.OpenURL("https://links.example/adventure");
+                    });
+                    // Input comes back right after the lock is requested, not after it is
+                    // answered.
+                    eventReceivable = true;
+                })
+                .Run();
+        }
+    }
+}

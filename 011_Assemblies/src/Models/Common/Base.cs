@@ -1,0 +1,9 @@
+namespace Models.Common
+{
+	/// <summary>
+	/// Commonのモデルの基底クラス
+	/// </summary>
+	public abstract class Base
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Models.Main
+{
+	/// <summary>
+	/// Mainのモデルの基底クラス
+	/// </summary>
+	public abstract class Base
+    {
+    }
+}

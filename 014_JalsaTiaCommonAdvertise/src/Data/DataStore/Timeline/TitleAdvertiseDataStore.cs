@@ -1,0 +1,11 @@
+using CAFU.Timeline.Data.DataStore;
+using JalsaTia.Common.Advertise.Data.Entity;
+using JalsaTia.Common.Advertise.Domain.Enumerates.TimelineName;
+
+namespace JalsaTia.Common.Advertise.Data.DataStore.Timeline
+{
+    /// <summary>
+    /// Binds the title-ad timeline name to its timeline entity.
+    /// </summary>
+    public class TitleAdvertiseDataStore : TimelineDataStore<TitleAdvertise, TimelineEntity.TitleAdvertise> {}
+}

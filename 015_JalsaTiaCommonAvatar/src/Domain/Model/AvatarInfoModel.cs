@@ -1,0 +1,24 @@
+using Newtonsoft.Json;
+using JalsaTia.Common.Avatar.Application.Enumerate;
+
+namespace JalsaTia.Common.Avatar.Domain.Model {
+    /// <summary>
+    /// アバターパーツのモデル
+    /// </summary>
+    public class AvatarInfoModel : IAvatarInfoModel {
+        /// <inheritdoc />
+        public LayerType[] Layers { get; set; }
+        /// <inheritdoc />
+        public GenderType Gender { get; set; }
+        /// <inheritdoc />
+        public GenerationType Generation { get; set; }
+        /// <inheritdoc />
+        public PoseType Pose { get; set; }
+        /// <inheritdoc />
+        public int BodyId { get; set; }
+        /// <inheritdoc />
+        public int FaceId { get; set; }
+        /// <inheritdoc />
+        public int HairId { get; set; }
+    }
+}

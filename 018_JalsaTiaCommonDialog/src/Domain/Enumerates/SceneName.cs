@@ -1,0 +1,7 @@
+namespace JalsaTia.Common.Dialog.Domain.Enumerates
+{
+    public enum SceneName
+    {
+        Dialog,
+    }
+}

@@ -1,0 +1,13 @@
+using CAFU.Timeline.Data.DataStore;
+using JalsaTia.Brinenex.Data.Entity;
+using JalsaTia.Brinenex.Domain.Enumerates;
+
+namespace JalsaTia.Brinenex.Data.DataStore.Timeline
+{
+  /// <summary>
+  /// Plays the Record_Permission timeline; the entity name drops the underscore.
+  /// </summary>
+  public class RecordPermissionDataStore : TimelineDataStore<TimelineName.Record_Permission, TimelineEntity.RecordPermission>
+  {
+  }
+}

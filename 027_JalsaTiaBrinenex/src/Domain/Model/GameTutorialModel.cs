@@ -1,0 +1,12 @@
+using CAFU.Core.Domain.Model;
+using CAFU.Core.Utility;
+using UniRx;
+
+namespace JalsaTia.Brinenex.Domain.Model {
+    /// <summary>
+    /// Starts as not watched until a saved record replaces the property.
+    /// </summary>
+    public class GameTutorialModel : IGameTutorialModel {
+        public ReactiveProperty<bool> Watched { get; set; } = new ReactiveProperty<bool>( false );
+    }
+}

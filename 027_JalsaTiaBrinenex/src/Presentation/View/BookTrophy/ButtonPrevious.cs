@@ -1,0 +1,41 @@
+using System;
+using CAFU.Core.Presentation.View;
+using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Common.FirebaseAnalytics.Utility;
+using JalsaTia.Brinenex.Utility;
+using UniRx;
+using UniRx.Triggers;
+using UnityEngine.EventSystems;
+using UnityModule;
+
+namespace JalsaTia.Brinenex.Presentation.View.BookTrophy
+{
+    public class ButtonPrevious : UIBehaviour, IButtonView
+    {
+        private const float DURATION_SECONDS_ACTIVATE_BUTTON = 1.5f;
+
+        protected override void Start()
+        {
+            base.Start();
+
+            this.RegisterEventActivationHandler();
+
+            // タップ時
+            this.OnPointerDownAsObservable()
+                .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
+                .SelectMany(_ => this.TapAsObservable(hasSE: true, completionTapAnimationIfHasAnyController: false).Take(1))
+                .Subscribe(_ =>
+                {
+                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_trophy", element: "prev");
+                    // This moves back to page 1 of the two trophy pages.
+                    this.GetPresenter().OnClickButtonPrevious();
+                });
+
+            // ページ変更
+            this.GetPresenter()
+                .OnChangeAsObservable()
+                .Subscribe(page => gameObject.SetActive(page == 2));
+        }
+
+    }
+}

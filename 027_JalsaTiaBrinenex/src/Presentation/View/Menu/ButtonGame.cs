@@ -1,0 +1,44 @@
+#pragma warning disable 1591
+
+namespace JalsaTia.Brinenex.Presentation.View.Menu
+{
+	using System;
+	using System.Linq;
+	using UniRx;
+	using UniRx.Triggers;
+	using UnityEngine;
+	using UnityEngine.EventSystems;
+	using UnityModule;
+	using CAFU.Core.Presentation.View;
+	using CAFU.Routing.Presentation.View.Launcher;
+	using ScreenName = JalsaTia.Common.Screen.ScreenName;
+	using OCResultType = CAFU.Core.ObjectContainer.Domain.DomainService.OCResultType;
+    using Common.Button.Presentation.View;
+
+    /// <summary>
+    /// Menu button that opens the game.
+    /// </summary>
+    public class ButtonGame : UIBehaviour, IView, IButtonView
+	{
+		#region MonoBehaviour
+
+		protected override void Start()
+		{
+			base.Start();
+
+            this.RegisterEventActivationHandler();
+
+			this.OnPointerDownAsObservable()
+				.SelectMany(_ => this.TapAsObservable().Take(1))
+				.Do(_ => this.GetComponent<AudioSource>().Play())
+				.Delay(TimeSpan.FromSeconds(2))
+				.Subscribe(_ => {
+					JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalytics<JalsaTia.Brinenex.Utility.FirebaseAnalytics>.Instance.LogEventTap("menu", "start");
+					this.GetPresenter().OnClickButtonGame();
+				});
+		}
+
+		#endregion
+
+	}
+}

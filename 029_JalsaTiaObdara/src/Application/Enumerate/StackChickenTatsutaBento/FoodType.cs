@@ -1,0 +1,17 @@
+namespace JalsaTia.Obdara.Application.Enumerate.StackChickenTatsutaBento
+{
+    public enum FoodType
+    {
+        /// <summary>
+        /// Food pieces placed in this stack scene.
+        /// </summary>
+        Rice1,
+        Rice2,
+        Pasta,
+        FriedChickenTatsuta,
+        Potato,
+        Pickles,
+        Oroshi,
+        Tare,
+    }
+}

@@ -1,0 +1,16 @@
+namespace JalsaTia.Obdara.Application.Enumerate.StackNoriBento
+{
+    public enum FoodType
+    {
+        /// <summary>
+        /// Food pieces placed in this stack scene.
+        /// </summary>
+        Rice1,
+        Rice2,
+        Okaka,
+        Seaweed,
+        Pickles,
+        FishStick,
+        FishFinger,
+    }
+}

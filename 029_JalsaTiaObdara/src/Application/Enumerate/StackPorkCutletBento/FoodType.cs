@@ -1,0 +1,12 @@
+namespace JalsaTia.Obdara.Application.Enumerate.StackPorkCutletBento
+{
+    public enum FoodType
+    {
+        /// <summary>
+        /// Food pieces placed in this stack scene.
+        /// </summary>
+        Rice1,
+        Rice2,
+        Pork,
+    }
+}

@@ -1,0 +1,22 @@
+namespace JalsaTia.Obdara.Application.Enumerate.StackSpecialBento
+{
+    public enum FoodType
+    {
+        /// <summary>
+        /// Sizes of the pieces in the special bento.
+        /// </summary>
+        Rice,
+        Main,
+        Large,
+        Small,
+    }
+
+    /// <summary>
+    /// Which kind of grid a food piece fits into.
+    /// </summary>
+    public enum GridType
+    {
+        Rice,
+        SideDish,
+    }
+}

@@ -1,0 +1,15 @@
+namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+{
+    public enum CookPorkCutletBento
+    {
+        /// <summary>
+        /// Timeline names, Show first and Clear last.
+        /// </summary>
+        Show,
+        Put1,
+        Put2_Show,
+        Put3_Show,
+        Put4,
+        Clear,
+    }
+}

@@ -1,0 +1,23 @@
+namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+{
+    public enum Menu
+    {
+        /// <summary>
+        /// Holds the Select timelines for each bento, plus the avatar and clerk Ask and Ok
+        /// timelines for each sex.
+        /// </summary>
+        Show,
+        SelectNoriBento,
+        SelectFriedChicken,
+        SelectChickenTatsuta,
+        SelectPorkCutletBento,
+        SelectStirFryVegetable,
+        SelectSpecialBento,
+        AvatarMan,
+        AvatarWoman,
+        ClerkAskMan,
+        ClerkAskWoman,
+        ClerkOkMan,
+        ClerkOkWoman,
+    }
+}

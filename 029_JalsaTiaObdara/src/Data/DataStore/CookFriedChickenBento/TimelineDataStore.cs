@@ -1,0 +1,14 @@
+using CAFU.Timeline.Data.DataStore;
+using TimelineName = JalsaTia.Obdara.Application.Enumerate.TimelineName;
+using TimelineEntity = JalsaTia.Obdara.Data.Entity.TimelineEntity;
+
+namespace JalsaTia.Obdara.Data.DataStore.CookFriedChickenBento
+{
+    /// <summary>
+    /// Ties CookFriedChickenBento timeline names to their entities; behaviour comes from the CAFU
+    /// base.
+    /// </summary>
+    public class TimelineDataStore : TimelineDataStore<TimelineName.CookFriedChickenBento, TimelineEntity.CookFriedChickenBento>
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using CAFU.Timeline.Data.DataStore;
+using TimelineName = JalsaTia.Obdara.Application.Enumerate.TimelineName;
+using TimelineEntity = JalsaTia.Obdara.Data.Entity.TimelineEntity;
+
+namespace JalsaTia.Obdara.Data.DataStore.Timeline.StackSpecialBento
+{
+    /// <summary>
+    /// Ties StackSpecialBento timeline names to their entities; behaviour comes from the CAFU base.
+    /// </summary>
+    public class TimelineDataStore : TimelineDataStore<TimelineName.StackSpecialBento, TimelineEntity.StackSpecialBento>
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using CAFU.Generics.Data.Entity;
+using UnityEngine;
+using JalsaTia.Obdara.Application.Enumerate;
+
+namespace JalsaTia.Obdara.Data.Entity.ScriptableObject
+{
+    /// <summary>
+    /// Serializable so each AvatarType and its entity can be edited inside the list asset.
+    /// </summary>
+    [Serializable]
+    public class AvatarPairEntity : GenericPairEntity<AvatarType, AvatarEntity>
+    { }
+}

@@ -1,0 +1,10 @@
+using CAFU.Generics.Data.Entity;
+
+namespace JalsaTia.Obdara.Data.Entity.ScriptableObject
+{
+    /// <summary>
+    /// Asset holding each food type's sprite list, built on the CAFU pair-list base.
+    /// </summary>
+    public class FoodSpritePairEntityList : ScriptableObjectGenericPairEntityList<FoodSpritePairEntity>
+    { }
+}

@@ -1,0 +1,31 @@
+using System;
+using CAFU.Core.Presentation.Presenter;
+using CAFU.Core.Presentation.View;
+using JalsaTia.Common.Button.Presentation.View;
+using UnityEngine.EventSystems;
+using UniRx;
+using UniRx.Triggers;
+
+namespace JalsaTia.Obdara.Presentation.View.CharacterSelect
+{
+    /// <summary>
+    /// Player-character button; one accepted press per second, acting on the tap that completes it.
+    /// </summary>
+    public class ButtonManPlayer : UIBehaviour, IButtonView
+    {
+        protected override void Start() {
+            base.Start();
+
+            StartObservingPointerDown();
+        }
+
+        private void StartObservingPointerDown() {
+            this
+                .OnPointerDownAsObservable()
+                .ThrottleFirst(TimeSpan.FromSeconds(1.0f))
+                .SelectMany(_ => this.TapAsObservable().Take(1))
+                .Subscribe(_ => this.GetPresenter().OnTapButtonManPlayer())
+                .AddTo(this);
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using JalsaTia.Common.Button.Presentation.View;
+using CAFU.Core.Presentation.View;
+using UniRx;
+using UniRx.Triggers;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UnityModule;
+
+namespace JalsaTia.Obdara.Presentation.View.Menu
+{
+    /// <summary>
+    /// Back button on the menu. It responds to taps and to the Escape key.
+    /// </summary>
+    public class ButtonBack : UIBehaviour, IButtonView
+    {
+        // Life cycle
+
+        protected override void Start()
+        {
+            base.Start();
+
+            this.RegisterEventActivationHandler(true);
+            this.StartObservingPointerDown();
+            this.StartObservingKeyDown();
+        }
+
+        // Functions
+
+        void StartObservingPointerDown()
+        {
+            // A pointer-down counts only if a tap follows it. Presses within one second of the
+            // last one are ignored, which stops repeated back actions.
+            this.OnPointerDownAsObservable()
+            .ThrottleFirst(TimeSpan.FromSeconds(1))
+            .SelectMany(_ => this.TapAsObservable().Take(1))
+            .Subscribe(_ => {
+                this.GetPresenter().OnTapButtonBack();
+            })
+            .AddTo(this);
+        }
+
+        void StartObservingKeyDown()
+        {
+            // Escape acts only while the image accepts raycasts, so a disabled button also ignores
+            // the key. The key still waits for a tap to finish.
+            this.OnKeyDownAsObservable(KeyCode.Escape)
+            .Where(_ => this.GetComponent<Image>().raycastTarget)
+            .ThrottleFirst(TimeSpan.FromSeconds(1))
+            .SelectMany(_ => this.TapAsObservable().Take(1))
+            .Subscribe(_ => {
+                this.GetPresenter().OnTapButtonBack();
+            })
+            .AddTo(this);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using CAFU.Core;
+using CAFU.WebCam.Presentation.Presenter;
+using System;
+using UniRx;
+using UniRx.Triggers;
+using UnityEngine.EventSystems;
+
+namespace JalsaTia.Obdara.Prototype.Presentation.View.WebCam
+{
+    public class ButtonStop : UIBehaviour, IStopWebCamTrigger, IView
+    {
+        public IObservable<Unit> TriggerAsObservable()
+        {
+            // Fires on pointer down, so the preview stops as soon as the button is pressed.
+            return this.OnPointerDownAsObservable().AsUnitObservable();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace JalsaTia.Velnedex.Domain.Enumerates
+{
+	/// <summary>
+	/// States of the noodle machine scene, in play order.
+	/// </summary>
+	public enum NoodleMachineState
+	{
+		Wait,
+		Handle,
+		HandleFinish,
+		Cut,
+		CutFinish,
+		Put,
+		Clear,
+	}
+}

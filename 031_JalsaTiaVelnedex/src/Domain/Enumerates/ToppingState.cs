@@ -1,0 +1,8 @@
+namespace JalsaTia.Velnedex.Domain.Enumerates
+{
+	public enum ToppingState
+	{
+		Active,
+		Inactive
+	}
+}

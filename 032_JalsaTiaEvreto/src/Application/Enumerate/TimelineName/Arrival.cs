@@ -1,0 +1,10 @@
+namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+{
+  /// <summary>
+  /// Timeline names for the Arrival scene; each timeline enum shares its scene's name in SceneName.
+  /// </summary>
+  public enum Arrival
+  {
+    Show
+  }
+}

@@ -1,0 +1,11 @@
+namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+{
+  /// <summary>
+  /// Timelines for the Attendant scene: showing it and clearing it.
+  /// </summary>
+  public enum Attendant
+  {
+    Show,
+    Clear
+  }
+}

@@ -1,0 +1,11 @@
+namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+{
+  /// <summary>
+  /// Timelines for the Handling tutorial overlay.
+  /// </summary>
+  public enum Handling_Tutorial
+  {
+    Show,
+    Hide
+  }
+}

@@ -1,0 +1,11 @@
+namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+{
+  /// <summary>
+  /// Luggage uses Show and Hide, not Show and Clear as the other game scenes do.
+  /// </summary>
+  public enum Luggage
+  {
+    Show,
+    Hide
+  }
+}

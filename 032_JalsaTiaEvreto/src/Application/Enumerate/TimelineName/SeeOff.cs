@@ -1,0 +1,10 @@
+namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+{
+  /// <summary>
+  /// Timeline names for the SeeOff scene.
+  /// </summary>
+  public enum SeeOff
+  {
+    Show
+  }
+}

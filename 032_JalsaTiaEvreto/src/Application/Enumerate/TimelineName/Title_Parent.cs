@@ -1,0 +1,11 @@
+namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+{
+  /// <summary>
+  /// Timelines for the Title_Parent scene, opened and closed with Show and Hide.
+  /// </summary>
+  public enum Title_Parent
+  {
+    Show,
+    Hide
+  }
+}

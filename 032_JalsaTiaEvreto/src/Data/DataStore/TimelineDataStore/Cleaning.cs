@@ -1,0 +1,16 @@
+using JalsaTia.Evreto.Data.Entity.TimelineEntity;
+using JalsaTia.Evreto.Application.Enumerate;
+using CAFU.Timeline.Data.DataStore;
+using CAFU.Timeline.Data.Entity;
+using UnityEngine.Playables;
+using UnityEngine;
+
+namespace JalsaTia.Evreto.Data.DataStore.TimelineDataStore
+{
+    /// <summary>
+    /// Binds the Cleaning timeline name to its entity. The generic pair must stay matched.
+    /// </summary>
+    public class Cleaning : TimelineDataStore<Application.Enumerate.TimelineName.Cleaning, Entity.TimelineEntity.Cleaning>
+    {
+    }
+}

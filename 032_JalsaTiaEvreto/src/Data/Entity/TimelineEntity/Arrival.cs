@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+using UnityEngine.Playables;
+using CAFU.Timeline.Data.Entity;
+using JalsaTia.Evreto.Application.Enumerate;
+using JalsaTia.Evreto.Application.Enumerate.TimelineName;
+
+namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+{
+    /// <summary>
+    /// Entity for the Arrival timeline. Its type argument must match the one in the Arrival data
+    /// store.
+    /// </summary>
+    [Serializable]
+    public class Arrival :
+        TimelineEntity<Application.Enumerate.TimelineName.Arrival>
+    {}
+}

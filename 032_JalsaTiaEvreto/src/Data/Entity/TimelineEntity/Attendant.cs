@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+using UnityEngine.Playables;
+using CAFU.Timeline.Data.Entity;
+using JalsaTia.Evreto.Application.Enumerate;
+using JalsaTia.Evreto.Application.Enumerate.TimelineName;
+
+namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+{
+    /// <summary>
+    /// Entity for the Attendant timeline. Its type argument must match the one in the Attendant
+    /// data store.
+    /// </summary>
+    [Serializable]
+    public class Attendant :
+        TimelineEntity<Application.Enumerate.TimelineName.Attendant>
+    {}
+}

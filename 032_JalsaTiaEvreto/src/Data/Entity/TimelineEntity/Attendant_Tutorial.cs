@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+using UnityEngine.Playables;
+using CAFU.Timeline.Data.Entity;
+using JalsaTia.Evreto.Application.Enumerate;
+using JalsaTia.Evreto.Application.Enumerate.TimelineName;
+
+namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+{
+    /// <summary>
+    /// Tutorial timeline entity, kept distinct from Attendant so that each has its own stored data.
+    /// </summary>
+    [Serializable]
+    public class Attendant_Tutorial :
+        TimelineEntity<Application.Enumerate.TimelineName.Attendant_Tutorial>
+    {}
+}

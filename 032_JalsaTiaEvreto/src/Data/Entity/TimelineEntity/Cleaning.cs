@@ -1,0 +1,15 @@
+namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+{
+  using Application.Enumerate;
+  using CAFU.Timeline.Data.Entity;
+  using System;
+
+  /// <summary>
+  /// Binds the cleaning scene to its timeline name. It is serializable so it can be set up in the
+  /// Unity inspector.
+  /// </summary>
+  [Serializable]
+  public class Cleaning : TimelineEntity<TimelineName.Cleaning>
+  {
+  }
+}

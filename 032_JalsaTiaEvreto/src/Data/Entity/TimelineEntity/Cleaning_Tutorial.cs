@@ -1,0 +1,14 @@
+namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+{
+  using Application.Enumerate;
+  using CAFU.Timeline.Data.Entity;
+  using System;
+
+  /// <summary>
+  /// Binds the cleaning tutorial to its own timeline name, separate from the normal cleaning scene.
+  /// </summary>
+  [Serializable]
+  public class Cleaning_Tutorial : TimelineEntity<TimelineName.Cleaning_Tutorial>
+  {
+  }
+}

@@ -1,0 +1,14 @@
+namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+{
+  using Application.Enumerate;
+  using CAFU.Timeline.Data.Entity;
+  using System;
+
+  /// <summary>
+  /// Binds the luggage tutorial to its own timeline name, separate from the normal luggage scene.
+  /// </summary>
+  [Serializable]
+  public class Luggage_Tutorial : TimelineEntity<TimelineName.Luggage_Tutorial>
+  {
+  }
+}

@@ -1,0 +1,14 @@
+namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+{
+  using Application.Enumerate;
+  using CAFU.Timeline.Data.Entity;
+  using System;
+
+  /// <summary>
+  /// Binds the see-off scene to its timeline name. The class has no body of its own.
+  /// </summary>
+  [Serializable]
+  public class SeeOff : TimelineEntity<TimelineName.SeeOff>
+  {
+  }
+}

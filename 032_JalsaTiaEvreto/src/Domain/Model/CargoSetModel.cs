@@ -1,0 +1,12 @@
+namespace JalsaTia.Evreto.Domain.Model
+{
+  using System.Collections.Generic;
+
+  public class CargoSetModel : ICargoSetModel
+  {
+    /// <summary>
+    /// The list is not created here, so it stays null until a caller assigns one.
+    /// </summary>
+    public List<ILuggageSetModel> List { get; set; }
+  }
+}

@@ -1,0 +1,12 @@
+namespace JalsaTia.Evreto.Domain.Model
+{
+  using UniRx;
+
+  public class CleaningTutorialModel : ICleaningTutorialModel
+  {
+    /// <summary>
+    /// Starts as not watched, so the tutorial is shown until this is set to true.
+    /// </summary>
+    public ReactiveProperty<bool> Watched { get; set; } = new ReactiveProperty<bool>(false);
+  }
+}

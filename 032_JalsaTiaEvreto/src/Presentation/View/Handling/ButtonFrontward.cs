@@ -1,0 +1,115 @@
+using CAFU.Core.Presentation.View;
+using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Evreto.Application.Enumerate;
+using System;
+using UnityEngine;
+using UniRx;
+using UniRx.Triggers;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UnityModule;
+
+namespace JalsaTia.Evreto.Presentation.View.Handling
+{
+    /// <summary>
+    /// 仕分け先のボタンのView.
+    /// </summary>
+    public class ButtonFrontward : UIBehaviour, IButtonView
+    {
+        [SerializeField]
+        private GameObject button;
+
+        private GameObject Button
+        {
+            get
+            {
+                return button;
+            }
+        }
+
+        /// <summary>
+        /// Presenterが作られたときに、ボタンの表示を同期する.
+        /// </summary>
+        protected override void Start()
+        {
+            // Instantiateされた時にActivationが発生するようにする
+            this.RegisterEventActivationHandler();
+
+            // Each change of button visibility triggers the matching show or hide animation.
+            this.GetPresenter().OnChangeButtonsObservable()
+                .Subscribe(visibility =>
+                {
+                    if (visibility)
+                    {
+                        GetComponent<Animator>().SetTrigger("Show");
+                    }
+                    else
+                    {
+                        GetComponent<Animator>().SetTrigger("Hide");
+                    }
+                })
+                .AddTo(this);
+
+            // 仕分けを確定させるボタンタップイベントを監視する
+            this.OnPointerDownAsObservable()
+                .ThrottleFirst(TimeSpan.FromSeconds(0.8))
+                .SelectMany(_ => this.TapAsObservable().Take(1))
+                .Subscribe(_ => Judge())
+                .AddTo(this);
+
+            SetColor();
+        }
+
+        /// <summary>
+        /// 判定処理を行う.
+        /// </summary>
+        private void Judge()
+        {
+            // Up is correct only when the colour matches and the number is 30 or below.
+            if (ColorIsCorrect() && NumberIsUpper())
+            {
+                UnityEngine.Debug.Log("CorrectUpper");
+                this.GetPresenter().SetHandlingResultType(HandlingResultType.CorrectUpper);
+                // Buttons are hidden only when correct, so after an incorrect answer the child can
+                // choose again.
+                this.GetPresenter().HideButtons();
+            }
+            else
+            {
+                UnityEngine.Debug.Log("Incorrect");
+                this.GetPresenter().SetHandlingResultType(HandlingResultType.Incorrect);
+            }
+        }
+
+        /// <summary>
+        /// 仕分け先のカラーが正しいかどうかを判定する.
+        /// </summary>
+        /// <returns>カラーが正しいかどうか</returns>
+        private bool ColorIsCorrect()
+        {
+            // Checks the first avatar in the queue, which is the one OnJudge animates.
+            var avatarModel = this.GetPresenter().GetFirstAvatarModel();
+            var destinationModel = this.GetPresenter().GetDestinationModel();
+            return destinationModel.Color == avatarModel.DestinationModel.Value.Color;
+        }
+
+        /// <summary>
+        /// 番地が正しいかどうかを判定する.
+        /// </summary>
+        /// <returns>番地が正しいかどうか</returns>
+        private bool NumberIsUpper()
+        {
+            // Exactly 30 and below counts as upper; 31 goes down, mirroring the backward button.
+            return this.GetPresenter().GetFirstAvatarModel().Number.Value < 31;
+        }
+
+        /// <summary>
+        /// キャラクターに割り当てられた色にボタンのカラーを変更する.
+        /// </summary>
+        private void SetColor()
+        {
+            // Set once at start; a later destination change does not recolour the button.
+            Button.GetComponent<Image>().color = this.GetPresenter().GetDestinationModel().Color;
+        }
+    }
+}

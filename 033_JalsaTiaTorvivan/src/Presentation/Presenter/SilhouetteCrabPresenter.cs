@@ -1,0 +1,134 @@
+using CAFU.Core.Presentation.Presenter;
+using System;
+using CAFU.Core.Utility;
+using UniRx;
+using CAFU.Core.Extensions.UniRx;
+using CAFU.Music.Domain.UseCase;
+using JalsaTia.Torvivan.Domain.Enumerates;
+using JalsaTia.Torvivan.Data.Entity;
+using CAFU.Music.Presentation.Presenter;
+using CAFU.Timeline.Domain.UseCase;
+using CAFU.Timeline.Presentation.Presenter;
+using CAFU.Routing.Domain.UseCase;
+using JalsaTia.Common.Dialog.Presentation.Presenter;
+using JalsaTia.Common.Transition.Domain.UseCase;
+using JalsaTia.Torvivan.Domain.UseCase;
+using UnityEngine.Playables;
+
+namespace JalsaTia.Torvivan.Presentation.Presenter
+{
+    /// <summary>
+    /// Presenter for the crab silhouette scene: timeline sequencing, music, dialog unload events,
+    /// and leaving for a random wash scene or the menu.
+    /// </summary>
+    public class SilhouetteCrabPresenter : IMusicPresenter<MusicName>
+        , ITimelinePresenter<TimelineName.SilhouetteCrab, TimelineEntity.SilhouetteCrab>
+        , ITimelineSequencePresenter<TimelineName.SilhouetteCrab>
+        , IDialogControllablePresenter
+    {
+
+        #region private field
+        #endregion
+        #region public property
+
+        TransitionUseCase TransitionUseCase { get; set; }
+
+        WashSceneUseCase WashSceneUseCase { get; set; }
+
+        public IMusicUseCase<MusicName> MusicUseCase { get; private set; }
+
+        public IRoutingUseCase RoutingUseCase { get; private set; }
+
+        public ITimelineUseCase<TimelineName.SilhouetteCrab, TimelineEntity.SilhouetteCrab> TimelineUseCase { get; private set; }
+
+        public TimelineSequenceUseCase<TimelineName.SilhouetteCrab> TimelineSequenceUseCase { get; private set; }
+
+        #endregion
+        #region ITimelineSequencePresenter
+        /// <summary>
+        /// Gives the director of the timeline now playing in the sequence; the Dog and Duck
+        /// presenters use the same pattern.
+        /// </summary>
+        public PlayableDirector GetCurrentPlayableDirector()
+        {
+            return this.GetPlayableDirector(this.GetCurrentTimelineName());
+        }
+
+        /// <summary>
+        /// Gives the director of the last timeline in the sequence, for callers that need to reach
+        /// the end state.
+        /// </summary>
+        public PlayableDirector GetLastPlayableDirector()
+        {
+            return this.GetPlayableDirector(this.GetLastTimelineName());
+        }
+
+        #endregion
+
+        #region import method
+
+        /// <summary>
+        /// メニューへ遷移
+        /// </summary>
+        public void TransitionToMenu()
+        {
+            TransitionUseCase.Transition(SceneName.Menu.GetFullQualifiedSceneName());
+        }
+        /// <summary>
+        /// 次シーンへ遷移
+        /// </summary>
+        public void TransitionToNextScene()
+        {
+            // The target is drawn again on every call, so two calls can lead to different wash
+            // scenes.
+            TransitionUseCase.Transition(GetRandomWashSceneName().GetFullQualifiedSceneName());
+        }
+
+        /// <summary>
+        /// The choice between wash scenes is made in WashSceneUseCase; this only passes it on.
+        /// </summary>
+        SceneName GetRandomWashSceneName()
+        {
+            return WashSceneUseCase.GetRandomWashSceneName();
+        }
+
+               
+        /// <summary>
+        /// 共通ダイアログシーンのアンロード完了時に発行
+        /// </summary>
+        /// <returns></returns>
+        public IObservable<Unit> OnUnloadCommonDialogSceneAsObservable()
+        {
+            // The scene name is a literal and must match the shared dialog scene's name exactly,
+            // or the event never fires.
+            return RoutingUseCase.OnUnloadSceneAsObservable("Common_Dialog").AsUnitObservable();
+        }
+
+
+        #endregion
+
+        #region factory
+
+        public class Factory : DefaultPresenterFactory<SilhouetteCrabPresenter>
+        {
+            /// <summary>
+            /// Order of creation does not matter here; none of these use cases reads another while
+            /// being built.
+            /// </summary>
+            protected override void Initialize(SilhouetteCrabPresenter instance)
+            {
+                base.Initialize(instance);
+                
+                instance.MusicUseCase = new MusicUseCase<MusicName>.Factory().Create();
+                instance.RoutingUseCase = new RoutingUseCase.Factory().Create();
+                instance.TimelineUseCase = new TimelineUseCase<TimelineName.SilhouetteCrab, TimelineEntity.SilhouetteCrab>.Factory().Create();
+
+                // UseCase
+                instance.TransitionUseCase = new TransitionUseCase.Factory().Create();
+                instance.TimelineSequenceUseCase = new TimelineSequenceUseCase<TimelineName.SilhouetteCrab>.Factory().Create();
+                instance.WashSceneUseCase = new WashSceneUseCase.Factory().Create();
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Linq;
+using CAFU.Core.Presentation.View;
+using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Common.FirebaseAnalytics.Utility;
+using JalsaTia.Torvivan.Data.Entity;
+using JalsaTia.Torvivan.Domain.Enumerates;
+using JalsaTia.Torvivan.Presentation.Presenter;
+using JalsaTia.Torvivan.Utility;
+using UniRx;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityModule;
+
+namespace JalsaTia.Torvivan.Presentation.View.Menu
+{
+    // ---
+
+    public class ButtonJumpCircle : UIBehaviour, IButtonView
+    {
+        // ---
+
+        [SerializeField]
+        private AudioSource audioSource;
+
+        /// <summary>
+        /// The clip length decides how long the transition waits, so this clip must be assigned.
+        /// </summary>
+        [SerializeField]
+        private AudioClip choiceAudioClip;
+
+        // ---
+
+        private AudioSource AudioSource => this.audioSource;
+        private AudioClip ChoiceAudioClip => this.choiceAudioClip;
+
+        // ---
+
+        protected override void Start()
+        {
+            base.Start();
+            this.RegisterEventActivationHandler();
+
+            // ---
+
+            this.OnPointerDownAsObservable()
+                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ =>
+                {
+                    // The choice sound plays in full before the move: a 1.5 s clip delays logging
+                    // and the transition by 1.5 s. Each tap starts its own delayed transition.
+                    this.AudioSource.clip = this.ChoiceAudioClip;
+                    this.AudioSource.Play();
+                    return Observable.ReturnUnit().Delay(TimeSpan.FromSeconds(this.ChoiceAudioClip.length));
+                })
+                .Subscribe(_ =>
+                {
+                    FirebaseAnalytics.Instance.LogEventTap("menu", "jump_circle");
+                    this.GetPresenter().SelectGameJumpCircle();
+                    this.GetPresenter().TransitionToSunscreen();
+                })
+                .AddTo(this);
+        }
+
+        // ---
+    }
+
+    // ---
+}

@@ -1,0 +1,11 @@
+namespace JalsaTia.Dalrevel.Application.Enumerate.TimelineName
+{
+    /// <summary> タイムラインの名前 </summary>
+    public enum Practice_Tutorial
+    {
+        /// <summary> 表示する </summary>
+        Show,
+        /// <summary> 非表示にする </summary>
+        Hide,
+    }
+} 

@@ -1,0 +1,11 @@
+using CAFU.Timeline.Data.DataStore;
+using JalsaTia.Dalrevel.Application.Enumerate;
+using Timeline = JalsaTia.Dalrevel.Data.Entity.TimelineEntity;
+
+namespace JalsaTia.Dalrevel.Data.DataStore.TimelineDataStore
+{
+    /// <summary>
+    /// Timeline store pairing the Skill timeline name with its entity.
+    /// </summary>
+    public class Skill : TimelineDataStore<TimelineName.Skill, Timeline.Skill> { }
+}

@@ -1,0 +1,9 @@
+using System;
+using CAFU.Timeline.Data.Entity;
+using JalsaTia.Dalrevel.Application.Enumerate;
+
+namespace JalsaTia.Dalrevel.Data.Entity.TimelineEntity
+{
+    [Serializable]
+    public class Skill : TimelineEntity<TimelineName.Skill> { }
+}

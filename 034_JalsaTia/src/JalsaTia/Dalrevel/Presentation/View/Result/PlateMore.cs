@@ -1,0 +1,20 @@
+using UnityEngine;
+using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Presentation.Presenter;
+using UnityEngine.EventSystems;
+
+namespace JalsaTia.Dalrevel.Presentation.View.Result
+{
+    /// <summary>
+    /// The "how many more" plate is hidden at 1111 points or more, since no next rank remains.
+    /// </summary>
+    public class PlateMore : UIBehaviour, IButtonView
+    {
+        protected override void Start()
+        {
+            if(this.GetPresenter().GetCurrentPoint() >= 1111){
+                gameObject.SetActive(false);
+            }
+        }
+    }
+}

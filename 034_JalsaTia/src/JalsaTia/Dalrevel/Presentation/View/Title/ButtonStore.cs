@@ -1,0 +1,40 @@
+using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Common.FirebaseAnalytics.Utility;
+using JalsaTia.Dalrevel.Application;
+using JalsaTia.Dalrevel.Presentation.Presenter;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityModule;
+using UniRx;
+using UniRx.Triggers;
+
+namespace JalsaTia.Dalrevel.Presentation.View.Title
+{
+    /// <summary>
+    /// Title screen button that opens the store pages.
+    /// </summary>
+    public class ButtonStore : UIBehaviour, JalsaTia.Common.Button.Presentation.View.IButtonView
+    {
+        // 初期化処理は以下で記述
+        // Startメソッドは継承の都合上override不可
+        // 派生先クラスを作ったら呼び出し順管理表に追記
+        protected override void Start()
+        {
+            base.Start();
+            this.RegisterEventActivationHandler(true);
+            StartObservingPointerDown();
+        }
+
+        private void StartObservingPointerDown()
+        {
+            // No throttle; every completed tap logs "store" and then calls the presenter.
+            this.OnPointerDownAsObservable()
+                .SelectMany(_ => this.TapAsObservable(enable: true, isSound: true).Take(1))
+                .Subscribe(_ =>
+                {
+                    FirebaseAnalytics.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, "store");
+                    this.GetPresenter().OnTapButtonStore();
+                }).AddTo(this);
+        }
+    }
+}

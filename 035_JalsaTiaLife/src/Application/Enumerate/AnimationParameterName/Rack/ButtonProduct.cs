@@ -1,0 +1,12 @@
+namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Rack
+{
+    /// <summary>
+    /// Animator parameter names for a product button; they must match the animator exactly.
+    /// </summary>
+    public enum ButtonProduct
+    {
+        Show,
+        Hide,
+        Drop
+    }
+}

@@ -1,0 +1,14 @@
+namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Store
+{
+    /// <summary>
+    /// Animationで使われる、Booleanのパラメータを定義します。
+    /// </summary>
+    public enum Subject
+    {
+        /// <summary>
+        /// Boolean animator parameters on the store screen; names must match the animator.
+        /// </summary>
+        Clear,
+        Show
+    }
+}

@@ -1,0 +1,13 @@
+using JalsaTia.Life.Application.Enumerate;
+using JalsaTia.Life.Data.Entity.TimelineEntity;
+
+
+namespace JalsaTia.Life.Data.DataStore.TimelineDataStore
+{
+    /// <summary>
+    /// Timeline store for CardDetail, keyed by TimelineName.CardDetail.
+    /// </summary>
+    public class CardDetail : CAFU.Timeline.Data.DataStore.TimelineDataStore<TimelineName.CardDetail, TimelineEntity.CardDetail>
+    {
+    }
+}

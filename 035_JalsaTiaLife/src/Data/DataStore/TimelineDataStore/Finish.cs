@@ -1,0 +1,13 @@
+using JalsaTia.Life.Application.Enumerate;
+using JalsaTia.Life.Data.Entity.TimelineEntity;
+
+
+namespace JalsaTia.Life.Data.DataStore.TimelineDataStore
+{
+    /// <summary>
+    /// Timeline store for Finish, keyed by TimelineName.Finish.
+    /// </summary>
+    public class Finish : CAFU.Timeline.Data.DataStore.TimelineDataStore<TimelineName.Finish, TimelineEntity.Finish>
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using JalsaTia.Life.Application.Enumerate;
+using JalsaTia.Life.Data.Entity.TimelineEntity;
+
+
+namespace JalsaTia.Life.Data.DataStore.TimelineDataStore
+{
+    /// <summary>
+    /// Timeline store for Rack, keyed by TimelineName.Rack.
+    /// </summary>
+    public class Rack : CAFU.Timeline.Data.DataStore.TimelineDataStore<TimelineName.Rack, TimelineEntity.Rack>
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using JalsaTia.Life.Application.Enumerate;
+
+
+namespace JalsaTia.Life.Data.Entity.TimelineEntity
+{
+    /// <summary>
+    /// Timeline entity keyed by TimelineName.Card.
+    /// </summary>
+    [System.Serializable]
+    public class Card : CAFU.Timeline.Data.Entity.TimelineEntity<TimelineName.Card>
+    {
+    }
+}

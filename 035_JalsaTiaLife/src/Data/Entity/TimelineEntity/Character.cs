@@ -1,0 +1,14 @@
+using UnityEngine;
+using JalsaTia.Life.Application.Enumerate;
+
+
+namespace JalsaTia.Life.Data.Entity.TimelineEntity
+{
+    /// <summary>
+    /// Timeline entity keyed by TimelineName.Character.
+    /// </summary>
+    [System.Serializable]
+    public class Character : CAFU.Timeline.Data.Entity.TimelineEntity<TimelineName.Character>
+    {
+    }
+}

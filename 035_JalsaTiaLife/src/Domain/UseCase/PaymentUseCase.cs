@@ -1,0 +1,40 @@
+using CAFU.Core.Domain.UseCase;
+using JalsaTia.Life.Application.Enumerate;
+using JalsaTia.Life.Domain.Model;
+
+namespace JalsaTia.Life.Domain.UseCase
+{
+    /// <summary>
+    /// 支払いのユースケースクラス。
+    /// </summary>
+    public class PaymentUseCase : IPaymentUseCase
+    {
+        public SceneName GetNextSceneName(int point)
+        {
+            // Only a point strictly above MAX_PLAY_COUNT returns to Top; a point equal to it still
+            // goes on to RewardSticker.
+            return point > Constants.MAX_PLAY_COUNT ? SceneName.Top : SceneName.RewardSticker;
+        }
+
+        private void Initialize()
+        {
+        }
+
+        /// <summary>
+        /// 支払いのユースケースのファクトリークラス。
+        /// </summary>
+        public class Factory : DefaultUseCaseFactory<PaymentUseCase>
+        {
+            /// <summary>
+            /// The base setup runs first and the empty Initialize is still called, so later setup
+            /// can be added there.
+            /// </summary>
+            protected override void Initialize(PaymentUseCase instance)
+            {
+                base.Initialize(instance);
+
+                instance.Initialize();
+            }
+        }
+    }
+}

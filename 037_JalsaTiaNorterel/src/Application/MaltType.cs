@@ -1,0 +1,11 @@
+namespace JalsaTia.Norterel.Application
+{
+    public enum MaltType
+    {
+        /// <summary>
+        /// Normal or Many variant.
+        /// </summary>
+        Normal,
+        Many
+    }
+}

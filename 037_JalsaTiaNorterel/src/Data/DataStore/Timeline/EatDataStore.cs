@@ -1,0 +1,15 @@
+using CAFU.Core.Data.DataStore;
+using CAFU.Timeline.Data.DataStore;
+using JalsaTia.Norterel.Application;
+using JalsaTia.Norterel.Data.Entity;
+using UnityModule;
+
+namespace JalsaTia.Norterel.Data.DataStore.Timeline
+{
+    /// <summary>
+    /// Binds the Eat timeline names to their entity; behaviour is inherited.
+    /// </summary>
+    public class EatDataStore : TimelineDataStore<TimelineName.Eat,TimelineEntity.Eat>
+    {
+    }
+}

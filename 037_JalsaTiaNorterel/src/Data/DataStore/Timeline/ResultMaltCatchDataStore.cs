@@ -1,0 +1,15 @@
+using CAFU.Core.Data.DataStore;
+using CAFU.Timeline.Data.DataStore;
+using JalsaTia.Norterel.Application;
+using JalsaTia.Norterel.Data.Entity;
+using UnityModule;
+
+namespace JalsaTia.Norterel.Data.DataStore.Timeline
+{
+    /// <summary>
+    /// Binds the ResultMaltCatch timeline names to their entity; behaviour is all inherited.
+    /// </summary>
+    public class ResultMaltCatchDataStore : TimelineDataStore<TimelineName.ResultMaltCatch, TimelineEntity.ResultMaltCatch>
+    {
+    }
+}

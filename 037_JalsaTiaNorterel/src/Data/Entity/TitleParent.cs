@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+using CAFU.Core.Data.Entity;
+using JalsaTia.Norterel.Application;
+using CAFU.Timeline.Data.Entity;
+using UnityModule;
+
+namespace JalsaTia.Norterel.Data.Entity
+{
+    public static partial class TimelineEntity
+    {
+        /// <summary>
+        /// Timeline entity keyed by the TitleParent name type; adds nothing to the base.
+        /// </summary>
+        [Serializable]
+        public class TitleParent : TimelineEntity<TimelineName.TitleParent> 
+        {
+        }
+    }
+}

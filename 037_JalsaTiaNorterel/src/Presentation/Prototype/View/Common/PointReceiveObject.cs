@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace JalsaTia.Norterel.Presentation.Prototype.View.Common
+{
+    /// <summary>
+    /// ポイント加算オブジェクト
+    /// </summary>
+    public class PointReceiveObject : MonoBehaviour
+    {
+    }
+}

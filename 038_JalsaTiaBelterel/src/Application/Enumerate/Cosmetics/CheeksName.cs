@@ -1,0 +1,32 @@
+namespace JalsaTia.Belterel.Application.Enumerate.Cosmetics
+{
+    /// <summary>
+    /// チークの種類
+    /// </summary>
+    public enum CheeksName
+    {
+        // デフォルトはパス
+        Default,
+        
+        /// <summary>
+        /// Default is 0, so Type_01 is 1 and Type_09 is 9.
+        /// </summary>
+        Type_01,
+        
+        Type_02,
+        
+        Type_03,
+        
+        Type_04,
+        
+        Type_05,
+        
+        Type_06,
+        
+        Type_07,
+        
+        Type_08,
+        
+        Type_09
+    }
+}

@@ -1,0 +1,29 @@
+namespace JalsaTia.Belterel.Application.Enumerate.Cosmetics
+{
+    /// <summary>
+    /// 化粧の種類
+    /// </summary>
+    public enum CosmeticsType
+    {
+        /// <summary>
+        /// 頬
+        /// </summary>
+        Cheeks,
+        /// <summary>
+        /// 眉毛
+        /// </summary>
+        Eyeblows,
+        /// <summary>
+        /// 目元
+        /// </summary>
+        Eyes,
+        /// <summary>
+        /// 唇
+        /// </summary>
+        Lips,
+        /// <summary>
+        /// ステッカー
+        /// </summary>
+        Stickers
+    }
+}

@@ -1,0 +1,13 @@
+namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
+{
+    /// <summary>
+    /// result_magazineシーンで使うTimelineName
+    /// </summary>
+    public enum ResultMagazine
+    {
+        /// <summary>
+        /// タイトルの文言を隠す
+        /// </summary>
+        ShowMagazine
+    }
+}

@@ -1,0 +1,13 @@
+using CAFU.Timeline.Data.DataStore;
+using JalsaTia.Solbevio.Application.Enumerates;
+using JalsaTia.Solbevio.Data.Entity;
+
+namespace JalsaTia.Solbevio.Data.DataStore.Timeline {
+	/// <summary>
+	/// Binds MapBadRest timeline names to their entities; the behaviour lives in the base.
+	/// </summary>
+	public class MapBadRestDataStore : TimelineDataStore<TimelineName.MapBadRest, TimelineEntity.MapBadRest> {
+		public MapBadRestDataStore() {
+		}
+	}
+}

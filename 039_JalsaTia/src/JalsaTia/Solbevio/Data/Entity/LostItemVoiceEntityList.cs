@@ -1,0 +1,13 @@
+using System;
+using CAFU.Generics.Data.Entity;
+
+namespace JalsaTia.Solbevio.Data.Entity
+{
+    /// <summary>
+    /// Voice clips keyed by item id for the lost-item event.
+    /// </summary>
+    [Serializable]
+    public class LostItemVoiceEntityList : ScriptableObjectGenericEntityList<ItemVoiceEntity>
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace JalsaTia.Solbevio.Domain.Model.Masu
+{
+    /// <summary>
+    /// Attribute carrying a coin count, fixed at construction.
+    /// </summary>
+    public class MasuAttributeCoin : IMasuAttribute
+    {
+        public MasuAttributeCoin(int count)
+        {
+            Count = count;
+        }
+
+        public int Count { get; }
+    }
+}

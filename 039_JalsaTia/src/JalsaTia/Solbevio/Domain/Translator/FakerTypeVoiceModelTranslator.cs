@@ -1,0 +1,35 @@
+using CAFU.Core.Domain;
+using CAFU.Core.Domain.Model;
+using CAFU.Core.Domain.Translator;
+using CAFU.Core.Domain.Entity;
+using JalsaTia.Solbevio.Data.Entity;
+using JalsaTia.Solbevio.Domain.Model;
+
+namespace JalsaTia.Solbevio.Domain.Translator
+{
+	/// <summary>
+	/// エンティティとモデルの変換器.
+	/// </summary>
+	public class FakerTypeVoiceModelTranslator : IModelTranslator<FakerTypeVoiceEntity, FakerTypeVoiceModel>
+	{
+		/// <summary>
+		/// エンティティをモデルに変換する.
+		/// </summary>
+		/// <param name="entity">Entity.</param>
+		public FakerTypeVoiceModel Translate(FakerTypeVoiceEntity entity)
+		{
+			// A missing entity yields null rather than a default model, so callers must handle
+			// null.
+			if (entity == null)
+			{
+				return null;
+			}
+
+			return new FakerTypeVoiceModel
+			{
+				FakerType = entity.FakerType,
+				Voice = entity.Voice
+			};
+		}
+	}
+}

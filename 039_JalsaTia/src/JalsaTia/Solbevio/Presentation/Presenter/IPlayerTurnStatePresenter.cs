@@ -1,0 +1,44 @@
+#if UNITY_EDITOR
+using UnityEditor;
+#endif
+using Cysharp.Threading.Tasks;
+using DigitalRuby.Tween;
+using UnityEngine;
+using UnityEngine.UI;
+using Zenject;
+using UniRx;
+using Cysharp.Threading.Tasks.Linq;
+
+using CAFU.Core.Presentation.Presenter;
+using CAFU.Core.UserInterface.Presentation.View;
+using CAFU.Core.Domain.UseCase;
+using CAFU.Core.Domain.UseCase.Specification;
+using CAFU.Core.Domain.Repository;
+using CAFU.Scene.Domain;
+using CAFU.Scene.Domain.Repository;
+using CAFU.Scene.Domain.Service;
+using CAFU.Scene.Domain.UseCase;
+using CAFU.ScriptableModel.Domain.UseCase;
+using CAFU.Routing.Domain.UseCase;
+using JalsaTia.Common.Firebase.Domain.Repository;
+using JalsaTia.Common.Firebase.Domain.Service;
+using JalsaTia.Common.Transition.Domain.UseCase;
+using JalsaTia.Solbevio.Domain.Model;
+using JalsaTia.Solbevio.Domain.Repository;
+using JalsaTia.Solbevio.Domain.Service;
+using JalsaTia.Solbevio.Domain.UseCase;
+
+
+namespace JalsaTia.Solbevio.Presentation.Presenter
+{
+    /// <summary>
+    /// プレゼンター：プレイヤーのターン状態
+    /// </summary>
+
+    // プレイヤーのターン状態
+    public interface IPlayerTurnStatePresenter : IPlayerPresenter, IPresenter
+    {
+        // ターンステートユースケース
+        ITurnStateUseCase TurnStateUseCase { get; }
+    }
+} // namespace

@@ -1,0 +1,13 @@
+using CAFU.Timeline.Data.DataStore;
+using JalsaTia.SolnoNex.Data.Entity;
+using JalsaTia.SolnoNex.Domain.Enumerates;
+
+namespace JalsaTia.SolnoNex.Data.DataStore.Timeline
+{
+    /// <summary>
+    /// Timeline store for the PourMilk timelines; behaviour comes from the base class.
+    /// </summary>
+    public class PourMilkDataStore : TimelineDataStore<TimelineName.PourMilk, TimelineEntity.PourMilk>
+    {
+    }
+}

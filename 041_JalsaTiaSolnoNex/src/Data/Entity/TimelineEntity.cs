@@ -1,0 +1,17 @@
+using System;
+using CAFU.Timeline.Data.Entity;
+using JalsaTia.SolnoNex.Domain.Enumerates;
+
+namespace JalsaTia.SolnoNex.Data.Entity
+{
+    public static partial class TimelineEntity
+    {
+        /// <summary>
+        /// Timeline entity keyed by TimelineName.ChoiceLorvora.
+        /// </summary>
+        [Serializable]
+        public class ChoiceLorvora : TimelineEntity<TimelineName.ChoiceLorvora>
+        {
+        }
+    }
+}

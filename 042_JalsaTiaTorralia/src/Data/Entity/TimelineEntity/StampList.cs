@@ -1,0 +1,14 @@
+using System;
+using CAFU.Timeline.Data.Entity;
+using JalsaTia.Torralia.Application.Enumerate;
+
+namespace JalsaTia.Torralia.Data.Entity.TimelineEntity
+{
+    /// <summary>
+    ///     StampListタイムラインエンティティ
+    /// </summary>
+    [Serializable]
+    public class StampList : TimelineEntity<TimelineName.StampList>
+    {
+    }
+}

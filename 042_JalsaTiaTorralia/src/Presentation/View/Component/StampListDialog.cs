@@ -1,0 +1,27 @@
+using CAFU.Core.Presentation.View;
+using JalsaTia.Torralia.Presentation.Presenter.Component;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace JalsaTia.Torralia.Presentation.View.Component
+{
+    /// <summary>
+    /// Sets the stamp dialog sprite from the presenter when the view starts.
+    /// </summary>
+    [RequireComponent(typeof(Image))]
+    public class StampListDialog : UIBehaviour, IView
+    {
+        protected override void Start()
+        {
+            base.Start();
+            Initialize();
+        }
+
+        private void Initialize()
+        {
+            var image = GetComponent<Image>();
+            image.sprite = this.GetPresenter<IStampListPresenter>().GetStampDialogSprite();
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using JalsaTia.Common.FirebaseAnalytics.Utility;
+using JalsaTia.Torralia.Application;
+using JalsaTia.Torralia.Presentation.Presenter;
+using CAFU.Core.Presentation.View;
+using UnityEngine;
+
+namespace JalsaTia.Torralia.Presentation.View.ResultRewardStamp
+{
+  /// <summary>
+  /// Controller.
+  /// </summary>
+  public class Controller : Controller< Controller, ResultRewardStampPresenter, ResultRewardStampPresenter.Factory >
+  {
+    #region MonoBehaviour
+
+    /// <summary>
+    /// Awake this instance.
+    /// </summary>
+    protected override void OnAwake ()
+    {
+      base.OnAwake ();
+
+      // Disable multi touch
+      Input.multiTouchEnabled = false;
+    }
+
+    /// <summary>
+    /// Start this instance.
+    /// </summary>
+    protected override void OnStart ()
+    {
+      base.OnStart ();
+      // for Analytics ( event time  ) 
+      FirebaseAnalytics< FirebaseAnalytics >.Instance.LogEventShow ( this.GetPresenter().AnalyticsSceneName );
+
+      this.GetPresenter ().StartScene ();
+    }
+
+    #endregion
+  }
+}

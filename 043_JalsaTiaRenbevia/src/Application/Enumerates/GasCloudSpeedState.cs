@@ -1,0 +1,10 @@
+namespace JalsaTia.Renbevia.Application.Enumerates
+{
+    public enum GasCloudSpeedState
+    {
+        Idle,
+        NormalSpeed,
+        MediumSpeed,
+        SuperSpeed,
+    }
+}

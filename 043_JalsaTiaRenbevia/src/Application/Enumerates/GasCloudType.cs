@@ -1,0 +1,9 @@
+namespace JalsaTia.Renbevia.Application.Enumerates
+{
+    public enum GasCloudType
+    {
+        GasA,
+        GasB,
+        GasC,
+    }
+}

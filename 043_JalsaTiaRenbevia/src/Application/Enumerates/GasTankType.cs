@@ -1,0 +1,9 @@
+namespace JalsaTia.Renbevia.Application.Enumerates
+{
+    public enum GasTankType
+    {
+        TankA,
+        TankB,
+        TankC,
+    }
+}

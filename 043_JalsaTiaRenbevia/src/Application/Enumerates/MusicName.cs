@@ -1,0 +1,10 @@
+namespace JalsaTia.Renbevia.Application.Enumerates
+{
+    public enum MusicName
+    {
+        MiningGas,
+        TransmissionGas,
+        TransportGas,
+        Evaluation
+    }
+}

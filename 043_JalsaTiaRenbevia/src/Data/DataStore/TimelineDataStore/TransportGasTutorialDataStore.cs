@@ -1,0 +1,13 @@
+using CAFU.Timeline.Data.DataStore;
+using JalsaTia.Renbevia.Application.Enumerates;
+using JalsaTia.Renbevia.Data.Entity;
+
+namespace JalsaTia.Renbevia.Data.DataStore.TimelineDataStore
+{
+    /// <summary>
+    /// Timeline store for the transport gas tutorial timeline.
+    /// </summary>
+    public class TransportGasTutorialDataStore : TimelineDataStore<TimelineName.TransportGasTutorial,TimelineEntity.TransportGasTutorial>
+    {
+    }
+}

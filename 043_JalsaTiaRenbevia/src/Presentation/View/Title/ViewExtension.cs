@@ -1,0 +1,16 @@
+using CAFU.Core.Presentation.View;
+using JalsaTia.Renbevia.Presentation.Presenter;
+
+namespace JalsaTia.Renbevia.Presentation.View.Title
+{
+    public static class ViewExtension
+    {
+        /// <summary>コントローラーを介さずイベント(Awake()、Start()など)からプレゼンターにアクセスできるようにする拡張メソッド</summary>
+        public static TitlePresenter GetPresenter(this IView view)
+        {
+            // This returns the presenter of the single Controller instance. It works only while
+            // that controller exists.
+            return Controller<Controller, TitlePresenter, TitlePresenter.Factory>.Instance.Presenter;
+        }
+    }
+}

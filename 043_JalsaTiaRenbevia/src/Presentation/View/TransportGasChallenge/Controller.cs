@@ -1,0 +1,39 @@
+using CAFU.Core.Presentation.View;
+using CAFU.Core.Presentation.View.Bridge;
+using JalsaTia.Common.Context;
+using JalsaTia.Common.Systems;
+using JalsaTia.Renbevia.Application.Enumerates;
+using JalsaTia.Renbevia.Presentation.Presenter;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UniRx;
+using CAFU.Music.Presentation.Presenter;
+using JalsaTia.Common.PunctualBand.Presentation.Presenter;
+
+namespace JalsaTia.Renbevia.Presentation.View.TransportGasChallenge
+{
+    /// <summary>
+    ///     大人コントローラ。
+    /// </summary>
+    public class Controller : Controller<Controller, TransportGasChallengePresenter, TransportGasChallengePresenter.Factory>
+    {
+        protected override void OnStart()
+        {
+            base.OnStart();
+
+            // Passing fadeSameMusic lets the same track already playing carry on with a fade
+            // rather than restarting.
+            this.GetPresenter().PlayMusic(MusicName.TransportGas, loop: true, fadeSameMusic: true);
+            
+            // Play begins only after the start banner finishes. The result scene loads after the
+            // finish banner ends.
+            this.GetPresenter()
+                .OnEndStartAsObservable()
+                .Subscribe(_ => this.GetPresenter().Start());
+            
+            this.GetPresenter()
+                .OnEndFinishAsObservable()
+                .Subscribe(_ => this.GetPresenter().TransitionToResultScene());
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace JalsaTia.SolraRio.Domain.Enumerates
+{
+    /// <summary>
+    /// Gender is exposed on IPersonModel.
+    /// </summary>
+    public enum GenderType
+    {
+        Male,
+        Female,
+    }
+}

@@ -1,0 +1,13 @@
+using CAFU.Timeline.Data.DataStore;
+using JalsaTia.Elnotra.Data.Entity;
+using JalsaTia.Elnotra.Domain.Enumerates;
+
+namespace JalsaTia.Elnotra.Data.DataStore.Timeline
+{
+	/// <summary>
+	/// Timeline store for the sushi stage; all behaviour comes from the base class.
+	/// </summary>
+	public class SushiDataStore : TimelineDataStore<TimelineName.Sushi, TimelineEntity.Sushi>
+	{
+	}
+}

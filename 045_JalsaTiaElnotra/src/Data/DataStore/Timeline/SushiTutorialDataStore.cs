@@ -1,0 +1,13 @@
+using CAFU.Timeline.Data.DataStore;
+using JalsaTia.Elnotra.Data.Entity;
+using JalsaTia.Elnotra.Domain.Enumerates;
+
+namespace JalsaTia.Elnotra.Data.DataStore.Timeline
+{
+    /// <summary>
+    /// Timeline store for the sushi tutorial; all behaviour comes from the base class.
+    /// </summary>
+    public class SushiTutorialDataStore : TimelineDataStore<TimelineName.SushiTutorial, TimelineEntity.SushiTutorial>
+    {
+    }
+}

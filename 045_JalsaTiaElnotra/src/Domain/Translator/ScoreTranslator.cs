@@ -1,0 +1,33 @@
+using CAFU.Core.Domain.Translator;
+using JalsaTia.Elnotra.Data.Entity;
+using JalsaTia.Elnotra.Domain.Model;
+
+namespace JalsaTia.Elnotra.Domain.Translator
+{
+    /// <summary>
+    /// Converts scores in both directions between entity and model.
+    /// </summary>
+    public class ScoreTranslator : IModelTranslator<IScoreEntity, IScoreModel>, IEntityTranslator<IScoreModel, IScoreEntity>
+    {
+        public IScoreModel Translate(IScoreEntity entity)
+        {
+            return new ScoreModel(
+                score: entity.Score,
+                digit2Image: entity.Digit2Image,
+                digit1Image: entity.Digit1Image
+            );
+        }
+
+        /// <summary>
+        /// Fills digit2Image from the model's Digit1Image and digit1Image from its Digit2Image.
+        /// </summary>
+        public IScoreEntity Translate(IScoreModel model)
+        {
+            return new ScoreEntity(
+                    score: model.Score
+                  , digit2Image: model.Digit1Image
+                  , digit1Image: model.Digit2Image
+            );
+        }
+    }
+}

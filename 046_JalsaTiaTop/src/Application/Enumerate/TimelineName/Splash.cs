@@ -1,0 +1,10 @@
+namespace JalsaTia.Top.Application.Enumerate.TimelineName
+{
+    /// <summary>
+    /// The enum and its only member are both named Splash, as is SceneName.Splash.
+    /// </summary>
+    public enum Splash
+    {
+        Splash
+    }
+}

@@ -1,0 +1,13 @@
+using CAFU.Timeline.Data.Entity;
+using JalsaTia.Top.Application.Enumerate;
+
+namespace JalsaTia.Top.Data.Entity.TimelineEntity
+{
+    /// <summary>
+    /// Timeline binding for the splash sequence.
+    /// </summary>
+    [System.Serializable]
+    public class Splash : TimelineEntity<TimelineName.Splash>
+    {
+    }
+}
