@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ExtraLinq
+{
+    public static class EnumerableExtension
+    {
+        /// <summary>
+        /// One element picked at random; throws on an empty sequence.
+        /// </summary>
+        public static T Random<T>(this IEnumerable<T> source)
+        {
+            var list = source as IList<T> ?? source.ToList();
+            return list[UnityEngine.Random.Range(0, list.Count)];
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+
+namespace UniRx
+{
+    /// <summary>
+    /// Tweens as observables: each frame emits the eased value between from and to, ending on to
+    /// after duration seconds of game time.
+    /// </summary>
+    public static class ObservableTween
+    {
+        public enum EaseType
+        {
+            Linear,
+            OutSine,
+            InOutSine,
+        }
+
+        public enum LoopType
+        {
+            None,
+            Once,
+        }
+
+        /// <summary>
+        /// onCompleteTween runs once, when the last value has been emitted.
+        /// </summary>
+        public static IObservable<float> Tween(float from, float to, float duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None, Action onCompleteTween = null)
+        {
+            return Observable.Create<float>(observer =>
+            {
+                var elapsed = 0f;
+                return Observable.EveryUpdate().Subscribe(_ =>
+                {
+                    elapsed += Time.deltaTime;
+                    var rate = duration > 0f ? Mathf.Clamp01(elapsed / duration) : 1f;
+                    observer.OnNext(from + (to - from) * Ease(easeType, rate));
+                    if (rate >= 1f)
+                    {
+                        onCompleteTween?.Invoke();
+                        observer.OnCompleted();
+                    }
+                });
+            });
+        }
+
+        static float Ease(EaseType easeType, float t)
+        {
+            switch (easeType)
+            {
+                case EaseType.OutSine:
+                    return Mathf.Sin(t * Mathf.PI / 2f);
+                case EaseType.InOutSine:
+                    return (1f - Mathf.Cos(t * Mathf.PI)) / 2f;
+                default:
+                    return t;
+            }
+        }
+    }
+}
