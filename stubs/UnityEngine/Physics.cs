@@ -1,0 +1,53 @@
+// Stand-in for Unity's colliders, collisions and joints: plain components and values, no physics.
+namespace UnityEngine
+{
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+        public Bounds bounds => new Bounds(transform.position, Vector3.zero);
+        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
+    }
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger { get; set; }
+        public Vector2 offset { get; set; }
+        public virtual Bounds bounds => new Bounds(transform.position + (Vector3)offset, Vector3.zero);
+        public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
+        public bool OverlapPoint(Vector2 point) => bounds.Contains(new Vector3(point.x, point.y, bounds.center.z));
+    }
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity { get; set; }
+        public bool isKinematic { get; set; }
+        public bool useGravity { get; set; } = true;
+    }
+    public class Rigidbody2D : Component
+    {
+        public Vector2 velocity { get; set; }
+        public float angularVelocity { get; set; }
+        public float gravityScale { get; set; } = 1f;
+        public bool isKinematic { get; set; }
+        public bool simulated { get; set; } = true;
+        public Vector2 position { get => transform.position; set => transform.position = value; }
+        public float rotation { get => transform.eulerAngles.z; set => transform.eulerAngles = new Vector3(0, 0, value); }
+        public void MovePosition(Vector2 p) => position = p;
+        public void MoveRotation(float angle) => rotation = angle;
+    }
+    public class Collision
+    {
+        public Collider collider { get; set; }
+        public GameObject gameObject => collider?.gameObject;
+        public Transform transform => collider?.transform;
+        public Vector3 relativeVelocity { get; set; }
+    }
+    public class Collision2D
+    {
+        public Collider2D collider { get; set; }
+        public Collider2D otherCollider { get; set; }
+        public GameObject gameObject => collider?.gameObject;
+        public Transform transform => collider?.transform;
+        public Vector2 relativeVelocity { get; set; }
+    }
+    public class Joint2D : Behaviour { }
+}
