@@ -1,50 +1,54 @@
-// Stand-in for Unity's UnityEngine.Playables.PlayableDirector and PlayableAsset: Play runs for the
-// asset's duration (0 without one) in stand-in time, then the director stops and raises stopped.
+// Stand-in for Unity's UnityEngine.Playables.PlayableDirector: plays for its asset's duration in stand-in
+// time (0 without one), then stops and raises stopped.
 using System;
 
 namespace UnityEngine.Playables
 {
     public enum PlayState { Paused, Playing }
 
-    public class PlayableAsset : ScriptableObject
-    {
-        public virtual double duration { get; set; }
-    }
-
     public class PlayableDirector : Behaviour
     {
-        private double startTime;
+        private int playCount;
+
+        private double offset;
+
         private float startedAt;
-        private int run;
 
         public PlayableAsset playableAsset { get; set; }
-        public PlayState state { get; private set; }
-        public double duration => playableAsset != null ? playableAsset.duration : 0d;
+
+        public double duration => playableAsset == null ? 0d : playableAsset.duration;
+
         public double time
         {
-            get => state == PlayState.Playing ? startTime + (Time.time - startedAt) : startTime;
-            set { startTime = value; startedAt = Time.time; if (state == PlayState.Playing) Schedule(); }
+            get => state == PlayState.Playing ? offset + Time.time - startedAt : offset;
+            set { offset = value; startedAt = Time.time; }
         }
 
+        public PlayState state { get; private set; } = PlayState.Paused;
+
         public event Action<PlayableDirector> played;
+
         public event Action<PlayableDirector> paused;
+
         public event Action<PlayableDirector> stopped;
 
         public void Play()
         {
-            if (state == PlayState.Playing) return;
             startedAt = Time.time;
             state = PlayState.Playing;
-            Schedule();
             played?.Invoke(this);
+            var count = ++playCount;
+            StandIn.Engine.Schedule((float)(duration - offset), () =>
+            {
+                if (count == playCount && state == PlayState.Playing) Stop();
+            });
         }
 
         public void Pause()
         {
-            if (state != PlayState.Playing) return;
-            startTime = time;
+            playCount++;
+            offset = time;
             state = PlayState.Paused;
-            run++;
             paused?.Invoke(this);
         }
 
@@ -52,16 +56,10 @@ namespace UnityEngine.Playables
 
         public void Stop()
         {
-            startTime = 0d;
+            playCount++;
             state = PlayState.Paused;
-            run++;
+            offset = 0d;
             stopped?.Invoke(this);
-        }
-
-        private void Schedule()
-        {
-            var current = ++run;
-            StandIn.Engine.Schedule((float)Math.Max(0d, duration - time), () => { if (current == run) Stop(); });
         }
     }
 }
