@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace ExtraCollection
+{
+    public static class DictionaryExtension
+    {
+        /// <summary>
+        /// The value under the key, or default(TValue) when the key is absent.
+        /// </summary>
+        public static TValue GetOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key) =>
+            dictionary.TryGetValue(key, out var value) ? value : default(TValue);
+    }
+}
