@@ -13,5 +13,7 @@ namespace ExtraLinq
             var list = source as IList<T> ?? source.ToList();
             return list[UnityEngine.Random.Range(0, list.Count)];
         }
+
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) => source == null || !source.Any();
     }
 }
