@@ -1,0 +1,6 @@
+namespace CAFU.Core.Data.Entity
+{
+    public interface IEntity
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using CAFU.Core.Utility;
+
+namespace CAFU.Core.Domain.UseCase
+{
+    public interface IUseCase
+    {
+    }
+
+    public interface ISingletonUseCase : IUseCase, ISingleton
+    {
+    }
+
+    public class DefaultUseCaseFactory<TUseCase> : DefaultFactory<TUseCase> where TUseCase : IUseCase, new()
+    {
+    }
+}

@@ -1,0 +1,32 @@
+using CAFU.Core.Presentation.Presenter;
+using UnityEngine;
+
+namespace CAFU.Core.Presentation.View
+{
+    public static class ViewExtension
+    {
+        /// <summary>The presenter of the controller in the view's own scene (or the latest one that is a T).</summary>
+        public static T GetPresenter<T>(this IView view)
+        {
+            return PresenterContainer.Instance.GetPresenter<T>((view as Component)?.gameObject.scene.name);
+        }
+
+        /// <summary>Instantiates prefab under parent and injects model into its injectable views before their Start.</summary>
+        public static void AddChildView<TModel>(this Transform parent, Object prefab, TModel model)
+        {
+            InstantiateChild(parent, prefab, model);
+        }
+
+        private static GameObject InstantiateChild<TModel>(Transform parent, Object prefab, TModel model)
+        {
+            var clone = Object.Instantiate(prefab, parent);
+            var gameObject = clone as GameObject ?? ((Component)clone).gameObject;
+            foreach (var view in gameObject.GetComponents<IInjectableView<TModel>>())
+            {
+                view.Inject(model);
+            }
+
+            return gameObject;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using CAFU.Core.Domain.Model;
+using UniRx;
+
+namespace CAFU.Generics.Domain.Model
+{
+    public interface IGenericStateModel<T> : IModel
+    {
+        void Change(T value, bool force = false);
+
+        T GetCurrent();
+
+        IObservable<T> OnChangeAsObservable();
+    }
+
+    /// <summary>A current value that reports each change (a change to the same value only when forced).</summary>
+    public class GenericStateModel<T> : IGenericStateModel<T>
+    {
+        private readonly Subject<T> changeSubject = new Subject<T>();
+
+        private T current;
+
+        public GenericStateModel()
+        {
+        }
+
+        public GenericStateModel(T initial)
+        {
+            current = initial;
+        }
+
+        public void Change(T value, bool force = false)
+        {
+            if (!force && EqualityComparer<T>.Default.Equals(current, value))
+            {
+                return;
+            }
+
+            current = value;
+            changeSubject.OnNext(value);
+        }
+
+        public T GetCurrent()
+        {
+            return current;
+        }
+
+        public IObservable<T> OnChangeAsObservable()
+        {
+            return changeSubject;
+        }
+    }
+}

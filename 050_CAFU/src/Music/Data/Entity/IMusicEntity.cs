@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace CAFU.Music.Data.Entity
+{
+    public interface IMusicEntity<TEnum>
+    {
+        TEnum Key { get; }
+
+        AudioClip AudioClip { get; }
+    }
+}

@@ -1,0 +1,18 @@
+using CAFU.Core.Presentation.Presenter;
+using CAFU.Music.Domain.UseCase;
+
+namespace CAFU.Music.Presentation.Presenter
+{
+    public interface IMusicPresenter<TEnum> : IPresenter
+    {
+        IMusicUseCase<TEnum> MusicUseCase { get; }
+    }
+
+    public static class MusicPresenterExtension
+    {
+        public static void PlayMusic<TEnum>(this IMusicPresenter<TEnum> presenter, TEnum name, bool isLoop = false, bool queue = false)
+        {
+            presenter.MusicUseCase.Play(name, isLoop, queue);
+        }
+    }
+}
