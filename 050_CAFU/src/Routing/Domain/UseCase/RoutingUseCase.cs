@@ -26,6 +26,8 @@ namespace CAFU.Routing.Domain.UseCase
 
         bool HasLoaded(string sceneName);
 
+        bool HasLoaded<TEnum>(TEnum sceneName) where TEnum : struct;
+
         IObservable<SceneModel> OnLoadSceneAsObservable();
 
         IObservable<SceneModel> OnLoadSceneAsObservable(string sceneName);
@@ -85,6 +87,11 @@ namespace CAFU.Routing.Domain.UseCase
         public bool HasLoaded(string sceneName)
         {
             return SceneManager.GetSceneByName(sceneName).isLoaded;
+        }
+
+        public bool HasLoaded<TEnum>(TEnum sceneName) where TEnum : struct
+        {
+            return HasLoaded(ResolveLoadedSceneName(sceneName));
         }
 
         public IObservable<SceneModel> OnLoadSceneAsObservable()
