@@ -1,0 +1,22 @@
+// Stand-in for Unity's UnityEngine.UI.GraphicRaycaster.
+using System.Collections.Generic;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class GraphicRaycaster : BaseRaycaster
+    {
+        public enum BlockingObjects { None, TwoD, ThreeD, All }
+        public bool ignoreReversedGraphics { get; set; } = true;
+        public BlockingObjects blockingObjects { get; set; }
+        public override Camera eventCamera
+        {
+            get
+            {
+                var c = GetComponent<Canvas>();
+                return c == null || c.renderMode == RenderMode.ScreenSpaceOverlay ? null : c.worldCamera;
+            }
+        }
+        public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList) { }
+    }
+}

@@ -1,0 +1,38 @@
+// Stand-in for Unity's UnityEngine.UI.Image.
+namespace UnityEngine.UI
+{
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+        public enum OriginHorizontal { Left, Right }
+        public enum OriginVertical { Bottom, Top }
+        public enum Origin90 { BottomLeft, TopLeft, TopRight, BottomRight }
+        public enum Origin180 { Bottom, Left, Top, Right }
+        public enum Origin360 { Bottom, Right, Top, Left }
+
+        [SerializeField] Sprite m_Sprite;
+        Sprite m_OverrideSprite;
+        float m_FillAmount = 1f;
+
+        public Sprite sprite { get => m_Sprite; set { m_Sprite = value; SetAllDirty(); } }
+        public Sprite overrideSprite { get => m_OverrideSprite != null ? m_OverrideSprite : sprite; set { m_OverrideSprite = value; SetAllDirty(); } }
+        public Type type { get; set; }
+        public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
+        public float fillAmount { get => m_FillAmount; set { m_FillAmount = Mathf.Clamp01(value); SetVerticesDirty(); } }
+        public int fillOrigin { get; set; }
+        public bool fillClockwise { get; set; } = true;
+        public bool fillCenter { get; set; } = true;
+        public bool preserveAspect { get; set; }
+        public bool useSpriteMesh { get; set; }
+        public float alphaHitTestMinimumThreshold { get; set; }
+        public float pixelsPerUnitMultiplier { get; set; } = 1f;
+        public override Texture mainTexture => overrideSprite != null ? overrideSprite.texture : null;
+
+        public override void SetNativeSize()
+        {
+            var s = overrideSprite;
+            if (s != null && rectTransform != null) rectTransform.sizeDelta = s.rect.size;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for Unity's UnityEngine.UI.Mask.
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class Mask : UIBehaviour
+    {
+        public bool showMaskGraphic { get; set; } = true;
+        public RectTransform rectTransform => transform as RectTransform;
+        public Graphic graphic => GetComponent<Graphic>();
+        public virtual bool MaskEnabled() => IsActive() && graphic != null;
+    }
+}

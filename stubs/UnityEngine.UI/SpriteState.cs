@@ -1,0 +1,11 @@
+// Stand-in for Unity's UnityEngine.UI.SpriteState.
+namespace UnityEngine.UI
+{
+    public struct SpriteState
+    {
+        public Sprite highlightedSprite { get; set; }
+        public Sprite pressedSprite { get; set; }
+        public Sprite selectedSprite { get; set; }
+        public Sprite disabledSprite { get; set; }
+    }
+}
