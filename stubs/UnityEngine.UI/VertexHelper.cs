@@ -17,7 +17,7 @@ namespace UnityEngine.UI
         public void SetUIVertex(UIVertex vertex, int i) => m_Vertices[i] = vertex;
         public void AddVert(UIVertex v) => m_Vertices.Add(v);
         public void AddVert(Vector3 position, Color32 color, Vector2 uv0) =>
-            AddVert(new UIVertex { position = position, color = color, uv0 = uv0, normal = Vector3.back, tangent = new Vector4(1f, 0f, 0f, -1f) });
+            AddVert(new UIVertex { position = position, color = color, uv0 = new Vector4(uv0.x, uv0.y, 0f, 0f), normal = Vector3.back, tangent = new Vector4(1f, 0f, 0f, -1f) });
         public void AddTriangle(int idx0, int idx1, int idx2) { m_Indices.Add(idx0); m_Indices.Add(idx1); m_Indices.Add(idx2); }
 
         public void AddUIVertexQuad(UIVertex[] verts)

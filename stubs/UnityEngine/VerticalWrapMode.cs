@@ -1,0 +1,5 @@
+// Stand-in for Unity's UnityEngine.VerticalWrapMode.
+namespace UnityEngine
+{
+    public enum VerticalWrapMode { Truncate, Overflow }
+}
