@@ -65,6 +65,7 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
+            if (type == typeof(RectTransform)) return ToRectTransform();
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObjectValue = this;
             Components.Add(c);
@@ -74,6 +75,22 @@ namespace UnityEngine
             if (c is MonoBehaviour mb && activeInHierarchy) mb.ActivateBehaviour();
             return c;
         }
+        // A UI object's Transform is a RectTransform: the plain one is swapped, keeping place and hierarchy.
+        private RectTransform ToRectTransform()
+        {
+            if (Components[0] is RectTransform existing) return existing;
+            var old = transform;
+            var rt = new RectTransform { gameObjectValue = this, localPosition = old.localPosition, localRotation = old.localRotation, localScale = old.localScale };
+            var parent = old.parent;
+            var index = old.GetSiblingIndex();
+            foreach (Transform child in old) child.SetParentRaw(rt);
+            old.SetParentRaw(null);
+            Components[0] = rt;
+            rt.SetParentRaw(parent);
+            if (parent != null) rt.SetSiblingIndex(index);
+            return rt;
+        }
+
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public Component GetComponent(Type type) => Components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
