@@ -58,10 +58,8 @@ namespace UnityEngine.Networking
         {
             try
             {
-                var uri = new Uri(url);
-                var target = Environment.GetEnvironmentVariable("STANDIN_HTTP_BASE");
-                if (!string.IsNullOrEmpty(target)) uri = new Uri(new Uri(target), uri.PathAndQuery);
-                else if (!uri.IsLoopback) return (0, new byte[0], "Cannot resolve destination host");
+                var uri = WWW.Route(url);
+                if (uri == null) return (0, new byte[0], "Cannot resolve destination host");
                 var request = new HttpRequestMessage(new HttpMethod(method), uri);
                 foreach (var h in headers) request.Headers.TryAddWithoutValidation(h.Key, h.Value);
                 using (var response = await Client.SendAsync(request, cancel.Token))

@@ -1,4 +1,5 @@
-// Stand-in for Unity's UnityEngine.WWW and WWWForm: real HTTP through HttpClient.
+// Stand-in for Unity's UnityEngine.WWW and WWWForm: real HTTP through HttpClient, to this machine
+// only (see Route).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +27,16 @@ namespace UnityEngine
         private string errorText;
         private Dictionary<string, string> headerMap = new Dictionary<string, string>();
 
+        /// <summary>STANDIN_HTTP_BASE (e.g. http://127.0.0.1:8080) replaces scheme and host of every URL;
+        /// without it a URL naming another host gives null: it fails as a network error, nothing is sent.</summary>
+        internal static Uri Route(string url)
+        {
+            var uri = new Uri(url);
+            var target = Environment.GetEnvironmentVariable("STANDIN_HTTP_BASE");
+            if (!string.IsNullOrEmpty(target)) return new Uri(new Uri(target), uri.PathAndQuery);
+            return uri.IsLoopback || uri.IsFile ? uri : null;
+        }
+
         public string url { get; }
         public WWW(string url) : this(url, null, null) { }
         public WWW(string url, WWWForm form) : this(url, form?.data, form?.headers) { }
@@ -37,7 +48,8 @@ namespace UnityEngine
             {
                 try
                 {
-                    var request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
+                    var target = Route(url) ?? throw new HttpRequestException("Cannot resolve destination host");
+                    var request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, target);
                     if (postData != null) request.Content = new ByteArrayContent(postData);
                     foreach (var h in headers ?? new Dictionary<string, string>())
                         if (!request.Headers.TryAddWithoutValidation(h.Key, h.Value)) request.Content?.Headers.TryAddWithoutValidation(h.Key, h.Value);
