@@ -33,6 +33,10 @@ namespace UniRx
         public static IObservable<AudioClip> GetAudioClip(string url, AudioType audioType) =>
             Send(() => UnityWebRequestMultimedia.GetAudioClip(url, audioType), DownloadHandlerAudioClip.GetContent);
 
+        /// <summary>The finished request itself, to read its download handler.</summary>
+        public static IObservable<UnityWebRequest> GetUnityWebRequest(string url) =>
+            Send(() => UnityWebRequest.Get(url), x => x);
+
         public static IObservable<AssetBundle> GetAssetBundle(string url, Hash128 hash = default(Hash128), uint crc = 0u, Dictionary<string, string> headers = null, IProgress<float> progress = null) =>
             Send(() => UnityWebRequestAssetBundle.GetAssetBundle(url, hash, crc), DownloadHandlerAssetBundle.GetContent, headers, progress);
 
