@@ -121,7 +121,7 @@ namespace JalsaTia.Academy.Title
 
             // メニュー画面へ遷移
             Factory<PavilionLoaderUseCase> factory = new PavilionLoaderUseCase.Factory();
-            factory.Create().Load(ProjectName.Jalsatia);
+            factory.Create().Load(ProjectName.JalsaTia);
         }
 
         /// <summary>

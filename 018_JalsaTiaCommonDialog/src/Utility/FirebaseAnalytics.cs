@@ -19,6 +19,7 @@ namespace JalsaTia.Common.Dialog.Utility
         /// </summary>
         static Dictionary<string, FirebaseAnalytics> InstanceMap => instanceMap ?? (instanceMap = new Dictionary<string, FirebaseAnalytics>());
 
+        public FirebaseAnalytics() { }
         public FirebaseAnalytics(string pavilionName)
         {
             this.pavilionName = pavilionName;

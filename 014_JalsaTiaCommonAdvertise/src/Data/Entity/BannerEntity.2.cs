@@ -55,12 +55,4 @@ namespace JalsaTia.Common.Advertise.Data.Entity
         ///</summary>
         int Interval { get; }
     }
-
-    public interface IBannerEntityListEntity : CAFU.Core.Data.Entity.IEntity
-    {
-        /// <summary>
-        /// The list holds concrete BannerEntity items, not IBannerEntity.
-        /// </summary>
-        List<BannerEntity> BannerList { get; }
-    }
 }

@@ -7,7 +7,7 @@ using UniRx;
 using System.Collections.Generic;
 using JalsaTia.Common.Advertise.Domain.Model;
 using System;
-using JalsaTia.Common.Advertise.Domain.Enumerates.TimelineName;
+using static JalsaTia.Common.Advertise.Domain.Enumerates.TimelineName;
 using CAFU.Core.Utility;
 
 namespace JalsaTia.Common.Advertise.Domain.Repository

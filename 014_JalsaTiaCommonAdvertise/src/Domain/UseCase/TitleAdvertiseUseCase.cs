@@ -1,7 +1,7 @@
 using CAFU.Core.Domain.UseCase;
 using CAFU.Core.Utility;
 using CAFU.Timeline.Domain.UseCase;
-using JalsaTia.Common.Advertise.Domain.Enumerates.TimelineName;
+using static JalsaTia.Common.Advertise.Domain.Enumerates.TimelineName;
 using JalsaTia.Common.Advertise.Domain.Model;
 using JalsaTia.Common.Advertise.Domain.Repository;
 using System;

@@ -5,7 +5,6 @@ using UnityModule.ContextManagement;
 using UnityModule.AssetBundleManagement;
 using UnityEngine.SceneManagement;
 using UniRx;
-using Context = UnityModule.ContextManagement.Context;
 using JalsaTia.Common.Download.Domain;
 using JalsaTia.Common.Download.Domain.UseCase;
 using CAFU.Routing.Domain.Model;

@@ -138,7 +138,7 @@ namespace JalsaTia.Evreto.Presentation.Presenter
             this.StopMusic();
 
             // パビリオンをロードする
-            PavilionLoaderUseCase.Load(Common.Projects.Application.Enumerates.ProjectName.jalsatia);
+            PavilionLoaderUseCase.Load(Common.Projects.Application.Enumerates.ProjectName.JalsaTia);
         }
 
 

@@ -1,6 +1,6 @@
 using CAFU.Timeline.Data.DataStore;
 using JalsaTia.Common.Advertise.Data.Entity;
-using JalsaTia.Common.Advertise.Domain.Enumerates.TimelineName;
+using static JalsaTia.Common.Advertise.Domain.Enumerates.TimelineName;
 
 namespace JalsaTia.Common.Advertise.Data.DataStore.Timeline
 {

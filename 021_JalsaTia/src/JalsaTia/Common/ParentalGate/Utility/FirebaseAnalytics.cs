@@ -9,6 +9,7 @@ namespace JalsaTia.Common.ParentalGate.Utility
     {
         private readonly string pavilionName;
 
+        public FirebaseAnalytics() { }
         public FirebaseAnalytics(string pavilionName)
         {
             this.pavilionName = pavilionName;

@@ -1,0 +1,6 @@
+namespace JalsaTia.Common.Advertise.Domain.Model
+{
+    public interface ITitleAdvertiseActionModel : IAdvertiseActionModel
+    {
+    }
+}

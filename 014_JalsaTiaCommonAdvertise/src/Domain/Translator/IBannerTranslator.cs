@@ -1,0 +1,6 @@
+namespace JalsaTia.Common.Advertise.Domain.Translator
+{
+    public interface IBannerTranslator : IBannerModelTranslator
+    {
+    }
+}

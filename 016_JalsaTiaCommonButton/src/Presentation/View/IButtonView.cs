@@ -1,0 +1,8 @@
+using CAFU.Core.Presentation.View;
+
+namespace JalsaTia.Common.Button.Presentation.View
+{
+    public interface IButtonView : IView
+    {
+    }
+}

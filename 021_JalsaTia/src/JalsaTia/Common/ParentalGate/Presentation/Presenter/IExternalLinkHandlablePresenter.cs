@@ -1,0 +1,6 @@
+namespace JalsaTia.Common.ParentalGate.Presentation.Presenter
+{
+    public interface IExternalLinkHandlablePresenter : IParentalGateControllablePresenter
+    {
+    }
+}

@@ -1,0 +1,40 @@
+namespace JalsaTia.Common.Projects.Application.Enumerates
+{
+    /// <summary>
+    /// Every project the loader can open. Names must differ ignoring case: the loader and the Top
+    /// menu look them up lower-cased. JalsaTia comes first, as default(ProjectName) stands for it.
+    /// </summary>
+    public enum ProjectName
+    {
+        JalsaTia,
+        Top,
+        ZennovikLauncherService,
+        Common,
+        Experimental,
+        Plaza,
+        Academy,
+        Journey,
+        Library,
+        Museum,
+        Observatory,
+        BasePackage,
+        Brinenex,
+        Cafu,
+        Common_PavilionMainMenuScene,
+        FamiFami,
+        HautsHotoMotto,
+        JALSATIA_MAIN,
+        Main,
+        Main_TopDisplay,
+        Menu,
+        Pavilion,
+        PavilionX,
+        PretendPrefecture,
+        PretendToTransfarmer,
+        PribeTia,
+        Title,
+        TORRALIA_MAIN,
+        Torvivan,
+        ZENNOVIK_BABY_GIRLS,
+    }
+}

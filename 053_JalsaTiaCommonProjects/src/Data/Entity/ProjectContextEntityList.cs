@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using System.Linq;
+using JalsaTia.Common.Projects.Application.Enumerates;
+using UnityModule.ContextManagement;
+
+namespace JalsaTia.Common.Projects.Data.Entity
+{
+    /// <summary>
+    /// The project contexts the app ships, one per project name the loader and the Top menu open.
+    /// </summary>
+    public class ProjectContextEntityList
+    {
+        public static ProjectContextEntityList Instance { get; } = new ProjectContextEntityList();
+
+        public List<KeyValuePair<ProjectName, IProjectContext>> List { get; } = new List<KeyValuePair<ProjectName, IProjectContext>>
+        {
+            Pair(ProjectName.Top, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            // Set while the Top menu starts from the splash; its scenes are Top's.
+            Pair(ProjectName.ZennovikLauncherService, new ProjectContextEntity("zennoviklauncherservice", "Top_", "Top_Main")),
+        };
+
+        /// <summary>
+        /// Null when no context is registered for the name.
+        /// </summary>
+        public IProjectContext GetProjectContext(ProjectName projectName)
+        {
+            return List.FirstOrDefault(x => x.Key == projectName).Value;
+        }
+
+        static KeyValuePair<ProjectName, IProjectContext> Pair(ProjectName projectName, IProjectContext context)
+        {
+            return new KeyValuePair<ProjectName, IProjectContext>(projectName, context);
+        }
+    }
+}
