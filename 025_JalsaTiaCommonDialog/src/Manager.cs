@@ -7,6 +7,9 @@ namespace JalsaTia.Common.Dialog
 	{
 		Normal,
 		YesOnly,
+		Error,
+		Small,
+		TwoButtons,
 	}
 
 	public class Manager

@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using UniRx;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityModule.Settings;
 
 namespace UnityModule.ProjectManagement.Loader
 {

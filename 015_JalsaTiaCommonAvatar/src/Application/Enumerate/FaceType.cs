@@ -12,6 +12,9 @@ namespace JalsaTia.Common.Avatar.Application.Enumerate
         Normal,// 通常
         Smile,// 笑顔
         Eat,// 食べる動作
-        Trouble// トラブル
+        Trouble,// トラブル
+        Happy,
+        Stamp,
+        PositiveFace
     }
 }

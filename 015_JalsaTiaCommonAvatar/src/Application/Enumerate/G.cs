@@ -46,6 +46,9 @@ namespace JalsaTia.Common.Avatar.Application.Enumerate
 		Male,
 		/// <summary>雌</summary>
 		Female,
+		Boy = Male,
+		Girl = Female,
+		None,
 	}
 
 	/// <summary>
@@ -59,6 +62,7 @@ namespace JalsaTia.Common.Avatar.Application.Enumerate
 		Adult,
 		/// <summary>子供</summary>
 		Child,
+		High,
 	}
 
 	/// <summary>
@@ -111,5 +115,9 @@ namespace JalsaTia.Common.Avatar.Application.Enumerate
 		FrontFull,
 		/// <summary>側面背景全身</summary>
 		SideFull,
+		Stand,
+		Up,
+		Sitting,
+		Normal,
 	}
 }

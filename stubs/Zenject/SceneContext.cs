@@ -1,0 +1,32 @@
+// Stand-in for Zenject's SceneContext: on Awake it runs its installers and injects the scene's components; on Start it initializes.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace Zenject
+{
+    public class SceneContext : MonoBehaviour
+    {
+        public List<MonoInstaller> Installers = new List<MonoInstaller>();
+
+        public DiContainer Container { get; } = new DiContainer();
+
+        void Awake()
+        {
+            foreach (var installer in Installers)
+            {
+                Container.Inject(installer);
+                installer.InstallBindings();
+            }
+            Container.ResolveRoots();
+            foreach (var component in gameObject.scene.GetRootGameObjects().SelectMany(g => g.GetComponentsInChildren<MonoBehaviour>(true)).Where(c => !(c is MonoInstaller) && c != this))
+                Container.Inject(component);
+        }
+
+        void Start()
+        {
+            foreach (IInitializable initializable in Container.ResolveAll(typeof(IInitializable)))
+                initializable.Initialize();
+        }
+    }
+}
