@@ -57,6 +57,7 @@ namespace UnityEngine.SceneManagement
         static SceneManager() { ResetScenes("Main"); }
 
         internal static SceneInfo Info(Scene s) => scenes.FirstOrDefault(i => i.handle == s.handleValue);
+        internal static string BuildSceneName(int buildIndex) => buildOrder.ElementAtOrDefault(buildIndex + 1);
 
         internal static void ResetScenes(string firstScene)
         {

@@ -5,5 +5,6 @@ namespace UnityEngine
     {
         public string[] GetAllAssetBundles() => new string[0];
         public Hash128 GetAssetBundleHash(string assetBundleName) => default(Hash128);
+        public string[] GetAllDependencies(string assetBundleName) => new string[0];
     }
 }

@@ -3,7 +3,7 @@ namespace JalsaTia.Common.PunctualBand.Domain.UseCase
     using System;
     using CAFU.Core.Domain.UseCase;
     using CAFU.Core.Utility;
-    using static CAFU.Generics.Data.DataStore.GenericEntityContainerDataStore;
+    using CAFU.Generics.Data.DataStore;
     using CAFU.Generics.Domain.Repository;
     using JalsaTia.Common.PunctualBand.Data.Entity;
     using UniRx;
