@@ -1,0 +1,4 @@
+namespace JalsaTia.Top.Data.Entity
+{
+    public interface IHasImageURLAppEntity : IAppEntity, IImageDataStoredEntity { }
+}

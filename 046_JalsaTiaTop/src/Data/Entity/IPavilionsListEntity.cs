@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace JalsaTia.Top.Data.Entity
+{
+    public interface IPavilionsListEntity
+    {
+        IList<IPavilionsEntity> List { get; }
+    }
+}
