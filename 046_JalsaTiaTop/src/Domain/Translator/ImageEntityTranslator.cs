@@ -4,7 +4,7 @@ namespace JalsaTia.Top.Domain.Translator
 	using CAFU.Core.Domain.Translator;
 	using Domain.Model;
 	using JalsaTia.Top.Data.Entity;
-	using JalsaTia.Top.Data.Entity.LocalCache.PavilionEntity;
+	using static JalsaTia.Top.Data.Entity.LocalCache.PavilionEntity;
 	using UnityEngine;
 
 	/// <summary>

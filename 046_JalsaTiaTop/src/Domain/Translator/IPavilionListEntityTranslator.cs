@@ -1,0 +1,11 @@
+using CAFU.Core.Domain.Translator;
+using JalsaTia.Top.Data.Entity;
+using JalsaTia.Top.Domain.Model;
+
+namespace JalsaTia.Top.Domain.Translator
+{
+    public interface IPavilionListEntityTranslator : ITranslator
+    {
+        IPavilionsEntity Translate(IPavilionBannerModelListModel entityListEntity);
+    }
+}
