@@ -1,0 +1,2 @@
+namespace JalsaTia.Top.Application.Extension { }
+namespace JalsaTia.Top.Domain.Validator { }
