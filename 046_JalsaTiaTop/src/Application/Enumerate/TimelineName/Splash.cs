@@ -1,4 +1,4 @@
-namespace JalsaTia.Top.Application.Enumerate.TimelineName
+namespace JalsaTia.Top.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary>
     /// The enum and its only member are both named Splash, as is SceneName.Splash.
@@ -7,4 +7,4 @@ namespace JalsaTia.Top.Application.Enumerate.TimelineName
     {
         Splash
     }
-}
+} }

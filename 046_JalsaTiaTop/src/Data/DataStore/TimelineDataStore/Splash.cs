@@ -1,6 +1,6 @@
 using CAFU.Timeline.Data.DataStore;
-using JalsaTia.Top.Application.Enumerate.TimelineName;
-using JalsaTia.Top.Data.Entity.TimelineEntity;
+using static JalsaTia.Top.Application.Enumerate.TimelineName;
+using static JalsaTia.Top.Data.Entity.TimelineEntity;
 
 namespace JalsaTia.Top.Data.DataStore.TimelineDataStore
 {

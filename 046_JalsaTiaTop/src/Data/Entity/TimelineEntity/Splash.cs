@@ -1,7 +1,7 @@
 using CAFU.Timeline.Data.Entity;
 using JalsaTia.Top.Application.Enumerate;
 
-namespace JalsaTia.Top.Data.Entity.TimelineEntity
+namespace JalsaTia.Top.Data.Entity { public static partial class TimelineEntity
 {
     /// <summary>
     /// Timeline binding for the splash sequence.
@@ -10,4 +10,4 @@ namespace JalsaTia.Top.Data.Entity.TimelineEntity
     public class Splash : TimelineEntity<TimelineName.Splash>
     {
     }
-}
+} }

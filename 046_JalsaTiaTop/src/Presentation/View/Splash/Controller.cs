@@ -3,7 +3,7 @@ using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
 using Firebase.Messaging;
 using JalsaTia.Top.Application.Enumerate;
-using JalsaTia.Top.Application.Enumerate.TimelineName;
+using static JalsaTia.Top.Application.Enumerate.TimelineName;
 using JalsaTia.Top.Data.Entity;
 using JalsaTia.Top.Presentation.Presenter;
 using UniRx;
