@@ -1,2 +1,3 @@
 namespace JalsaTia.Top.Application.Extension { }
 namespace JalsaTia.Top.Domain.Validator { }
+namespace Domain.UseCase { }
