@@ -12,7 +12,7 @@ namespace JalsaTia.Top.Domain.UseCase
 
         public void OpenOfferToTenant()
         {
-            Application.OpenURL(URLOfferToTenant);
+            UnityEngine.Application.OpenURL(URLOfferToTenant);
         }
 
         public class Factory : DefaultUseCaseFactory<TenantUseCase>

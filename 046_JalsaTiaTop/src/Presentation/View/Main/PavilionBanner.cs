@@ -50,7 +50,7 @@ namespace JalsaTia.Top.Presentation.View.Main
                     // tap only when the animation's end event fires.
                     EventActivator.Instance.Deactivate();
                     this.Image.GetComponent<Animator>().SetTrigger("PumpWithSound");
-                    return this.Image.GetComponent<AnimationEventDispatcher.GeneralDispatcher>().OnDispatchEndAsObservable().Take(1);
+                    return this.Image.GetComponent<UnityModule.AnimationEventDispatcher.GeneralDispatcher>().OnDispatchEndAsObservable().Take(1);
                 })
                 .Subscribe(_ =>
                 {

@@ -35,7 +35,7 @@ namespace JalsaTia.Top.Presentation.View.Main
             var pickupPavilionEntity = pickupPavilionEntityList.Random();
 
             // Set Icon
-            var texture = pickupPavilionEntity.SmallImageEntity.Image;
+            var texture = ((Data.Entity.IImageSubstanceEntity)pickupPavilionEntity.SmallImageEntity).Image;
             // Pivot at the centre: Vector2.one / 2 is (0.5, 0.5); the rect covers the whole
             // texture.
             var sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), Vector2.one / 2);

@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UniRx;
 using CAFU.Core.Presentation.View;
 using JalsaTia.Top.Presentation.View.Main;
 
