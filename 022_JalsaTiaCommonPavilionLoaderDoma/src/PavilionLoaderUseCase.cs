@@ -66,7 +66,7 @@ namespace JalsaTia.Common.PavilionLoader.Domain.UseCase
             switch (projectName)
             {
                 case ProjectName.Top:
-                    return new Top();
+                    return new PavilionLoader.Top();
                 case ProjectName.Plaza:
                 case ProjectName.Academy:
                 case ProjectName.Journey:
