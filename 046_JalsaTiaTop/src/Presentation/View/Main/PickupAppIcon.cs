@@ -46,7 +46,7 @@ namespace JalsaTia.Top.Presentation.View.Main
 
             // Tap
             this.OnPointerClickAsObservable()
-                .SelectMany(_ => this.TapAsObservable(throttling: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     // Only the first tap after each click is taken, so repeated taps in one click

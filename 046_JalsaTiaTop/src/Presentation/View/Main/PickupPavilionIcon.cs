@@ -36,7 +36,7 @@ namespace JalsaTia.Top.Presentation.View.Main
 
             // Tap
             this.OnPointerClickAsObservable()
-                .SelectMany(_ => this.TapAsObservable(throttling: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap("main", "pavilion_pickup_icon", model.ProjectName.ToString());

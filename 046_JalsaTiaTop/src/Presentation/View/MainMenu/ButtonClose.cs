@@ -24,7 +24,7 @@ namespace JalsaTia.Top.Presentation.View.MainMenu
             // preventing double closes.
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(System.TimeSpan.FromSeconds(1))
-                .SelectMany(_ => this.TapAsObservable(throttling: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
                 .Subscribe(_ => this.GetPresenter().OnTapButtonClose());
 
             // KeyDown処理
@@ -32,7 +32,7 @@ namespace JalsaTia.Top.Presentation.View.MainMenu
                 .SkipWhile(x => !GetComponent<Image>().raycastTarget)
                 .Where(_ => !this.GetPresenter().LoadedAdditiveScene())
                 .First()
-                .SelectMany(_ => this.TapAsObservable(throttling: true))
+                .SelectMany(_ => this.TapAsObservable(withSound: true))
                 .Subscribe(_ => this.GetPresenter().OnTapButtonClose())
                 .AddTo(this);
         }

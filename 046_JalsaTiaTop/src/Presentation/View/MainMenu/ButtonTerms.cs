@@ -19,7 +19,7 @@ namespace JalsaTia.Top.Presentation.View.MainMenu
 
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(System.TimeSpan.FromSeconds(1))
-                .SelectMany(_ => this.TapAsObservable(throttling: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
                 .Subscribe(_ => this.GetPresenter().OnTapButtonTerms());
         }
     }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CAFU.Core.Utility;
 
 namespace CAFU.Core.Domain.Model
@@ -7,6 +8,11 @@ namespace CAFU.Core.Domain.Model
     }
 
     public interface ISingletonModel : IModel, ISingleton
+    {
+    }
+
+    /// <summary>A model that is a read-only list of models.</summary>
+    public interface IListModel<out TModel> : IModel, IReadOnlyList<TModel>
     {
     }
 
