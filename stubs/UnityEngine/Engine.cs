@@ -68,7 +68,8 @@ namespace StandIn
             for (var i = 0; i < frames; i++) Step();
         }
 
-        /// <summary>Steps frames until the condition holds or the seconds run out; tells whether it held.</summary>
+        /// <summary>Steps frames until the condition holds or the seconds run out; tells whether it held.
+        /// Each frame also lets a millisecond of real time pass, for work on other threads.</summary>
         public static bool RunUntil(Func<bool> condition, float maxSeconds)
         {
             var end = Time.time + maxSeconds;
@@ -76,6 +77,7 @@ namespace StandIn
             {
                 if (Time.time >= end) return false;
                 Step();
+                System.Threading.Thread.Sleep(1);
             }
             return true;
         }

@@ -190,11 +190,11 @@ namespace UnityEngine
             if (destroyed) return;
             foreach (var child in transform.Children.ToList()) child.gameObject.DestroyNow();
             var wasActive = activeInHierarchy;
+            All.Remove(this); // not found by its own OnDestroy, as in Unity
             foreach (var c in Components.OfType<MonoBehaviour>().ToList()) c.DestroyBehaviour(wasActive);
             foreach (var c in Components) c.destroyed = true;
             transform.SetParentRaw(null);
             destroyed = true;
-            All.Remove(this);
         }
     }
 }

@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Linq;
+using CAFU.Core.Utility;
+using CAFU.Generics.Data.DataStore;
+using JalsaTia.Common.Projects.Application.Enumerates;
+using JalsaTia.Top.Application.Enumerate;
+using JalsaTia.Top.Data.DataStore;
+using JalsaTia.Top.Domain.Model;
+using JalsaTia.Top.Domain.Repository;
+using JalsaTia.Top.Domain.UseCase;
+using JalsaTia.Top.Presentation.Presenter;
+using JalsaTia.Top.Utility;
+using UniRx;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Cache = JalsaTia.Top.Data.Entity.LocalCache;
+using Bundled = JalsaTia.Top.Data.Entity.ScriptableObject;
+
+[Collection("Engine")]
+public class TopTests
+{
+    static string[] RouteFromSplashRouter(Uri launchLink)
+    {
+        StandIn.Engine.Reset("Splash_Router");
+        Factory<DynamicLinkUseCase>.Destroy();
+        var presenter = new SplashRouterPresenter.Factory().Create();
+        if (launchLink != null) Firebase.DynamicLinks.DynamicLinks.Receive(launchLink);
+        presenter.LoadFirstScene();
+        StandIn.Engine.Run(0.5f);
+        return SceneManager.History.ToArray();
+    }
+
+    [Fact]
+    public void Without_a_launch_link_the_router_opens_Main_then_unloads_itself()
+    {
+        Assert.Equal(new[] { "+Main", "-Splash_Router" }, RouteFromSplashRouter(null));
+    }
+
+    [Fact]
+    public void A_launch_link_whose_scheme_is_refused_falls_back_to_Main()
+    {
+        Assert.Equal(new[] { "+Main", "-Splash_Router" }, RouteFromSplashRouter(new Uri("https://link.example/?launch_pavilion_url=https://example/top")));
+    }
+
+    static IPavilionRepository OfflineRepository()
+    {
+        Environment.SetEnvironmentVariable("STANDIN_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "jalsatia-tests", Guid.NewGuid().ToString()));
+        StandIn.Engine.Reset();
+        return new PavilionRepository<PavilionDataStore.DefaultResolverToLoad, PavilionDataStore.DefaultResolverToSave>.Factory().Create();
+    }
+
+    [Fact]
+    public void Offline_with_no_cache_the_pavilion_list_is_the_bundled_one()
+    {
+        var repository = OfflineRepository();
+        var bundled = ScriptableObject.CreateInstance<Bundled.PavilionsEntity>();
+        GenericEntityContainerDataStore.CreateDefaultInstance().EntityList.Insert(0, bundled);
+        Assert.Same(bundled, repository.LoadPavilionListAsObservable(PavilionListType.Normal).Wait());
+    }
+
+    [Fact]
+    public void The_local_cache_saves_then_loads_the_same_list()
+    {
+        var repository = OfflineRepository();
+        var saved = new Cache.PavilionsEntity { List = new[] { ProjectName.Top, ProjectName.Brinenex }.Select(x => (JalsaTia.Top.Data.Entity.IPavilionEntity)new Cache.PavilionEntity { ProjectName = x }).ToList() };
+        var done = false;
+        repository.SavePavilionListAsObservable(PavilionListType.Pickup, saved).Subscribe(_ => done = true);
+        Assert.True(StandIn.Engine.RunUntil(() => done, 5f));
+        var loaded = repository.LoadPavilionListAsObservable(PavilionListType.Pickup).Wait();
+        Assert.Equal(new[] { ProjectName.Top, ProjectName.Brinenex }, loaded.List.Select(x => x.ProjectName));
+    }
+
+    [Fact]
+    public void The_banner_window_wraps_round_the_list_both_ways()
+    {
+        var list = new PavilionBannerModelListModel(Enumerable.Range(0, 5).Select(i => (IPavilionBannerModel)new PavilionBannerModel { Index = i }));
+        list.InitializeMovementInformationList();
+        Assert.Equal(new[] { 1, 2, 3, 4, 0, 1, 2, 3, 4 }, list.PavilionBannerInformationList.Select(x => x.PavilionBannerModel.Index));
+        Assert.Equal(0, list.Previous().PavilionBannerModel.Index);
+        Assert.Equal(new[] { 1, 0, 4 }, new[] { list.Next(), list.Next(), list.Next() }.Select(x => x.PavilionBannerModel.Index));
+    }
+
+    [Fact]
+    public void The_query_map_keeps_values_escaped_skips_bare_names_and_refuses_repeats()
+    {
+        var map = new Uri("https://example/path?a=1&flag&b=x%20y").GetQueryMap();
+        Assert.Equal("1", map["a"]);
+        Assert.Equal("x%20y", map["b"]);
+        Assert.Equal(2, map.Count);
+        Assert.Throws<ArgumentException>(() => new Uri("https://example/?a=1&a=2").GetQueryMap());
+    }
+}
