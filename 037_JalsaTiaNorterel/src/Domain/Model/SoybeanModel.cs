@@ -27,3 +27,5 @@ namespace JalsaTia.Norterel.Domain.Model
 	    public int PrimaryId => Id;
     }
 }
+
+namespace JalsaTia.Norterel.Domain.View { }

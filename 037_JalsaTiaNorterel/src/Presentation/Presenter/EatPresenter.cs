@@ -10,7 +10,7 @@ using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Norterel.Application;
 using JalsaTia.Norterel.Domain.View;
-using JalsaTia.Norterel.Data.Entity.TimelineEntity;
+using static JalsaTia.Norterel.Data.Entity.TimelineEntity;
 using System;
 using System.Linq;
 using UniRx;
@@ -52,8 +52,8 @@ namespace JalsaTia.Norterel.Presentation.Presenter
 			// The avatar is sent before the timeline starts, so the character is already chosen
 			// when playback begins.
 			AvatarSubject.OnNext(Enum.GetValues(typeof(AvatarType)).Cast<AvatarType>().ToList().Random());
-			// Miso plays Show1; every other work type plays Show2.
-			PlayTimeline(this.IsMiso() ? TimelineName.Eat.Show1 : TimelineName.Eat.Show2, NextScene);
+			// Miso plays Show_Miso; every other work type plays Show_Tounyu.
+			PlayTimeline(this.IsMiso() ? TimelineName.Eat.Show_Miso : TimelineName.Eat.Show_Tounyu, NextScene);
 		}
 
 		void PlayTimeline(TimelineName.Eat timeline, Action action = null)

@@ -17,9 +17,9 @@ namespace JalsaTia.Norterel.Presentation.Presenter
 
         public static SceneName GetNextScene(this IGameSelectionPresenter presenter)
         {
-            // Miso continues to the soy sauce mixing scene; every other work type goes to soy milk
-            // mixing.
-            return presenter.IsMiso() ? SceneName.soy_sauceMixing : SceneName.soy_milkMixing;
+            // Miso continues to the malt catch explanation; every other work type goes to the
+            // centrifugation one.
+            return presenter.IsMiso() ? SceneName.ExplainMaltCatch : SceneName.ExplainCentrifugation;
         }
 
         public static bool IsMiso(this IGameSelectionPresenter presenter)

@@ -9,7 +9,7 @@ using CAFU.Timeline.Domain.UseCase;
 using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Norterel.Application;
-using JalsaTia.Norterel.Data.Entity.TimelineEntity;
+using static JalsaTia.Norterel.Data.Entity.TimelineEntity;
 using JalsaTia.Norterel.Domain.View;
 using JalsaTia.Norterel.Utility;
 using UniRx;

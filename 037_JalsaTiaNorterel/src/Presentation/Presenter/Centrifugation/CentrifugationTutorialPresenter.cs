@@ -6,7 +6,7 @@ using CAFU.Timeline.Presentation.View;
 using CAFU.Timeline.Domain.UseCase;
 using JalsaTia.Norterel.Application;
 using JalsaTia.Norterel.Domain.View;
-using JalsaTia.Norterel.Data.Entity.TimelineEntity;
+using static JalsaTia.Norterel.Data.Entity.TimelineEntity;
 using System;
 using UniRx;
 using UniRx.Triggers;

@@ -12,7 +12,7 @@ using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Norterel.Application;
-using JalsaTia.Norterel.Data.Entity.TimelineEntity;
+using static JalsaTia.Norterel.Data.Entity.TimelineEntity;
 using JalsaTia.Norterel.Utility;
 using UniRx;
 using UniRx.Triggers;

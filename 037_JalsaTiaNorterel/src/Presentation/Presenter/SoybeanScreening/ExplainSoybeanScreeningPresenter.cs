@@ -9,7 +9,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Norterel.Application;
-using JalsaTia.Norterel.Data.Entity.TimelineEntity;
+using static JalsaTia.Norterel.Data.Entity.TimelineEntity;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine.Playables;

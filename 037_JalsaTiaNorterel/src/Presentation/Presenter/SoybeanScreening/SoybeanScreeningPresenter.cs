@@ -23,7 +23,6 @@ using JalsaTia.Norterel.Utility;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using Toggle = JalsaTia.Norterel.Presentation.Toggle;
 using CAFU.Timeline.Domain.Model;
 using JalsaTia.Common.Dialog.Presentation.Presenter;
 using CAFU.ResumePause.Presentation.Presenter;

@@ -12,3 +12,5 @@ namespace JalsaTia.Norterel.Presentation.Prototype.View.Common
         void Return(TObject obj);
     }
 }
+
+namespace JalsaTia.Norterel.Core { }
