@@ -24,7 +24,7 @@ namespace JalsaTia.Norterel.Presentation.View.Centrifugation
             Singleton<EventActivator>.Instance.Deactivate();
 
             this.GetPresenter()
-                .PlayMusic(MusicName.Centrifugation, loop: true, isScheduledPlay: true);
+                .PlayMusic(MusicName.Centrifugation, isLoop: true, queue: true);
 
             this.GetPresenter()
                 .StartScene();
