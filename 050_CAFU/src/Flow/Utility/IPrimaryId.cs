@@ -1,0 +1,7 @@
+namespace CAFU.Flow.Utility
+{
+    public interface IPrimaryId
+    {
+        int PrimaryId { get; }
+    }
+}
