@@ -1,0 +1,11 @@
+// Stand-in for Unity's UnityEngine.Timeline.TimelineAsset: a playable asset lasting fixedDuration seconds (no tracks).
+using UnityEngine.Playables;
+
+namespace UnityEngine.Timeline
+{
+    public class TimelineAsset : PlayableAsset
+    {
+        public double fixedDuration { get; set; }
+        public override double duration => fixedDuration;
+    }
+}
