@@ -13,6 +13,7 @@ using CAFU.Point.Presentation.View;
 using CAFU.Point.Presentation.Presenter;
 using CAFU.Point.Domain.UseCase;
 using CAFU.Timeline.Domain.UseCase;
+using CAFU.Timeline.Presentation.Presenter;
 using CAFU.Music.Presentation.Presenter;
 using UniRx;
 using JalsaTia.Norterel.Data.Entity;

@@ -20,6 +20,7 @@ using UnityEngine;
 using JalsaTia.Common.Dialog.Presentation.View;
 using JalsaTia.Common.Dialog.Presentation.Presenter;
 using CAFU.Timeline.Domain.UseCase;
+using CAFU.Timeline.Presentation.Presenter;
 using CAFU.ResumePause.Presentation.Presenter;
 using UnityEngine.SceneManagement;
 using CAFU.Routing.Domain.UseCase;
