@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace CAFU.Generics.Data.Entity
 {
-    /// <summary>A list of entities kept as one asset.</summary>
+    /// <summary>An asset holding a list of entities.</summary>
     public abstract class ScriptableObjectGenericEntityList<TEntity> : ScriptableObjectGenericEntity, IGenericEntityList<TEntity>
     {
         [SerializeField] private List<TEntity> list = new List<TEntity>();
