@@ -18,7 +18,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using static CAFU.Core.Utility.Factory;
 using static CAFU.Timeline.Presentation.Presenter.TimelinePresenterExtension;
-using static JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalyticsExtension;
 
 
 

@@ -21,7 +21,6 @@ using UnityEngine.Timeline;
 using System.Linq;
 using static CAFU.Core.Utility.Factory;
 using static CAFU.Timeline.Presentation.Presenter.TimelinePresenterExtension;
-using static JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalyticsExtension;
 
 namespace JalsaTia.Norterel.Presentation.Presenter.Centrifugation
 {
