@@ -12,12 +12,19 @@ namespace UnityModule
         /// its children) enabled only while the EventActivator is active, until the component is
         /// destroyed. Handlers added later follow at the next switch.
         /// </summary>
-        public static void RegisterEventActivationHandler(this Component component, bool includeChildren = false)
+        public static void RegisterEventActivationHandler(this Component component, bool includeChildren = false) =>
+            Register(component, includeChildren, x => x is IEventSystemHandler);
+
+        /// <summary>The same for the T components (e.g. colliders) in place of the event handlers.</summary>
+        public static void RegisterEventActivationHandler<T>(this Component component, bool includeChildren = false) where T : Behaviour =>
+            Register(component, includeChildren, x => x is T);
+
+        private static void Register(Component component, bool includeChildren, System.Func<Behaviour, bool> selector)
         {
             void Apply(bool active)
             {
                 var behaviours = includeChildren ? component.GetComponentsInChildren<Behaviour>(true) : component.GetComponents<Behaviour>();
-                foreach (var behaviour in behaviours.Where(x => x is IEventSystemHandler))
+                foreach (var behaviour in behaviours.Where(selector))
                 {
                     behaviour.enabled = active;
                 }

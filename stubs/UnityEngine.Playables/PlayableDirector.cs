@@ -32,6 +32,10 @@ namespace UnityEngine.Playables
 
         public event Action<PlayableDirector> stopped;
 
+        private readonly System.Collections.Generic.Dictionary<string, Object> references = new System.Collections.Generic.Dictionary<string, Object>();
+
+        public void SetReferenceValue(PropertyName id, Object value) => references[id.ToString()] = value;
+
         public void Play()
         {
             startedAt = Time.time;

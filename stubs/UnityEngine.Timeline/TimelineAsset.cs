@@ -1,4 +1,5 @@
 // Stand-in for Unity's UnityEngine.Timeline.TimelineAsset: a playable asset lasting fixedDuration seconds (no tracks).
+using System.Collections.Generic;
 using UnityEngine.Playables;
 
 namespace UnityEngine.Timeline
@@ -7,5 +8,7 @@ namespace UnityEngine.Timeline
     {
         public double fixedDuration { get; set; }
         public override double duration => fixedDuration;
+        private readonly List<TrackAsset> tracks = new List<TrackAsset>();
+        public IEnumerable<TrackAsset> GetOutputTracks() => tracks;
     }
 }

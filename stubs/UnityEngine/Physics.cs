@@ -15,6 +15,14 @@ namespace UnityEngine
         public virtual Bounds bounds => new Bounds(transform.position + (Vector3)offset, Vector3.zero);
         public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
         public bool OverlapPoint(Vector2 point) => bounds.Contains(new Vector3(point.x, point.y, bounds.center.z));
+        /// <summary>Fills results with the other active colliders whose bounds meet this one's; gives how many.</summary>
+        public int OverlapCollider(ContactFilter2D filter, Collider2D[] results)
+        {
+            var n = 0;
+            foreach (var c in FindObjectsOfType<Collider2D>())
+                if (n < results.Length && c != this && c.isActiveAndEnabled && c.bounds.Intersects(bounds)) results[n++] = c;
+            return n;
+        }
     }
     public class Rigidbody : Component
     {

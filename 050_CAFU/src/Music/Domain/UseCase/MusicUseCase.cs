@@ -12,6 +12,10 @@ namespace CAFU.Music.Domain.UseCase
     public interface IMusicUseCase<TEnum> : IUseCase
     {
         void Play(TEnum name, bool isLoop = false, bool queue = false);
+
+        void Stop();
+
+        void SetPitch(float pitch);
     }
 
     /// <summary>
@@ -43,6 +47,17 @@ namespace CAFU.Music.Domain.UseCase
                     .TakeWhile(_ => audioSource != null && audioSource.volume < 1f)
                     .Subscribe(_ => audioSource.volume = Mathf.MoveTowards(audioSource.volume, 1f, Time.deltaTime / FadeSeconds));
             }
+        }
+
+        public void Stop()
+        {
+            MusicPlayer.GetOrCreate().AudioSource.Stop();
+        }
+
+        /// <summary>Sets the pitch of the shared player; it stays for later tracks and scenes.</summary>
+        public void SetPitch(float pitch)
+        {
+            MusicPlayer.GetOrCreate().AudioSource.pitch = pitch;
         }
 
         public class Factory : DefaultUseCaseFactory<MusicUseCase<TEnum>>
