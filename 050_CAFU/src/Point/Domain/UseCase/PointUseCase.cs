@@ -47,8 +47,10 @@ namespace CAFU.Point.Domain.UseCase
             Point = Repository.GetOrCreateEntity<PointEntity>(Key).Point;
         }
 
+        /// <summary>Reloads the file first, so the other keys saved there since are kept.</summary>
         public void Save()
         {
+            Repository.Load();
             Repository.SetEntity(Key, new PointEntity { Point = Point });
             Repository.Save();
         }
