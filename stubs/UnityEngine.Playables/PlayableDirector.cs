@@ -6,7 +6,7 @@ namespace UnityEngine.Playables
 {
     public enum PlayState { Paused, Playing }
 
-    public class PlayableDirector : Behaviour
+    public partial class PlayableDirector : Behaviour
     {
         private int playCount;
 

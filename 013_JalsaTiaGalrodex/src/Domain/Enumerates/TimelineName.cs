@@ -45,6 +45,8 @@ namespace JalsaTia.Galrodex.Domain.Enumerates
             Start,
             Show,
             ShowWith5Stars,
+            Tip_Star1,
+            Tip_Star5,
         }
 
         public enum Ziploc
@@ -69,6 +71,8 @@ namespace JalsaTia.Galrodex.Domain.Enumerates
             Show,
             ShowWith5Stars,
             NewRecord,
+            EndFourstar,
+            EndFivestar,
 		}
     }
 }

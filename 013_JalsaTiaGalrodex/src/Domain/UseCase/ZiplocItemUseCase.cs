@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using CAFU.Core.Domain.Translator;
 using CAFU.Core.Domain.UseCase;
 using CAFU.Core.Utility;
-using CAFU.Generics.Data.DataStore.GenericEntityContainerDataStore;
+using static CAFU.Generics.Data.DataStore.GenericEntityContainerDataStore;
 using CAFU.Generics.Domain.Repository;
 using JalsaTia.Galrodex.Data.Entity;
 using JalsaTia.Galrodex.Domain.Enumerates;

@@ -8,7 +8,7 @@ using CAFU.Routing.Domain.Model;
 using CAFU.Routing.Domain.UseCase;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
-using JalsaTia.Galrodex.Data.Entity.TimelineEntity;
+using JalsaTia.Galrodex.Data.Entity;
 using JalsaTia.Galrodex.Domain.Enumerates;
 using JalsaTia.Galrodex.Domain.Model;
 using JalsaTia.Galrodex.Domain.UseCase;

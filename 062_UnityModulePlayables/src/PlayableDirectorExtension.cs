@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.Playables;
+
+namespace UnityModule.Playables
+{
+    public static class PlayableDirectorExtension
+    {
+        /// <summary>Binds value to the exposed reference that the timeline's clip of that name reads.</summary>
+        public static void SetReferenceValueByPlayableAssetName<T>(this PlayableDirector director, string assetName, T value) where T : Object
+        {
+            director.SetReferenceValue(assetName, value);
+        }
+    }
+}
