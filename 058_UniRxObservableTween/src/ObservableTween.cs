@@ -12,6 +12,10 @@ namespace UniRx
         public enum EaseType
         {
             Linear,
+            InQuadratic,
+            OutQuadratic,
+            InBack,
+            OutBack,
             OutSine,
             InOutSine,
         }
@@ -48,6 +52,14 @@ namespace UniRx
         {
             switch (easeType)
             {
+                case EaseType.InQuadratic:
+                    return t * t;
+                case EaseType.OutQuadratic:
+                    return t * (2f - t);
+                case EaseType.InBack:
+                    return t * t * (2.70158f * t - 1.70158f);
+                case EaseType.OutBack:
+                    return 1f + (t - 1f) * (t - 1f) * (2.70158f * (t - 1f) + 1.70158f);
                 case EaseType.OutSine:
                     return Mathf.Sin(t * Mathf.PI / 2f);
                 case EaseType.InOutSine:
@@ -55,6 +67,11 @@ namespace UniRx
                 default:
                     return t;
             }
+        }
+
+        public static IObservable<Vector3> Tween(Vector3 from, Vector3 to, float duration, EaseType easeType = EaseType.Linear)
+        {
+            return Tween(0f, 1f, duration, easeType).Select(t => from + (to - from) * t);
         }
     }
 }

@@ -33,6 +33,8 @@ namespace UnityEngine
         public float rotation { get => transform.eulerAngles.z; set => transform.eulerAngles = new Vector3(0, 0, value); }
         public void MovePosition(Vector2 p) => position = p;
         public void MoveRotation(float angle) => rotation = angle;
+        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) => velocity += mode == ForceMode2D.Impulse ? force : force * Time.fixedDeltaTime;
+        public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force) => angularVelocity += mode == ForceMode2D.Impulse ? torque : torque * Time.fixedDeltaTime;
     }
     public class Collision
     {
@@ -48,6 +50,7 @@ namespace UnityEngine
         public GameObject gameObject => collider?.gameObject;
         public Transform transform => collider?.transform;
         public Vector2 relativeVelocity { get; set; }
+        public ContactPoint2D[] contacts { get; set; } = new ContactPoint2D[0];
     }
     public class Joint2D : Behaviour { }
 }

@@ -1,7 +1,8 @@
 namespace CAFU.Core.Domain.Translator
 {
-    public interface IModelTranslator<TEntity1, TEntity2, TModel> : ITranslator
+    /// <summary>Makes a model from two inputs.</summary>
+    public interface IModelTranslator<T1, T2, TModel> : ITranslator
     {
-        TModel Translate(TEntity1 entity1, TEntity2 entity2);
+        TModel Translate(T1 entity1, T2 entity2);
     }
 }

@@ -50,5 +50,10 @@ namespace CAFU.Generics.Data.Entity
         {
             return List.FirstOrDefault(x => x is IGenericKeyEntity<TKey> pair && EqualityComparer<TKey>.Default.Equals(pair.Key, key));
         }
+
+        public TChild GetChildEntity<TChild, TKey>(TKey key) where TChild : TPair
+        {
+            return (TChild)GetChildEntity(key);
+        }
     }
 }

@@ -13,7 +13,7 @@ namespace CAFU.Point.Domain.UseCase
         void Save();
     }
 
-    /// <summary>A score kept under a key of a key-value save file.</summary>
+    /// <summary>A score kept in the key-value store file under a key: Load reads it, Save writes it.</summary>
     public class PointUseCase : IPointUseCase
     {
         [Serializable]
@@ -34,10 +34,8 @@ namespace CAFU.Point.Domain.UseCase
             Point = repository.GetOrCreateEntity<PointEntity>(key).point;
         }
 
-        /// <summary>Reads the file first, so the other keys in it are kept.</summary>
         public void Save()
         {
-            repository.Load();
             repository.SetEntity(key, new PointEntity { point = Point });
             repository.Save();
         }
