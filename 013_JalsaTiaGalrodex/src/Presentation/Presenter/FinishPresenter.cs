@@ -85,6 +85,12 @@ namespace JalsaTia.Galrodex.Presentation.Presenter
             TransitionUseCase.Transition(SceneName.Title.GetFullQualifiedSceneName());
         }
 
+        /// <summary>The banner opens its link, as on the other finish screens.</summary>
+        public void OnAdClick()
+        {
+            this.OnClickBanner();
+        }
+
 
         #endregion
 
