@@ -22,6 +22,7 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Cafu,
         Common_PavilionMainMenuScene,
         FamiFami,
+        Galrodex,
         HautsHotoMotto,
         JALSATIA_MAIN,
         Main,

@@ -15,6 +15,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
         public List<KeyValuePair<ProjectName, IProjectContext>> List { get; } = new List<KeyValuePair<ProjectName, IProjectContext>>
         {
             Pair(ProjectName.Top, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.Galrodex, new ProjectContextEntity("galrodex", "Galrodex_", "Galrodex_Title")),
             // Set while the Top menu starts from the splash; its scenes are Top's.
             Pair(ProjectName.ZennovikLauncherService, new ProjectContextEntity("zennoviklauncherservice", "Top_", "Top_Main")),
         };
