@@ -10,6 +10,10 @@ namespace JalsaTia.Velnedex.Domain.Translator
 {
     public class ToppingTranslator : IModelTranslator<ToppingType, IToppingImageEntity, IToppingModel>
     {
+        public class Factory : DefaultTranslatorFactory<ToppingTranslator>
+        {
+        }
+
         public IToppingModel Translate(ToppingType type, IToppingImageEntity entity)
         {
             IToppingModel model = new ToppingModel();

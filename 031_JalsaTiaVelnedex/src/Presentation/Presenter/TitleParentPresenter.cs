@@ -5,7 +5,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Velnedex.Domain.Enumerates;
-using JalsaTia.Velnedex.Domain.Enumerates.Common.TimelineName;
+using static JalsaTia.Velnedex.Domain.Enumerates.Common.TimelineName;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine;

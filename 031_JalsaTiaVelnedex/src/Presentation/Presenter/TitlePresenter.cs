@@ -13,7 +13,7 @@ using JalsaTia.Common.PavilionLoader.Domain.UseCase;
 using JalsaTia.Common.Projects.Application.Enumerates;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Velnedex.Domain.Enumerates;
-using JalsaTia.Velnedex.Domain.Enumerates.Common.TimelineName;
+using static JalsaTia.Velnedex.Domain.Enumerates.Common.TimelineName;
 using UniRx;
 using UnityEngine.SceneManagement;
 using TitleTimelineEntity = JalsaTia.Velnedex.Data.Entity.Common.TimelineEntity.Title;

@@ -11,7 +11,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Velnedex.Domain.Enumerates;
-using JalsaTia.Velnedex.Domain.Enumerates.Workshop.TimelineName;
+using static JalsaTia.Velnedex.Domain.Enumerates.Workshop.TimelineName;
 using JalsaTia.Velnedex.Domain.Model;
 using JalsaTia.Velnedex.Domain.UseCase;
 using JalsaTia.Velnedex.Utility;
