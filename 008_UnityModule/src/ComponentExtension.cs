@@ -27,5 +27,21 @@ namespace UnityModule
             EventActivator.Instance.OnActivateAsObservable().Subscribe(_ => Apply(true)).AddTo(component);
             EventActivator.Instance.OnDeactivateAsObservable().Subscribe(_ => Apply(false)).AddTo(component);
         }
+
+        /// <summary>The same, switching the components of type T (colliders, graphics) that take the events.</summary>
+        public static void RegisterEventActivationHandler<T>(this Component component, bool includeChildren = false) where T : Behaviour
+        {
+            void Apply(bool active)
+            {
+                foreach (var x in includeChildren ? component.GetComponentsInChildren<T>(true) : component.GetComponents<T>())
+                {
+                    x.enabled = active;
+                }
+            }
+
+            Apply(EventActivator.Instance.IsActive());
+            EventActivator.Instance.OnActivateAsObservable().Subscribe(_ => Apply(true)).AddTo(component);
+            EventActivator.Instance.OnDeactivateAsObservable().Subscribe(_ => Apply(false)).AddTo(component);
+        }
     }
 }

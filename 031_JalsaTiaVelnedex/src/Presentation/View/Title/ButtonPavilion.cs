@@ -39,8 +39,8 @@ namespace JalsaTia.Velnedex.Presentation.View.Title
                 .Subscribe(_ =>
                 {
                     Utility.FirebaseAnalytics.Instance.LogEventTap(
-                        analyticsSceneName: this.GetPresenter().AnalyticsSceneName,
-                        text: "back"
+                        sceneName: this.GetPresenter().AnalyticsSceneName,
+                        item: "back"
                     );
 
                     this.GetPresenter().LoadJalsaTiaScene();
@@ -63,8 +63,8 @@ namespace JalsaTia.Velnedex.Presentation.View.Title
                     // Logged as "back_android" so key presses can be told apart from pointer taps
                     // with "back".
                     Utility.FirebaseAnalytics.Instance.LogEventTap(
-                        analyticsSceneName: this.GetPresenter().AnalyticsSceneName,
-                        text: "back_android"
+                        sceneName: this.GetPresenter().AnalyticsSceneName,
+                        item: "back_android"
                     );
 
                     this.GetPresenter().LoadJalsaTiaScene();

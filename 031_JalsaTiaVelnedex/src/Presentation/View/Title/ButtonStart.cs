@@ -30,8 +30,8 @@ namespace JalsaTia.Velnedex.Presentation.View.Title
                 .Subscribe(_ =>
                 {
                     Utility.FirebaseAnalytics.Instance.LogEventTap(
-                        analyticsSceneName: this.GetPresenter().AnalyticsSceneName,
-                        text: "start"
+                        sceneName: this.GetPresenter().AnalyticsSceneName,
+                        item: "start"
                     );
 
                     this.GetPresenter().TransitionToWorkshopKnead();

@@ -19,7 +19,7 @@ namespace JalsaTia.Velnedex.Presentation.View.Title
             base.OnStart();
 
             Utility.FirebaseAnalytics.Instance.LogEventShow(
-                analyticsSceneName: this.GetPresenter().AnalyticsSceneName
+                sceneName: this.GetPresenter().AnalyticsSceneName
             );
 
             // Input stays off while the title Show timeline plays; it is turned back on when that
@@ -61,12 +61,12 @@ namespace JalsaTia.Velnedex.Presentation.View.Title
             // The action passed for this campaign tag is empty, so registering it causes no side
             // effect here.
             this.GetPresenter().RegisterAdvertiseAction(
-                campaignTag: "velnedex_title",
-                action: () =>
+                placeCode: "velnedex_title",
+                onBannerClick: () =>
                 {
                 },
-                pavilion: Utility.FirebaseAnalytics.Instance.GetPavilionName(),
-                adDetailName: "title"
+                pavilionName: Utility.FirebaseAnalytics.Instance.GetPavilionName(),
+                triggerName: "title"
             );
 
             // LoadAdvertise runs here and again in OnStart after this method returns, so it is

@@ -33,8 +33,8 @@ namespace JalsaTia.Velnedex.Presentation.View.TitleParent
                 .Subscribe(_ =>
                 {
                     Utility.FirebaseAnalytics.Instance.LogEventTap(
-                        analyticsSceneName: this.GetPresenter().AnalyticsSceneName,
-                        text: "back"
+                        sceneName: this.GetPresenter().AnalyticsSceneName,
+                        item: "back"
                     );
 
                     this.GetPresenter().UnLoadScene();
@@ -54,8 +54,8 @@ namespace JalsaTia.Velnedex.Presentation.View.TitleParent
                 .Subscribe(_ =>
                 {
                     Utility.FirebaseAnalytics.Instance.LogEventTap(
-                        analyticsSceneName: this.GetPresenter().AnalyticsSceneName,
-                        text: "back_android"
+                        sceneName: this.GetPresenter().AnalyticsSceneName,
+                        item: "back_android"
                     );
 
                     this.GetPresenter().UnLoadScene();

@@ -3,6 +3,7 @@ using System.Linq;
 using CAFU.Core.Presentation.View;
 using JalsaTia.Common.Button.Presentation.View;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
+using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Velnedex.Presentation.Presenter;
 using UniRx;
 using UniRx.Triggers;
@@ -40,12 +41,12 @@ namespace JalsaTia.Velnedex.Presentation.View.TitleParent
                     if (Application.platform == RuntimePlatform.IPhonePlayer)
                     {
                         this.GetPresenter().OpenParentalGate(
-                            completionAction: this.GetPresenter().OpenExternalLinkURL,
-                            cancelAction: () =>
+                            onUnlock: this.GetPresenter().OpenExternalLinkURL,
+                            onClose: () =>
                             {
                             },
-                            pavilion: Utility.FirebaseAnalytics.Instance.GetPavilionName(),
-                            analyticsSceneName: this.GetPresenter().AnalyticsSceneName
+                            pavilionName: Utility.FirebaseAnalytics.Instance.GetPavilionName(),
+                            triggerName: this.GetPresenter().AnalyticsSceneName
                         );
                     }
                     else
@@ -53,8 +54,8 @@ namespace JalsaTia.Velnedex.Presentation.View.TitleParent
                         // The tap is logged only on the non-iOS path; the iOS path passes the
                         // scene name to the gate instead.
                         Utility.FirebaseAnalytics.Instance.LogEventTap(
-                            analyticsSceneName: this.GetPresenter().AnalyticsSceneName,
-                            text: "external_link"
+                            sceneName: this.GetPresenter().AnalyticsSceneName,
+                            item: "external_link"
                         );
 
                         this.GetPresenter().OpenExternalLinkURL();

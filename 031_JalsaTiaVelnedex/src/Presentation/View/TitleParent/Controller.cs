@@ -16,7 +16,7 @@ namespace JalsaTia.Velnedex.Presentation.View.TitleParent
             base.OnStart();
 
             FirebaseAnalytics.Instance.LogEventShow(
-                analyticsSceneName: this.GetPresenter().AnalyticsSceneName
+                sceneName: this.GetPresenter().AnalyticsSceneName
             );
 
             // Input is enabled when this scene starts; the title Controller enables it again after

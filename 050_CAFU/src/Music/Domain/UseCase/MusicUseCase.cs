@@ -12,6 +12,10 @@ namespace CAFU.Music.Domain.UseCase
     public interface IMusicUseCase<TEnum> : IUseCase
     {
         void Play(TEnum name, bool isLoop = false, bool queue = false);
+
+        void Stop();
+
+        void SetVolume(float volume);
     }
 
     /// <summary>
@@ -43,6 +47,16 @@ namespace CAFU.Music.Domain.UseCase
                     .TakeWhile(_ => audioSource != null && audioSource.volume < 1f)
                     .Subscribe(_ => audioSource.volume = Mathf.MoveTowards(audioSource.volume, 1f, Time.deltaTime / FadeSeconds));
             }
+        }
+
+        public void Stop()
+        {
+            MusicPlayer.GetOrCreate().AudioSource.Stop();
+        }
+
+        public void SetVolume(float volume)
+        {
+            MusicPlayer.GetOrCreate().AudioSource.volume = volume;
         }
 
         public class Factory : DefaultUseCaseFactory<MusicUseCase<TEnum>>

@@ -52,7 +52,7 @@ namespace JalsaTia.Velnedex.Presentation.View.Workshop.Boil
                     // The pointer path logs a back event, while the Escape path logs a tap with
                     // "back_android".
                     Utility.FirebaseAnalytics.Instance.LogEventBack(
-                        analyticsSceneName: this.GetPresenter().AnalyticsSceneName
+                        sceneName: this.GetPresenter().AnalyticsSceneName
                     );
                     this.GetPresenter().TransitionToTitle();
                 })
@@ -72,8 +72,8 @@ namespace JalsaTia.Velnedex.Presentation.View.Workshop.Boil
                 .Subscribe(_ =>
                 {
                     Utility.FirebaseAnalytics.Instance.LogEventTap(
-                        analyticsSceneName: this.GetPresenter().AnalyticsSceneName,
-                        text: "back_android"
+                        sceneName: this.GetPresenter().AnalyticsSceneName,
+                        item: "back_android"
                     );
 
                     this.GetPresenter().TransitionToTitle();

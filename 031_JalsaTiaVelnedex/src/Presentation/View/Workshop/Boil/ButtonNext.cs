@@ -42,8 +42,8 @@ namespace JalsaTia.Velnedex.Presentation.View.Workshop.Boil
                         .Subscribe(__ =>
                         {
                             Utility.FirebaseAnalytics.Instance.LogEventTap(
-                                analyticsSceneName: this.GetPresenter().AnalyticsSceneName, 
-                                text: "next"
+                                sceneName: this.GetPresenter().AnalyticsSceneName, 
+                                item: "next"
                             );
                             this.GetPresenter().NextScene();
                         })

@@ -36,7 +36,7 @@ namespace JalsaTia.Velnedex.Presentation.View.Workshop.Boil
             this.GetPresenter().PlayMusic(MusicName.Title, true);
 
             FirebaseAnalytics.Instance.LogEventShow(
-                analyticsSceneName: this.GetPresenter().AnalyticsSceneName
+                sceneName: this.GetPresenter().AnalyticsSceneName
             );
 
             // Each new turn plays clip 0 on this object's AudioSource, replacing any clip already

@@ -52,19 +52,19 @@ namespace JalsaTia.Velnedex.Presentation.View.Workshop.Eat
             // identify this dialog in analytics.
             this.GetPresenter().RegisterAdvertiseAction(
                 "velnedex_finish",
-                onClose: () =>
+                onBannerClick: () =>
                 {
                 },
-                onRestart: () =>
+                onButtonReplayClick: () =>
                 {
                     this.GetPresenter().ReplayGame();
                 },
-                onNext: () =>
+                onButtonFinishClick: () =>
                 {
                     this.GetPresenter().NextScene();
                 },
-                projectName: FirebaseAnalytics.Instance.GetPavilionName(),
-                pageName: "finish"
+                pavilionName: FirebaseAnalytics.Instance.GetPavilionName(),
+                triggerName: "finish"
             );
         }
     }

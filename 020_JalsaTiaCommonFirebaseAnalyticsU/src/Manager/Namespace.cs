@@ -1,0 +1,2 @@
+// Imported by Velnedex, which uses nothing from it.
+namespace JalsaTia.Common.FirebaseAnalytics.Manager { }
