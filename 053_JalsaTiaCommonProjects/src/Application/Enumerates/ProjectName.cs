@@ -36,5 +36,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         TORRALIA_MAIN,
         Torvivan,
         ZENNOVIK_BABY_GIRLS,
+        Velnedex,
     }
 }
