@@ -38,5 +38,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Torvivan,
         ZENNOVIK_BABY_GIRLS,
         Norterel,
+        Velnedex,
     }
 }

@@ -19,6 +19,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             // Set while the Top menu starts from the splash; its scenes are Top's.
             Pair(ProjectName.ZennovikLauncherService, new ProjectContextEntity("zennoviklauncherservice", "Top_", "Top_Main")),
             Pair(ProjectName.Norterel, new ProjectContextEntity("norterel", "Norterel_", "Norterel_Title")),
+            Pair(ProjectName.Velnedex, new ProjectContextEntity("velnedex", "Velnedex_", "Velnedex_Title")),
         };
 
         /// <summary>
