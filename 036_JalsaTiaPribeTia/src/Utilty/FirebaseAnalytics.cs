@@ -30,3 +30,5 @@ namespace JalsaTia.PribeTia.Utilty
         }
     }
 }
+
+namespace JalsaTia.PribeTia.Extension { }

@@ -56,3 +56,5 @@ namespace JalsaTia.PribeTia.Domain.UseCase
 		}
 	}
 }
+
+namespace JalsaTia.PribeTia.Application.Model { }

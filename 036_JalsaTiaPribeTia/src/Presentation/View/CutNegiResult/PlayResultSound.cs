@@ -1,7 +1,7 @@
 using CAFU.Core.Presentation.View;
 using UniRx;
 using System;
-using JalsaTia.PribeTia.Domain.UseCase.EvaluationUseCase;
+using static JalsaTia.PribeTia.Domain.UseCase.EvaluationUseCase;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -168,8 +168,8 @@ namespace JalsaTia.PribeTia.Presentation.View.Udon {
             var sideMenu = this.GetPresenter().GetOrderSideMenu(this.OrderIndex);
             // Everything that is not a rice ball counts as tempura; at most the first two tempura
             // entries are ever shown.
-            this.orderTempura = sideMenu.Where(a => a.SideMenu != SideMenu.RiceBall).ToList();
-            this.orderRiceBall = sideMenu.Where(a => a.SideMenu == SideMenu.RiceBall).ToList();
+            this.orderTempura = sideMenu.Where(a => a.SideMenu != Application.Enumerate.SideMenu.RiceBall).ToList();
+            this.orderRiceBall = sideMenu.Where(a => a.SideMenu == Application.Enumerate.SideMenu.RiceBall).ToList();
 
             // Each handler is registered per state, and none runs while the game is paused.
             this.SetupOrderState(OrderState.Wait, () => {

@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using JalsaTia.PribeTia.Application.Enumerate;
 using JalsaTia.Common.Button.Presentation.View;
-using JalsaTia.PribeTia.Domain.UseCase.SideMenuUseCase;
+using static JalsaTia.PribeTia.Domain.UseCase.SideMenuUseCase;
 
 namespace JalsaTia.PribeTia.Presentation.View.Udon
 {
@@ -112,7 +112,7 @@ namespace JalsaTia.PribeTia.Presentation.View.Udon
         /// With stock on hand the dish is sent at once; otherwise the caller's action runs, the
         /// guide is shown, and the send waits for the first nonzero stock value.
         /// </summary>
-        public void SetSideMenuImage(int orderIndex, OrderState nextState, SideMenu sideMenu, Action action)
+        public void SetSideMenuImage(int orderIndex, OrderState nextState, Application.Enumerate.SideMenu sideMenu, Action action)
         {
             var count = this.GetPresenter().GetSideMenuStockCount(sideMenu);
 
@@ -142,7 +142,7 @@ namespace JalsaTia.PribeTia.Presentation.View.Udon
         /// <summary>
         /// Subscribes before PushOrderSideMenuClone so the clone's target event is not missed.
         /// </summary>
-        private void PushOrderSideMenu(int orderIndex, OrderState nextState, SideMenu sideMenu)
+        private void PushOrderSideMenu(int orderIndex, OrderState nextState, Application.Enumerate.SideMenu sideMenu)
         {
             this.GetPresenter().OnOrderSideMenuTargetAsObservable()
                 .Where(a => a.sideMenu == sideMenu)

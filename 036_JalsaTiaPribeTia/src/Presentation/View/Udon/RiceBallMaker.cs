@@ -5,9 +5,9 @@ using UniRx;
 using UnityEngine.UI;
 using CAFU.Timer.Presentation.Presenter;
 using CAFU.Core.Presentation.View;
-using JalsaTia.PribeTia.Domain.UseCase.SideMenuUseCase;
+using static JalsaTia.PribeTia.Domain.UseCase.SideMenuUseCase;
 using JalsaTia.PribeTia.Application.Enumerate;
-using JalsaTia.PribeTia.Domain.UseCase.GuideUseCase;
+using static JalsaTia.PribeTia.Domain.UseCase.GuideUseCase;
 
 namespace JalsaTia.PribeTia.Presentation.View.Udon
 {

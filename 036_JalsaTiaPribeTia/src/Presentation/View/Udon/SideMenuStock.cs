@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UniRx;
 using UniRx.Triggers;
 using JalsaTia.PribeTia.Application.Enumerate;
-using JalsaTia.PribeTia.Domain.UseCase.SideMenuUseCase;
+using static JalsaTia.PribeTia.Domain.UseCase.SideMenuUseCase;
 
 namespace JalsaTia.PribeTia.Presentation.View.Udon
 {

@@ -1,6 +1,6 @@
 using CAFU.Core.Presentation.View;
 using JalsaTia.PribeTia.Application.Enumerate;
-using JalsaTia.PribeTia.Domain.UseCase.GuideUseCase;
+using static JalsaTia.PribeTia.Domain.UseCase.GuideUseCase;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -14,3 +14,5 @@ namespace CAFU.Core.Domain.UseCase
     {
     }
 }
+
+namespace CAFU.Core.Domain.View.Adapter { }
