@@ -249,3 +249,5 @@ namespace JalsaTia.Common.FirebaseAnalytics.Utility
 		}
 	}
 }
+
+namespace JalsaTia.Common.FirebaseAnalytics.Service { }

@@ -45,3 +45,5 @@ namespace JalsaTia.Common.Transition.Domain.UseCase
         IObservable<Unit> OnPlayGimmickAnimationAsObservable();
     }
 }
+
+namespace JalsaTia.Common.Transition.Service { }

@@ -16,3 +16,5 @@ namespace CAFU.Core.Domain.UseCase
 }
 
 namespace CAFU.Core.Domain.View.Adapter { }
+
+namespace CAFU.Core.Extension { }

@@ -17,3 +17,5 @@ namespace CAFU.Timeline.Presentation.Presenter
         }
     }
 }
+
+namespace CAFU.Timeline.Extension { }

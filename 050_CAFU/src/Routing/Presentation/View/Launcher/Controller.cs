@@ -21,3 +21,5 @@ namespace CAFU.Routing.Presentation.View.Launcher
         }
     }
 }
+
+namespace CAFU.Routing.Presentation.Presenter { }

@@ -18,3 +18,5 @@ namespace JalsaTia.Common.ParentalGate.Domain.Model
         string TriggerName { get; }
     }
 }
+
+namespace JalsaTia.Common.ParentalGate.Service { }
