@@ -14,10 +14,21 @@ namespace UnityModule
         /// </summary>
         public static void RegisterEventActivationHandler(this Component component, bool includeChildren = false)
         {
+            Register(component, includeChildren, x => x is IEventSystemHandler);
+        }
+
+        /// <summary>The same for the T components (colliders, graphics) in place of the event handlers.</summary>
+        public static void RegisterEventActivationHandler<T>(this Component component, bool includeChildren = false) where T : Behaviour
+        {
+            Register(component, includeChildren, x => x is T);
+        }
+
+        static void Register(Component component, bool includeChildren, System.Func<Behaviour, bool> target)
+        {
             void Apply(bool active)
             {
                 var behaviours = includeChildren ? component.GetComponentsInChildren<Behaviour>(true) : component.GetComponents<Behaviour>();
-                foreach (var behaviour in behaviours.Where(x => x is IEventSystemHandler))
+                foreach (var behaviour in behaviours.Where(target))
                 {
                     behaviour.enabled = active;
                 }

@@ -14,12 +14,15 @@ namespace UniRx
             Linear,
             OutSine,
             InOutSine,
+            InQuartic,
+            EaseInOutQuad,
         }
 
         public enum LoopType
         {
             None,
             Once,
+            Repeat,
         }
 
         /// <summary>
@@ -35,12 +38,32 @@ namespace UniRx
                     elapsed += Time.deltaTime;
                     var rate = duration > 0f ? Mathf.Clamp01(elapsed / duration) : 1f;
                     observer.OnNext(from + (to - from) * Ease(easeType, rate));
-                    if (rate >= 1f)
+                    if (rate >= 1f && loopType == LoopType.Repeat)
+                    {
+                        elapsed = 0f;
+                    }
+                    else if (rate >= 1f)
                     {
                         onCompleteTween?.Invoke();
                         observer.OnCompleted();
                     }
                 });
+            });
+        }
+
+        /// <summary>The bounds and the duration are read when the tween is subscribed.</summary>
+        public static IObservable<float> Tween(Func<float> from, Func<float> to, Func<float> duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None, Action onCompleteTween = null)
+        {
+            return Observable.Defer(() => Tween(from(), to(), duration(), easeType, loopType, onCompleteTween));
+        }
+
+        public static IObservable<Vector2> Tween(Func<Vector2> from, Func<Vector2> to, Func<float> duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None, Action onCompleteTween = null)
+        {
+            return Observable.Defer(() =>
+            {
+                var a = from();
+                var b = to();
+                return Tween(0f, 1f, duration(), easeType, loopType, onCompleteTween).Select(t => a + (b - a) * t);
             });
         }
 
@@ -52,6 +75,10 @@ namespace UniRx
                     return Mathf.Sin(t * Mathf.PI / 2f);
                 case EaseType.InOutSine:
                     return (1f - Mathf.Cos(t * Mathf.PI)) / 2f;
+                case EaseType.InQuartic:
+                    return t * t * t * t;
+                case EaseType.EaseInOutQuad:
+                    return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
                 default:
                     return t;
             }

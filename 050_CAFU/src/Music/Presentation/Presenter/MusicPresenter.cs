@@ -14,5 +14,10 @@ namespace CAFU.Music.Presentation.Presenter
         {
             presenter.MusicUseCase.Play(name, isLoop, queue);
         }
+
+        public static void StopMusic<TEnum>(this IMusicPresenter<TEnum> presenter)
+        {
+            presenter.MusicUseCase.Stop();
+        }
     }
 }
