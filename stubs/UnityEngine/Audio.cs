@@ -34,7 +34,7 @@ namespace UnityEngine
         public int priority { get; set; } = 128;
         public float time { get => startedAt < 0 ? 0f : Time.time - startedAt; set => startedAt = Time.time - value; }
         public bool isPlaying => startedAt >= 0 && !paused && (loop || clip == null || Time.time - startedAt < clip.length);
-        public void Play() { startedAt = Time.time; paused = false; }
+        public void Play() { startedAt = Time.time; paused = false; Debug.Log($"AudioSource.Play on {gameObject.name}: {clip?.name}"); }
         public void Play(ulong delay) => Play();
         public void PlayDelayed(float delay) { startedAt = Time.time + delay; paused = false; }
         public void PlayScheduled(double time) => Play();
