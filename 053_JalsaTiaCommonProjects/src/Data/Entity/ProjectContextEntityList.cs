@@ -20,6 +20,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.ZennovikLauncherService, new ProjectContextEntity("zennoviklauncherservice", "Top_", "Top_Main")),
             Pair(ProjectName.Norterel, new ProjectContextEntity("norterel", "Norterel_", "Norterel_Title")),
             Pair(ProjectName.Velnedex, new ProjectContextEntity("velnedex", "Velnedex_", "Velnedex_Title")),
+            Pair(ProjectName.PribeTia, new ProjectContextEntity("pribetia", "PribeTia_", "PribeTia_Title")),
         };
 
         /// <summary>
