@@ -1,0 +1,5 @@
+// Stand-in for namespaces of outside code that files import and use nothing from. An empty
+// namespace leaves no trace in an assembly, so this file is compiled into the game assembly too.
+namespace UniRx.Async { }
+namespace UnityEngine.Assertions { }
+namespace UnityEngine.U2D { }
