@@ -188,13 +188,13 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (destroyed) return;
+            All.Remove(this); // as in Unity, OnDestroy's FindObjectOfType no longer finds it
             foreach (var child in transform.Children.ToList()) child.gameObject.DestroyNow();
             var wasActive = activeInHierarchy;
             foreach (var c in Components.OfType<MonoBehaviour>().ToList()) c.DestroyBehaviour(wasActive);
             foreach (var c in Components) c.destroyed = true;
             transform.SetParentRaw(null);
             destroyed = true;
-            All.Remove(this);
         }
     }
 }
