@@ -6,6 +6,7 @@ using JalsaTia.Common.Projects.Data.Entity;
 using UnityModule.AssetBundleManagement;
 using Xunit;
 
+[Collection("Engine")]
 public class CommonPartsTests
 {
     [Fact]

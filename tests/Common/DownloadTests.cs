@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using CAFU.Core.Utility;
+using JalsaTia.Common.Download.Domain.UseCase;
+using JalsaTia.Common.PavilionLoader.Domain.UseCase;
+using JalsaTia.Common.Projects.Application.Enumerates;
+using StandIn;
+using UniRx;
+using UnityEngine;
+using UnityModule.AnimationEventDispatcher;
+using Xunit;
+using Content = JalsaTia.Common.Download.Presentation.View.Download.Content;
+using DialogController = JalsaTia.Common.Dialog.Presentation.View.Dialog.Controller;
+
+[Collection("Engine")]
+public class DownloadTests
+{
+    /// <summary>Opens a pavilion whose scenes are downloaded, and lets the download screen's show animation end.</summary>
+    static void Download()
+    {
+        Engine.Reset("Top_Main");
+        Factory<DownloadEventUseCase>.Destroy();
+        World.Hold("Common_Download", typeof(Animator), typeof(GeneralDispatcher), typeof(JalsaTia.Common.Download.Presentation.View.Download.Controller), typeof(Content));
+        World.Hold("Common_Dialog", typeof(DialogController));
+        new PavilionLoaderUseCase.Factory().Create().Load(ProjectName.ZennovikLauncherService);
+        Assert.True(World.Until(() => Object.FindObjectOfType<Content>() != null));
+        Engine.Step();
+        World.EndClip(Object.FindObjectOfType<Content>(), "Show");
+    }
+
+    [Fact]
+    public void A_failed_download_raises_the_error_dialog()
+    {
+        Download();
+        Assert.True(World.Until(() => DialogController.Instance?.Presenter.GetDialogModel() != null));
+        Assert.Equal("ダウンロードエラー", DialogController.Instance.Presenter.GetDialogModel().Title);
+    }
+
+    [Fact]
+    public void A_finished_download_loads_the_projects_initial_scene()
+    {
+        using (new World.Server("bundle"))
+        {
+            Download();
+            Assert.True(World.Until(() => World.Loaded("Top_Main")));
+        }
+        Assert.False(World.Loaded("Common_Dialog"));
+    }
+
+    [Fact]
+    public void The_project_loader_reports_the_share_of_its_files_downloaded()
+    {
+        Engine.Reset();
+        var project = UnityModule.ProjectManagement.Manager.Instance.GetProjectLoader("progress");
+        var reported = new List<float>();
+        project.TotalProgressNotifier.AsObservable().Subscribe(reported.Add);
+        project.TotalProgressNotifier.TotalCount = 4;
+        project.LoadProgressMap["a"] = 1f;
+        project.LoadProgressMap["b"] = 0.5f;
+        Engine.Run(0.1f);
+        Assert.Equal(0.375f, reported[reported.Count - 1]);
+    }
+}
