@@ -8,7 +8,7 @@ using CAFU.Music.Domain.UseCase;
 using JalsaTia.Common.Advertise.Domain.UseCase;
 using JalsaTia.Common.Advertise.Presentation.Presenter;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
-using JalsaTia.Life.Data.Entity.TimelineEntity;
+using static JalsaTia.Life.Data.Entity.TimelineEntity;
 using JalsaTia.Life.Application.Enumerate;
 using JalsaTia.Life.Domain.UseCase;
 using JalsaTia.Life.Presentation.Presenter.Component;

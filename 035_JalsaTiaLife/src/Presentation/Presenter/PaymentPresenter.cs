@@ -8,7 +8,7 @@ using CAFU.Music.Domain.UseCase;
 using CAFU.Point.Presentation.Presenter;
 using CAFU.Point.Domain.UseCase;
 using JalsaTia.Common.Transition.Domain.UseCase;
-using JalsaTia.Life.Data.Entity.TimelineEntity;
+using static JalsaTia.Life.Data.Entity.TimelineEntity;
 using JalsaTia.Life.Application.Enumerate;
 using JalsaTia.Life.Domain.UseCase;
 using JalsaTia.Life.Domain.Model;

@@ -6,7 +6,7 @@ using CAFU.Music.Presentation.Presenter;
 using CAFU.Music.Domain.UseCase;
 using CAFU.Generics.Domain.UseCase;
 using JalsaTia.Common.Transition.Domain.UseCase;
-using JalsaTia.Life.Data.Entity.TimelineEntity;
+using static JalsaTia.Life.Data.Entity.TimelineEntity;
 using JalsaTia.Life.Application.Enumerate;
 using JalsaTia.Life.Domain.UseCase;
 using JalsaTia.Life.Domain.UseCase.Rack;

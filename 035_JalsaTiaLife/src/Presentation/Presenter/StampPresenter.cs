@@ -19,7 +19,7 @@ using JalsaTia.Life.Domain.UseCase;
 using JalsaTia.Life.Presentation.Presenter.Component;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using CAFU.Timeline.Presentation.Presenter;
-using JalsaTia.Life.Data.Entity.TimelineEntity;
+using static JalsaTia.Life.Data.Entity.TimelineEntity;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using UniRx;
 using UnityModule;

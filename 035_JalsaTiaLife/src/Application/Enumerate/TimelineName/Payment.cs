@@ -1,4 +1,4 @@
-namespace JalsaTia.Life.Application.Enumerate.TimelineName
+namespace JalsaTia.Life.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary>
     /// Timeline names for the register screen.
@@ -7,4 +7,4 @@ namespace JalsaTia.Life.Application.Enumerate.TimelineName
     {
         Show,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Life.Application.Enumerate.TimelineName
+namespace JalsaTia.Life.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary>
     /// Timeline names for the rack screen, played on entry and when it is cleared.
@@ -8,4 +8,4 @@ namespace JalsaTia.Life.Application.Enumerate.TimelineName
         Show,
         Clear,
     }
-}
+} }

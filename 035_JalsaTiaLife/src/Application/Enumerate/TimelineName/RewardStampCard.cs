@@ -1,4 +1,4 @@
-namespace JalsaTia.Life.Application.Enumerate.TimelineName
+namespace JalsaTia.Life.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary>
     /// Timeline names for the reward card, with a separate one for completion.
@@ -8,4 +8,4 @@ namespace JalsaTia.Life.Application.Enumerate.TimelineName
         Show,
         ShowComplete
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Life.Application.Enumerate.TimelineName
+namespace JalsaTia.Life.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary>
     /// Timelineの管理画面で登録した Signal emitterの名前を格納します。
@@ -15,4 +15,4 @@ namespace JalsaTia.Life.Application.Enumerate.TimelineName
         Show,
         ShowOnce,
     }
-}
+} }

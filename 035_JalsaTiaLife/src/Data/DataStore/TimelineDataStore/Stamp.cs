@@ -1,5 +1,5 @@
 using JalsaTia.Life.Application.Enumerate;
-using JalsaTia.Life.Data.Entity.TimelineEntity;
+using JalsaTia.Life.Data.Entity;
 
 
 namespace JalsaTia.Life.Data.DataStore.TimelineDataStore

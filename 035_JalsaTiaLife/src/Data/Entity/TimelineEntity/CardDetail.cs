@@ -2,7 +2,7 @@ using UnityEngine;
 using JalsaTia.Life.Application.Enumerate;
 
 
-namespace JalsaTia.Life.Data.Entity.TimelineEntity
+namespace JalsaTia.Life.Data.Entity { public static partial class TimelineEntity
 {
     /// <summary>
     /// Timeline entity keyed by TimelineName.CardDetail.
@@ -11,4 +11,4 @@ namespace JalsaTia.Life.Data.Entity.TimelineEntity
     public class CardDetail : CAFU.Timeline.Data.Entity.TimelineEntity<TimelineName.CardDetail>
     {
     }
-}
+} }

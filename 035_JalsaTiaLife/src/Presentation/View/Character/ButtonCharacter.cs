@@ -24,13 +24,13 @@ namespace JalsaTia.Life.Presentation.View.Character
         // Inspector fields
         // ----------------------------------------------------- //
 
-        [SerializeField] private Enumerate.CharacterType characterType;
+        [SerializeField] private Application.Enumerate.CharacterType characterType;
 
         // ----------------------------------------------------- //
         // Editors
         // ----------------------------------------------------- //
 
-        private Enumerate.CharacterType CharacterType { get { return this.characterType; } }
+        private Application.Enumerate.CharacterType CharacterType { get { return this.characterType; } }
 
         // ----------------------------------------------------- //
         // UIBehaviour methods

@@ -1,4 +1,4 @@
-namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Rack
+namespace JalsaTia.Life.Application.Enumerate { public static partial class AnimationParameterName { public static partial class Rack
 {
     /// <summary>
     /// Animator parameter names for a product button; they must match the animator exactly.
@@ -9,4 +9,4 @@ namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Rack
         Hide,
         Drop
     }
-}
+} } }

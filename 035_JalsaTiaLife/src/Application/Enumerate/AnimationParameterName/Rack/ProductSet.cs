@@ -1,4 +1,4 @@
-namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Rack
+namespace JalsaTia.Life.Application.Enumerate { public static partial class AnimationParameterName { public static partial class Rack
 {
     /// <summary>
     /// Animator parameter names for a set of products on the rack.
@@ -8,4 +8,4 @@ namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Rack
         Jump,
         Stop
     }
-}
+} } }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Rack
+namespace JalsaTia.Life.Application.Enumerate { public static partial class AnimationParameterName { public static partial class Rack
 {
     /// <summary>
     /// Animationで使われる、Booleanのパラメータを定義します。
@@ -11,4 +11,4 @@ namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Rack
         Clear,
         Show
     }
-}
+} } }

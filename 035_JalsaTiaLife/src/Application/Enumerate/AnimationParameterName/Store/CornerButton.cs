@@ -1,4 +1,4 @@
-namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Store
+namespace JalsaTia.Life.Application.Enumerate { public static partial class AnimationParameterName { public static partial class Store
 {
     /// <summary>
     /// Animator parameter names for a store corner button.
@@ -7,4 +7,4 @@ namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Store
     {
         Stop
     }
-}
+} } }

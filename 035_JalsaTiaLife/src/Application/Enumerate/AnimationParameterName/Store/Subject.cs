@@ -1,4 +1,4 @@
-namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Store
+namespace JalsaTia.Life.Application.Enumerate { public static partial class AnimationParameterName { public static partial class Store
 {
     /// <summary>
     /// Animationで使われる、Booleanのパラメータを定義します。
@@ -11,4 +11,4 @@ namespace JalsaTia.Life.Application.Enumerate.AnimationParameterName.Store
         Clear,
         Show
     }
-}
+} } }
