@@ -11,7 +11,7 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
     using CAFU.Music.Presentation.Presenter;
     using CAFU.Music.Domain.UseCase;
     using Domain.Enumerates;
-    using Domain.Enumerates.TimelineName;
+    using static Domain.Enumerates.TimelineName;
     using Data.Entity;
     using TimelineEntity = Data.Entity.TimelineEntity.BookSeal;
     using Common.Transition.Domain.UseCase;

@@ -7,7 +7,7 @@ using CAFU.Music.Presentation.Presenter;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
-using JalsaTia.Brinenex.Data.Entity.TimelineEntity;
+using static JalsaTia.Brinenex.Data.Entity.TimelineEntity;
 using JalsaTia.Brinenex.Domain.Enumerates;
 using TimelineName = JalsaTia.Brinenex.Domain.Enumerates.TimelineName;
 using JalsaTia.Brinenex.Domain.UseCase;

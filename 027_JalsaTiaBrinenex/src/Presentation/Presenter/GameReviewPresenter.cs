@@ -4,7 +4,7 @@ using CAFU.Music.Domain.UseCase;
 using CAFU.Music.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Brinenex.Domain.Enumerates;
-using JalsaTia.Brinenex.Domain.Enumerates.TimelineName;
+using static JalsaTia.Brinenex.Domain.Enumerates.TimelineName;
 using JalsaTia.Brinenex.Domain.UseCase;
 using UniRx;
 using UniRx.Triggers;

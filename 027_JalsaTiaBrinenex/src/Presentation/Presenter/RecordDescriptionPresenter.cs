@@ -6,7 +6,7 @@ using CAFU.Music.Presentation.Presenter;
 using CAFU.Routing.Domain.UseCase;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
-using JalsaTia.Brinenex.Data.Entity.TimelineEntity;
+using static JalsaTia.Brinenex.Data.Entity.TimelineEntity;
 using JalsaTia.Brinenex.Domain.Enumerates;
 using JalsaTia.Brinenex.Domain.UseCase;
 using System;

@@ -8,7 +8,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using CAFU.VoiceRecorder.Domain.UseCase;
 using CAFU.Routing.Domain.Enumerates;
 using CAFU.Routing.Domain.UseCase;
-using JalsaTia.Brinenex.Data.Entity.TimelineEntity;
+using static JalsaTia.Brinenex.Data.Entity.TimelineEntity;
 using JalsaTia.Brinenex.Data.Repository;
 using JalsaTia.Brinenex.Domain.UseCase;
 using JalsaTia.Brinenex.Domain.Enumerates;

@@ -10,7 +10,7 @@ using JalsaTia.Common.Advertise.Domain.UseCase;
 using JalsaTia.Common.Advertise.Presentation.Presenter;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
-using JalsaTia.Brinenex.Data.Entity.TimelineEntity;
+using static JalsaTia.Brinenex.Data.Entity.TimelineEntity;
 using JalsaTia.Brinenex.Domain.Enumerates;
 using JalsaTia.Brinenex.Domain.UseCase;
 using UniRx;

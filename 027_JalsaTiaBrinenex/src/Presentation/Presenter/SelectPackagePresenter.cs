@@ -5,7 +5,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using CAFU.Timeline.Presentation.Component;
 using JalsaTia.Common.Transition.Domain.UseCase;
-using JalsaTia.Brinenex.Data.Entity.TimelineEntity;
+using static JalsaTia.Brinenex.Data.Entity.TimelineEntity;
 using JalsaTia.Brinenex.Domain.UseCase;
 using JalsaTia.Brinenex.Domain.Enumerates;
 using JalsaTia.Brinenex.Domain.Model;

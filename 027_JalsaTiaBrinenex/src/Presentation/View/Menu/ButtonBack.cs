@@ -11,7 +11,6 @@ namespace JalsaTia.Brinenex.Presentation.View.Menu
     using CAFU.Core.Presentation.View;
     using CAFU.Routing.Presentation.View.Launcher;
     using CAFU.Timeline.Presentation.Presenter;
-	using ScreenName = JalsaTia.Common.Screen.ScreenName;
 	using TimelineName = JalsaTia.Brinenex.Domain.Enumerates.TimelineName;
 	using Common.Button.Presentation.View;
 

@@ -11,8 +11,6 @@ namespace JalsaTia.Brinenex.Presentation.View.Menu
 	using UnityModule;
 	using CAFU.Core.Presentation.View;
 	using CAFU.Routing.Presentation.View.Launcher;
-	using ScreenName = JalsaTia.Common.Screen.ScreenName;
-	using OCResultType = CAFU.Core.ObjectContainer.Domain.DomainService.OCResultType;
     using Common.Button.Presentation.View;
 
     /// <summary>

@@ -13,7 +13,6 @@ namespace JalsaTia.Brinenex.Presentation.View.Menu
 	using ObjectContainer = CAFU.Core.ObjectContainer;
 	using CAFU.Music.Presentation.Presenter;
 	using CAFU.Routing.Presentation.View.Launcher;
-	using OCResultType = CAFU.Core.ObjectContainer.Domain.DomainService.OCResultType;
     using Common.Button.Presentation.View;
 
     /// <summary>

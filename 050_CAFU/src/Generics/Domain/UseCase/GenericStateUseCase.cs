@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using CAFU.Core.Domain.UseCase;
 using CAFU.Generics.Domain.Model;
+using UniRx;
 
 namespace CAFU.Generics.Domain.UseCase
 {
@@ -11,6 +13,8 @@ namespace CAFU.Generics.Domain.UseCase
         T GetCurrent();
 
         IObservable<T> OnChangeAsObservable();
+
+        IObservable<Unit> OnChangeAsObservable(T value);
     }
 
     public class GenericStateUseCase<T> : IGenericStateUseCase<T>
@@ -30,6 +34,12 @@ namespace CAFU.Generics.Domain.UseCase
         public IObservable<T> OnChangeAsObservable()
         {
             return StateModel.OnChangeAsObservable();
+        }
+
+        /// <summary>Fires each time the state is changed to value.</summary>
+        public IObservable<Unit> OnChangeAsObservable(T value)
+        {
+            return OnChangeAsObservable().Where(x => EqualityComparer<T>.Default.Equals(x, value)).AsUnitObservable();
         }
 
         public class Factory : DefaultUseCaseFactory<GenericStateUseCase<T>>

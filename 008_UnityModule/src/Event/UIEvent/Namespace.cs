@@ -1,0 +1,1 @@
+namespace UnityModule.Event.UIEvent { }
