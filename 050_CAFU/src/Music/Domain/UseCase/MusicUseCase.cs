@@ -12,6 +12,12 @@ namespace CAFU.Music.Domain.UseCase
     public interface IMusicUseCase<TEnum> : IUseCase
     {
         void Play(TEnum name, bool isLoop = false, bool queue = false);
+
+        void Stop();
+
+        void SetVolume(float volume);
+
+        void SetPitch(float pitch);
     }
 
     /// <summary>
@@ -43,6 +49,21 @@ namespace CAFU.Music.Domain.UseCase
                     .TakeWhile(_ => audioSource != null && audioSource.volume < 1f)
                     .Subscribe(_ => audioSource.volume = Mathf.MoveTowards(audioSource.volume, 1f, Time.deltaTime / FadeSeconds));
             }
+        }
+
+        public void Stop()
+        {
+            MusicPlayer.GetOrCreate().AudioSource.Stop();
+        }
+
+        public void SetVolume(float volume)
+        {
+            MusicPlayer.GetOrCreate().AudioSource.volume = volume;
+        }
+
+        public void SetPitch(float pitch)
+        {
+            MusicPlayer.GetOrCreate().AudioSource.pitch = pitch;
         }
 
         public class Factory : DefaultUseCaseFactory<MusicUseCase<TEnum>>

@@ -14,5 +14,15 @@ namespace CAFU.Music.Presentation.Presenter
         {
             presenter.MusicUseCase.Play(name, isLoop, queue);
         }
+
+        public static void StopMusic<TEnum>(this IMusicPresenter<TEnum> presenter)
+        {
+            presenter.MusicUseCase.Stop();
+        }
+
+        public static void SetPitch<TEnum>(this IMusicPresenter<TEnum> presenter, float pitch)
+        {
+            presenter.MusicUseCase.SetPitch(pitch);
+        }
     }
 }

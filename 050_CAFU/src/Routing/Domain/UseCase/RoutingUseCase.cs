@@ -35,6 +35,8 @@ namespace CAFU.Routing.Domain.UseCase
         IObservable<SceneModel> OnUnloadSceneAsObservable();
 
         IObservable<SceneModel> OnUnloadSceneAsObservable(string sceneName);
+
+        IObservable<SceneModel> OnUnloadSceneAsObservable<TEnum>(TEnum sceneName) where TEnum : struct;
     }
 
     /// <summary>
@@ -112,6 +114,13 @@ namespace CAFU.Routing.Domain.UseCase
         public IObservable<SceneModel> OnUnloadSceneAsObservable(string sceneName)
         {
             return unloadSubject.Where(x => x.Name == sceneName);
+        }
+
+        /// <summary>The unloads of the scene called so, or whose name ends with "_" and it.</summary>
+        public IObservable<SceneModel> OnUnloadSceneAsObservable<TEnum>(TEnum sceneName) where TEnum : struct
+        {
+            var name = sceneName.ToString();
+            return unloadSubject.Where(x => x.Name == name || x.Name.EndsWith("_" + name));
         }
 
         private static SceneModel Notify(Subject<SceneModel> subject, string sceneName)
