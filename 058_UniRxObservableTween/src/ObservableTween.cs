@@ -12,8 +12,13 @@ namespace UniRx
         public enum EaseType
         {
             Linear,
+            InQuadratic,
+            OutQuadratic,
+            InBack,
+            OutBack,
             OutSine,
             InOutSine,
+            OutSinusoidal,
         }
 
         public enum LoopType
@@ -44,17 +49,41 @@ namespace UniRx
             });
         }
 
+        /// <summary>A tween between the values from and to give when subscribed (float or a vector).</summary>
+        public static IObservable<T> Tween<T>(Func<T> from, Func<T> to, float duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None)
+        {
+            return Observable.Defer(() =>
+            {
+                dynamic start = from(), end = to();
+                return Tween(0f, 1f, duration, easeType, loopType).Select(t => (T)(start + (end - start) * t));
+            });
+        }
+
         static float Ease(EaseType easeType, float t)
         {
             switch (easeType)
             {
+                case EaseType.InQuadratic:
+                    return t * t;
+                case EaseType.OutQuadratic:
+                    return t * (2f - t);
+                case EaseType.InBack:
+                    return t * t * (2.70158f * t - 1.70158f);
+                case EaseType.OutBack:
+                    return 1f + (t - 1f) * (t - 1f) * (2.70158f * (t - 1f) + 1.70158f);
                 case EaseType.OutSine:
+                case EaseType.OutSinusoidal:
                     return Mathf.Sin(t * Mathf.PI / 2f);
                 case EaseType.InOutSine:
                     return (1f - Mathf.Cos(t * Mathf.PI)) / 2f;
                 default:
                     return t;
             }
+        }
+
+        public static IObservable<Vector3> Tween(Vector3 from, Vector3 to, float duration, EaseType easeType = EaseType.Linear)
+        {
+            return Tween(0f, 1f, duration, easeType).Select(t => from + (to - from) * t);
         }
     }
 }

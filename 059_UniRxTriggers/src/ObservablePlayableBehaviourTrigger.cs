@@ -1,12 +1,9 @@
 using System;
 using UnityEngine.Playables;
+using Information = UniRx.Triggers.ObservablePlayableBehaviourTrigger.Information;
 
 namespace UniRx.Triggers
 {
-    /// <summary>
-    /// A PlayableDirector's playback as observables: a behaviour plays and its graph starts when
-    /// the director starts playing; both stop when it stops.
-    /// </summary>
     public static class ObservablePlayableBehaviourTrigger
     {
         public class Information
@@ -18,6 +15,18 @@ namespace UniRx.Triggers
 
             public PlayableDirector PlayableDirector { get; }
         }
+    }
+}
+
+namespace UniRx
+{
+    /// <summary>
+    /// A PlayableDirector's playback as observables: a behaviour plays and its graph starts when
+    /// the director starts playing; both stop when it stops. In namespace UniRx, as the callers that
+    /// import only UniRx reach them.
+    /// </summary>
+    public static class ObservablePlayableDirectorExtensions
+    {
 
         public static IObservable<Information> OnBehaviourPlayAsObservable(this PlayableDirector director) =>
             FromEvent(h => director.played += h, h => director.played -= h);

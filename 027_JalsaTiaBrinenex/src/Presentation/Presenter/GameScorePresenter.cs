@@ -101,6 +101,9 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
             return this.WordUseCase.GetSelectedWordModel().Type;
         }
 
+        // The advertise scene handles the banner tap itself; the pavilion adds nothing.
+        public void OnClickButtonBanner() { }
+
         public void OnClickButtonReplay()
         {
             this.TransitionUseCase.Transition(SceneName.Menu.GetFullQualifiedSceneName());

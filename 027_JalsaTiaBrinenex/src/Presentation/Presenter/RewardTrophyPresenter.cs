@@ -78,6 +78,9 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
 		/// <summary>
 		/// もういっかいボタンが押された場合に呼ばれる
 		/// </summary>
+		// The advertise scene handles the banner tap itself; the pavilion adds nothing.
+		public void OnClickButtonBanner() { }
+
 		public void OnClickButtonReplay()
 		{
 			// Replay goes back to the Menu scene, the same target as on the seal screen.

@@ -37,6 +37,9 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
 
         // ================================================================ Customize
 
+        // The advertise scene handles the banner tap itself; the pavilion adds nothing.
+        public void OnClickButtonBanner() { }
+
         public void OnClickButtonStart()
         {
             // Start replaces the title with the menu through the transition use case instead of

@@ -9,6 +9,7 @@ using JalsaTia.Brinenex.Utility;
 using JalsaTia.Brinenex.Domain.Enumerates;
 using UnityEngine.UI;
 using JalsaTia.Common.Button.Presentation.View;
+using UnityModule;
 
 namespace JalsaTia.Brinenex.Presentation.View.BookPackage
 {

@@ -26,7 +26,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookSeal
                 {
                     // The pointer-down stream plus Take(1) on the tap lets each press fire at most
                     // one back action, after the tap animation finishes.
-                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_seal", element: "back");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "book_seal", item: "back");
                     this.GetPresenter().OnClickButtonBack();
                 });
 
@@ -40,7 +40,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookSeal
                 {
                     // This is logged apart from the on-screen tap so that hardware back presses
                     // can be counted separately.
-                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_seal", element: "back_android");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "book_seal", item: "back_android");
                     this.GetPresenter().OnClickButtonBack();
                 })
                 .AddTo(this);

@@ -23,11 +23,11 @@ namespace JalsaTia.Brinenex.Presentation.View.BookSeal
             // タップ時
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-                .SelectMany(_ => this.TapAsObservable(hasSE: true, completionTapAnimationIfHasAnyController: false).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true, handleEventActivation: false).Take(1))
                 .Subscribe(_ =>
                 {
                     // Take(1) makes each accepted press produce one log entry and one page change.
-                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_seal", element: "next");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "book_seal", item: "next");
                     this.GetPresenter().OnClickButtonNext();
                 });
 

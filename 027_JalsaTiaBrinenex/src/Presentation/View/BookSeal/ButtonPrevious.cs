@@ -23,12 +23,12 @@ namespace JalsaTia.Brinenex.Presentation.View.BookSeal
             // タップ時
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-                .SelectMany(_ => this.TapAsObservable(hasSE: true, completionTapAnimationIfHasAnyController: false).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true, handleEventActivation: false).Take(1))
                 .Subscribe(_ =>
                 {
                     // This is logged as "prev", not "previous"; reports that group by element
                     // depend on this exact string.
-                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_seal", element: "prev");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "book_seal", item: "prev");
                     this.GetPresenter().OnClickButtonPrevious();
                 });
 

@@ -23,7 +23,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookSeal
                 .Subscribe(_ =>
                 {
                     // Take(1) makes each press produce one log entry and one navigation.
-                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_seal", element: "trophy");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "book_seal", item: "trophy");
                     this.GetPresenter().OnClickButtonTrophy();
                 });
         }

@@ -19,7 +19,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookSeal
             Singleton<EventActivator>.Instance.Activate();
 
             // The screen-show event is logged once per start of this screen.
-            FirebaseAnalytics.Instance.LogEventShow(assetbundle: "book_seal");
+            FirebaseAnalytics.Instance.LogEventShow(sceneName: "book_seal");
 
             this.Presenter.PlayMusic(MusicName.Main);
         }

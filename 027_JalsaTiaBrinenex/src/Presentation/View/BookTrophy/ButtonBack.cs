@@ -26,7 +26,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookTrophy
                 {
                     // Logged under "book_trophy" so that these taps are kept apart from the
                     // sticker book's back button.
-                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_trophy", element: "back");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "book_trophy", item: "back");
                     this.GetPresenter().OnClickButtonBack();
                 });
 
@@ -40,7 +40,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookTrophy
                 {
                     // Recorded separately from the on-screen tap so hardware back use can be
                     // measured.
-                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_trophy", element: "back_android");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "book_trophy", item: "back_android");
                     this.GetPresenter().OnClickButtonBack();
                 })
                 .AddTo(this);

@@ -23,10 +23,10 @@ namespace JalsaTia.Brinenex.Presentation.View.BookTrophy
             // タップ時
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-                .SelectMany(_ => this.TapAsObservable(hasSE: true, completionTapAnimationIfHasAnyController: false).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true, handleEventActivation: false).Take(1))
                 .Subscribe(_ =>
                 {
-                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_trophy", element: "next");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "book_trophy", item: "next");
                     this.GetPresenter().OnClickButtonNext();
                 });
 

@@ -18,7 +18,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookTrophy
             Singleton<EventActivator>.Instance.Activate();
 
             // トロフィー表示 イベント
-            FirebaseAnalytics.Instance.LogEventShow(assetbundle: "book_trophy");
+            FirebaseAnalytics.Instance.LogEventShow(sceneName: "book_trophy");
 
             // BGMを鳴らす 
             this.Presenter.PlayMusic(MusicName.Main);

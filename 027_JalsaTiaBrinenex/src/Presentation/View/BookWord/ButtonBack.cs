@@ -25,7 +25,7 @@ namespace Presentation.View.BookWord
                 .Subscribe(_ =>
                 {
                     // Logged under "book_word" so that word book back taps are counted separately.
-                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_word", element: "back");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "book_word", item: "back");
                     this.GetPresenter().OnClickButtonBack();
                 });
 
@@ -37,7 +37,7 @@ namespace Presentation.View.BookWord
                 .SelectMany(_ => this.TapAsObservable())
                 .Subscribe(_ =>
                 {
-                    FirebaseAnalytics.Instance.LogEventTap(assetbundle: "book_word", element: "back_android");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "book_word", item: "back_android");
                     this.GetPresenter().OnClickButtonBack();
                 })
                 .AddTo(this);

@@ -35,7 +35,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookWord
             // One press gives one tap, then the sound plays at once and the presenter is told only
             // after 2 seconds, so the sound can be heard before the screen moves on.
             this.OnPointerDownAsObservable()
-                .SelectMany(_ => ButtonViewExtension.TapAsObservable(this, adsDelayEnabled: true, closeAdsOnStop: true).Take(1))
+                .SelectMany(_ => ButtonViewExtension.TapAsObservable(this, withSound: true, handleEventActivation: true).Take(1))
                 .Do(_ => GetComponent<AudioSource>().Play())
                 .Delay(TimeSpan.FromSeconds(2))
                 .Subscribe(_ =>

@@ -42,7 +42,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookWord
             // repeated taps count once.
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-                .SelectMany(_ => this.TapAsObservable(adsDelayEnabled: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics<Brinenex.Utility.FirebaseAnalytics>.Instance.LogEventTap(

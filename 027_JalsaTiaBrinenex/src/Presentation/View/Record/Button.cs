@@ -106,10 +106,9 @@ namespace JalsaTia.Brinenex.Presentation.View.Record {
                 })
                 .AddTo(this);
 
-            // No throttle here, and the tap is requested with shouldActive true, unlike the
-            // recording buttons.
+            // No throttle here, unlike the recording buttons.
             this.OnPointerDownAsObservable()
-                .SelectMany(_ => this.TapAsObservable(shouldActive: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
                 .Subscribe(_ => {
                     // Analyticsログの送信
                     FirebaseAnalytics.Instance.LogEventTap("record", "next");

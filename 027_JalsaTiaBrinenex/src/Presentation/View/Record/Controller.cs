@@ -30,7 +30,7 @@ namespace JalsaTia.Brinenex.Presentation.View.Record {
 
             // Main music loops with a fade-in and is only paused and resumed by this screen, not
             // restarted.
-            this.GetPresenter().PlayMusic(MusicName.Main, isLooping: true, shouldFadeIn: true);
+            this.GetPresenter().PlayMusic(MusicName.Main, isLoop: true, queue: true);
 
             this.GetPresenter().SetupRecording();
 

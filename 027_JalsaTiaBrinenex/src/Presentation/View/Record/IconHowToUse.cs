@@ -22,7 +22,7 @@ namespace JalsaTia.Brinenex.Presentation.View.Record {
             this.RegisterEventActivationHandler();
 
             this.OnPointerDownAsObservable()
-                .SelectMany(_ => this.TapAsObservable(shouldActive: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
                 .Subscribe(_ => {
                     // Analyticsログの送信
                     FirebaseAnalytics.Instance.LogEventTap("record", "how_to_use", this.GetPresenter().GetCurrentGameMode());

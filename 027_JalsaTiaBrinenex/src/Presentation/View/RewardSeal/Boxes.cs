@@ -24,7 +24,7 @@ namespace JalsaTia.Brinenex.Presentation.View.RewardSeal
             // 2, and 0 also gives stage 1 because (-1)/20 is 0. Note that 20 plays is stage 1
             // here, the same band the background uses.
             int playStage = ((playCount - 1) / 20) + 1;
-            List<IBoxModel> boxModelList = this.GetPresenter().GetBoxModelList(playStage);
+            var boxModelList = this.GetPresenter().GetBoxModelList(playStage);
             // An empty list adds no children.
             foreach(var boxModel in boxModelList)
             {

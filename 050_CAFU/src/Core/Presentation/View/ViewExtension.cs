@@ -17,6 +17,12 @@ namespace CAFU.Core.Presentation.View
             InstantiateChild(parent, prefab, model);
         }
 
+        /// <summary>As AddChildView, giving the TView of the new child.</summary>
+        public static TView AddChildView<TView, TModel>(this Transform parent, Object prefab, TModel model)
+        {
+            return InstantiateChild(parent, prefab, model).GetComponent<TView>();
+        }
+
         private static GameObject InstantiateChild<TModel>(Transform parent, Object prefab, TModel model)
         {
             var clone = Object.Instantiate(prefab, parent);

@@ -18,6 +18,10 @@ namespace CAFU.Music.Domain.UseCase
         void SetVolume(float volume);
 
         void SetPitch(float pitch);
+
+        void Pause();
+
+        void Resume();
     }
 
     /// <summary>
@@ -64,6 +68,17 @@ namespace CAFU.Music.Domain.UseCase
         public void SetPitch(float pitch)
         {
             MusicPlayer.GetOrCreate().AudioSource.pitch = pitch;
+        }
+
+        /// <summary>Pauses the track where it is; Resume goes on from there.</summary>
+        public void Pause()
+        {
+            MusicPlayer.GetOrCreate().AudioSource.Pause();
+        }
+
+        public void Resume()
+        {
+            MusicPlayer.GetOrCreate().AudioSource.UnPause();
         }
 
         public class Factory : DefaultUseCaseFactory<MusicUseCase<TEnum>>

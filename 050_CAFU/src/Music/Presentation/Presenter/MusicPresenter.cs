@@ -24,5 +24,20 @@ namespace CAFU.Music.Presentation.Presenter
         {
             presenter.MusicUseCase.SetPitch(pitch);
         }
+
+        public static void SetVolume<TEnum>(this IMusicPresenter<TEnum> presenter, float volume)
+        {
+            presenter.MusicUseCase.SetVolume(volume);
+        }
+
+        public static void PauseMusic<TEnum>(this IMusicPresenter<TEnum> presenter)
+        {
+            presenter.MusicUseCase.Pause();
+        }
+
+        public static void ResumeMusic<TEnum>(this IMusicPresenter<TEnum> presenter)
+        {
+            presenter.MusicUseCase.Resume();
+        }
     }
 }
