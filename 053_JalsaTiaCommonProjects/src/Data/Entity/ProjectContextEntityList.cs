@@ -17,6 +17,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Top, new ProjectContextEntity("top", "Top_", "Top_Main")),
             // Set while the Top menu starts from the splash; its scenes are Top's.
             Pair(ProjectName.ZennovikLauncherService, new ProjectContextEntity("zennoviklauncherservice", "Top_", "Top_Main")),
+            Pair(ProjectName.Brinenex, new ProjectContextEntity("brinenex", "Brinenex_", "Brinenex_Title")),
         };
 
         /// <summary>
