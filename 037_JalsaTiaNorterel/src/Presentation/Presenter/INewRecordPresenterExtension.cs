@@ -9,7 +9,7 @@ using CAFU.Timeline.Domain.UseCase;
 using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Norterel.Application;
-using JalsaTia.Norterel.Data.Entity.TimelineEntity;
+using static JalsaTia.Norterel.Data.Entity.TimelineEntity;
 using JalsaTia.Norterel.Domain.View;
 using JalsaTia.Norterel.Utility;
 using UniRx;
@@ -18,7 +18,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using static CAFU.Core.Utility.Factory;
 using static CAFU.Timeline.Presentation.Presenter.TimelinePresenterExtension;
-using static JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalyticsExtension;
 
 
 

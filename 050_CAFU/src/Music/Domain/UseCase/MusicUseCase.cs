@@ -15,9 +15,9 @@ namespace CAFU.Music.Domain.UseCase
 
         void Stop();
 
-        void SetVolume(float volume);
-
         void SetPitch(float pitch);
+
+        void SetVolume(float volume);
 
         void Pause();
 
@@ -60,14 +60,15 @@ namespace CAFU.Music.Domain.UseCase
             MusicPlayer.GetOrCreate().AudioSource.Stop();
         }
 
-        public void SetVolume(float volume)
-        {
-            MusicPlayer.GetOrCreate().AudioSource.volume = volume;
-        }
-
+        /// <summary>Sets the pitch of the shared player; it stays for later tracks and scenes.</summary>
         public void SetPitch(float pitch)
         {
             MusicPlayer.GetOrCreate().AudioSource.pitch = pitch;
+        }
+
+        public void SetVolume(float volume)
+        {
+            MusicPlayer.GetOrCreate().AudioSource.volume = volume;
         }
 
         /// <summary>Pauses the track where it is; Resume goes on from there.</summary>

@@ -116,7 +116,7 @@ namespace CAFU.Routing.Domain.UseCase
             return unloadSubject.Where(x => x.Name == sceneName);
         }
 
-        /// <summary>The unloads of the scene called so, or whose name ends with "_" and it.</summary>
+        /// <summary>Each unload of the scene called as the enum, or of one whose name ends with "_" and it.</summary>
         public IObservable<SceneModel> OnUnloadSceneAsObservable<TEnum>(TEnum sceneName) where TEnum : struct
         {
             var name = sceneName.ToString();
