@@ -24,7 +24,7 @@ public class CommonPartsTests
             var context = (IDownloadableProjectContext)ProjectContextEntityList.Instance.GetProjectContext(name);
             Assert.Equal("Top_Main", context.InitialSceneName);
         }
-        Assert.Null(ProjectContextEntityList.Instance.GetProjectContext(ProjectName.Brinenex));
+        Assert.Null(ProjectContextEntityList.Instance.GetProjectContext(ProjectName.Experimental));
         Assert.EndsWith("/AssetBundles/Android/projects/top/main", ApplicationContextEntity.Instance.GetURLResolver().Resolve("projects/top/main"));
     }
 

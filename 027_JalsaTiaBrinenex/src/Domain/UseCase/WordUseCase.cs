@@ -107,9 +107,9 @@ namespace JalsaTia.Brinenex.Domain.UseCase
         {
             // Range(0, 3) gives 0, 1 or 2, so about two balloons in three show the right word.
             bool isRight = UnityEngine.Random.Range(0, 3) > 0;
-            // A wrong word comes from the same pack and differs from the target by reference; if
+            // A wrong word comes from the same pack and differs from the target by type; if
             // the target is the only word in its pack, that list is empty.
-            return isRight ? SelectedWordModel.WordModel.Value : GetWordList(GetSelectedPackType()).Where(x => x != SelectedWordModel.WordModel.Value).ToList().Random();
+            return isRight ? SelectedWordModel.WordModel.Value : GetWordList(GetSelectedPackType()).Where(x => x.Type != SelectedWordModel.WordModel.Value.Type).ToList().Random();
         }
     }
 }
