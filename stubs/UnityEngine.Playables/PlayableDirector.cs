@@ -6,7 +6,7 @@ namespace UnityEngine.Playables
 {
     public enum PlayState { Paused, Playing }
 
-    public class PlayableDirector : Behaviour
+    public partial class PlayableDirector : Behaviour
     {
         private int playCount;
 
@@ -31,10 +31,6 @@ namespace UnityEngine.Playables
         public event Action<PlayableDirector> paused;
 
         public event Action<PlayableDirector> stopped;
-
-        private readonly System.Collections.Generic.Dictionary<string, Object> references = new System.Collections.Generic.Dictionary<string, Object>();
-
-        public void SetReferenceValue(PropertyName id, Object value) => references[id.ToString()] = value;
 
         public void Play()
         {

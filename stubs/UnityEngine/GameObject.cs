@@ -188,9 +188,9 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (destroyed) return;
+            All.Remove(this); // as in Unity, OnDestroy's FindObjectOfType no longer finds it
             foreach (var child in transform.Children.ToList()) child.gameObject.DestroyNow();
             var wasActive = activeInHierarchy;
-            All.Remove(this); // not found by its own OnDestroy, as in Unity
             foreach (var c in Components.OfType<MonoBehaviour>().ToList()) c.DestroyBehaviour(wasActive);
             foreach (var c in Components) c.destroyed = true;
             transform.SetParentRaw(null);

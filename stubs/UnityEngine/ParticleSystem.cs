@@ -1,9 +1,18 @@
-// Stand-in for Unity's UnityEngine.ParticleSystem: keeps whether its emission is on, emits nothing.
+// Stand-in for Unity's UnityEngine.ParticleSystem: no particles; it keeps whether it plays and
+// whether its emission is on.
 namespace UnityEngine
 {
+    public enum ParticleSystemStopBehavior { StopEmittingAndClear, StopEmitting }
+
     public class ParticleSystem : Component
     {
         private bool emissionEnabled = true;
+
+        public bool isPlaying { get; private set; }
+
+        public void Play(bool withChildren = true) => isPlaying = true;
+
+        public void Stop(bool withChildren = true, ParticleSystemStopBehavior stopBehavior = ParticleSystemStopBehavior.StopEmitting) => isPlaying = false;
 
         public EmissionModule emission => new EmissionModule(this);
 

@@ -14,3 +14,7 @@ namespace CAFU.Core.Domain.UseCase
     {
     }
 }
+
+namespace CAFU.Core.Domain.View.Adapter { }
+
+namespace CAFU.Core.Extension { }

@@ -15,6 +15,8 @@ namespace CAFU.Music.Domain.UseCase
 
         void Stop();
 
+        void SetVolume(float volume);
+
         void SetPitch(float pitch);
 
         void SetVolume(float volume);
@@ -58,6 +60,11 @@ namespace CAFU.Music.Domain.UseCase
         public void Stop()
         {
             MusicPlayer.GetOrCreate().AudioSource.Stop();
+        }
+
+        public void SetVolume(float volume)
+        {
+            MusicPlayer.GetOrCreate().AudioSource.volume = volume;
         }
 
         /// <summary>Sets the pitch of the shared player; it stays for later tracks and scenes.</summary>
