@@ -18,12 +18,9 @@ namespace UniRx
             OutBack,
             OutSine,
             InOutSine,
-<<<<<<< HEAD
-            OutSinusoidal,
-=======
             InQuartic,
             EaseInOutQuad,
->>>>>>> main
+            OutSinusoidal,
         }
 
         public enum LoopType
@@ -59,15 +56,6 @@ namespace UniRx
             });
         }
 
-<<<<<<< HEAD
-        /// <summary>A tween between the values from and to give when subscribed (float or a vector).</summary>
-        public static IObservable<T> Tween<T>(Func<T> from, Func<T> to, float duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None)
-        {
-            return Observable.Defer(() =>
-            {
-                dynamic start = from(), end = to();
-                return Tween(0f, 1f, duration, easeType, loopType).Select(t => (T)(start + (end - start) * t));
-=======
         /// <summary>The bounds and the duration are read when the tween is subscribed.</summary>
         public static IObservable<float> Tween(Func<float> from, Func<float> to, Func<float> duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None, Action onCompleteTween = null)
         {
@@ -81,7 +69,16 @@ namespace UniRx
                 var a = from();
                 var b = to();
                 return Tween(0f, 1f, duration(), easeType, loopType, onCompleteTween).Select(t => a + (b - a) * t);
->>>>>>> main
+            });
+        }
+
+        /// <summary>A tween between the values from and to give when subscribed (float or a vector).</summary>
+        public static IObservable<T> Tween<T>(Func<T> from, Func<T> to, float duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None)
+        {
+            return Observable.Defer(() =>
+            {
+                dynamic start = from(), end = to();
+                return Tween(0f, 1f, duration, easeType, loopType).Select(t => (T)(start + (end - start) * t));
             });
         }
 

@@ -19,12 +19,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             // Set while the Top menu starts from the splash; its scenes are Top's.
             Pair(ProjectName.ZennovikLauncherService, new ProjectContextEntity("zennoviklauncherservice", "Top_", "Top_Main")),
             Pair(ProjectName.Norterel, new ProjectContextEntity("norterel", "Norterel_", "Norterel_Title")),
-<<<<<<< HEAD
-            Pair(ProjectName.Brinenex, new ProjectContextEntity("brinenex", "Brinenex_", "Brinenex_Title")),
-=======
             Pair(ProjectName.Velnedex, new ProjectContextEntity("velnedex", "Velnedex_", "Velnedex_Title")),
             Pair(ProjectName.PribeTia, new ProjectContextEntity("pribetia", "PribeTia_", "PribeTia_Title")),
->>>>>>> main
+            Pair(ProjectName.Brinenex, new ProjectContextEntity("brinenex", "Brinenex_", "Brinenex_Title")),
         };
 
         /// <summary>

@@ -19,8 +19,6 @@ namespace CAFU.Music.Domain.UseCase
 
         void SetPitch(float pitch);
 
-        void SetVolume(float volume);
-
         void Pause();
 
         void Resume();
@@ -71,11 +69,6 @@ namespace CAFU.Music.Domain.UseCase
         public void SetPitch(float pitch)
         {
             MusicPlayer.GetOrCreate().AudioSource.pitch = pitch;
-        }
-
-        public void SetVolume(float volume)
-        {
-            MusicPlayer.GetOrCreate().AudioSource.volume = volume;
         }
 
         /// <summary>Pauses the track where it is; Resume goes on from there.</summary>
