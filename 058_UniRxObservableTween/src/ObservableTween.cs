@@ -20,6 +20,7 @@ namespace UniRx
             InOutSine,
             InQuartic,
             EaseInOutQuad,
+            OutSinusoidal,
         }
 
         public enum LoopType
@@ -71,6 +72,16 @@ namespace UniRx
             });
         }
 
+        /// <summary>A tween between the values from and to give when subscribed (float or a vector).</summary>
+        public static IObservable<T> Tween<T>(Func<T> from, Func<T> to, float duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None)
+        {
+            return Observable.Defer(() =>
+            {
+                dynamic start = from(), end = to();
+                return Tween(0f, 1f, duration, easeType, loopType).Select(t => (T)(start + (end - start) * t));
+            });
+        }
+
         static float Ease(EaseType easeType, float t)
         {
             switch (easeType)
@@ -84,6 +95,7 @@ namespace UniRx
                 case EaseType.OutBack:
                     return 1f + (t - 1f) * (t - 1f) * (2.70158f * (t - 1f) + 1.70158f);
                 case EaseType.OutSine:
+                case EaseType.OutSinusoidal:
                     return Mathf.Sin(t * Mathf.PI / 2f);
                 case EaseType.InOutSine:
                     return (1f - Mathf.Cos(t * Mathf.PI)) / 2f;
