@@ -9,7 +9,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Advertise.Domain.UseCase;
 using JalsaTia.Common.Advertise.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
-using JalsaTia.Brinenex.Data.Entity.TimelineEntity;
+using static JalsaTia.Brinenex.Data.Entity.TimelineEntity;
 using JalsaTia.Brinenex.Domain.Enumerates;
 using TimelineName = JalsaTia.Brinenex.Domain.Enumerates.TimelineName;
 using JalsaTia.Brinenex.Domain.UseCase;
@@ -100,6 +100,9 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
         {
             return this.WordUseCase.GetSelectedWordModel().Type;
         }
+
+        // The advertise scene handles the banner tap itself; the pavilion adds nothing.
+        public void OnClickButtonBanner() { }
 
         public void OnClickButtonReplay()
         {
