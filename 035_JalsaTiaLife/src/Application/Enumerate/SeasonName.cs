@@ -6,6 +6,7 @@ namespace JalsaTia.Life.Application.Enumerate
     public enum SeasonName
     {
         All,
+        Common = All,
         Spring,
         Summer,
         Fall,

@@ -11,9 +11,9 @@ namespace JalsaTia.Life.Domain.UseCase
     {
         public SceneName GetNextSceneName(int point)
         {
-            // Only a point strictly above MAX_PLAY_COUNT returns to Top; a point equal to it still
-            // goes on to RewardSticker.
-            return point > Constants.MAX_PLAY_COUNT ? SceneName.Top : SceneName.RewardSticker;
+            // Only a point strictly above MAX_PLAY_COUNT skips to Finish; a point equal to it still
+            // goes on to RewardStamp.
+            return point > Constants.MAX_PLAY_COUNT ? SceneName.Finish : SceneName.RewardStamp;
         }
 
         private void Initialize()

@@ -38,8 +38,8 @@ namespace JalsaTia.Life.Presentation.Presenter
                 // RewardUseCase
                 instance.RewardUseCase = new RewardUseCase.Factory().Create(
                     key: Constants.KEY_TO_REWARDS,
-                    rewardsCount: Constants.REWARDS_COUNT,
-                    keyValueRepository: instance.KeyValueUseCase.KeyValueRepository(Constants.PATH_TO_REWARDS)
+                    count: Constants.REWARDS_COUNT,
+                    repository: instance.KeyValueUseCase.KeyValueRepository(Constants.PATH_TO_REWARDS)
                 );
 
                 // TimelineUseCase

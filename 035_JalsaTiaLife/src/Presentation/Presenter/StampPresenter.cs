@@ -150,11 +150,11 @@ namespace JalsaTia.Life.Presentation.Presenter
 
         /// <summary>
         /// The page number is not clamped here, so the view has to keep it inside the valid range.
-        /// With notify false, OnPageChangeObservable subscribers are not told of this change.
+        /// OnPageChangeObservable subscribers are told of the new page.
         /// </summary>
         public void OnTapButtonPrevious()
         {
-            PageUseCase.Change(PageUseCase.GetCurrent() - 1, notify : false);
+            PageUseCase.Change(PageUseCase.GetCurrent() - 1, force: false);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace JalsaTia.Life.Presentation.Presenter
         /// </summary>
         public void OnTapButtonNext()
         {
-            PageUseCase.Change(PageUseCase.GetCurrent() + 1, notify : false);
+            PageUseCase.Change(PageUseCase.GetCurrent() + 1, force: false);
         }
 
         public int GetPage()
@@ -172,8 +172,7 @@ namespace JalsaTia.Life.Presentation.Presenter
         }
 
         /// <summary>
-        /// Subscribers hear only of page changes made with notify set; the button handlers and
-        /// Initialize here do not set it.
+        /// Subscribers hear of every change to another page.
         /// </summary>
         public IObservable<int> OnPageChangeObservable()
         {
@@ -189,7 +188,7 @@ namespace JalsaTia.Life.Presentation.Presenter
             this.LoadPoint();
 
             // 一度ポイントを取得してから常に初期位置に戻す
-            PageUseCase.Change( 0 + 1/* 0ベースなので */, notify: false);
+            PageUseCase.Change( 0 + 1/* 0ベースなので */, force: false);
         }
     }
 }

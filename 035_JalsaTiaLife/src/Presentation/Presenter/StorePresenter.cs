@@ -58,7 +58,7 @@ namespace JalsaTia.Life.Presentation.Presenter
 
 			// BGM starts before the show timeline plays so the music is already running under its
 			// intro.
-			this.PlayMusic(MusicName.BgmMain, loop: true, autoFixIgnored: true);
+			this.PlayMusic(MusicName.BgmMain, isLoop: true, queue: true);
 
 			// The event buttons stay off until one of the show timelines stops and
 			// PrepareSelectCorner turns them back on.

@@ -50,7 +50,7 @@ namespace JalsaTia.Life.Presentation.Presenter
 		/// 画面制御
 		public void StartScene()
 		{
-			this.PlayMusic(MusicName.BgmMain, loop: true, autoFixIgnored: true);
+			this.PlayMusic(MusicName.BgmMain, isLoop: true, queue: true);
 
 			StartObservingShowTimelineFinished();
             // Both watchers are set up together: the show timeline starts the food sequence, and

@@ -43,7 +43,7 @@ namespace JalsaTia.Life.Presentation.Presenter
 		{
 			// Event buttons are switched off right after the music starts and stay off until the
 			// show timeline stops.
-			this.PlayMusic(MusicName.BgmMain, loop: true, autoFixIgnored: true);
+			this.PlayMusic(MusicName.BgmMain, isLoop: true, queue: true);
 
 			// イベントボタンを無効化
 			Singleton<EventActivator>.Instance.Deactivate();
