@@ -4,9 +4,9 @@ namespace CAFU.Core.Utility
     /// The base of every Default*Factory: Create makes a new T and runs Initialize on it; an ISingleton T
     /// is made once, on first use, and shared through Factory&lt;T&gt; until Factory&lt;T&gt;.Destroy.
     /// </summary>
-    public abstract class DefaultFactory<T> where T : new()
+    public abstract class DefaultFactory<T> : Factory<T> where T : new()
     {
-        public virtual T Create()
+        public override T Create()
         {
             return Factory.IsSingleton(typeof(T)) ? Factory<T>.GetOrCreate(CreateNew) : CreateNew();
         }

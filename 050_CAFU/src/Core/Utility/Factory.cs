@@ -2,9 +2,11 @@ using System;
 
 namespace CAFU.Core.Utility
 {
-    /// <summary>Holds the shared instance of each ISingleton type the factories create.</summary>
-    public static class Factory<T>
+    /// <summary>The base of every factory (a variable of this type holds any X.Factory); holds the shared instance of each ISingleton type the factories create.</summary>
+    public abstract class Factory<T>
     {
+        public abstract T Create();
+
         private static T instance;
 
         private static bool hasInstance;
