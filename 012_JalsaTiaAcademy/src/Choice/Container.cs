@@ -106,7 +106,7 @@ namespace JalsaTia.Academy.Choice
         /// </summary>
         public void SelectedGummi()
         {
-            if (!DownloadedCurrentAssetBundleVersion() && Application.internetReachability == NetworkReachability.NotReachable)
+            if (!DownloadedCurrentAssetBundleVersion() && UnityEngine.Application.internetReachability == NetworkReachability.NotReachable)
             {
                 var manager = new Manager()
                 {
@@ -133,7 +133,7 @@ namespace JalsaTia.Academy.Choice
         bool DownloadedCurrentAssetBundleVersion()
         {
             List<string> downloadedAssetBundleVersions = String2List(PlayerPrefs.GetString(PREFS_KEY_DOWNLOADED_ASSET_BUNDLE_VERSIONS, string.Empty));
-            return downloadedAssetBundleVersions.Exists(x => x == Application.version);
+            return downloadedAssetBundleVersions.Exists(x => x == UnityEngine.Application.version);
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace JalsaTia.Common.Banner.Assembly
             // Input is switched off on the first press so repeated taps cannot fire more pumps or
             // clicks; Dialog.OnEndShow and OnEndHide switch it back on.
             Singleton<EventActivator>.Instance.Deactivate();
-            FirebaseAnalytics.LogEventTap("gummi", "dialog", "banner", "result_banner");
+            Gummi.Library.FirebaseAnalytics.LogEventTap("gummi", "dialog", "banner", "result_banner");
             Pump();
         }
         /// <summary>

@@ -66,7 +66,7 @@ namespace JalsaTia.Common.Banner.Assembly
             Deactivate();
             // Logged on press, before the animation, so a close is counted even if the app leaves
             // the scene before the pump ends.
-            FirebaseAnalytics.LogEventTap("gummi", "dialog", "cancel", "result_banner");
+            Gummi.Library.FirebaseAnalytics.LogEventTap("gummi", "dialog", "cancel", "result_banner");
             Pump();
         }
         /// <summary>

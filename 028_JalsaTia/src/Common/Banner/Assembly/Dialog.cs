@@ -28,7 +28,7 @@ namespace JalsaTia.Common.Banner.Assembly
         private void Start()
         {
             // The show event is logged once each time the banner scene starts.
-            FirebaseAnalytics.LogEventShow("gummi", "dialog", "result_banner");
+            Gummi.Library.FirebaseAnalytics.LogEventShow("gummi", "dialog", "result_banner");
             Show();
         }
         /// <summary>

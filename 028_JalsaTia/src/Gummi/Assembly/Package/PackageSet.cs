@@ -102,7 +102,7 @@ public class PackageSet : UIBehaviour, IAnimatorAccessor
 
         // The lock plate is added only for non-tutorial packs while the game does not allow every
         // package. OnPointerClick checks the same condition, so a locked plate ignores taps.
-        if(Pack.PackageType != PackageType.Tutorial && !Singleton<Game>.Instance.CanPlayAllPackages())
+        if(Pack.PackageType != PackageType.Tutorial && !Singleton<Manager.Game>.Instance.CanPlayAllPackages())
         {
             SkeltonPlate = GameObject.Instantiate<GameObject>(prefabSkeltonPlate, transform).GetComponent<SkeltonPlate>();
             SkeltonPlate.Pack = Pack;
@@ -144,7 +144,7 @@ public class PackageSet : UIBehaviour, IAnimatorAccessor
     /// </summary>
     public void OnPointerClick (PointerEventData eventData)
     {
-        if(Pack.PackageType != PackageType.Tutorial && !Singleton<Game>.Instance.CanPlayAllPackages())
+        if(Pack.PackageType != PackageType.Tutorial && !Singleton<Manager.Game>.Instance.CanPlayAllPackages())
         {
             return;
         }

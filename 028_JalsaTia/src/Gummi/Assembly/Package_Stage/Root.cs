@@ -83,11 +83,11 @@ public class Root : MonoBehaviour
     /// </summary>
     public void ShowGameScene(Model.Stage stage)
     {
-        UnityModule.Singleton<Game>.Instance.Stage = stage;
+        UnityModule.Singleton<Manager.Game>.Instance.Stage = stage;
 
         JalsaTia.Common.Loading.Manager.OnEnd = delegate
         {
-            UnityModule.Singleton<Game>.Instance.ShowStage();
+            UnityModule.Singleton<Manager.Game>.Instance.ShowStage();
         };
 
         new JalsaTia.Common.Loading.Manager().Show("Gummi", "Gummi_Game", new string[]{"Gummi_Package_Stage", "Gummi_Package"});
