@@ -69,7 +69,7 @@ namespace JalsaTia.Common.ParentalGate
 
 		public void Show()
 		{
-			OnShow?.Invoke();
+			SceneManager.LoadSceneAsync(SCENE_NAME, LoadSceneMode.Additive);
 		}
 
 		/// <summary>

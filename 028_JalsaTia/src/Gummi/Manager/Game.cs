@@ -316,10 +316,9 @@ namespace JalsaTia.Gummi.Manager
 
                 var packageModel = JalsaTia.Gummi.Model.Game.Instance.PackList
                     .First(i => i.Id == JalsaTia.Gummi.Model.Manager.Instance.SelectedPackage.Id);
-                // Wave is 1-based, so wave 1 maps to StageList[0]. This copy is written
-                // unconditionally, so it takes the star count of this clear, even if lower.
+                // Wave is 1-based, so wave 1 maps to StageList[0]. It keeps the best star count.
                 var stageModel = packageModel.StageList[Stage.Wave - 1];
-                stageModel.StarCount = Stars.StarCount;
+                stageModel.StarCount = Stage.StarCount;
                 stageModel.Cleared = true;
 
                 JalsaTia.Gummi.Model.Game.Instance.Save();
