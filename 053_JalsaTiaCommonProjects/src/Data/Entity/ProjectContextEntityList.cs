@@ -17,6 +17,8 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Top, new ProjectContextEntity("top", "Top_", "Top_Main")),
             // Set while the Top menu starts from the splash; its scenes are Top's.
             Pair(ProjectName.ZennovikLauncherService, new ProjectContextEntity("zennoviklauncherservice", "Top_", "Top_Main")),
+            // The pavilions' back buttons load JalsaTia, the main menu: Top's bundles and scenes.
+            Pair(ProjectName.JalsaTia, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
