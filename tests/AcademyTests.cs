@@ -1,0 +1,40 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using Engine = StandIn.Engine;
+
+[Collection("Engine")]
+public class AcademyTests
+{
+    // A scene object as the Academy scene holds it: an Animator and the given piece; fields are set by name.
+    internal static GameObject Piece<T>(params (string Field, object Value)[] fields) where T : Component
+    {
+        var go = new GameObject(typeof(T).Name);
+        go.AddComponent<Animator>();
+        var piece = go.AddComponent<T>();
+        foreach (var (field, value) in fields) typeof(T).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(piece, value);
+        return go;
+    }
+
+    static bool Shown<T>() where T : Component => Object.FindObjectOfType<T>().GetComponent<Animator>().IsTriggerSet("Show");
+
+    [Theory]
+    [InlineData("Gummi", true)]
+    [InlineData("", false)]
+    public void The_hub_opens_on_the_choice_screen_only_when_back_from_Gummi(string source, bool choice)
+    {
+        Engine.Reset();
+        PlayerPrefs.SetString("AcademyTitleSource", source);
+        Piece<JalsaTia.Academy.Root>(
+            ("goTitleContainer", Piece<JalsaTia.Academy.Title.Container>(("goLogo", Piece<JalsaTia.Academy.Title.Logo>()),
+                ("goButtonStart", Piece<JalsaTia.Academy.Title.ButtonStart>()), ("goGokkosan", Piece<JalsaTia.Academy.Title.Gokkosan>()))),
+            ("goChoiceContainer", Piece<JalsaTia.Academy.Choice.Container>(("goDescription", Piece<JalsaTia.Academy.Choice.Description>()),
+                ("goButtonGummi", Piece<JalsaTia.Academy.Choice.ButtonGummi>()), ("goButtonGear", Piece<JalsaTia.Academy.Choice.ButtonGear>()))));
+        Engine.Step();
+
+        Assert.Equal(choice, Shown<JalsaTia.Academy.Choice.ButtonGummi>());
+        Assert.Equal(!choice, Shown<JalsaTia.Academy.Title.ButtonStart>());
+        Assert.Equal("", PlayerPrefs.GetString("AcademyTitleSource"));
+    }
+}

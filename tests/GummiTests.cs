@@ -1,0 +1,76 @@
+using System.IO;
+using System.Linq;
+using JalsaTia.Gummi.Assembly.Game.Gauge;
+using JalsaTia.Gummi.Assembly.Game.TestTube;
+using UnityEngine;
+using UnityModule;
+using Xunit;
+using Engine = StandIn.Engine;
+using M = JalsaTia.Gummi.Model;
+using G = JalsaTia.Gummi.Assembly.Game.Gummi;
+
+[Collection("Engine")]
+public class GummiTests
+{
+    // One red gummy on the floor of tube 0; the order card wants it there.
+    const string Red = "{\"start_positions\":[{\"flavor_code\":\"red\",\"x\":0,\"y\":0}],\"finish_positions\":[{\"flavor_code\":\"red\",\"x\":0,\"y\":0}]";
+
+    static M.Stage Stage(string json) => JsonUtility.FromJson<M.Stage>(json);
+
+    [Fact]
+    public void A_matched_board_clears_the_stage_and_saves_its_best_stars()
+    {
+        Engine.Reset();
+        var game = JsonUtility.FromJson<M.Game>("{\"game_groups\":[{\"id\":1,\"games\":[" + Red + ",\"id\":5,\"wave\":1}," + Red + ",\"wave\":2,\"starCount\":2}]}]}");
+        M.Game.Instance = game;
+        M.Manager.Instance.SelectedPackage = game.PackList[0];
+        var manager = Singleton<JalsaTia.Gummi.Manager.Game>.Instance;
+        manager.Stage = game.PackList[0].StageList[0];
+        manager.Stars = new GameObject().AddComponent<Stars>();
+        new GameObject().AddComponent<AudioSource>().gameObject.AddComponent<JalsaTia.Gummi.Assembly.Game.Root>();
+        var gummi = new GameObject().AddComponent<G.Gummi>();
+        gummi.gameObject.AddComponent<G.Adhesion>().AdheringFloor = new GameObject().AddComponent<Floor>();
+
+        foreach (var stars in new[] { 3, 1 })
+        {
+            gummi.ModelGummi = manager.Stage.GummiList[0];
+            manager.Stars.StarCount = stars;
+            // The clear is saved, then the result scene is asked of the Gummi bundles, which are not on this machine.
+            Record.Exception(() => manager.MoveComplete(gummi));
+        }
+
+        Assert.True(game.PackList[0].StageList[0].Cleared);
+        Assert.Equal(5, game.PackList[0].GetTotalStarCount());
+        Assert.Contains("\"starCount\":3", File.ReadAllText(Path.Combine(Application.persistentDataPath, "game.json")));
+    }
+
+    [Fact]
+    public void A_board_is_correct_only_when_every_cell_holds_the_ordered_flavour()
+    {
+        var stage = Stage(Red + "}");
+        Assert.True(stage.IsCorrectAll());
+        stage.GummiList[0].FlavorCode = "blue";
+        Assert.False(stage.IsCorrectAll());
+        stage.GummiList[0].Y = 1;
+        Assert.False(stage.IsCorrectAll());
+    }
+
+    [Fact]
+    public void Flavours_are_found_by_code_and_an_unknown_code_gives_minus_one()
+    {
+        var flavors = new M.FlavorList();
+        flavors.Load();
+        Assert.Equal(new[] { 0, 7, 10, -1 }, new[] { "blue", "red", "-", "lime" }.Select(flavors.FindIndex));
+    }
+
+    [Fact]
+    public void An_outside_link_waits_for_the_parental_gate()
+    {
+        Engine.Reset();
+        var opened = false;
+        new JalsaTia.Common.ParentalGate.Manager { OnShow = () => opened = true }.Show();
+        Engine.Step();
+        Assert.False(opened);
+        Assert.Contains("+Common_ParentalGate_Legacy", UnityEngine.SceneManagement.SceneManager.History);
+    }
+}
