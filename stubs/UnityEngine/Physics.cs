@@ -15,6 +15,14 @@ namespace UnityEngine
         public virtual Bounds bounds => new Bounds(transform.position + (Vector3)offset, Vector3.zero);
         public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
         public bool OverlapPoint(Vector2 point) => bounds.Contains(new Vector3(point.x, point.y, bounds.center.z));
+        /// <summary>Fills results with the other active colliders whose bounds meet this one's; gives how many.</summary>
+        public int OverlapCollider(ContactFilter2D filter, Collider2D[] results)
+        {
+            var n = 0;
+            foreach (var c in FindObjectsOfType<Collider2D>())
+                if (n < results.Length && c != this && c.isActiveAndEnabled && c.bounds.Intersects(bounds)) results[n++] = c;
+            return n;
+        }
     }
     public class Rigidbody : Component
     {
@@ -41,6 +49,8 @@ namespace UnityEngine
         public float rotation { get => transform.eulerAngles.z; set => transform.eulerAngles = new Vector3(0, 0, value); }
         public void MovePosition(Vector2 p) => position = p;
         public void MoveRotation(float angle) => rotation = angle;
+        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) => velocity += mode == ForceMode2D.Impulse ? force : force * Time.fixedDeltaTime;
+        public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force) => angularVelocity += mode == ForceMode2D.Impulse ? torque : torque * Time.fixedDeltaTime;
     }
     public class Collision
     {
@@ -56,6 +66,7 @@ namespace UnityEngine
         public GameObject gameObject => collider?.gameObject;
         public Transform transform => collider?.transform;
         public Vector2 relativeVelocity { get; set; }
+        public ContactPoint2D[] contacts { get; set; } = new ContactPoint2D[0];
     }
     public class Joint2D : Behaviour { }
 }

@@ -22,6 +22,7 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Cafu,
         Common_PavilionMainMenuScene,
         FamiFami,
+        Galrodex,
         HautsHotoMotto,
         JALSATIA_MAIN,
         Main,
@@ -36,5 +37,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         TORRALIA_MAIN,
         Torvivan,
         ZENNOVIK_BABY_GIRLS,
+        Norterel,
     }
 }
