@@ -22,6 +22,8 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Velnedex, new ProjectContextEntity("velnedex", "Velnedex_", "Velnedex_Title")),
             Pair(ProjectName.PribeTia, new ProjectContextEntity("pribetia", "PribeTia_", "PribeTia_Title")),
             Pair(ProjectName.Brinenex, new ProjectContextEntity("brinenex", "Brinenex_", "Brinenex_Title")),
+            // The pavilions' back buttons load JalsaTia, the main menu: Top's bundles and scenes.
+            Pair(ProjectName.JalsaTia, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
