@@ -172,7 +172,7 @@ namespace UnityEngine
                 cc.NewIdentity();
                 cc.gameObjectValue = clone;
                 if (cc is Transform t) t.ResetHierarchy();
-                if (cc is MonoBehaviour mb) mb.ResetState();
+                if (cc is MonoBehaviour mb) { mb.ResetState(); FreshUnserialized(mb); }
                 clone.Components.Add(cc);
                 map[c] = cc;
             }
@@ -183,6 +183,17 @@ namespace UnityEngine
                 cg.transform.SetParentRaw(clone.transform);
             }
             return clone;
+        }
+
+        // As in Unity, a copy gets only the serialized fields of the project's scripts; the others
+        // start as a new instance has them (the stand-in's own components are copied whole).
+        private static void FreshUnserialized(MonoBehaviour copy)
+        {
+            var fresh = Activator.CreateInstance(copy.GetType(), true);
+            for (var t = copy.GetType(); t != null && t.Assembly != typeof(GameObject).Assembly; t = t.BaseType)
+                foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsNotSerialized || f.IsInitOnly)
+                        f.SetValue(copy, f.GetValue(fresh));
         }
 
         internal override void DestroyNow()
