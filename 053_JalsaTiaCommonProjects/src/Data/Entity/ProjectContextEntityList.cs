@@ -24,6 +24,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Brinenex, new ProjectContextEntity("brinenex", "Brinenex_", "Brinenex_Title")),
             // The pavilions' back buttons load JalsaTia, the main menu: Top's bundles and scenes.
             Pair(ProjectName.JalsaTia, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.Life, new ProjectContextEntity("life", "Life_", "Life_Title")),
+            // Life's pavilion button goes back to the main menu too.
+            Pair(ProjectName.Pavilion, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>

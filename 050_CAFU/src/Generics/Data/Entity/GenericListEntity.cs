@@ -10,6 +10,6 @@ namespace CAFU.Generics.Data.Entity
     {
         [SerializeField] private List<T> list = new List<T>();
 
-        public List<T> List => list;
+        public List<T> List { get => list; set => list = value; }
     }
 }

@@ -23,9 +23,9 @@ namespace CAFU.Generics.Data.Entity
 
         [SerializeField] private TSerializedValue value;
 
-        public TKey Key => (TKey)(object)key;
+        public TKey Key { get => (TKey)(object)key; set => key = (TSerializedKey)(object)value; }
 
-        public TValue Value => (TValue)(object)value;
+        public TValue Value { get => (TValue)(object)value; set => this.value = (TSerializedValue)(object)value; }
     }
 
     [Serializable]

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace CAFU.Generics.Data.Entity
 {
@@ -6,5 +7,7 @@ namespace CAFU.Generics.Data.Entity
     [Serializable]
     public class GenericPairEntityList<TPair> : GenericListEntity<TPair>
     {
+        /// <summary>The first pair that matches, or default when none does.</summary>
+        public TPair GetChildEntity(Func<TPair, bool> predicate) => List.FirstOrDefault(predicate);
     }
 }

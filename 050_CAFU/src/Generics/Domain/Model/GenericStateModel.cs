@@ -12,6 +12,8 @@ namespace CAFU.Generics.Domain.Model
         T GetCurrent();
 
         IObservable<T> OnChangeAsObservable();
+
+        IObservable<Unit> OnChangeAsObservable(T value);
     }
 
     /// <summary>A current value that reports each change (a change to the same value only when forced).</summary>
@@ -49,6 +51,12 @@ namespace CAFU.Generics.Domain.Model
         public IObservable<T> OnChangeAsObservable()
         {
             return changeSubject;
+        }
+
+        /// <summary>Fires each time the state is changed to value.</summary>
+        public IObservable<Unit> OnChangeAsObservable(T value)
+        {
+            return changeSubject.Where(x => EqualityComparer<T>.Default.Equals(x, value)).AsUnitObservable();
         }
     }
 }

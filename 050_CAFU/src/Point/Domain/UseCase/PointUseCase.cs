@@ -64,8 +64,13 @@ namespace CAFU.Point.Domain.UseCase
         {
             public PointUseCase Create(string savePath, string key)
             {
+                return Create(new DefaultKeyValueRepository.Factory().Create(savePath), key);
+            }
+
+            public PointUseCase Create(IKeyValueRepository repository, string key)
+            {
                 var useCase = Create();
-                useCase.Repository = new DefaultKeyValueRepository.Factory().Create(savePath);
+                useCase.Repository = repository;
                 useCase.Key = key;
                 return useCase;
             }

@@ -32,6 +32,8 @@ namespace CAFU.Routing.Domain.UseCase
 
         IObservable<SceneModel> OnLoadSceneAsObservable(string sceneName);
 
+        IObservable<SceneModel> OnLoadSceneAsObservable<TEnum>(TEnum sceneName) where TEnum : struct;
+
         IObservable<SceneModel> OnUnloadSceneAsObservable();
 
         IObservable<SceneModel> OnUnloadSceneAsObservable(string sceneName);
@@ -104,6 +106,13 @@ namespace CAFU.Routing.Domain.UseCase
         public IObservable<SceneModel> OnLoadSceneAsObservable(string sceneName)
         {
             return loadSubject.Where(x => x.Name == sceneName);
+        }
+
+        /// <summary>Each load of the scene called as the enum, or of one whose name ends with "_" and it.</summary>
+        public IObservable<SceneModel> OnLoadSceneAsObservable<TEnum>(TEnum sceneName) where TEnum : struct
+        {
+            var name = sceneName.ToString();
+            return loadSubject.Where(x => x.Name == name || x.Name.EndsWith("_" + name));
         }
 
         public IObservable<SceneModel> OnUnloadSceneAsObservable()
