@@ -5,7 +5,7 @@ using CAFU.Routing.Domain.UseCase;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.SolnoNex.Domain.Enumerates;
-using JalsaTia.SolnoNex.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolnoNex.Domain.Enumerates.TimelineName;
 using UnityModule;
 using UniRx;
 using UniRx.Triggers;

@@ -12,7 +12,7 @@ using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.SolnoNex.Data.Entity;
 using JalsaTia.SolnoNex.Domain.Enumerates;
-using JalsaTia.SolnoNex.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolnoNex.Domain.Enumerates.TimelineName;
 using JalsaTia.SolnoNex.Domain.Model;
 using JalsaTia.SolnoNex.Domain.UseCase;
 using System;

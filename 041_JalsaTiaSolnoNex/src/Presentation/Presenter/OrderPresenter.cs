@@ -6,7 +6,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.SolnoNex.Domain.Enumerates;
-using JalsaTia.SolnoNex.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolnoNex.Domain.Enumerates.TimelineName;
 using JalsaTia.SolnoNex.Domain.Model;
 using JalsaTia.SolnoNex.Domain.UseCase;
 using IFruitModel = JalsaTia.SolnoNex.Domain.Model.IFruitModel;

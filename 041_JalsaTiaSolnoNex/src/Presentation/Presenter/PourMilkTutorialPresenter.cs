@@ -4,7 +4,7 @@ using CAFU.Routing.Domain.UseCase;
 using CAFU.Timeline.Data.Entity;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
-using JalsaTia.SolnoNex.Data.Entity.TimelineEntity;
+using static JalsaTia.SolnoNex.Data.Entity.TimelineEntity;
 using JalsaTia.SolnoNex.Domain.Enumerates;
 using UniRx;
 using UniRx.Triggers;
