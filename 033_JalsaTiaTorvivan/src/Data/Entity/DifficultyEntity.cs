@@ -1,6 +1,6 @@
 using CAFU.Core.Data.Entity;
 using JalsaTia.Torvivan.Domain.Enumerates.KickShoeMenu;
-using JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
+using static JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
 
 namespace JalsaTia.Torvivan.Data.Entity
 {

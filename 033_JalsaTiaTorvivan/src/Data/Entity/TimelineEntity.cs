@@ -1,6 +1,6 @@
 using System;
 using CAFU.Timeline.Data.Entity;
-using JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
+using static JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
 
 namespace JalsaTia.Torvivan.Data.Entity
 {

@@ -11,7 +11,7 @@ using CAFU.Core.Domain.Model;
 using CAFU.Generics.Data.DataStore;
 using JalsaTia.Torvivan.Data.AssetReader.Resources;
 using System.Linq;
-using JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
+using static JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
 
 namespace JalsaTia.Torvivan.Domain.UseCase
 {

@@ -33,7 +33,7 @@ namespace JalsaTia.Torvivan.Domain.UseCase
 
         public KickShoeUseCase()
         {
-            // One slot per player: index 0 for Player1, index 1 for every other player type.
+            // One slot per player: index 0 for the human, index 1 for the computer.
             _distances = new List<float> { 0, 0 };
         }
 
@@ -80,7 +80,7 @@ namespace JalsaTia.Torvivan.Domain.UseCase
 
         private int GetIndex(PlayerType type)
         {
-            return type == PlayerType.Player1 ? 0 : 1;
+            return type == PlayerType.Human ? 0 : 1;
         }
 
         public void SetDegree(float degree)

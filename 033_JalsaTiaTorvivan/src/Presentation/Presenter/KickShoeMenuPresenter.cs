@@ -6,7 +6,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Dialog.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Torvivan.Data.Entity;
-using JalsaTia.Torvivan.Data.Entity.TimelineEntity;
+using static JalsaTia.Torvivan.Data.Entity.TimelineEntity;
 using JalsaTia.Torvivan.Domain.Constants;
 using JalsaTia.Torvivan.Domain.Enumerates;
 using JalsaTia.Torvivan.Domain.UseCase;
@@ -33,7 +33,7 @@ namespace JalsaTia.Torvivan.Presentation.Presenter
         /// Filled only by Factory.Initialize. A presenter built any other way has an empty map, and
         /// every lookup throws.
         /// </summary>
-        private readonly Dictionary<KickShoeMenu.Difficulty, TimelineName.KickShoeMenu> _selectedTimelineNames = new Dictionary<KickShoeMenu.Difficulty, TimelineName.KickShoeMenu>();
+        private readonly Dictionary<Domain.Enumerates.KickShoeMenu.Difficulty, TimelineName.KickShoeMenu> _selectedTimelineNames = new Dictionary<Domain.Enumerates.KickShoeMenu.Difficulty, TimelineName.KickShoeMenu>();
 
         private KickShoeMenuUseCase KickShoeMenuUseCase { get; set; }
 
@@ -71,7 +71,7 @@ namespace JalsaTia.Torvivan.Presentation.Presenter
             TransitionUseCase.Transition(fullQualifiedSceneName);
         }
 
-        public void SelectDifficulty(KickShoeMenu.Difficulty difficulty)
+        public void SelectDifficulty(Domain.Enumerates.KickShoeMenu.Difficulty difficulty)
         {
             // The same save path and key are read by the game and result presenters, so the stored
             // difficulty carries across scenes.
@@ -84,7 +84,7 @@ namespace JalsaTia.Torvivan.Presentation.Presenter
             Selected = true;
         }
 
-        public PlayableDirector GetPlayableDirectorByDifficulty(KickShoeMenu.Difficulty difficulty)
+        public PlayableDirector GetPlayableDirectorByDifficulty(Domain.Enumerates.KickShoeMenu.Difficulty difficulty)
         {
             // Indexer lookup: any difficulty other than Easy, Normal or Hard throws
             // KeyNotFoundException.
@@ -122,11 +122,11 @@ namespace JalsaTia.Torvivan.Presentation.Presenter
 
                 // C# 7.0 以下では Dictionary<Enum, Any> が上手くシリアライズできない.
                 // https://issuetracker.unity3d.com/issues/opening-an-assets-which-contains-dictionaryenumtimelinename-null-is-returned-when-getting-directorbasedictionary
-                instance._selectedTimelineNames.Add(KickShoeMenu.Difficulty.Easy, TimelineName.KickShoeMenu.SelectSquirrel);
+                instance._selectedTimelineNames.Add(Domain.Enumerates.KickShoeMenu.Difficulty.Easy, TimelineName.KickShoeMenu.SelectSquirrel);
                 // Each difficulty pairs with one character timeline. Adding a Difficulty value
                 // needs a matching entry here.
-                instance._selectedTimelineNames.Add(KickShoeMenu.Difficulty.Normal, TimelineName.KickShoeMenu.SelectRabbit);
-                instance._selectedTimelineNames.Add(KickShoeMenu.Difficulty.Hard, TimelineName.KickShoeMenu.SelectBear);
+                instance._selectedTimelineNames.Add(Domain.Enumerates.KickShoeMenu.Difficulty.Normal, TimelineName.KickShoeMenu.SelectRabbit);
+                instance._selectedTimelineNames.Add(Domain.Enumerates.KickShoeMenu.Difficulty.Hard, TimelineName.KickShoeMenu.SelectBear);
             }
         }
     }

@@ -1,4 +1,5 @@
 using CAFU.Core.Presentation.Presenter;
+using System;
 using CAFU.KeyValueStore.Domain.UseCase;
 using CAFU.Music.Domain.UseCase;
 using CAFU.Music.Presentation.Presenter;
@@ -7,7 +8,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Torvivan.Data.Entity;
-using JalsaTia.Torvivan.Data.Entity.TimelineEntity;
+using static JalsaTia.Torvivan.Data.Entity.TimelineEntity;
 using JalsaTia.Torvivan.Domain.Constants;
 using JalsaTia.Torvivan.Domain.Enumerates;
 using JalsaTia.Torvivan.Domain.UseCase;

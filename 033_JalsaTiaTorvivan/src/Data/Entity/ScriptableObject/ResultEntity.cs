@@ -1,6 +1,6 @@
 using CAFU.Core.Data.Entity;
 using CAFU.Generics.Data.Entity;
-using JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
+using static JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
 using UnityEngine;
 
 namespace JalsaTia.Torvivan.Data.Entity.ScriptableObject

@@ -12,7 +12,7 @@ using JalsaTia.Torvivan.Presentation.View;
 using CAFU.Music.Presentation.Presenter;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Torvivan.Utility;
-using JalsaTia.Torvivan.Data.Entity.TimelineEntity;
+using static JalsaTia.Torvivan.Data.Entity.TimelineEntity;
 using System;
 using JalsaTia.Torvivan.Domain.Enumerates;
 

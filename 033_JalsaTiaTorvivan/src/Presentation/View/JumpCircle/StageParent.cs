@@ -4,8 +4,8 @@ using UniRx;
 using UnityModule;
 using JalsaTia.Torvivan.Data.Entity;
 using JalsaTia.Torvivan.Presentation.Presenter;
-using JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
-using JalsaTia.Torvivan.Data.Entity.TimelineEntity;
+using static JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
+using static JalsaTia.Torvivan.Data.Entity.TimelineEntity;
 
 namespace JalsaTia.Torvivan.Presentation.View.JumpCircle
 {

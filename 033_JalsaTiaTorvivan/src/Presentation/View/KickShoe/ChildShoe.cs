@@ -8,7 +8,7 @@ namespace JalsaTia.Torvivan.Presentation.View.KickShoe
     using System;
     using CAFU.Core.Presentation.View;
     using CAFU.Timeline.Presentation.Presenter;
-    using Domain.Enumerates.TimelineName;
+    using static Domain.Enumerates.TimelineName;
     using Domain.Enumerates;
     using Domain.Enumerates.KickShoe;
     using UniRx.Triggers;

@@ -7,7 +7,7 @@ using CAFU.Advertise;
 using JalsaTia.Torvivan.Data.Entity;
 using JalsaTia.Torvivan.Domain.Enumerates;
 using JalsaTia.Torvivan.Domain.Enumerates.KickShoe;
-using JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
+using static JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
 using JalsaTia.Torvivan.Presentation.Presenter;
 using JalsaTia.Torvivan.Presentation.Presenter.Common;
 using JalsaTia.Torvivan.Utility;
@@ -16,7 +16,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Playables;
 using UnityModule;
-using Logger = CAFU.Core.Debug.Logger;
 
 namespace JalsaTia.Torvivan.Presentation.View.KickShoe
 {

@@ -2,7 +2,7 @@ using CAFU.Core.Presentation.View;
 using System.Linq;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Torvivan.Data.Entity;
-using JalsaTia.Torvivan.Domain.Enumerates.TimelineName;
+using JalsaTia.Torvivan.Domain.Enumerates;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine;

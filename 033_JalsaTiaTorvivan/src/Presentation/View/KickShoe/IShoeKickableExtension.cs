@@ -1,6 +1,5 @@
 using CAFU.Core.Presentation.View;
 using UnityEngine;
-using Debug = CAFU.Core.Debug.Logger;
 using JalsaTia.Torvivan.Domain.Enumerates.KickShoe;
 
 namespace JalsaTia.Torvivan.Presentation.View.KickShoe
