@@ -10,7 +10,7 @@ using JalsaTia.Common.Advertise.Domain.UseCase;
 using JalsaTia.Common.Advertise.Presentation.Presenter;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
-using JalsaTia.Brinenex.Data.Entity.TimelineEntity;
+using static JalsaTia.Brinenex.Data.Entity.TimelineEntity;
 using JalsaTia.Brinenex.Domain.Enumerates;
 using JalsaTia.Brinenex.Domain.UseCase;
 using UniRx;
@@ -78,6 +78,9 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
 		/// <summary>
 		/// もういっかいボタンが押された場合に呼ばれる
 		/// </summary>
+		// The advertise scene handles the banner tap itself; the pavilion adds nothing.
+		public void OnClickButtonBanner() { }
+
 		public void OnClickButtonReplay()
 		{
 			// Replay goes back to the Menu scene, the same target as on the seal screen.
