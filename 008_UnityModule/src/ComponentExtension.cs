@@ -19,6 +19,9 @@ namespace UnityModule
         public static void RegisterEventActivationHandler<T>(this Component component, bool includeChildren = false) where T : Behaviour =>
             Register(component, includeChildren, x => x is T);
 
+        public static void RegisterEventActivationHandler(this GameObject gameObject, bool includeChildren = false) =>
+            gameObject.transform.RegisterEventActivationHandler(includeChildren);
+
         private static void Register(Component component, bool includeChildren, System.Func<Behaviour, bool> selector)
         {
             void Apply(bool active)

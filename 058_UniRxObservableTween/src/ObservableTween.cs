@@ -21,6 +21,7 @@ namespace UniRx
             InQuartic,
             EaseInOutQuad,
             OutSinusoidal,
+            OutCubic,
         }
 
         public enum LoopType
@@ -101,11 +102,18 @@ namespace UniRx
                     return (1f - Mathf.Cos(t * Mathf.PI)) / 2f;
                 case EaseType.InQuartic:
                     return t * t * t * t;
+                case EaseType.OutCubic:
+                    return 1f - (1f - t) * (1f - t) * (1f - t);
                 case EaseType.EaseInOutQuad:
                     return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
                 default:
                     return t;
             }
+        }
+
+        public static IObservable<Vector2> Tween(Vector2 from, Vector2 to, float duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None)
+        {
+            return Tween(0f, 1f, duration, easeType, loopType).Select(t => from + (to - from) * t);
         }
 
         public static IObservable<Vector3> Tween(Vector3 from, Vector3 to, float duration, EaseType easeType = EaseType.Linear)

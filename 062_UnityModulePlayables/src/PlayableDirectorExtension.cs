@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Playables;
 
@@ -9,6 +10,12 @@ namespace UnityModule.Playables
         public static void SetReferenceValueByPlayableAssetName<T>(this PlayableDirector director, string assetName, T value) where T : Object
         {
             director.SetReferenceValue(assetName, value);
+        }
+
+        /// <summary>Binds value to the timeline's output of that name.</summary>
+        public static void SetGenericBindingByPlayableAssetName<T>(this PlayableDirector director, string assetName, T value) where T : Object
+        {
+            director.SetGenericBinding(director.playableAsset.outputs.FirstOrDefault(o => o.streamName == assetName).sourceObject, value);
         }
     }
 }

@@ -43,6 +43,7 @@ namespace UnityEngine
         public void MoveRotation(float angle) => rotation = angle;
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) => velocity += mode == ForceMode2D.Impulse ? force : force * Time.fixedDeltaTime;
         public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force) => angularVelocity += mode == ForceMode2D.Impulse ? torque : torque * Time.fixedDeltaTime;
+        public void Sleep() { velocity = Vector2.zero; angularVelocity = 0f; }
     }
     public class Collision
     {

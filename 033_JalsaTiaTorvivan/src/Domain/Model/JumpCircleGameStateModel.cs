@@ -12,7 +12,7 @@ namespace JalsaTia.Torvivan.Domain.Model
     {
         public JumpCircleGameStateModel()
         {
-            this.GameStateType = new ReactiveProperty<GameStateType>(GameStateType.Tutorial);
+            this.GameStateType = new ReactiveProperty<GameStateType>(Enumerates.JumpCircle.GameStateType.Tutorial);
         }
 
         public ReactiveProperty<GameStateType> GameStateType { get; set; }

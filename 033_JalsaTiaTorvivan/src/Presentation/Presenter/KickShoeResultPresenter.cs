@@ -7,6 +7,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Torvivan.Data.Entity;
 using static JalsaTia.Torvivan.Data.Entity.TimelineEntity;
+using KickShoe = JalsaTia.Torvivan.Domain.Enumerates.KickShoe;
 using JalsaTia.Torvivan.Domain.Constants;
 using JalsaTia.Torvivan.Domain.Enumerates;
 using JalsaTia.Torvivan.Domain.UseCase;
@@ -107,13 +108,13 @@ namespace JalsaTia.Torvivan.Presentation.Presenter
             return this.GetPlayableDirector(timelineName);
         }
 
-        public float GetDisplayResult(Domain.Enumerates.KickShoe.PlayerType type)
+        public float GetDisplayResult(KickShoe.PlayerType type)
         {
             var distance = GetResult(type);
             return KickShoeUseCase.ConvertToDisplayDistance(distance);
         }
 
-        private float GetResult(Domain.Enumerates.KickShoe.PlayerType type)
+        private float GetResult(KickShoe.PlayerType type)
         {
             var key = this.GetDistanceSaveKey(type);
             // Unlike GetBestRecord, there is no null fallback, so a missing saved distance throws

@@ -86,7 +86,7 @@ namespace JalsaTia.Torvivan.Presentation.View.KickShoe
         /// </summary>
         private void EnableComPlayer()
         {
-            int characterIndex = GetPresenter().GetComPlayerCharacterIndex();
+            int characterIndex = this.GetPresenter().GetComPlayerCharacterIndex();
             _comPlayerScripts[characterIndex].enabled = true;
             _comPlayers[characterIndex].SetActive(true);
         }

@@ -8,6 +8,7 @@ using JalsaTia.Torvivan.Domain.Enumerates;
 using JalsaTia.Torvivan.Presentation.Presenter;
 using JalsaTia.Torvivan.Utility;
 using UniRx;
+using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityModule;

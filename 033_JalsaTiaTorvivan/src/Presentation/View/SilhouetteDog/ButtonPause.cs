@@ -1,6 +1,7 @@
 using CAFU.Core.Presentation.View;
 using JalsaTia.Common.Button.Presentation.View;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
+using JalsaTia.Common.Dialog.Presentation.Presenter;
 using JalsaTia.Torvivan.Presentation.Presenter;
 using JalsaTia.Torvivan.Utility;
 using System;

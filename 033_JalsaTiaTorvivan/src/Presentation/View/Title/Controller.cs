@@ -42,8 +42,8 @@ namespace JalsaTia.Torvivan.Presentation.View.Title
 				.AddTo( this );
 			// The finish callback is empty, so nothing runs after the advert here.
 			this.GetPresenter()
-				.RegisterAdvertiseAction( "torvivan_title", () => {}, FirebaseAnalytics.Instance.GetPavilionName(), "title" )
-				.LoadAdvertise();
+				.RegisterAdvertiseAction( "torvivan_title", () => {}, FirebaseAnalytics.Instance.GetPavilionName(), "title" );
+			this.GetPresenter().LoadAdvertise();
 		}
 	}
 

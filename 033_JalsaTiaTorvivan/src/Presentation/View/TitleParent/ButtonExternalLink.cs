@@ -6,6 +6,7 @@ using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityModule;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 
 namespace JalsaTia.Torvivan.Presentation.View.TitleParent

@@ -1,4 +1,5 @@
 using CAFU.Core.Presentation.Presenter;
+using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Domain.UseCase;
 using UnityEngine.Playables;
 
@@ -14,6 +15,12 @@ namespace CAFU.Timeline.Presentation.Presenter
         public static PlayableDirector GetPlayableDirector<TEnum, TEntity>(this ITimelinePresenter<TEnum, TEntity> presenter, TEnum name)
         {
             return presenter.TimelineUseCase.GetPlayableDirector(name);
+        }
+
+        /// <summary>The director of that name, from the timeline presenter of the view's scene.</summary>
+        public static PlayableDirector GetPlayableDirector<TEnum, TEntity>(this IView view, TEnum name)
+        {
+            return view.GetPresenter<ITimelinePresenter<TEnum, TEntity>>().GetPlayableDirector(name);
         }
     }
 }
