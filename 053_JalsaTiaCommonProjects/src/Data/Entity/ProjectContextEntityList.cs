@@ -22,6 +22,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Velnedex, new ProjectContextEntity("velnedex", "Velnedex_", "Velnedex_Title")),
             Pair(ProjectName.PribeTia, new ProjectContextEntity("pribetia", "PribeTia_", "PribeTia_Title")),
             Pair(ProjectName.Brinenex, new ProjectContextEntity("brinenex", "Brinenex_", "Brinenex_Title")),
+            Pair(ProjectName.Torvivan, new ProjectContextEntity("torvivan", "Torvivan_", "Torvivan_Title")),
         };
 
         /// <summary>
