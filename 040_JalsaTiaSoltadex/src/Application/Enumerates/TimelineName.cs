@@ -77,6 +77,10 @@ namespace JalsaTia.Soltadex.Application.Enumerates
             /// 女の子クリア
             /// </summary>
             ClearGirl,
+
+            BoyShow = ClearBoy,
+
+            GirlShow = ClearGirl,
         }
 
         /// <summary>
@@ -164,6 +168,10 @@ namespace JalsaTia.Soltadex.Application.Enumerates
             /// 女の子クリア
             /// </summary>
             ClearGirl,
+
+            BoyShow = ClearBoy,
+
+            GirlShow = ClearGirl,
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
     using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
     using JalsaTia.Common.Transition.Domain.UseCase;
     using JalsaTia.Soltadex.Application.Enumerates;
-    using JalsaTia.Soltadex.Data.Entity.TimelineEntity;
+    using static JalsaTia.Soltadex.Data.Entity.TimelineEntity;
     using UnityEngine;
     using UnityEngine.Playables;
     using UnityEngine.Timeline;

@@ -7,7 +7,7 @@ using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Common.Projects.Def;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Soltadex.Application.Enumerates;
-using JalsaTia.Soltadex.Data.Entity.TimelineEntity;
+using static JalsaTia.Soltadex.Data.Entity.TimelineEntity;
 using JalsaTia.Soltadex.Util;
 using System;
 using System.Collections.Generic;

@@ -12,7 +12,7 @@ using JalsaTia.Common.Advertise.Presentation.Presenter;
 using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Soltadex.Application.Enumerates;
-using JalsaTia.Soltadex.Data.Entity.TimelineEntity;
+using static JalsaTia.Soltadex.Data.Entity.TimelineEntity;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using UniRx;

@@ -10,7 +10,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Soltadex.Application.Enumerates;
-using JalsaTia.Soltadex.Data.Entity.TimelineEntity;
+using static JalsaTia.Soltadex.Data.Entity.TimelineEntity;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using UniRx;
 using UniRx.Triggers;

@@ -14,7 +14,7 @@ using UnityEngine;
 using UnityEngine.Playables;
 using UnityModule;
 using CAFU.Routing.Domain.UseCase;
-using JalsaTia.Soltadex.Data.Entity.TimelineEntity;
+using static JalsaTia.Soltadex.Data.Entity.TimelineEntity;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using static JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalytics<JalsaTia.Soltadex.Util.FirebaseAnalytics>;
 

@@ -8,7 +8,7 @@ using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Soltadex.Application.Enumerates;
-using JalsaTia.Soltadex.Data.Entity.TimelineEntity;
+using static JalsaTia.Soltadex.Data.Entity.TimelineEntity;
 using JalsaTia.Soltadex.Util;
 using UnityEngine;
 using UnityEngine.SceneManagement;

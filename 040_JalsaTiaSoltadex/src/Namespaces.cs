@@ -1,0 +1,1 @@
+namespace JalsaTia.Soltadex.Data.Store { }
