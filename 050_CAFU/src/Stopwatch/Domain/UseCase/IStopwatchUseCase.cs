@@ -1,5 +1,6 @@
 using System;
 using CAFU.Core.Domain.UseCase;
+using UniRx;
 
 namespace CAFU.Stopwatch.Domain.UseCase
 {
@@ -7,6 +8,20 @@ namespace CAFU.Stopwatch.Domain.UseCase
     {
         IObservable<float> TimeAsObservable { get; }
 
+        IObservable<Unit> StartedAsObservable { get; }
+
+        IObservable<float> StoppedTimeAsObservable { get; }
+
+        bool IsPlaying { get; }
+
+        IObservable<bool> IsPlayingAsObservable { get; }
+
         void Start();
+
+        void Pause();
+
+        void Resume();
+
+        void Stop();
     }
 }
