@@ -24,7 +24,7 @@ namespace JalsaTia.Soltadex.Presentation.View.TitleParents
             this.OnPointerDownAsObservable()
                 .Where(_ => GetComponent<Image>().color.a >= 1)
                 .Take(1)
-                .SelectMany(_ => this.TapAsObservable(playSE: true, playAnimation: false).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true, handleEventActivation: false).Take(1))
                 .Subscribe(_ =>
                 {
                     // 解析
@@ -38,7 +38,7 @@ namespace JalsaTia.Soltadex.Presentation.View.TitleParents
             // backキー押下
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .ThrottleFirst(TimeSpan.FromSeconds(1))
-                .SelectMany(_ => this.TapAsObservable(playSE: true, playAnimation: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true, handleEventActivation: true).Take(1))
                 .Subscribe(_ =>
                 {
                     // 解析

@@ -23,7 +23,7 @@ namespace JalsaTia.Soltadex.Presentation.View.TitleParents
       this.OnPointerDownAsObservable()
         .Where(_ => GetComponent<Image>().color.a >= 1)
         .ThrottleFirst(TimeSpan.FromSeconds(1))
-        .SelectMany(_ => this.TapAsObservable(playSE: true, playAnimation: false).Take(1))
+        .SelectMany(_ => this.TapAsObservable(withSound: true, handleEventActivation: false).Take(1))
         .Subscribe(_ =>
         {
            var presenter = this.GetPresenter<Presenter.TitleParentsPresenter>();

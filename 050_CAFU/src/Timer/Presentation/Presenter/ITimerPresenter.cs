@@ -28,6 +28,9 @@ namespace CAFU.Timer.Presentation.Presenter
 
         public static IObservable<float> GetRemainTimeAsObservable(this ITimerPresenter presenter) => presenter.TimerUseCase.RemainTimeAsObservable;
 
+        public static IObservable<float> GetElapsedTimeAsObservable(this ITimerPresenter presenter) =>
+            presenter.TimerUseCase.RemainTimeAsObservable.Select(remain => presenter.TimerUseCase.FinishTime - remain);
+
         public static float GetCurrentFinishTime(this ITimerPresenter presenter) => presenter.TimerUseCase.FinishTime;
     }
 }

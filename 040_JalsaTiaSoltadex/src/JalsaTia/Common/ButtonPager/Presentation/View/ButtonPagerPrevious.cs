@@ -21,7 +21,7 @@ namespace JalsaTia.Common.ButtonPager.Presentation.View
         {
             base.Start();
 
-            this.RegisterEventActivationHandler(activate: true); // view becomes active
+            this.RegisterEventActivationHandler(includeChildren: true); // view becomes active
 
             // A press is accepted at most once per second, and the page changes only when the tap
             // that follows the press completes.
