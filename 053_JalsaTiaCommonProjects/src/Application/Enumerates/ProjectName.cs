@@ -39,6 +39,7 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         ZENNOVIK_BABY_GIRLS,
         Norterel,
         Velnedex,
+        Life,
         Soltadex,
     }
 }
