@@ -28,6 +28,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             // Life's pavilion button goes back to the main menu too.
             Pair(ProjectName.Pavilion, new ProjectContextEntity("top", "Top_", "Top_Main")),
             Pair(ProjectName.Torvivan, new ProjectContextEntity("torvivan", "Torvivan_", "Torvivan_Title")),
+            Pair(ProjectName.Soltadex, new ProjectContextEntity("soltadex", "Soltadex_", "Soltadex_Title")),
         };
 
         /// <summary>
