@@ -8,7 +8,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using Domain.UseCase;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Dalrevel.Application.Enumerate;
-using JalsaTia.Dalrevel.Data.Entity.TimelineEntity;
+using static JalsaTia.Dalrevel.Data.Entity.TimelineEntity;
 using UniRx;
 using UniRx.Triggers;
 

@@ -4,7 +4,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using Domain.UseCase;
 using JalsaTia.Dalrevel.Application.Enumerate;
-using JalsaTia.Dalrevel.Data.Entity.TimelineEntity;
+using static JalsaTia.Dalrevel.Data.Entity.TimelineEntity;
 using JalsaTia.Dalrevel.Domain.UseCase;
 using UniRx;
 using UniRx.Triggers;

@@ -18,7 +18,7 @@ using JalsaTia.Dalrevel.Application;
 using Domain.UseCase;
 using JalsaTia.Dalrevel.Data.Entity;
 using JalsaTia.Common.Projects.Application.Enumerates;
-using JalsaTia.Common.Transition.Domain.UseCase.TransitionUseCase;
+using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Common.PavilionLoader.Domain.UseCase;
 using UnityEngine;
 using UnityEngine.Playables;

@@ -1,4 +1,4 @@
-namespace JalsaTia.Dalrevel.Application.Enumerate.TimelineName
+namespace JalsaTia.Dalrevel.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary> タイムラインの名前 </summary>
     public enum Coat
@@ -30,4 +30,4 @@ namespace JalsaTia.Dalrevel.Application.Enumerate.TimelineName
         /// <summary> bat3を落とす </summary>
         PutBat3,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Dalrevel.Application.Enumerate.TimelineName
+namespace JalsaTia.Dalrevel.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary> タイムラインの名前 </summary>
     public enum Fry_Tutorial
@@ -8,4 +8,4 @@ namespace JalsaTia.Dalrevel.Application.Enumerate.TimelineName
         /// <summary> 非表示にする </summary>
         Hide,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Dalrevel.Application.Enumerate.TimelineName
+namespace JalsaTia.Dalrevel.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary> タイムラインの名前 </summary>
     public enum Menu
@@ -6,4 +6,4 @@ namespace JalsaTia.Dalrevel.Application.Enumerate.TimelineName
         /// <summary> 表示する </summary>
         Show,
     }
-}
+} }

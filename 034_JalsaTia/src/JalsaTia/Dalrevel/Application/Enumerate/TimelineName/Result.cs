@@ -1,4 +1,4 @@
-namespace JalsaTia.Dalrevel.Application.Enumerate.TimelineName
+namespace JalsaTia.Dalrevel.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary> タイムラインの名前 </summary>
     public enum Result
@@ -16,4 +16,4 @@ namespace JalsaTia.Dalrevel.Application.Enumerate.TimelineName
         /// <summary> ポップアップを表示する </summary>
         Popup,
     }
-}
+} }

@@ -2,8 +2,8 @@ using System;
 using CAFU.Timeline.Data.Entity;
 using JalsaTia.Dalrevel.Application.Enumerate;
 
-namespace JalsaTia.Dalrevel.Data.Entity.TimelineEntity
+namespace JalsaTia.Dalrevel.Data.Entity { public static partial class TimelineEntity
 {
     [Serializable]
     public class Practice_Tutorial : TimelineEntity<TimelineName.Practice_Tutorial> { }
-}
+} }

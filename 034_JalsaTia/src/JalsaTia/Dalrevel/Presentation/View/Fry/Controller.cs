@@ -18,7 +18,6 @@ using JalsaTia.Dalrevel.Presentation.Presenter;
 using JalsaTia.Dalrevel.Presentation.Presenter.Component;
 using JalsaTia.Dalrevel.Presentation.View.Component;
 using UniRx;
-using Timeline = CAFU.Stopwatch.Domain.Service.Timeline;
 
 namespace JalsaTia.Dalrevel.Presentation.View.Fry
 {

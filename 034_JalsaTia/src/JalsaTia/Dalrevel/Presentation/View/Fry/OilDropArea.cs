@@ -24,7 +24,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Fry{
 			GameObject gameObject = pointer.pointerDrag.gameObject;
 			Skewer skewer = gameObject.GetComponent<Skewer>();
 			if(skewer){
-				Domain.Model.ISkewerModel skewerModel = skewer.SkewerModel;
+				global::Domain.Model.ISkewerModel skewerModel = skewer.SkewerModel;
 				// Only a breaded skewer of an ordered type starts frying; any other drop here does
 				// nothing, and Skewer.OnEndDrag snaps it back.
 				if(skewerModel.Status.Value == SkewerStatus.Bread && this.GetPresenter().IsCorrect(skewerModel.Type)){

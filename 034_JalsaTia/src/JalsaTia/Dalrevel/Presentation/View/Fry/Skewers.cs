@@ -18,8 +18,8 @@ namespace JalsaTia.Dalrevel.Presentation.View.Fry{
 		// Start is called before the first frame update
 		protected override void Start(){
 			// One skewer is made per model the presenter returns.
-			foreach(Domain.Model.ISkewerModel model in this.GetPresenter().GetFullRangeSkewerModelList()){
-				Skewer skewer = this.transform.AddChildView<Skewer, Domain.Model.ISkewerModel>(SkewerPrefab, model);
+			foreach(global::Domain.Model.ISkewerModel model in this.GetPresenter().GetFullRangeSkewerModelList()){
+				Skewer skewer = this.transform.AddChildView<Skewer, global::Domain.Model.ISkewerModel>(SkewerPrefab, model);
 				skewer.OnEndAnimationAsObservable
 					.Subscribe(x => SpawnNewSkewer(x))
 					.AddTo(this);
@@ -31,8 +31,8 @@ namespace JalsaTia.Dalrevel.Presentation.View.Fry{
 		/// without end.
 		/// </summary>
 		public void SpawnNewSkewer(SkewerType type){
-			Domain.Model.ISkewerModel model = this.GetPresenter().GetSkewerModel(type);
-			Skewer skewer = this.transform.AddChildView<Skewer, Domain.Model.ISkewerModel>(SkewerPrefab, model);
+			global::Domain.Model.ISkewerModel model = this.GetPresenter().GetSkewerModel(type);
+			Skewer skewer = this.transform.AddChildView<Skewer, global::Domain.Model.ISkewerModel>(SkewerPrefab, model);
 			skewer.OnEndAnimationAsObservable
 				.Subscribe(x => SpawnNewSkewer(x))
 				.AddTo(this);

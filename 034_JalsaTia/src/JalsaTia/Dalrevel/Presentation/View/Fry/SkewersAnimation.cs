@@ -60,7 +60,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Fry{
 			return SkewerMove.GetComponent<Skewer>();
 		}
 
-		private Domain.Model.ISkewerModel GetSkewerModel(){
+		private global::Domain.Model.ISkewerModel GetSkewerModel(){
 			return GetSkewer().SkewerModel;
 		}
 	}

@@ -1,0 +1,3 @@
+namespace Domain.Constant { }
+namespace JalsaTia.Dalrevel.Application.Define { }
+namespace JalsaTia.Dalrevel.Application.Enumerate.StopwatchTag { }

@@ -1,0 +1,1 @@
+namespace CAFU.Stopwatch.Presentation.Presenter { }
