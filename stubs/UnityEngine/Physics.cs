@@ -44,6 +44,7 @@ namespace UnityEngine
         public float angularVelocity { get; set; }
         public float gravityScale { get; set; } = 1f;
         public bool isKinematic { get; set; }
+        public RigidbodyType2D bodyType { get; set; }
         public bool simulated { get; set; } = true;
         public Vector2 position { get => transform.position; set => transform.position = value; }
         public float rotation { get => transform.eulerAngles.z; set => transform.eulerAngles = new Vector3(0, 0, value); }

@@ -9,6 +9,8 @@ namespace CAFU.Timeline.Domain.UseCase
     public interface ITimelineUseCase<TEnum, TEntity> : IUseCase
     {
         PlayableDirector GetPlayableDirector(TEnum name);
+
+        void SetGenericBindingByPlayableAssetName(TEnum name, string assetName, Object obj);
     }
 
     /// <summary>Finds the loaded scene's TimelineDataStore for TEnum and gives its directors.</summary>
@@ -34,6 +36,19 @@ namespace CAFU.Timeline.Domain.UseCase
         public PlayableDirector GetPlayableDirector(TEnum name)
         {
             return DataStore == null ? null : DataStore.GetPlayableDirector(name);
+        }
+
+        /// <summary>Binds obj to the outputs of the named director's asset whose source is named assetName.</summary>
+        public void SetGenericBindingByPlayableAssetName(TEnum name, string assetName, Object obj)
+        {
+            var director = GetPlayableDirector(name);
+            foreach (var output in director.playableAsset.outputs)
+            {
+                if (output.sourceObject != null && output.sourceObject.name == assetName)
+                {
+                    director.SetGenericBinding(output.sourceObject, obj);
+                }
+            }
         }
 
         public class Factory : DefaultUseCaseFactory<TimelineUseCase<TEnum, TEntity>>

@@ -1,3 +1,4 @@
+using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Button.Presentation.View;
 using UniRx;
 using UniRx.Triggers;

@@ -31,7 +31,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.SkillList
             // double tap cannot trigger the back action twice.
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(TimeSpan.FromSeconds(1.0f))
-                .SelectMany(_ => this.TapAsObservable(enable: true, isSound: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: true, withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     // The label "back" separates on-screen taps from the Escape key, which logs
@@ -48,7 +48,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.SkillList
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .ThrottleFirst(TimeSpan.FromSeconds(1.0f))
                 .Take(1)
-                .SelectMany(_ => this.TapAsObservable(enable: true, isSound: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: true, withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, "back_android");

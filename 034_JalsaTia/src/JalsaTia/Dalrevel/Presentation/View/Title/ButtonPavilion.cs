@@ -35,7 +35,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Title
             // Taps are throttled to one per DURATION_SECONDS_ACTIVATE_BUTTON.
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-                .SelectMany(_ => this.TapAsObservable(enable: true, isSound: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: true, withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     // Logged with the label "back", as on the skill list back button.
@@ -49,7 +49,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Title
                 .Where(_ => Singleton<EventActivator>.Instance.IsActive())
                 .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
                 .Where(_ => this.GetPresenter().EnableEscapeKey())
-                .SelectMany(_ => this.TapAsObservable(enable: true, isSound: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: true, withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, "back_android");

@@ -31,7 +31,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Title
             // Unlike the pavilion and back buttons this stream has no ThrottleFirst; repeat
             // presses are limited only by TapAsObservable.
             this.OnPointerDownAsObservable()
-                .SelectMany(_ => this.TapAsObservable(enable: true, isSound: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: true, withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     // Analytics label is "skill"; the event goes out before the presenter acts.

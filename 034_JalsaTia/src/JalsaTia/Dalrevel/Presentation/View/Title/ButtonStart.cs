@@ -32,7 +32,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Title
             // No ThrottleFirst here; each press that completes a TapAsObservable logs and calls
             // OnTapButtonStart.
             this.OnPointerDownAsObservable()
-                .SelectMany(_ => this.TapAsObservable(enable: true, isSound: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: true, withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, "start");

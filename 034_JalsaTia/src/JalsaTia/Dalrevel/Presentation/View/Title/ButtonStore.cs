@@ -29,7 +29,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Title
         {
             // No throttle; every completed tap logs "store" and then calls the presenter.
             this.OnPointerDownAsObservable()
-                .SelectMany(_ => this.TapAsObservable(enable: true, isSound: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: true, withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, "store");

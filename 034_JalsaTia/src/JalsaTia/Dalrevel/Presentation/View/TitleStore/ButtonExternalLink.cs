@@ -33,7 +33,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.TitleStore
         {
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-                .SelectMany(_ => this.TapAsObservable(enable: true, isSound: false).Take(1))
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: true, withSound: false).Take(1))
                 .Subscribe(_ =>
                 {
                     // Only the iOS player is routed through the gate; every other platform opens

@@ -43,7 +43,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.TitleStore
                     // the tap never completes.
                     this.GetPresenter().OnTapButtonNext();
                 })
-                .SelectMany(_ => this.TapAsObservable(enable: true, isSound: false).Take(1))
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: true, withSound: false).Take(1))
                 .Subscribe(_ =>
                 {
                     // Evaluated after the tap: on page 3 the image is hidden, e.g. 3 < 3 is false.

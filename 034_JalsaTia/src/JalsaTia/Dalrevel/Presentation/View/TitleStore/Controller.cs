@@ -30,7 +30,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.TitleStore
         {
             base.OnStart();
             // Logs the screen view before the presenter starts the scene.
-            FirebaseAnalytics.Instance.LogEventShow(this.GetPresenter().AnalyticsSceneName);
+            Application.FirebaseAnalytics.Instance.LogEventShow(this.GetPresenter().AnalyticsSceneName);
             this.GetPresenter().StartScene();
         }
     }
