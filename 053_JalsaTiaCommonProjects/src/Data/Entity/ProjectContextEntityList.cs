@@ -24,6 +24,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Brinenex, new ProjectContextEntity("brinenex", "Brinenex_", "Brinenex_Title")),
             // The pavilions' back buttons load JalsaTia, the main menu: Top's bundles and scenes.
             Pair(ProjectName.JalsaTia, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.Dalrevel, new ProjectContextEntity("dalrevel", "Dalrevel_", "Dalrevel_Title")),
+            // Dalrevel's pavilion (back) button loads Cafu: the main menu, as JalsaTia.
+            Pair(ProjectName.Cafu, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
