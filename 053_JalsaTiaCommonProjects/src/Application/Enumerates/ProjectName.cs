@@ -41,5 +41,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Velnedex,
         Life,
         Soltadex,
+        Dalrevel,
     }
 }

@@ -29,6 +29,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Pavilion, new ProjectContextEntity("top", "Top_", "Top_Main")),
             Pair(ProjectName.Torvivan, new ProjectContextEntity("torvivan", "Torvivan_", "Torvivan_Title")),
             Pair(ProjectName.Soltadex, new ProjectContextEntity("soltadex", "Soltadex_", "Soltadex_Title")),
+            Pair(ProjectName.Dalrevel, new ProjectContextEntity("dalrevel", "Dalrevel_", "Dalrevel_Title")),
+            // Dalrevel's pavilion (back) button loads Cafu: the main menu, as JalsaTia.
+            Pair(ProjectName.Cafu, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
