@@ -44,6 +44,7 @@ namespace UnityEngine
         public float angularVelocity { get; set; }
         public float gravityScale { get; set; } = 1f;
         public bool isKinematic { get; set; }
+        public RigidbodyType2D bodyType { get; set; }
         public bool simulated { get; set; } = true;
         public Vector2 position { get => transform.position; set => transform.position = value; }
         public float rotation { get => transform.eulerAngles.z; set => transform.eulerAngles = new Vector3(0, 0, value); }
@@ -51,6 +52,7 @@ namespace UnityEngine
         public void MoveRotation(float angle) => rotation = angle;
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) => velocity += mode == ForceMode2D.Impulse ? force : force * Time.fixedDeltaTime;
         public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force) => angularVelocity += mode == ForceMode2D.Impulse ? torque : torque * Time.fixedDeltaTime;
+        public void Sleep() { velocity = Vector2.zero; angularVelocity = 0f; }
     }
     public class Collision
     {

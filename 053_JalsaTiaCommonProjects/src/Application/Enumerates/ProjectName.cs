@@ -40,5 +40,7 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Norterel,
         Velnedex,
         Life,
+        Soltadex,
+        Dalrevel,
     }
 }

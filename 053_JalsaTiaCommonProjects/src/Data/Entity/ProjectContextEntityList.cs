@@ -27,6 +27,11 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Life, new ProjectContextEntity("life", "Life_", "Life_Title")),
             // Life's pavilion button goes back to the main menu too.
             Pair(ProjectName.Pavilion, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.Torvivan, new ProjectContextEntity("torvivan", "Torvivan_", "Torvivan_Title")),
+            Pair(ProjectName.Soltadex, new ProjectContextEntity("soltadex", "Soltadex_", "Soltadex_Title")),
+            Pair(ProjectName.Dalrevel, new ProjectContextEntity("dalrevel", "Dalrevel_", "Dalrevel_Title")),
+            // Dalrevel's pavilion (back) button loads Cafu: the main menu, as JalsaTia.
+            Pair(ProjectName.Cafu, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
