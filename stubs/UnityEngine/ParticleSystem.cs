@@ -4,7 +4,7 @@ namespace UnityEngine
 {
     public enum ParticleSystemStopBehavior { StopEmittingAndClear, StopEmitting }
 
-    public class ParticleSystem : Component
+    public partial class ParticleSystem : Component
     {
         private bool emissionEnabled = true;
 

@@ -8,6 +8,8 @@ namespace JalsaTia.SolnoNex.Domain.Enumerates
     public enum FruitIndex
     {
         First = 0,
-        Second = 1
+        Second = 1,
+        Top = First,
+        Bottom = Second
     }
 }

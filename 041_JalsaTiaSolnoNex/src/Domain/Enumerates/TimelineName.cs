@@ -81,7 +81,8 @@ namespace JalsaTia.SolnoNex.Domain.Enumerates
             Show_GrabRB = 19,
             Practice = 20,
             Practice_ShowContent = 21,
-            Practice_ShowUI = 22
+            Practice_ShowUI = 22,
+            GrabLorvoraPostForPractice = 23
         }
 
         public enum PourLorvoraResult

@@ -30,8 +30,8 @@ namespace JalsaTia.SolnoNex.Domain.Model
 
         readonly ReactiveProperty<float> fillingDuration = new ReactiveProperty<float>();
         readonly ReactiveProperty<int> fillingLevel = new ReactiveProperty<int>();
-        readonly ReactiveProperty<FillAmount> fillAmount = new ReactiveProperty<FillAmount>(FillAmount.Empty);
-        readonly ReactiveProperty<FillingStatus> fillingStatus = new ReactiveProperty<FillingStatus>(FillingStatus.Insufficient);
+        readonly ReactiveProperty<FillAmount> fillAmount = new ReactiveProperty<FillAmount>(Enumerates.FillAmount.Empty);
+        readonly ReactiveProperty<FillingStatus> fillingStatus = new ReactiveProperty<FillingStatus>(Enumerates.FillingStatus.Insufficient);
 
         public ReactiveProperty<float> FillingDuration => fillingDuration;
         public ReactiveProperty<int> FillingLevel => fillingLevel;

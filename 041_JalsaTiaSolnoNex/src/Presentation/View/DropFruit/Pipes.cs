@@ -8,7 +8,7 @@ namespace JalsaTia.SolnoNex.Presentation.View.DropFruit
     /// <summary>
     /// Creates one pipe for each fruit in the presenter's randomized list, in list order.
     /// </summary>
-    public class Pipes : MonoBehaviour
+    public class Pipes : MonoBehaviour, CAFU.Core.Presentation.View.IView
     {
         #region inspector
 

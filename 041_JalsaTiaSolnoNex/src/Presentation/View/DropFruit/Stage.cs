@@ -11,7 +11,7 @@ namespace JalsaTia.SolnoNex.Presentation.View.DropFruit
     /// <summary>
     /// Spawns fruit whenever the presenter begins a drop.
     /// </summary>
-    public class Stage : MonoBehaviour
+    public class Stage : MonoBehaviour, CAFU.Core.Presentation.View.IView
     {
         #region inspector
 

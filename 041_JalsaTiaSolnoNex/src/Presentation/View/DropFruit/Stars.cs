@@ -13,7 +13,7 @@ namespace JalsaTia.SolnoNex.Presentation.View.DropFruit
     /// Plays a hide timeline each time the star count drops; only Star2 and Star1 are handled, so
     /// dropping to Star3 plays nothing.
     /// </summary>
-    public class Stars : MonoBehaviour
+    public class Stars : MonoBehaviour, CAFU.Core.Presentation.View.IView
     {
         #region public,protected and private methods
 

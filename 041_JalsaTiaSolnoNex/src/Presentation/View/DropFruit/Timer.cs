@@ -12,7 +12,7 @@ namespace JalsaTia.SolnoNex.Presentation.View.DropFruit
     /// Two-digit countdown drawn with sprites; numberImageList must hold the digits 0 to 9 in
     /// order.
     /// </summary>
-    public class Timer : MonoBehaviour
+    public class Timer : MonoBehaviour, CAFU.Core.Presentation.View.IView
     {
         #region const
 

@@ -11,7 +11,7 @@ namespace JalsaTia.SolnoNex.Presentation.View.Finish
     /// Finished bowl for a single PersonType, showing its flake sprite, its flake colour and its
     /// two fruits.
     /// </summary>
-    public class Bowl : MonoBehaviour
+    public class Bowl : MonoBehaviour, CAFU.Core.Presentation.View.IView
     {
         #region inspector
 

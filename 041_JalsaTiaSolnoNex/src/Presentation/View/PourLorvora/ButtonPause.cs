@@ -99,20 +99,20 @@ namespace JalsaTia.SolnoNex.Presentation.View.PourLorvora
 			this.GetPresenter().OpenDialog(
 				title: DIALOG_TITLE,
 				body: DIALOG_BODY,
-				buttonLabelOk: DIALOG_BUTTON_LABEL_MENU,
-				buttonLabelCancel: DIALOG_BUTTON_LABEL_CONTINUE,
-				onTapOk: () =>
+				buttonPositive: DIALOG_BUTTON_LABEL_MENU,
+				buttonNegative: DIALOG_BUTTON_LABEL_CONTINUE,
+				onTapButtonPositive: () =>
 				{
 					this.GetPresenter().TransitionToMenuScene();
 					// Returns false for quit but true for continue; the two results are kept apart
 					// deliberately.
 					return false;
 				},
-				onTapCancel: () => true,
-				onComplete: null,
-				isEnabledAppend: true,
+				onTapButtonNegative: () => true,
+				onClose: null,
+				shouldRemoveButtonClose: true,
 				pavilionName: FirebaseAnalytics<global::JalsaTia.SolnoNex.Utility.FirebaseAnalytics>.Instance.GetPavilionName(),
-				pavilionSectionName: "pour_lorvora"
+				triggerName: "pour_lorvora"
 			);
 		}
 	}

@@ -101,7 +101,7 @@ namespace JalsaTia.SolnoNex.Presentation.View.PourMilk
                                     // Shows every layer up to the amount ordered for the Lorvora
                                     // pour; this relies on FillAmount being ordered from least to
                                     // most, and throws if HelpingMap has no Lorvora entry.
-                                    x.Image.enabled = x.FillAmount <= orderModel.HelpingMap[PourType.Lorvora];
+                                    x.Image.enabled = x.FillAmount <= (FillAmount)orderModel.HelpingMap[PourType.Lorvora];
                                 });
                     });
 

@@ -119,12 +119,12 @@ namespace JalsaTia.SolnoNex.Presentation.View.PourMilk
             // Button A ("quit") goes to the menu and returns false; button B ("continue") only
             // returns true, and resuming happens when the dialog scene unloads.
             this.GetPresenter().OpenDialog(DIALOG_TITLE, DIALOG_BODY, DIALOG_BUTTON_LABEL_MENU, DIALOG_BUTTON_LABEL_CONTINUE,
-                    buttonAAction: () =>
+                    onTapButtonPositive: () =>
                     {
                         this.GetPresenter().TransitionToMenuScene();
                         return false;
                     },
-                    buttonBAction: () => { return true; }, lastAction: null, pauseEnable: true, pavilionName: FirebaseAnalytics.Instance.GetPavilionName(), gameName: "pour_milk");
+                    onTapButtonNegative: () => { return true; }, onClose: null, shouldRemoveButtonClose: true, pavilionName: FirebaseAnalytics.Instance.GetPavilionName(), triggerName: "pour_milk");
         }
         #endregion
     }

@@ -190,7 +190,7 @@ namespace JalsaTia.SolnoNex.Presentation.View.PourMilk
             // Tutorial is shown before the music starts; ShowContent plays only after the tutorial
             // unloads.
             this.Presenter.ShowTutorial();
-            this.GetPresenter().PlayMusic(MusicName.Cook, loop: true, fadeInSeconds: true);
+            this.GetPresenter().PlayMusic(MusicName.Cook, isLoop: true, queue: true);
         }
         #endregion
     }
