@@ -1,7 +1,7 @@
 using System;
 using CAFU.Generics.Data.Entity;
 using JalsaTia.Evreto.Application.Enumerate;
-using JalsaTia.Evreto.Application.Enumerate.TimelineName;
+using static JalsaTia.Evreto.Application.Enumerate.TimelineName;
 using UnityEngine;
 using UnityEngine.Serialization;
 

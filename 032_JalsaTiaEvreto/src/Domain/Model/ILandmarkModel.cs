@@ -1,5 +1,5 @@
 using CAFU.Core.Domain.Model;
-using JalsaTia.Evreto.Application.Enumerate.TimelineName;
+using static JalsaTia.Evreto.Application.Enumerate.TimelineName;
 
 namespace JalsaTia.Evreto.Domain.Model
 {

@@ -4,7 +4,7 @@ using CAFU.Routing.Domain.UseCase;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Evreto.Application.Enumerate;
-using JalsaTia.Evreto.Data.Entity.TimelineEntity;
+using static JalsaTia.Evreto.Data.Entity.TimelineEntity;
 using JalsaTia.Evreto.Domain.UseCase;
 using UniRx;
 using UniRx.Triggers;

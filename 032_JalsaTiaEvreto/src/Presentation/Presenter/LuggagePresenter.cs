@@ -9,7 +9,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Dialog.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Evreto.Application.Enumerate;
-using JalsaTia.Evreto.Data.Entity.TimelineEntity;
+using static JalsaTia.Evreto.Data.Entity.TimelineEntity;
 using JalsaTia.Evreto.Domain.Model;
 using JalsaTia.Evreto.Domain.UseCase;
 using JalsaTia.Evreto.Utility;

@@ -7,7 +7,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Evreto.Application.Enumerate;
-using JalsaTia.Evreto.Data.Entity.TimelineEntity;
+using static JalsaTia.Evreto.Data.Entity.TimelineEntity;
 using JalsaTia.Evreto.Domain.Model;
 using JalsaTia.Evreto.Domain.UseCase;
 using JalsaTia.Evreto.Presentation.Presenter.Common;

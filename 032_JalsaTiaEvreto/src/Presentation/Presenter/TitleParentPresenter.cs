@@ -4,7 +4,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Evreto.Application.Enumerate;
-using JalsaTia.Evreto.Data.Entity.TimelineEntity;
+using static JalsaTia.Evreto.Data.Entity.TimelineEntity;
 using JalsaTia.Evreto.Domain.Model;
 using System;
 using UniRx;

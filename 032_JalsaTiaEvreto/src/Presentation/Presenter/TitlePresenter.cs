@@ -11,7 +11,7 @@ using JalsaTia.Common.PavilionLoader.Domain.UseCase;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Evreto.Application.Enumerate;
-using JalsaTia.Evreto.Data.Entity.TimelineEntity;
+using static JalsaTia.Evreto.Data.Entity.TimelineEntity;
 using JalsaTia.Evreto.Utility;
 using System;
 using UniRx;

@@ -1,4 +1,4 @@
-namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+namespace JalsaTia.Evreto.Application.Enumerate { public static partial class TimelineName
 {
   /// <summary>
   /// Timeline names for the Arrival scene; each timeline enum shares its scene's name in SceneName.
@@ -7,4 +7,4 @@ namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
   {
     Show
   }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+namespace JalsaTia.Evreto.Application.Enumerate { public static partial class TimelineName
 {
   /// <summary>
   /// Tutorial timelines use Show and Hide, as the tutorial is opened and then closed.
@@ -8,4 +8,4 @@ namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
     Show,
     Hide
   }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+namespace JalsaTia.Evreto.Application.Enumerate { public static partial class TimelineName
 {
   /// <summary>
   /// Timeline names for the Counter scene.
@@ -7,4 +7,4 @@ namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
   {
     Show
   }
-}
+} }

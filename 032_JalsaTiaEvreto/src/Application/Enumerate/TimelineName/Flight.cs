@@ -1,4 +1,4 @@
-namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+namespace JalsaTia.Evreto.Application.Enumerate { public static partial class TimelineName
 {
   /// <summary>
   /// Show is the plain flight; the other members each name a landmark timeline, one of which
@@ -14,4 +14,4 @@ namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
     Show_Skytree,
     Show_Clock
   }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+namespace JalsaTia.Evreto.Application.Enumerate { public static partial class TimelineName
 {
   /// <summary>
   /// Timelines for the Handling tutorial overlay.
@@ -8,4 +8,4 @@ namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
     Show,
     Hide
   }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+namespace JalsaTia.Evreto.Application.Enumerate { public static partial class TimelineName
 {
   /// <summary>
   /// Luggage uses Show and Hide, not Show and Clear as the other game scenes do.
@@ -8,4 +8,4 @@ namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
     Show,
     Hide
   }
-}
+} }

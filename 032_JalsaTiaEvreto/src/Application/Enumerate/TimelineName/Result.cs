@@ -1,4 +1,4 @@
-namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+namespace JalsaTia.Evreto.Application.Enumerate { public static partial class TimelineName
 {
   /// <summary>
   /// Result timelines; Score and NewRecord are separate from Show, so the new-record timeline is a
@@ -11,4 +11,4 @@ namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
     Score,
     NewRecord
   }
-}
+} }

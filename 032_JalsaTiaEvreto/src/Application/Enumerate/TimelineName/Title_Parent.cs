@@ -1,4 +1,4 @@
-namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
+namespace JalsaTia.Evreto.Application.Enumerate { public static partial class TimelineName
 {
   /// <summary>
   /// Timelines for the Title_Parent scene, opened and closed with Show and Hide.
@@ -8,4 +8,4 @@ namespace JalsaTia.Evreto.Application.Enumerate.TimelineName
     Show,
     Hide
   }
-}
+} }

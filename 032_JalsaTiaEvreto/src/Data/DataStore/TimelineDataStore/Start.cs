@@ -1,4 +1,4 @@
-using JalsaTia.Evreto.Data.Entity.TimelineEntity;
+using static JalsaTia.Evreto.Data.Entity.TimelineEntity;
 using JalsaTia.Evreto.Application.Enumerate;
 using CAFU.Timeline.Data.DataStore;
 using CAFU.Timeline.Data.Entity;

@@ -3,9 +3,9 @@ using UnityEngine;
 using UnityEngine.Playables;
 using CAFU.Timeline.Data.Entity;
 using JalsaTia.Evreto.Application.Enumerate;
-using JalsaTia.Evreto.Application.Enumerate.TimelineName;
+using static JalsaTia.Evreto.Application.Enumerate.TimelineName;
 
-namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+namespace JalsaTia.Evreto.Data.Entity { public static partial class TimelineEntity
 {
     /// <summary>
     /// Entity for the Arrival timeline. Its type argument must match the one in the Arrival data
@@ -15,4 +15,4 @@ namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
     public class Arrival :
         TimelineEntity<Application.Enumerate.TimelineName.Arrival>
     {}
-}
+} }

@@ -3,9 +3,9 @@ using UnityEngine;
 using UnityEngine.Playables;
 using CAFU.Timeline.Data.Entity;
 using JalsaTia.Evreto.Application.Enumerate;
-using JalsaTia.Evreto.Application.Enumerate.TimelineName;
+using static JalsaTia.Evreto.Application.Enumerate.TimelineName;
 
-namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+namespace JalsaTia.Evreto.Data.Entity { public static partial class TimelineEntity
 {
     /// <summary>
     /// Tutorial timeline entity, kept distinct from Attendant so that each has its own stored data.
@@ -14,4 +14,4 @@ namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
     public class Attendant_Tutorial :
         TimelineEntity<Application.Enumerate.TimelineName.Attendant_Tutorial>
     {}
-}
+} }

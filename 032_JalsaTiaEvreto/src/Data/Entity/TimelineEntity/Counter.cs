@@ -1,9 +1,10 @@
-namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+namespace JalsaTia.Evreto.Data.Entity
 {
   using Application.Enumerate;
   using CAFU.Timeline.Data.Entity;
   using System;
 
+  public static partial class TimelineEntity {
   /// <summary>
   /// Binds the counter scene, where passengers queue, to its timeline name.
   /// </summary>
@@ -11,4 +12,4 @@ namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
   public class Counter : TimelineEntity<TimelineName.Counter>
   {
   }
-}
+} }

@@ -1,9 +1,10 @@
-namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+namespace JalsaTia.Evreto.Data.Entity
 {
   using Application.Enumerate;
   using CAFU.Timeline.Data.Entity;
   using System;
 
+  public static partial class TimelineEntity {
   /// <summary>
   /// Binds the flight scene to its timeline name. LandmarkModel stores values of this timeline
   /// type.
@@ -12,4 +13,4 @@ namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
   public class Flight : TimelineEntity<TimelineName.Flight>
   {
   }
-}
+} }

@@ -1,9 +1,10 @@
-namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
+namespace JalsaTia.Evreto.Data.Entity
 {
   using Application.Enumerate;
   using CAFU.Timeline.Data.Entity;
   using System;
 
+  public static partial class TimelineEntity {
   /// <summary>
   /// Binds the handling scene to its timeline name. The class has no body of its own.
   /// </summary>
@@ -11,4 +12,4 @@ namespace JalsaTia.Evreto.Data.Entity.TimelineEntity
   public class Handling : TimelineEntity<TimelineName.Handling>
   {
   }
-}
+} }
