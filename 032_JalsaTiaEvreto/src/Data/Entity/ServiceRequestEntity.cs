@@ -4,6 +4,7 @@ using JalsaTia.Common.Avatar.Application.Enumerate;
 using JalsaTia.Evreto.Application.Enumerate;
 using UnityEngine;
 using UnityEngine.Serialization;
+using GenerationType = JalsaTia.Common.Avatar.Application.Enumerate.GenerationType;
 
 namespace JalsaTia.Evreto.Data.Entity
 {

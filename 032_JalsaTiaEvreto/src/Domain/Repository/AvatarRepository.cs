@@ -2,7 +2,7 @@ namespace Domain.Repository
 {
   using CAFU.Core.Utility;
   using CAFU.Generics.Domain.Repository;
-  using CAFU.Generics.Data.DataStore.GenericEntityContainerDataStore;
+  using static CAFU.Generics.Data.DataStore.GenericEntityContainerDataStore;
   using UnityEngine;
   using CAFU.Generics.Domain.Repository.Extensions;
   using System.Linq;

@@ -12,6 +12,8 @@ using JalsaTia.Common.Avatar.Domain.Filter.Generator;
 using JalsaTia.Common.Avatar.Application.Enumerate;
 using JalsaTia.Common.Avatar.Presentation.Presenter;
 using JalsaTia.Common.Avatar.Presentation.View;
+using AvatarModel = JalsaTia.Common.Avatar.Domain.Model.AvatarModel;
+using FaceType = JalsaTia.Common.Avatar.Application.Enumerate.FaceType;
 
 namespace JalsaTia.Evreto.Presentation.View.Attendant
 {

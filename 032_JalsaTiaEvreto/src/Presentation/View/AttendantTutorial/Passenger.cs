@@ -13,6 +13,10 @@ using JalsaTia.Common.Avatar.Domain.Filter.Generator;
 using JalsaTia.Common.Avatar.Application.Enumerate;
 using JalsaTia.Common.Avatar.Presentation.Presenter;
 using JalsaTia.Common.Avatar.Presentation.View;
+using AvatarModel = JalsaTia.Common.Avatar.Domain.Model.AvatarModel;
+using FaceType = JalsaTia.Common.Avatar.Application.Enumerate.FaceType;
+using GenderType = JalsaTia.Common.Avatar.Application.Enumerate.GenderType;
+using GenerationType = JalsaTia.Common.Avatar.Application.Enumerate.GenerationType;
 
 namespace JalsaTia.Evreto.Presentation.View.AttendantTutorial
 {

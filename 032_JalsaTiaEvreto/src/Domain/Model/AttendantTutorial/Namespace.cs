@@ -1,0 +1,1 @@
+namespace JalsaTia.Evreto.Domain.Model.AttendantTutorial { }

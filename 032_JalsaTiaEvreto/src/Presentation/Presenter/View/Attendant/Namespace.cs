@@ -1,0 +1,1 @@
+namespace JalsaTia.Evreto.Presentation.Presenter.View.Attendant { }
