@@ -138,7 +138,7 @@ namespace JalsaTia.Evreto.Presentation.Presenter
             this.StopMusic();
 
             // パビリオンをロードする
-            PavilionLoaderUseCase.Load(Common.Projects.Application.Enumerates.ProjectName.JalsaTia);
+            PavilionLoaderUseCase.Load(JalsaTia.Common.Projects.Application.Enumerates.ProjectName.JalsaTia);
         }
 
 

@@ -45,7 +45,7 @@ namespace JalsaTia.Evreto.Presentation.View.Title
 				.SelectMany(_ => this.TapAsObservable(isNotifyWhenWait: true).Take(1))
 				.Subscribe(_ =>
 				{
-					Common.FirebaseAnalytics.Utility.FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap(
+					JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap(
 						this.GetPresenter().AnalyticsSceneName,
 						obj: "back"
 					);
@@ -63,7 +63,7 @@ namespace JalsaTia.Evreto.Presentation.View.Title
 				{
 					// The label differs from the touch path so hardware back can be told apart in
 					// analytics.
-					Common.FirebaseAnalytics.Utility.FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap(
+					JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap(
 						this.GetPresenter().AnalyticsSceneName,
 						"back_android"
 					);

@@ -51,13 +51,13 @@ namespace JalsaTia.Evreto.Presentation.View.TitleParent
 					// On WebGL the link opens only through the parental gate's success callback.
 					// Cancelling does nothing, and on this path no external_link tap event is
 					// logged here.
-					if (Application.platform == RuntimePlatform.WebGLPlayer)
+					if (UnityEngine.Application.platform == RuntimePlatform.WebGLPlayer)
 					{
 						// 保護者の同意を促す
 						this.GetPresenter().OpenParentalGate(
 						  onSuccess: () => { this.GetPresenter().OnTapButtonExternalLink(); },
 						  onCancel: () => { },
-						  pavilionName: Common.FirebaseAnalytics.Utility.FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.GetPavilionName(),
+						  pavilionName: JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.GetPavilionName(),
 						  sceneName: this.GetPresenter().AnalyticsSceneName
 						);
 					}

@@ -19,6 +19,8 @@ namespace CAFU.Generics.Domain.Model
     {
         private readonly Subject<T> changeSubject = new Subject<T>();
 
+        private readonly T initial;
+
         private T current;
 
         public GenericStateModel()
@@ -27,7 +29,13 @@ namespace CAFU.Generics.Domain.Model
 
         public GenericStateModel(T initial)
         {
-            current = initial;
+            current = this.initial = initial;
+        }
+
+        /// <summary>Back to the value it was made with.</summary>
+        public void Reset()
+        {
+            Change(initial);
         }
 
         public void Change(T value, bool force = false)
