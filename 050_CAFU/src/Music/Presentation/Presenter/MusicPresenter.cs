@@ -18,5 +18,11 @@ namespace CAFU.Music.Presentation.Presenter
         public static void StopMusic<TEnum>(this IMusicPresenter<TEnum> presenter) => presenter.MusicUseCase.Stop();
 
         public static void SetPitch<TEnum>(this IMusicPresenter<TEnum> presenter, float pitch) => presenter.MusicUseCase.SetPitch(pitch);
+
+        public static void SetVolume<TEnum>(this IMusicPresenter<TEnum> presenter, float volume) => presenter.MusicUseCase.SetVolume(volume);
+
+        public static void PauseMusic<TEnum>(this IMusicPresenter<TEnum> presenter) => presenter.MusicUseCase.Pause();
+
+        public static void ResumeMusic<TEnum>(this IMusicPresenter<TEnum> presenter) => presenter.MusicUseCase.Resume();
     }
 }
