@@ -21,6 +21,8 @@ namespace UniRx
             InQuartic,
             EaseInOutQuad,
             OutSinusoidal,
+            OutCircular,
+            InOutCircular,
         }
 
         public enum LoopType
@@ -82,7 +84,7 @@ namespace UniRx
             });
         }
 
-        static float Ease(EaseType easeType, float t)
+        internal static float Ease(EaseType easeType, float t)
         {
             switch (easeType)
             {
@@ -103,6 +105,10 @@ namespace UniRx
                     return t * t * t * t;
                 case EaseType.EaseInOutQuad:
                     return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
+                case EaseType.OutCircular:
+                    return Mathf.Sqrt(1f - (t - 1f) * (t - 1f));
+                case EaseType.InOutCircular:
+                    return t < 0.5f ? (1f - Mathf.Sqrt(1f - 4f * t * t)) / 2f : (1f + Mathf.Sqrt(1f - (2f - 2f * t) * (2f - 2f * t))) / 2f;
                 default:
                     return t;
             }

@@ -46,7 +46,7 @@ namespace JalsaTia.Evreto.Presentation.View.Arrival
             this
                 .OnPointerDownAsObservable()
                 .Take(1)
-                .SelectMany(_ => this.TapAsObservable(isTapSoundEnabled: true, isTapAnimationEnabled: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true, handleEventActivation: true).Take(1))
                 .Subscribe(_ =>
                 {
                     // The tap is logged before the presenter call, so the event is recorded even
@@ -71,7 +71,7 @@ namespace JalsaTia.Evreto.Presentation.View.Arrival
             this.OnKeyDownAsObservable(KeyCode.Escape)
                       .SkipWhile(x => !gameObject.GetComponent<Image>().raycastTarget)  // 画像がインタラクティブではない場合、処理を飛ばす
                       .Take(1)
-                      .SelectMany(_ => this.TapAsObservable(isTapSoundEnabled: true, isTapAnimationEnabled: true).Take(1))
+                      .SelectMany(_ => this.TapAsObservable(withSound: true, handleEventActivation: true).Take(1))
                       .Subscribe(_ =>
                       {
                           // The key path logs "back_android" so the escape key can be told apart

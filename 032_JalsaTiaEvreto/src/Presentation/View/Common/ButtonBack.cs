@@ -26,7 +26,7 @@ namespace JalsaTia.Evreto.Presentation.View.Common
             // Registers this view with the event activation handler so it can be switched on and
             // off with the other buttons, and releases the registration when the view is
             // destroyed.
-            this.RegisterEventActivationHandler(releaseOnDelete: true);
+            this.RegisterEventActivationHandler(includeChildren: true);
             this.StartObservingTapButton();
         }
 
@@ -51,8 +51,8 @@ namespace JalsaTia.Evreto.Presentation.View.Common
                     // The item name tells a screen tap ("back") from the Android back key
                     // ("back_android").
                     FirebaseAnalytics<Evreto.Utility.FirebaseAnalytics>.Instance.LogEventTap(
-                        screenName: presenter.AnalyticsSceneName,
-                        itemName: isTap ? "back" : "back_android"
+                        sceneName: presenter.AnalyticsSceneName,
+                        item: isTap ? "back" : "back_android"
                     );
                     presenter.OnTapButtonBack();
                 })

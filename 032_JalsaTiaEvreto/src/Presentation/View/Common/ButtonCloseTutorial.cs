@@ -51,8 +51,8 @@ namespace JalsaTia.Evreto.Presentation.View.Common
                 .Subscribe(isTap => {
                     var presenter = this.GetPresenter<ICloseTutorialButtonPresenter>();
                     FirebaseAnalytics<Evreto.Utility.FirebaseAnalytics>.Instance.LogEventTap(
-                        screenName: presenter.AnalyticsSceneName, 
-                        itemName: isTap ? "close" : "close_android"
+                        sceneName: presenter.AnalyticsSceneName, 
+                        item: isTap ? "close" : "close_android"
                     ); 
                     presenter.OnTapButtonCloseTutorial();
                 })

@@ -51,7 +51,7 @@ namespace JalsaTia.Evreto.Presentation.View.Common
         protected override void Start()
         {
             base.Start();
-            this.RegisterEventActivationHandler(releaseOnDelete: true);
+            this.RegisterEventActivationHandler(includeChildren: true);
             this.StartObservingTapButton();
 
             // The game resumes when the common dialog scene unloads, whichever button closed it.
@@ -78,8 +78,8 @@ namespace JalsaTia.Evreto.Presentation.View.Common
                 {
                     var presenter = this.GetPresenter<IPauseButtonPresenter>();
                     FirebaseAnalytics<Evreto.Utility.FirebaseAnalytics>.Instance.LogEventTap(
-                        screenName: presenter.AnalyticsSceneName, 
-                        itemName: isTap ? "pause" : "pause_android"
+                        sceneName: presenter.AnalyticsSceneName, 
+                        item: isTap ? "pause" : "pause_android"
                     );
                     this.Pause();
                 })
@@ -134,9 +134,9 @@ namespace JalsaTia.Evreto.Presentation.View.Common
                 .OpenDialog(
                     title: DIALOG_TITLE,
                     body: DIALOG_BODY,
-                    okButtonLabel: DIALOG_BUTTON_LABEL_FINISH,
-                    cancelButtonLabel: DIALOG_BUTTON_LABEL_CONTINUE,
-                    onTapOk: () => 
+                    buttonPositive: DIALOG_BUTTON_LABEL_FINISH,
+                    buttonNegative: DIALOG_BUTTON_LABEL_CONTINUE,
+                    onTapButtonPositive: () => 
                     {
                         // Returns false from the OK handler after starting the move to the menu,
                         // while Cancel returns true. The dialog code uses this value, so keep the
@@ -144,9 +144,9 @@ namespace JalsaTia.Evreto.Presentation.View.Common
                         this.GetPresenter<IPauseButtonPresenter>().MoveToMenu();
                         return false;
                     },
-                    onTapCancel: () => true,
-                    placeId:FirebaseAnalytics<Evreto.Utility.FirebaseAnalytics>.Instance.GetPavilionName(),
-                    analyticsScreenName: this.GetPresenter<IPauseButtonPresenter>().AnalyticsSceneName
+                    onTapButtonNegative: () => true, onClose: null,
+                    pavilionName: FirebaseAnalytics<Evreto.Utility.FirebaseAnalytics>.Instance.GetPavilionName(),
+                    triggerName: this.GetPresenter<IPauseButtonPresenter>().AnalyticsSceneName
                 );
         }
     }

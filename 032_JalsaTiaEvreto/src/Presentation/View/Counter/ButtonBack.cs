@@ -40,7 +40,7 @@ namespace JalsaTia.Evreto.Presentation.View.Counter
                 .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ => 
                 {
-                    FirebaseAnalytics<Evreto.Utility.FirebaseAnalytics>.Instance.LogEventTap(screenName: this.GetPresenter().AnalyticsSceneName, itemName: "back");
+                    FirebaseAnalytics<Evreto.Utility.FirebaseAnalytics>.Instance.LogEventTap(sceneName: this.GetPresenter().AnalyticsSceneName, item: "back");
                     this.GetPresenter().OnTapButtonBack();
                 })
                 .AddTo(this);
@@ -59,7 +59,7 @@ namespace JalsaTia.Evreto.Presentation.View.Counter
                     {
                         // Logged as "back_android" to tell the Android back key apart from a
                         // screen tap.
-                        FirebaseAnalytics<Evreto.Utility.FirebaseAnalytics>.Instance.LogEventTap(screenName: this.GetPresenter().AnalyticsSceneName, itemName: "back_android");
+                        FirebaseAnalytics<Evreto.Utility.FirebaseAnalytics>.Instance.LogEventTap(sceneName: this.GetPresenter().AnalyticsSceneName, item: "back_android");
                         this.GetPresenter().OnTapButtonBack();
                     }
                 )

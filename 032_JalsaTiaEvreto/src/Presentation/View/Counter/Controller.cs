@@ -26,7 +26,7 @@ namespace JalsaTia.Evreto.Presentation.View.Counter
             base.OnStart();
             FirebaseAnalytics<Evreto.Utility.FirebaseAnalytics>.Instance
             .LogEventShow(
-                screenName:this.GetPresenter().AnalyticsSceneName
+                sceneName: this.GetPresenter().AnalyticsSceneName
             );
             // The screen view is logged before the scene starts.
             this.GetPresenter().StartScene();

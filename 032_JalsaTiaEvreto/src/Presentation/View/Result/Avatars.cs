@@ -60,7 +60,7 @@ namespace JalsaTia.Evreto.Presentation.View.Result
         private void PushAvatar(IAvatarModel avatar)
         {
             // Any gender other than Male gets the female prefab.
-            if (avatar.Gender == IAvatarModel.IGender.Male)
+            if (avatar.Gender == Application.Enumerate.GenderType.Male)
             {
                 avatar.Prefab = MalePrefab;
             }

@@ -31,14 +31,14 @@ namespace JalsaTia.Evreto.Presentation.View.Start
 			// タップ処理を実装
 			this.OnPointerDownAsObservable()
 				.Take(1)
-				.SelectMany(_ => this.TapAsObservable(isNotifyWhenWait: true).Take(1))
+				.SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
 				.Subscribe(_ =>
 				{
 					// The tap is logged before the presenter acts, so the event is recorded even
 					// if the scene changes straight away.
 					FirebaseAnalytics<FirebaseAnalytics>.Instance.LogEventTap(
 						this.GetPresenter().AnalyticsSceneName,
-						obj: "back"
+						item: "back"
 					);
 					this.GetPresenter().OnTapButtonBack();
 				})
@@ -54,14 +54,14 @@ namespace JalsaTia.Evreto.Presentation.View.Start
 			this.OnKeyDownAsObservable(KeyCode.Escape)
 				.SkipWhile(x => !GetComponent<Image>().raycastTarget)
 				.Take(1)
-				.SelectMany(_ => this.TapAsObservable(isNotifyWhenWait: true).Take(1))
+				.SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
 				.Subscribe(_ =>
 				{
 					// Hardware back gets its own analytics label, which keeps it apart from
 					// on-screen taps.
 					FirebaseAnalytics<FirebaseAnalytics>.Instance.LogEventTap(
 						this.GetPresenter().AnalyticsSceneName,
-						obj: "back_android"
+						item: "back_android"
 					);
 					this.GetPresenter().OnTapButtonBack();
 				})

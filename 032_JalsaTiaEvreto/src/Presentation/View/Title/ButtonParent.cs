@@ -27,14 +27,14 @@ namespace JalsaTia.Evreto.Presentation.View.Title
 			// There is no Take(1) on the press, so the button stays usable after each tap, and
 			// every completed tap is logged and handled.
 			this.OnPointerDownAsObservable()
-				.SelectMany(_ => this.TapAsObservable(isNotifyWhenWait: true).Take(1))
+				.SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
 				.Subscribe(_ =>
 				{
 					// Logging comes before the presenter call so the tap is recorded even if the
 					// presenter changes scene.
 					FirebaseAnalytics<FirebaseAnalytics>.Instance.LogEventTap(
 						this.GetPresenter().AnalyticsSceneName,
-						obj: "parent"
+						item: "parent"
 					);
 					this.GetPresenter().OnTapButtonParent();
 				})

@@ -42,12 +42,12 @@ namespace JalsaTia.Evreto.Presentation.View.Title
 			// タップ処理を実装
 			this.OnPointerDownAsObservable()
 			    .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-				.SelectMany(_ => this.TapAsObservable(isNotifyWhenWait: true).Take(1))
+				.SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
 				.Subscribe(_ =>
 				{
 					JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap(
 						this.GetPresenter().AnalyticsSceneName,
-						obj: "back"
+						item: "back"
 					);
 					this.GetPresenter().OnTapButtonPavilion();
 				})
@@ -58,7 +58,7 @@ namespace JalsaTia.Evreto.Presentation.View.Title
 				.Where(_ => Singleton<EventActivator>.Instance.IsActive())
 				.Where(_ => this.GetPresenter().EnableEscapeKey())
 				.ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-				.SelectMany(_ => this.TapAsObservable(isNotifyWhenWait: true).Take(1))
+				.SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
 				.Subscribe(_ =>
 				{
 					// The label differs from the touch path so hardware back can be told apart in

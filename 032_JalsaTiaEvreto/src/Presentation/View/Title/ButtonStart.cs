@@ -36,14 +36,14 @@ namespace JalsaTia.Evreto.Presentation.View.Title
             // Each completed tap is handled, with no Take(1), so the presenter must cope with
             // repeated start requests.
             this.OnPointerDownAsObservable()
-                .SelectMany(_ => this.TapAsObservable(isNotifyWhenWait: true).Take(1))
+                .SelectMany(_ => this.TapAsObservable(withSound: true).Take(1))
                 .Subscribe(_ =>
                 {
                     // Logging comes before the start request so the event is sent before any scene
                     // change.
                     FirebaseAnalytics<FirebaseAnalytics>.Instance.LogEventTap(
                       this.GetPresenter().AnalyticsSceneName,
-                      obj: "start"
+                      item: "start"
                     );
                     this.GetPresenter().OnTapButtonStart();
                 })

@@ -58,13 +58,13 @@ namespace JalsaTia.Evreto.Presentation.View.Title
           // The action has to be registered before LoadAdvertise, so it is tied to this id when
           // the data arrives. The empty callback means taps are handled elsewhere.
           this.GetPresenter().RegisterAdvertiseAction(
-            advertisementId: this.GetPresenter().AdvertisementId,
-            action: () =>
+            placeCode: this.GetPresenter().AdvertisementId,
+            onBannerClick: () =>
             {
                 // 処理は特にないので何も実行しない
             },
             pavilionName: FirebaseAnalytics<FirebaseAnalytics>.Instance.GetPavilionName(),
-            sceneName: this.GetPresenter().AnalyticsSceneName
+            triggerName: this.GetPresenter().AnalyticsSceneName
           );
 
           // 広告情報を読み込む

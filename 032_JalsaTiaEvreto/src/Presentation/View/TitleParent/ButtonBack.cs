@@ -32,12 +32,12 @@ namespace JalsaTia.Evreto.Presentation.View.TitleParent
 			// タップ処理を実装
 			this.OnPointerDownAsObservable()
 				.First()
-				.SelectMany(_ => this.TapAsObservable(isNotifyWhenWait: true))
+				.SelectMany(_ => this.TapAsObservable(withSound: true))
 				.Subscribe(_ =>
 				{
 					// The tap is logged before OnTapButtonBack so the event is recorded before the
 					// scene changes.
-					FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, obj: "back");
+					FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, item: "back");
 					this.GetPresenter().OnTapButtonBack();
 				})
 				.AddTo(this);
@@ -52,11 +52,11 @@ namespace JalsaTia.Evreto.Presentation.View.TitleParent
 			this.OnKeyDownAsObservable(KeyCode.Escape)
 				.SkipWhile(x => !GetComponent<Image>().raycastTarget)
 				.First()
-				.SelectMany(_ => this.TapAsObservable(isNotifyWhenWait: true))
+				.SelectMany(_ => this.TapAsObservable(withSound: true))
 				.Subscribe(_ =>
 				{
 					// Hardware back has its own analytics label, apart from the touch back.
-					FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, obj: "back_android");
+					FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, item: "back_android");
 					this.GetPresenter().OnTapButtonBack();
 				})
 				.AddTo(this);

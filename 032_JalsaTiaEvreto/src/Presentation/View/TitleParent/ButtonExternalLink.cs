@@ -45,7 +45,7 @@ namespace JalsaTia.Evreto.Presentation.View.TitleParent
 			// タップ処理を実装
 			this.OnPointerDownAsObservable()
 			    .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-				.SelectMany(_ => this.TapAsObservable(isNotifyWhenWait: false).Take(1))
+				.SelectMany(_ => this.TapAsObservable(withSound: false).Take(1))
 				.Subscribe(_ =>
 				{
 					// On WebGL the link opens only through the parental gate's success callback.
@@ -55,10 +55,10 @@ namespace JalsaTia.Evreto.Presentation.View.TitleParent
 					{
 						// 保護者の同意を促す
 						this.GetPresenter().OpenParentalGate(
-						  onSuccess: () => { this.GetPresenter().OnTapButtonExternalLink(); },
-						  onCancel: () => { },
+						  onUnlock: () => { this.GetPresenter().OnTapButtonExternalLink(); },
+						  onClose: () => { },
 						  pavilionName: JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.GetPavilionName(),
-						  sceneName: this.GetPresenter().AnalyticsSceneName
+						  triggerName: this.GetPresenter().AnalyticsSceneName
 						);
 					}
 					else
@@ -66,7 +66,7 @@ namespace JalsaTia.Evreto.Presentation.View.TitleParent
 						// On other platforms the tap is logged and the link opens straight away.
 						FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.LogEventTap(
 							this.GetPresenter().AnalyticsSceneName,
-							obj: "external_link"
+							item: "external_link"
 						); 
 						this.GetPresenter().OnTapButtonExternalLink();
 					}

@@ -23,6 +23,19 @@ namespace CAFU.Core.Presentation.View
             return InstantiateChild(parent, prefab, model).GetComponent<TView>();
         }
 
+        /// <summary>As AddChildView, called on a view.</summary>
+        public static TView AddChildView<TView, TModel>(this IView view, Transform parent, Object prefab, TModel model)
+        {
+            return parent.AddChildView<TView, TModel>(prefab, model);
+        }
+
+        /// <summary>Instantiates prefab under parent, giving the TView of the new child.</summary>
+        public static TView AddChildView<TView>(this Transform parent, Object prefab)
+        {
+            var clone = Object.Instantiate(prefab, parent);
+            return (clone as GameObject ?? ((Component)clone).gameObject).GetComponent<TView>();
+        }
+
         private static GameObject InstantiateChild<TModel>(Transform parent, Object prefab, TModel model)
         {
             var clone = Object.Instantiate(prefab, parent);

@@ -8,7 +8,7 @@ using UnityEngine.Playables;
 namespace CAFU.Timeline.Data.DataStore
 {
     /// <summary>The scene's list of timelines: maps each name to its PlayableDirector.</summary>
-    public abstract class TimelineDataStore<TEnum, TEntity> : MonoBehaviour, IDataStore
+    public abstract class TimelineDataStore<TEnum, TEntity> : MonoBehaviour, IDataStore, ITimelineDataStore<TEnum>
         where TEntity : ITimelineEntity<TEnum>
     {
         [SerializeField] private List<TEntity> timelineEntityList = new List<TEntity>();

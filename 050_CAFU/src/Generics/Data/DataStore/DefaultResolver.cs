@@ -1,6 +1,4 @@
-using CAFU.Generics.Data.DataStore;
-
-namespace CAFU.Generics.Domain.Repository
+namespace CAFU.Generics.Data.DataStore
 {
     /// <summary>The container data store's default resolver, by its short name.</summary>
     public class DefaultResolver : GenericEntityContainerDataStore.DefaultResolver
