@@ -22,6 +22,8 @@ namespace UniRx
             EaseInOutQuad,
             OutSinusoidal,
             OutCubic,
+            OutCircular,
+            InOutCircular,
         }
 
         public enum LoopType
@@ -83,7 +85,7 @@ namespace UniRx
             });
         }
 
-        static float Ease(EaseType easeType, float t)
+        internal static float Ease(EaseType easeType, float t)
         {
             switch (easeType)
             {
@@ -106,6 +108,10 @@ namespace UniRx
                     return 1f - (1f - t) * (1f - t) * (1f - t);
                 case EaseType.EaseInOutQuad:
                     return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
+                case EaseType.OutCircular:
+                    return Mathf.Sqrt(1f - (t - 1f) * (t - 1f));
+                case EaseType.InOutCircular:
+                    return t < 0.5f ? (1f - Mathf.Sqrt(1f - 4f * t * t)) / 2f : (1f + Mathf.Sqrt(1f - (2f - 2f * t) * (2f - 2f * t))) / 2f;
                 default:
                     return t;
             }

@@ -42,5 +42,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Life,
         Soltadex,
         Dalrevel,
+        Evreto,
     }
 }

@@ -32,6 +32,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Dalrevel, new ProjectContextEntity("dalrevel", "Dalrevel_", "Dalrevel_Title")),
             // Dalrevel's pavilion (back) button loads Cafu: the main menu, as JalsaTia.
             Pair(ProjectName.Cafu, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.Evreto, new ProjectContextEntity("evreto", "Evreto_", "Evreto_Title")),
         };
 
         /// <summary>
