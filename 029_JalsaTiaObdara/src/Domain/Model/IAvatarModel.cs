@@ -1,6 +1,6 @@
 using CAFU.Core.Domain.Model;
 using JalsaTia.Obdara.Application.Enumerate;
-using JalsaTia.Obdara.Application.Enumerate.TimelineName;
+using static JalsaTia.Obdara.Application.Enumerate.TimelineName;
 
 namespace JalsaTia.Obdara.Domain.Model
 {

@@ -9,7 +9,7 @@ namespace JalsaTia.Obdara.Domain.Model
     /// </summary>
     public interface IMenuModel : IModel
     {
-        Menu.MenuType MenuType { get; }
+        Application.Enumerate.Menu.MenuType MenuType { get; }
         SceneName SceneName { get; }
         TimelineName.Menu TimelineName { get; }
         Sprite FinishBentoSprite { get; }

@@ -11,7 +11,7 @@ namespace JalsaTia.Obdara.Domain.Model
 	public class MenuModel : IMenuModel
 	{
 		public MenuModel(
-			Menu.MenuType menuType,
+			Application.Enumerate.Menu.MenuType menuType,
 			SceneName sceneName, 
 			TimelineName.Menu timelineName, 
 			Sprite finishBentoSprite)
@@ -22,7 +22,7 @@ namespace JalsaTia.Obdara.Domain.Model
 			FinishBentoSprite        = finishBentoSprite;
 		}
 		
-		public Menu.MenuType               MenuType                       { get; }
+		public Application.Enumerate.Menu.MenuType               MenuType                       { get; }
 		public SceneName                   SceneName                      { get; }
 		public TimelineName.Menu           TimelineName                   { get; }
 		public Sprite                      FinishBentoSprite              { get; }

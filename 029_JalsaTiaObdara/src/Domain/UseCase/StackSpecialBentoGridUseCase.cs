@@ -4,7 +4,7 @@ using CAFU.Core.Domain.UseCase;
 using CAFU.Generics.Data.Entity;
 using CAFU.Generics.Data.Entity.Containers;
 using CAFU.Generics.Domain.Repository;
-using JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
+using static JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
 using JalsaTia.Obdara.Data.Entity.ScriptableObject;
 using JalsaTia.Obdara.Domain.Model;
 using JalsaTia.Obdara.Domain.Translator;

@@ -11,7 +11,7 @@ namespace JalsaTia.Obdara.Presentation.Presenter
     using JalsaTia.Obdara.Application;
     using JalsaTia.Obdara.Application.Enumerate;
     using JalsaTia.Obdara.Application.Enumerate.Menu;
-    using JalsaTia.Obdara.Data.Entity.TimelineEntity;
+    using static JalsaTia.Obdara.Data.Entity.TimelineEntity;
     using JalsaTia.Obdara.Domain.UseCase;
     using UnityEngine.Playables;
 

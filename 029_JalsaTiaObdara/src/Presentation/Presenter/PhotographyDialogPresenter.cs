@@ -7,7 +7,7 @@ namespace JalsaTia.Obdara.Presentation.Presenter
     using CAFU.Timeline.Presentation.Presenter;
     using JalsaTia.Obdara.Application;
     using JalsaTia.Obdara.Application.Enumerate;
-    using JalsaTia.Obdara.Data.Entity.TimelineEntity;
+    using static JalsaTia.Obdara.Data.Entity.TimelineEntity;
     using UniRx;
     using UniRx.Triggers;
 

@@ -12,7 +12,7 @@ namespace JalsaTia.Obdara.Presentation.Presenter
     using JalsaTia.Common.Transition.Domain.UseCase;
     using JalsaTia.Obdara.Application;
     using JalsaTia.Obdara.Application.Enumerate;
-    using JalsaTia.Obdara.Data.Entity.TimelineEntity;
+    using static JalsaTia.Obdara.Data.Entity.TimelineEntity;
     using JalsaTia.Obdara.Domain.UseCase;
     using UniRx;
     using UniRx.Triggers;

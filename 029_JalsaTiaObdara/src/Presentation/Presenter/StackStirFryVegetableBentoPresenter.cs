@@ -12,7 +12,7 @@ using JalsaTia.Common.Transition.Presentation.Presenter;
 using JalsaTia.Obdara.Application;
 using JalsaTia.Obdara.Application.Enumerate;
 using JalsaTia.Obdara.Application.Enumerate.StackStirFryVegetableBento;
-using JalsaTia.Obdara.Data.Entity.TimelineEntity;
+using JalsaTia.Obdara.Data.Entity;
 using JalsaTia.Obdara.Domain.UseCase;
 
 namespace JalsaTia.Obdara.Presentation.Presenter

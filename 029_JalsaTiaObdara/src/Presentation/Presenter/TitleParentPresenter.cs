@@ -7,7 +7,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Obdara.Application;
 using JalsaTia.Obdara.Application.Enumerate;
-using JalsaTia.Obdara.Data.Entity.TimelineEntity;
+using JalsaTia.Obdara.Data.Entity;
 
 namespace JalsaTia.Obdara.Presentation.Presenter
 {

@@ -16,7 +16,7 @@ using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Common.Transition.Presentation.Presenter;
 using JalsaTia.Obdara.Application;
 using JalsaTia.Obdara.Application.Enumerate;
-using JalsaTia.Obdara.Data.Entity.TimelineEntity;
+using JalsaTia.Obdara.Data.Entity;
 using UnityEngine.SceneManagement;
 using UniRx;
 

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.StackChickenTatsutaBento
+namespace JalsaTia.Obdara.Application.Enumerate { public static class StackChickenTatsutaBento
 {
     public enum FoodType
     {
@@ -14,4 +14,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.StackChickenTatsutaBento
         Oroshi,
         Tare,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.StackFriedChickenBento
+namespace JalsaTia.Obdara.Application.Enumerate { public static class StackFriedChickenBento
 {
     public enum FoodType
     {
@@ -15,4 +15,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.StackFriedChickenBento
         Potato,
         Pickles,
     }
-}
+} }

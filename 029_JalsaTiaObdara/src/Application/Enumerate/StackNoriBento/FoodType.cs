@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.StackNoriBento
+namespace JalsaTia.Obdara.Application.Enumerate { public static class StackNoriBento
 {
     public enum FoodType
     {
@@ -13,4 +13,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.StackNoriBento
         FishStick,
         FishFinger,
     }
-}
+} }

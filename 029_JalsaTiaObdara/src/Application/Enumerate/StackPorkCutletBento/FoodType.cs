@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.StackPorkCutletBento
+namespace JalsaTia.Obdara.Application.Enumerate { public static class StackPorkCutletBento
 {
     public enum FoodType
     {
@@ -9,4 +9,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.StackPorkCutletBento
         Rice2,
         Pork,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.StackSpecialBento
+namespace JalsaTia.Obdara.Application.Enumerate { public static class StackSpecialBento
 {
     public enum FoodType
     {
@@ -19,4 +19,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.StackSpecialBento
         Rice,
         SideDish,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum CookChickenTatsutaBento
     {
@@ -9,4 +9,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Ladleout,
         Clear,
     }
-}
+} }

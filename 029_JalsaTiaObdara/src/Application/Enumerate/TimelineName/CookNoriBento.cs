@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum CookNoriBento
     {
@@ -10,4 +10,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Ladleout,
         Clear,
     }
-}
+} }

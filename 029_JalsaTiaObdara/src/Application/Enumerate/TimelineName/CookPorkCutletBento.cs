@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum CookPorkCutletBento
     {
@@ -12,4 +12,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Put4,
         Clear,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum CookStirFryVegetableBento
     {
@@ -22,4 +22,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Mix2_C,
         Clear,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum Finish
     {
@@ -18,4 +18,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         ClerkMan,
         ClerkWoman,
     }
-}
+} }

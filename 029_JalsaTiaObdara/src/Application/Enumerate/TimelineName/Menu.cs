@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum Menu
     {
@@ -20,4 +20,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         ClerkOkMan,
         ClerkOkWoman,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum Photography
     {
@@ -11,4 +11,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Next,
         Clear,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum PhotographyDialog
     {
@@ -8,4 +8,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Show,
         Hide,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum StackChickenTatsutaBento
     {
@@ -15,4 +15,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Put7,
         Clear,
     }
-}
+} }

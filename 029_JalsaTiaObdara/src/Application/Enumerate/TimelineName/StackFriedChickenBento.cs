@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum StackFriedChickenBento
     {
@@ -16,4 +16,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Put8,
         Clear,
     }
-}
+} }

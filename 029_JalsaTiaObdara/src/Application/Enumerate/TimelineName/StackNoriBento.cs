@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum StackNoriBento
     {
@@ -14,4 +14,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Put6,
         Clear,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum StackPorkCutletBento
     {
@@ -10,4 +10,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Put2_ShowUI,
         Clear,
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum StackSpecialBento
     {
@@ -13,4 +13,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         Show_ButtonClear,
         Clear,
     }
-}
+} }

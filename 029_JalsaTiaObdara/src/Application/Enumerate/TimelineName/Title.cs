@@ -1,4 +1,4 @@
-namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
+namespace JalsaTia.Obdara.Application.Enumerate { public static partial class TimelineName
 {
     public enum Title
     {
@@ -7,4 +7,4 @@ namespace JalsaTia.Obdara.Application.Enumerate.TimelineName
         /// </summary>
         Show,
     }
-}
+} }

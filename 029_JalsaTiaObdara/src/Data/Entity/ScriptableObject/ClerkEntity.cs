@@ -1,7 +1,7 @@
 using System;
 using CAFU.Core.Data.Entity;
 using UnityEngine;
-using JalsaTia.Obdara.Application.Enumerate.TimelineName;
+using static JalsaTia.Obdara.Application.Enumerate.TimelineName;
 
 namespace JalsaTia.Obdara.Data.Entity.ScriptableObject
 {

@@ -1,6 +1,6 @@
 using System;
 using CAFU.Core.Data.Entity;
-using JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
+using static JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
 using UnityEngine;
 using UnityEngine.Serialization;
 

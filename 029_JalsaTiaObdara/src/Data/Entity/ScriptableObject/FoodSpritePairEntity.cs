@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CAFU.Generics.Data.Entity;
-using JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
+using static JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
 using UnityEngine;
 
 namespace JalsaTia.Obdara.Data.Entity.ScriptableObject

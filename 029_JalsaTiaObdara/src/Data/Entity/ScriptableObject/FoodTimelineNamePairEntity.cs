@@ -1,7 +1,7 @@
 using System;
 using CAFU.Generics.Data.Entity;
-using JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
-using JalsaTia.Obdara.Application.Enumerate.TimelineName;
+using static JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
+using static JalsaTia.Obdara.Application.Enumerate.TimelineName;
 
 namespace JalsaTia.Obdara.Data.Entity.ScriptableObject
 {

@@ -1,6 +1,6 @@
 using System;
 using CAFU.Generics.Data.Entity;
-using JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
+using static JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
 using UnityEngine;
 
 namespace JalsaTia.Obdara.Data.Entity.ScriptableObject

@@ -1,5 +1,5 @@
 using CAFU.Core.Data.Entity;
-using JalsaTia.Obdara.Application.Enumerate.TimelineName;
+using static JalsaTia.Obdara.Application.Enumerate.TimelineName;
 
 namespace JalsaTia.Obdara.Data.Entity.ScriptableObject
 {

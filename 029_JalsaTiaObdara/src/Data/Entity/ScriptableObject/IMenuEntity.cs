@@ -1,6 +1,6 @@
 using CAFU.Core.Data.Entity;
 using JalsaTia.Obdara.Application.Enumerate;
-using JalsaTia.Obdara.Application.Enumerate.TimelineName;
+using static JalsaTia.Obdara.Application.Enumerate.TimelineName;
 using UnityEngine;
 
 namespace JalsaTia.Obdara.Data.Entity.ScriptableObject

@@ -6,7 +6,7 @@ namespace JalsaTia.Obdara.Presentation.View.CookStirFryVegetableBento
 	/// <summary>
 	/// [やさいいためべんとう]具材ドロップエリアView
 	/// </summary>
-	public class FoodDropArea : BaseFoodDropArea<CookStirFryVegetableBento.FoodType>
+	public class FoodDropArea : BaseFoodDropArea<Application.Enumerate.CookStirFryVegetableBento.FoodType>
 	{
 	}
 }

@@ -6,7 +6,7 @@ namespace JalsaTia.Obdara.Presentation.View.CookStirFryVegetableBento
 	/// <summary>
 	/// [やさいいためべんとう]具材View
 	/// </summary>
-	public class FoodIcon : BaseFoodIcon<CookStirFryVegetableBento.FoodType>
+	public class FoodIcon : BaseFoodIcon<Application.Enumerate.CookStirFryVegetableBento.FoodType>
 	{
 	}
 }
