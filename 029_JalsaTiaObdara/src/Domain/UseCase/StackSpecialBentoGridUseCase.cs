@@ -175,7 +175,7 @@ namespace JalsaTia.Obdara.Domain.UseCase
             SetFoodSubject.OnNext(list);
         }
 
-        public IObservable<List<IGridModel>> OnSetFoodAsObservable()
+        public System.IObservable<List<IGridModel>> OnSetFoodAsObservable()
         {
             return SetFoodSubject.AsObservable();
         }

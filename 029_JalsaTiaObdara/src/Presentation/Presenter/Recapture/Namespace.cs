@@ -1,0 +1,2 @@
+// Imported by files that use nothing from it.
+namespace JalsaTia.Obdara.Presentation.Presenter.Recapture { }

@@ -1,0 +1,1 @@
+namespace CAFU.Generics.Data.Entity.Containers { }
