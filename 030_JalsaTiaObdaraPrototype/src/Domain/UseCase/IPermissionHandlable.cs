@@ -1,4 +1,4 @@
-using CAFU.Core;
+using CAFU.Core.Presentation.Presenter;
 using System;
 using UniRx;
 

@@ -1,4 +1,4 @@
-using CAFU.Core;
+using CAFU.Core.Domain.UseCase;
 using CAFU.RuntimePermission.Domain.UseCase;
 using UniRx;
 using UnityEngine;

@@ -1,4 +1,4 @@
-using CAFU.Core;
+using CAFU.Core.Presentation.View;
 using CAFU.WebCam.Presentation.Presenter;
 using System;
 using UniRx;

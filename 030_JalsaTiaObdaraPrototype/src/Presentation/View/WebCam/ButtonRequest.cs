@@ -1,4 +1,4 @@
-using CAFU.Core;
+using CAFU.Core.Presentation.View;
 using JalsaTia.Obdara.Prototype.Presentation.Presenter;
 using System;
 using UniRx;
