@@ -1,0 +1,8 @@
+namespace CAFU.Core.Domain.Translator
+{
+    /// <summary>Makes a model from six inputs.</summary>
+    public interface IModelTranslator<T1, T2, T3, T4, T5, T6, TModel> : ITranslator
+    {
+        TModel Translate(T1 entity1, T2 entity2, T3 entity3, T4 entity4, T5 entity5, T6 entity6);
+    }
+}
