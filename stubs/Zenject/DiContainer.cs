@@ -61,6 +61,8 @@ namespace Zenject
             return all;
         }
 
+        bool HasBinding(Type type) => bindings.Any(b => b.Contracts.Contains(type)) || parent != null && parent.HasBinding(type);
+
         public object Instantiate(Type type)
         {
             var constructor = type.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
@@ -79,6 +81,8 @@ namespace Zenject
                 foreach (var f in t.GetFields(Members).Where(m => m.IsDefined(typeof(InjectAttribute))))
                     f.SetValue(instance, Resolve(f.FieldType));
                 foreach (var p in t.GetProperties(Members).Where(m => m.IsDefined(typeof(InjectAttribute))))
+                    p.SetValue(instance, Resolve(p.PropertyType));
+                foreach (var p in t.GetProperties(Members).Where(m => m.IsDefined(typeof(InjectOptionalAttribute)) && HasBinding(m.PropertyType)))
                     p.SetValue(instance, Resolve(p.PropertyType));
             }
             foreach (var t in types)

@@ -18,9 +18,11 @@ namespace Zenject
                 Container.Inject(installer);
                 installer.InstallBindings();
             }
-            Container.ResolveRoots();
+            // The scene's components are injected before the non-lazy roots are made, so what a root
+            // asks of a component (its triggers) is ready.
             foreach (var component in gameObject.scene.GetRootGameObjects().SelectMany(g => g.GetComponentsInChildren<MonoBehaviour>(true)).Where(c => !(c is MonoInstaller) && c != this))
                 Container.Inject(component);
+            Container.ResolveRoots();
         }
 
         void Start()
