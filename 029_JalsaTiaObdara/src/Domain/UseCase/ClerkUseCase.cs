@@ -101,11 +101,11 @@ namespace JalsaTia.Obdara.Domain.UseCase
         }
 
         /// <summary>
-        /// Only ManNpc and ManPlayer count as male; any other ClerkType returns false.
+        /// Only Man and ManPlayer count as male; any other ClerkType returns false.
         /// </summary>
         public bool IsMan()
         {
-            return this.ClerkModel.ClerkType == ClerkType.ManNpc || this.ClerkModel.ClerkType == ClerkType.ManPlayer;
+            return this.ClerkModel.ClerkType == ClerkType.Man || this.ClerkModel.ClerkType == ClerkType.ManPlayer;
         }
 
         #endregion
