@@ -3,6 +3,8 @@ using System.Linq;
 using CAFU.Core.Domain.UseCase;
 using CAFU.Generics.Data.Entity;
 using CAFU.Generics.Data.Entity.Containers;
+using CAFU.Generics.Data.DataStore;
+using CAFU.Core.Domain.Translator;
 using CAFU.Generics.Domain.Repository;
 using static JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
 using JalsaTia.Obdara.Data.Entity.ScriptableObject;
@@ -90,7 +92,7 @@ namespace JalsaTia.Obdara.Domain.UseCase
                             ++count,
                             gridType,
                             position,
-                            gridImageEntity);
+                            gridImageEntity, null, false);
 
                     GridType2GridModelListMap[gridType].Add(gridModel);
                 }

@@ -111,7 +111,7 @@ namespace JalsaTia.Obdara.Presentation.View.CookChickenTatsutaBento
         void FadeoutFrySound(PlayableDirector playableDirector) {
             playableDirector.OnBehaviourPlayAsObservable()
                 .Subscribe(_ => {
-                    ObservableTween.Tween(1f, 0f, 1f, onComplete: () => {
+                    ObservableTween.Tween(1f, 0f, 1f, onCompleteTween: () => {
                         FryAudioSource.Stop();
                     })
                         .Subscribe(volume => {

@@ -52,7 +52,7 @@ namespace JalsaTia.Obdara.Presentation.View.CookStirFryVegetableBento
 			EventActivator.Instance.Deactivate();
 
 			// BGM再生
-			this.GetPresenter().PlayMusic(MusicName.Bgm3, useFade: true);
+			this.GetPresenter().PlayMusic(MusicName.Bgm3, queue: true);
 
 			// The Show timeline plays last in OnStart, after every handler is registered, so no
 			// stop event is missed.

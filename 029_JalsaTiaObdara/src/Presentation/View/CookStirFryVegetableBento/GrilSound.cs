@@ -76,7 +76,7 @@ namespace JalsaTia.Obdara.Presentation.View.CookStirFryVegetableBento
         /// </summary>
         void FadeOutSound()
         {
-            ObservableTween.Tween(1f, 0f, 1f, onComplete: () => { this.AudioSource.Stop();})
+            ObservableTween.Tween(1f, 0f, 1f, onCompleteTween: () => { this.AudioSource.Stop();})
             .Subscribe(volume => {
                 this.AudioSource.volume = volume;
             }).AddTo(this);

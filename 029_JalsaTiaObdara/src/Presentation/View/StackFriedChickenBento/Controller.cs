@@ -43,17 +43,17 @@ namespace JalsaTia.Obdara.Presentation.View.StackFriedChickenBento
             this.GetPresenter().PlayMusic(MusicName.Bgm3);
             // Each Put timeline's end readies the next food, and dropping that food plays the
             // following timeline, so the chain runs one item at a time from Show to Clear.
-            var showPlayableDirector = this.GetPlayableDirector(TimelineName.StackFriedChickenBento.Show);
-            var putRice1PlayableDirector = this.GetPlayableDirector(TimelineName.StackFriedChickenBento.Put1);
-            var putRice2PlayableDirector = this.GetPlayableDirector(TimelineName.StackFriedChickenBento.Put2_ShowUI);
-            var pastaPlayableDirector = this.GetPlayableDirector(TimelineName.StackFriedChickenBento.Put3_ShowUI);
-            var chicken1PlayableDirector = this.GetPlayableDirector(TimelineName.StackFriedChickenBento.Put4);
-            var chicken2PlayableDirector = this.GetPlayableDirector(TimelineName.StackFriedChickenBento.Put5);
-            var chicken3PlayableDirector = this.GetPlayableDirector(TimelineName.StackFriedChickenBento.Put6);
-            var chicken4PlayableDirector = this.GetPlayableDirector(TimelineName.StackFriedChickenBento.Put7);
-            var potatoPlayableDirector = this.GetPlayableDirector(TimelineName.StackFriedChickenBento.Put8);
+            var showPlayableDirector = this.GetPresenter().GetPlayableDirector(TimelineName.StackFriedChickenBento.Show);
+            var putRice1PlayableDirector = this.GetPresenter().GetPlayableDirector(TimelineName.StackFriedChickenBento.Put1);
+            var putRice2PlayableDirector = this.GetPresenter().GetPlayableDirector(TimelineName.StackFriedChickenBento.Put2_ShowUI);
+            var pastaPlayableDirector = this.GetPresenter().GetPlayableDirector(TimelineName.StackFriedChickenBento.Put3_ShowUI);
+            var chicken1PlayableDirector = this.GetPresenter().GetPlayableDirector(TimelineName.StackFriedChickenBento.Put4);
+            var chicken2PlayableDirector = this.GetPresenter().GetPlayableDirector(TimelineName.StackFriedChickenBento.Put5);
+            var chicken3PlayableDirector = this.GetPresenter().GetPlayableDirector(TimelineName.StackFriedChickenBento.Put6);
+            var chicken4PlayableDirector = this.GetPresenter().GetPlayableDirector(TimelineName.StackFriedChickenBento.Put7);
+            var potatoPlayableDirector = this.GetPresenter().GetPlayableDirector(TimelineName.StackFriedChickenBento.Put8);
 
-            var clearPlayableDirector = this.GetPlayableDirector(TimelineName.StackFriedChickenBento.Clear);
+            var clearPlayableDirector = this.GetPresenter().GetPlayableDirector(TimelineName.StackFriedChickenBento.Clear);
 
             // Readying a food happens only when the previous timeline stops, so a food cannot be
             // placed before its predecessor's animation has finished.

@@ -20,7 +20,7 @@ namespace JalsaTia.Obdara.Presentation.View.StackNoriBento
         protected override IObservable<Unit> OnEndClearTimelineAsObservable()
         {
             return Observable.AsUnitObservable(
-                this.GetPlayableDirector(TimelineName.StackNoriBento.Clear).OnBehaviourStopAsObservable()
+                this.GetPresenter().GetPlayableDirector(TimelineName.StackNoriBento.Clear).OnBehaviourStopAsObservable()
             );
         }
 

@@ -35,7 +35,7 @@ namespace JalsaTia.Obdara.Presentation.View.StackPorkCutletBento
       // follow it.
       Singleton<EventActivator>.Instance.Deactivate();
 
-      this.GetPresenter().PlayMusic(Application.Enumerate.MusicName.Bgm3, isLoop:true, isFadeIn:true);
+      this.GetPresenter().PlayMusic(Application.Enumerate.MusicName.Bgm3, isLoop:true, queue:true);
 
       var showPlayableDirector = this.GetPresenter().GetPlayableDirector<TimelineName.StackPorkCutletBento, TimelineEntity.StackPorkCutletBento>(TimelineName.StackPorkCutletBento.Show);
       var put1PlayableDirector = this.GetPresenter().GetPlayableDirector<TimelineName.StackPorkCutletBento, TimelineEntity.StackPorkCutletBento>(TimelineName.StackPorkCutletBento.Put1);

@@ -7,6 +7,7 @@ using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityModule;
 
 namespace JalsaTia.Obdara.Presentation.View.TitleParent
 {
