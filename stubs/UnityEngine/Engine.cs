@@ -91,7 +91,18 @@ namespace StandIn
             SceneManager.ResetScenes(firstScene);
         }
 
-        private static List<MonoBehaviour> Live() => behaviours.Where(b => !b.destroyed).ToList();
+        private static readonly Dictionary<Type, int> orders = new Dictionary<Type, int>();
+
+        // Scripts run in their [DefaultExecutionOrder], lowest first; the others at 0, in the order they came.
+        private static int Order(MonoBehaviour b)
+        {
+            var type = b.GetType();
+            if (!orders.TryGetValue(type, out var order))
+                orders[type] = order = (Attribute.GetCustomAttribute(type, typeof(DefaultExecutionOrder)) as DefaultExecutionOrder)?.order ?? 0;
+            return order;
+        }
+
+        private static List<MonoBehaviour> Live() => behaviours.Where(b => !b.destroyed).OrderBy(Order).ToList();
 
         private static void Resume(Phase phase)
         {

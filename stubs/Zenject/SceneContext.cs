@@ -5,6 +5,8 @@ using UnityEngine;
 
 namespace Zenject
 {
+    // Runs before the scene's other scripts, as Zenject sets its contexts' execution order.
+    [DefaultExecutionOrder(-9999)]
     public class SceneContext : MonoBehaviour
     {
         public List<MonoInstaller> Installers = new List<MonoInstaller>();

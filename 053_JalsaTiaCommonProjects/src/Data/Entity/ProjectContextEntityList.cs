@@ -24,6 +24,8 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Brinenex, new ProjectContextEntity("brinenex", "Brinenex_", "Brinenex_Title")),
             // The pavilions' back buttons load JalsaTia, the main menu: Top's bundles and scenes.
             Pair(ProjectName.JalsaTia, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            // Obdara opens as HautsHotoMotto, the name its title's pavilion button loads; its scenes are Obdara's.
+            Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("hautshotomotto", "Obdara_", "Obdara_Title")),
         };
 
         /// <summary>
