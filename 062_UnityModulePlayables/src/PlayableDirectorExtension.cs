@@ -27,5 +27,11 @@ namespace UnityModule.Playables
                 director.SetGenericBinding(track, value);
             }
         }
+
+        /// <summary>Binds value as the output of the timeline's tracks of that name.</summary>
+        public static void SetGenericBindingByTrackName<T>(this PlayableDirector director, string trackName, T value) where T : Object
+        {
+            director.SetReferenceValueByTrackName(trackName, value);
+        }
     }
 }

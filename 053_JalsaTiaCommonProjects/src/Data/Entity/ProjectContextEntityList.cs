@@ -33,6 +33,8 @@ namespace JalsaTia.Common.Projects.Data.Entity
             // Dalrevel's pavilion (back) button loads Cafu: the main menu, as JalsaTia.
             Pair(ProjectName.Cafu, new ProjectContextEntity("top", "Top_", "Top_Main")),
             Pair(ProjectName.Evreto, new ProjectContextEntity("evreto", "Evreto_", "Evreto_Title")),
+            // Obdara opens as HautsHotoMotto, the name its title's pavilion button loads; its scenes are Obdara's.
+            Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("hautshotomotto", "Obdara_", "Obdara_Title")),
         };
 
         /// <summary>
