@@ -1,5 +1,5 @@
 using System.IO;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using UnityEngine;
 
 namespace JalsaTia.Belterel.Application

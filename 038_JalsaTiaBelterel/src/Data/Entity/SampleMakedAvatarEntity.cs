@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using CAFU.Generics.Data.Entity;
 using UnityEngine;
 

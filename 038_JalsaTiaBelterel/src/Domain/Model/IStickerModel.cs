@@ -1,5 +1,5 @@
 using CAFU.Core.Domain.Model;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using UnityEngine;
 
 namespace JalsaTia.Belterel.Domain.Model

@@ -1,7 +1,7 @@
 using UnityEngine;
 using CAFU.Core.Domain.Model;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 
 namespace JalsaTia.Belterel.Domain.Model
 {

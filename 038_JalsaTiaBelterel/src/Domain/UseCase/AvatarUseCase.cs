@@ -11,7 +11,7 @@ using CAFU.Generics.Data.DataStore;
 using CAFU.Generics.Data.Entity;
 using JalsaTia.Belterel.Data.Entity;
 using JalsaTia.Belterel.Data.Entity.Makes;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using JalsaTia.Belterel.Application.Enumerate;
 using JalsaTia.Belterel.Domain.Model;
 using JalsaTia.Belterel.Domain.Translator;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using CAFU.Core.Domain.UseCase;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using JalsaTia.Belterel.Domain.Model;
 using JalsaTia.Belterel.Domain.UseCase.MakeBox;
 using UniRx;

@@ -1,6 +1,6 @@
 using CAFU.Core.Domain.UseCase;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 
 namespace JalsaTia.Belterel.Domain.UseCase
 {

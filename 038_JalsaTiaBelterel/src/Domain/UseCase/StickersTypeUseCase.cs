@@ -3,7 +3,7 @@ using CAFU.Core.Domain.UseCase;
 using CAFU.Generics.Domain.Repository;
 using CAFU.Generics.Data.DataStore;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using JalsaTia.Belterel.Data.Entity;
 
 namespace JalsaTia.Belterel.Domain.UseCase

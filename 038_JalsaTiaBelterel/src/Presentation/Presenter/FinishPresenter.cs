@@ -10,7 +10,7 @@ using JalsaTia.Common.Advertise.Presentation.Presenter;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Data.Entity.TimelineEntity;
+using static JalsaTia.Belterel.Data.Entity.TimelineEntity;
 using JalsaTia.Belterel.Domain.UseCase;
 using UniRx;
 using UniRx.Triggers;

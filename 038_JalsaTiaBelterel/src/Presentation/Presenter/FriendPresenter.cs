@@ -7,7 +7,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Data.Entity.TimelineEntity;
+using static JalsaTia.Belterel.Data.Entity.TimelineEntity;
 using JalsaTia.Belterel.Domain.UseCase;
 using JalsaTia.Belterel.Presentation.Presenter.Component;
 using UniRx;

@@ -9,7 +9,7 @@ using CAFU.Music.Presentation.Presenter;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using JalsaTia.Belterel.Data.Entity;
 using JalsaTia.Belterel.Domain.Model;
 using JalsaTia.Belterel.Domain.UseCase;

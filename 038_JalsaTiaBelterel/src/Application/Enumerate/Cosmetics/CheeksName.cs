@@ -1,4 +1,4 @@
-namespace JalsaTia.Belterel.Application.Enumerate.Cosmetics
+namespace JalsaTia.Belterel.Application.Enumerate { public static partial class Cosmetics
 {
     /// <summary>
     /// チークの種類
@@ -29,4 +29,4 @@ namespace JalsaTia.Belterel.Application.Enumerate.Cosmetics
         
         Type_09
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Belterel.Application.Enumerate.Cosmetics
+namespace JalsaTia.Belterel.Application.Enumerate { public static partial class Cosmetics
 {
     /// <summary>
     /// 化粧の種類
@@ -26,4 +26,4 @@ namespace JalsaTia.Belterel.Application.Enumerate.Cosmetics
         /// </summary>
         Stickers
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Belterel.Application.Enumerate.Cosmetics
+namespace JalsaTia.Belterel.Application.Enumerate { public static partial class Cosmetics
 {
     /// <summary>
     /// 眉の種類
@@ -35,4 +35,4 @@ namespace JalsaTia.Belterel.Application.Enumerate.Cosmetics
         
         Type_12
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Belterel.Application.Enumerate.Cosmetics
+namespace JalsaTia.Belterel.Application.Enumerate { public static partial class Cosmetics
 {
     /// <summary>
     /// スティッカーの種類
@@ -81,4 +81,4 @@ namespace JalsaTia.Belterel.Application.Enumerate.Cosmetics
         
         Type_36
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
+namespace JalsaTia.Belterel.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary>
     /// baseMakeシーンで使うTimelineName
@@ -55,4 +55,4 @@ namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
         /// </summary>
         ClearMoist
     }
-}
+} }

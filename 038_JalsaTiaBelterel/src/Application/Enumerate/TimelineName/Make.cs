@@ -1,4 +1,4 @@
-namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
+namespace JalsaTia.Belterel.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary>
     /// Makeシーンで使うTimelineName
@@ -25,4 +25,4 @@ namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
         /// </summary>
         ShowGuide_02
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
+namespace JalsaTia.Belterel.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary>
     /// titleシーンで使うTimelineName
@@ -10,4 +10,4 @@ namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
         /// </summary>
         Show
     }
-}
+} }

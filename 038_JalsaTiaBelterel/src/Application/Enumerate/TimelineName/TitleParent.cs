@@ -1,4 +1,4 @@
-namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
+namespace JalsaTia.Belterel.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary>
     /// Title_Parentシーンで使うTimelineName
@@ -15,4 +15,4 @@ namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
         /// </summary>
         Close
     }
-}
+} }

@@ -1,4 +1,4 @@
-namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
+namespace JalsaTia.Belterel.Application.Enumerate { public static partial class TimelineName
 {
     /// <summary>
     /// Unlockシーンで使うTimelineName
@@ -35,4 +35,4 @@ namespace JalsaTia.Belterel.Application.Enumerate.TimelineName
         /// </summary>
         Clear3,
     }
-}
+} }

@@ -1,6 +1,6 @@
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.TimelineName;
-using JalsaTia.Belterel.Data.Entity.TimelineEntity;
+using static JalsaTia.Belterel.Application.Enumerate.TimelineName;
+using static JalsaTia.Belterel.Data.Entity.TimelineEntity;
 using CAFU.Timeline.Data.DataStore;
 
 namespace JalsaTia.Belterel.Data.DataStore.TimelineDataStore

@@ -1,6 +1,6 @@
 using System;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using JalsaTia.Belterel.Data.Entity.MakeBox;
 using CAFU.Generics.Data.Entity;
 using UnityEngine;

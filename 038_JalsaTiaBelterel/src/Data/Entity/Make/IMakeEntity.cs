@@ -1,5 +1,5 @@
 using CAFU.Generics.Data.Entity;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using UnityEngine;
 
 namespace JalsaTia.Belterel.Data.Entity.Make

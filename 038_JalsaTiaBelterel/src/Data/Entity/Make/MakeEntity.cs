@@ -1,5 +1,5 @@
 using System;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using CAFU.Generics.Data.Entity;
 using UnityEngine;
 

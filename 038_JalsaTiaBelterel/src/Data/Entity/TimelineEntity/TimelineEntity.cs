@@ -1,9 +1,9 @@
 using System;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.TimelineName;
+using static JalsaTia.Belterel.Application.Enumerate.TimelineName;
 using CAFU.Timeline.Data.Entity;
 
-namespace JalsaTia.Belterel.Data.Entity.TimelineEntity
+namespace JalsaTia.Belterel.Data.Entity { public static partial class TimelineEntity
 {
 	/// <summary>
 	/// Entity types paired with the timeline stores, each bound to its own timeline name enum.
@@ -26,4 +26,4 @@ namespace JalsaTia.Belterel.Data.Entity.TimelineEntity
 	public class Title : TimelineEntity<Application.Enumerate.TimelineName.Title> {}
 	[Serializable]
 	public class TitleParent : TimelineEntity<Application.Enumerate.TimelineName.TitleParent> {}
-}
+} }

@@ -4,7 +4,7 @@ using CAFU.Timeline.Data.Entity;
 using UniRx;
 using JalsaTia.Belterel.Application.Enumerate;
 
-namespace JalsaTia.Belterel.Data.Entity.TimelineEntity
+namespace JalsaTia.Belterel.Data.Entity { public static partial class TimelineEntity
 {
     /// <summary>
     /// Timeline entity keyed by the Unlock timeline name; it adds no fields of its own.
@@ -13,4 +13,4 @@ namespace JalsaTia.Belterel.Data.Entity.TimelineEntity
     public class Unlock : TimelineEntity<TimelineName.Unlock>
     {
     }
-}
+} }

@@ -6,7 +6,7 @@ using JalsaTia.Belterel.Data.Entity;
 
 namespace JalsaTia.Belterel.Presentation.Presenter.Component
 {
-    using Application.Enumerate.TimelineName;
+    using static Application.Enumerate.TimelineName;
 
     /// <summary>
     /// Avatar presenter for the base makeup step, also driving the BaseMake timeline.

@@ -2,7 +2,7 @@ using System;
 using CAFU.Core.Presentation.Presenter;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.TimelineName;
+using static JalsaTia.Belterel.Application.Enumerate.TimelineName;
 using JalsaTia.Belterel.Domain.UseCase;
 using UnityEngine;
 

@@ -1,5 +1,5 @@
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 
 namespace JalsaTia.Belterel.Presentation.Presenter.Component
 {

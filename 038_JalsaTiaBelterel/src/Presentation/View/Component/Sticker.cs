@@ -1,7 +1,7 @@
 using CAFU.Core.Presentation.Presenter;
 using CAFU.Core.Presentation.View;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using JalsaTia.Belterel.Domain.Model;
 using JalsaTia.Belterel.Domain.UseCase.MakeBox;
 using JalsaTia.Belterel.Presentation.Presenter.Component;

@@ -2,7 +2,7 @@ using System;
 using CAFU.Core.DependencyInjection;
 using CAFU.Core.Presentation.View;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using JalsaTia.Belterel.Domain.UseCase.MakeBox;
 using JalsaTia.Belterel.Presentation.Presenter.Scene.DressUp;
 using UnityEngine;

@@ -1,5 +1,5 @@
 using CAFU.Core.Presentation.View;
-using JalsaTia.Belterel.Application.Enumerate.Cosmetics;
+using static JalsaTia.Belterel.Application.Enumerate.Cosmetics;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

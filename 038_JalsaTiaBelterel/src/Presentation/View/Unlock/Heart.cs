@@ -3,7 +3,7 @@ using AccessorUtility;
 using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Belterel.Application.Enumerate;
-using JalsaTia.Belterel.Application.Enumerate.TimelineName;
+using static JalsaTia.Belterel.Application.Enumerate.TimelineName;
 using JalsaTia.Belterel.Data.Entity;
 using UniRx;
 using UniRx.Triggers;

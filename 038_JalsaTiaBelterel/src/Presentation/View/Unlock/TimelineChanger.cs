@@ -1,6 +1,6 @@
 using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
-using JalsaTia.Belterel.Application.Enumerate.TimelineName;
+using static JalsaTia.Belterel.Application.Enumerate.TimelineName;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using TimelineName = JalsaTia.Belterel.Application.Enumerate.TimelineName;
