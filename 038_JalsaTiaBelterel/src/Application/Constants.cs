@@ -77,3 +77,5 @@ namespace JalsaTia.Belterel.Application
         #endregion
     }
 }
+
+namespace JalsaTia.Belterel.Application.Services { }

@@ -164,3 +164,5 @@ namespace JalsaTia.Common.Advertise.Presentation.Presenter
         #endregion --プライベートメソッド--
     }
 }
+
+namespace JalsaTia.Common.Advertise.Presentation.Model { }

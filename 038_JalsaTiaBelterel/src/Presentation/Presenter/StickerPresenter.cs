@@ -333,3 +333,5 @@ namespace JalsaTia.Belterel.Presentation.Presenter
         }
     }
 }
+
+namespace JalsaTia.Belterel.Presentation.Presenter.Scene.DressUp { }

@@ -216,3 +216,5 @@ namespace JalsaTia.Common.ParentalGate.Presentation.Presenter
         }
     }
 }
+
+namespace JalsaTia.Common.ParentalGate.Presentation.Presenter.Scene.ParentalGate { }
