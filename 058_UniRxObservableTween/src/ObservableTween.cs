@@ -21,6 +21,7 @@ namespace UniRx
             InQuartic,
             EaseInOutQuad,
             OutSinusoidal,
+            EaseOutCirc,
         }
 
         public enum LoopType
@@ -103,6 +104,8 @@ namespace UniRx
                     return t * t * t * t;
                 case EaseType.EaseInOutQuad:
                     return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
+                case EaseType.EaseOutCirc:
+                    return Mathf.Sqrt(1f - (t - 1f) * (t - 1f));
                 default:
                     return t;
             }

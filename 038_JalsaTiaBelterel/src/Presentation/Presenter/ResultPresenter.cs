@@ -60,8 +60,8 @@ namespace JalsaTia.Belterel.Presentation.Presenter
             // The music loops and fades in; the Show timeline then starts playing right after.
             this.PlayMusic(
                 name: MusicName.Make,
-                loop: true,
-                fadeIn: true
+                isLoop: true,
+                queue: true
             );
             // The completion subscription is set up before Play so the stop of the Show timeline
             // is not missed; input is only activated once that timeline stops.

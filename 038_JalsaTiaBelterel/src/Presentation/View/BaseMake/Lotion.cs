@@ -88,7 +88,7 @@ namespace JalsaTia.Belterel.Presentation.View.BaseMake
             // time the step is entered.
             this.OnPointerDownAsObservable()
                 .First()
-                .SelectMany(_ => this.TapAsObservable(animation: false).First())
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: false).First())
                 .Subscribe(_ => OnPointerDown())
                 .AddTo(this);
         }
