@@ -39,5 +39,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         ZENNOVIK_BABY_GIRLS,
         Norterel,
         Velnedex,
+        Belterel,
     }
 }

@@ -24,6 +24,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Brinenex, new ProjectContextEntity("brinenex", "Brinenex_", "Brinenex_Title")),
             // The pavilions' back buttons load JalsaTia, the main menu: Top's bundles and scenes.
             Pair(ProjectName.JalsaTia, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.Belterel, new ProjectContextEntity("belterel", "Belterel_", "Belterel_Title")),
         };
 
         /// <summary>
