@@ -13,6 +13,12 @@ namespace UnityModule.Playables
             director.SetReferenceValue(assetName, value);
         }
 
+        /// <summary>Binds value to the timeline's output of that name.</summary>
+        public static void SetGenericBindingByPlayableAssetName<T>(this PlayableDirector director, string assetName, T value) where T : Object
+        {
+            director.SetGenericBinding(director.playableAsset.outputs.FirstOrDefault(o => o.streamName == assetName).sourceObject, value);
+        }
+
         /// <summary>Binds value to the timeline's tracks of that name (the track name must match the asset exactly).</summary>
         public static void SetReferenceValueByTrackName<T>(this PlayableDirector director, string trackName, T value) where T : Object
         {

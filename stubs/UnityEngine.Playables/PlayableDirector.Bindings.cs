@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Playables.PlayableDirector generic bindings: kept by output key.
+// Stand-in for Unity's UnityEngine.Playables.PlayableDirector bindings (kept per output) and Evaluate.
 using System.Collections.Generic;
 
 namespace UnityEngine.Playables
@@ -7,8 +7,10 @@ namespace UnityEngine.Playables
     {
         private readonly Dictionary<Object, Object> bindings = new Dictionary<Object, Object>();
 
-        public void SetGenericBinding(Object key, Object value) => bindings[key] = value;
+        public void SetGenericBinding(Object key, Object value) { if (key != null) bindings[key] = value; }
 
-        public Object GetGenericBinding(Object key) => bindings.TryGetValue(key, out var value) ? value : null;
+        public Object GetGenericBinding(Object key) => key != null && bindings.TryGetValue(key, out var value) ? value : null;
+
+        public void Evaluate() { }
     }
 }
