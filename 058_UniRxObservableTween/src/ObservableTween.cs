@@ -24,6 +24,7 @@ namespace UniRx
             OutCubic,
             OutCircular,
             InOutCircular,
+            EaseOutCirc = OutCircular,
         }
 
         public enum LoopType

@@ -43,5 +43,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Soltadex,
         Dalrevel,
         Evreto,
+        Belterel,
     }
 }

@@ -35,6 +35,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Evreto, new ProjectContextEntity("evreto", "Evreto_", "Evreto_Title")),
             // Obdara opens as HautsHotoMotto, the name its title's pavilion button loads; its scenes are Obdara's.
             Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("hautshotomotto", "Obdara_", "Obdara_Title")),
+            Pair(ProjectName.Belterel, new ProjectContextEntity("belterel", "Belterel_", "Belterel_Title")),
         };
 
         /// <summary>
