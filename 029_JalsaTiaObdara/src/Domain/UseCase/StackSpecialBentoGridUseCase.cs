@@ -3,8 +3,10 @@ using System.Linq;
 using CAFU.Core.Domain.UseCase;
 using CAFU.Generics.Data.Entity;
 using CAFU.Generics.Data.Entity.Containers;
+using CAFU.Generics.Data.DataStore;
+using CAFU.Core.Domain.Translator;
 using CAFU.Generics.Domain.Repository;
-using JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
+using static JalsaTia.Obdara.Application.Enumerate.StackSpecialBento;
 using JalsaTia.Obdara.Data.Entity.ScriptableObject;
 using JalsaTia.Obdara.Domain.Model;
 using JalsaTia.Obdara.Domain.Translator;
@@ -90,7 +92,7 @@ namespace JalsaTia.Obdara.Domain.UseCase
                             ++count,
                             gridType,
                             position,
-                            gridImageEntity);
+                            gridImageEntity, null, false);
 
                     GridType2GridModelListMap[gridType].Add(gridModel);
                 }
@@ -175,7 +177,7 @@ namespace JalsaTia.Obdara.Domain.UseCase
             SetFoodSubject.OnNext(list);
         }
 
-        public IObservable<List<IGridModel>> OnSetFoodAsObservable()
+        public System.IObservable<List<IGridModel>> OnSetFoodAsObservable()
         {
             return SetFoodSubject.AsObservable();
         }

@@ -11,7 +11,7 @@ using JalsaTia.Common.PavilionLoader.Domain.UseCase;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Evreto.Application.Enumerate;
-using JalsaTia.Evreto.Data.Entity.TimelineEntity;
+using static JalsaTia.Evreto.Data.Entity.TimelineEntity;
 using JalsaTia.Evreto.Utility;
 using System;
 using UniRx;
@@ -138,7 +138,7 @@ namespace JalsaTia.Evreto.Presentation.Presenter
             this.StopMusic();
 
             // パビリオンをロードする
-            PavilionLoaderUseCase.Load(Common.Projects.Application.Enumerates.ProjectName.JalsaTia);
+            PavilionLoaderUseCase.Load(JalsaTia.Common.Projects.Application.Enumerates.ProjectName.JalsaTia);
         }
 
 

@@ -42,5 +42,7 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Life,
         Soltadex,
         Dalrevel,
+        Evreto,
+        Belterel,
     }
 }
