@@ -36,6 +36,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             // Obdara opens as HautsHotoMotto, the name its title's pavilion button loads; its scenes are Obdara's.
             Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("hautshotomotto", "Obdara_", "Obdara_Title")),
             Pair(ProjectName.Belterel, new ProjectContextEntity("belterel", "Belterel_", "Belterel_Title")),
+            Pair(ProjectName.SolnoNex, new ProjectContextEntity("solnonex", "SolnoNex_", "SolnoNex_Title")),
+            // SolnoNex's pavilion button loads FamiFami: the main menu, as JalsaTia.
+            Pair(ProjectName.FamiFami, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
