@@ -93,6 +93,10 @@ namespace JalsaTia.SolraRio.Domain.Enumerates
             ShowRecordBook,
         }
 
+        public enum Finish
+        {
+        }
+
         public enum Recept
         {
             Show,

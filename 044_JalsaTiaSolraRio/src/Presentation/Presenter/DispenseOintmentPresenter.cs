@@ -14,7 +14,7 @@ using CAFU.Music.Domain.UseCase;
 using CAFU.Routing.Domain.UseCase;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.SolraRio.Domain.Enumerates;
-using JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
 using JalsaTia.SolraRio.Domain.UseCase;
 using JalsaTia.SolraRio.Utility;
 using DispenseOintmentEntity = JalsaTia.SolraRio.Data.Entity.TimelineEntity.DispenseOintment;

@@ -5,7 +5,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.SolraRio.Domain.Enumerates;
-using JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
 using JalsaTia.SolraRio.Utility;
 using System;
 using UniRx;

@@ -8,7 +8,7 @@ using CAFU.Routing.Domain.UseCase;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.SolraRio.Domain.Enumerates;
-using JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
 using JalsaTia.SolraRio.Domain.UseCase;
 using UniRx;
 using UniRx.Triggers;

@@ -4,7 +4,7 @@ using CAFU.Core.Utility;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
-using JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
 using JalsaTia.SolraRio.Domain.UseCase;
 using JalsaTia.SolraRio.Presentation.Presenter.Component;
 using UniRx;

@@ -19,7 +19,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.SolraRio.Data.Entity;
 using JalsaTia.SolraRio.Domain.Enumerates;
-using JalsaTia.SolraRio.Domain.Enumerates.AnimatorParameterName.DispenseTablet;
+using static JalsaTia.SolraRio.Domain.Enumerates.AnimatorParameterName.DispenseTablet;
 
 
 namespace JalsaTia.SolraRio.Presentation.Presenter

@@ -11,7 +11,7 @@ using CAFU.Timeline.Domain.UseCase;
 using JalsaTia.SolraRio.Domain.Model;
 using JalsaTia.SolraRio.Domain.Enumerates;
 using UniRx.Triggers;
-using JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
 using DosageEntity = JalsaTia.SolraRio.Data.Entity.TimelineEntity.Dosage;
 using CAFU.Routing.Domain.UseCase;
 using UnityEngine.SceneManagement;

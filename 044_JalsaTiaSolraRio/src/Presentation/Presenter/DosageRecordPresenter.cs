@@ -9,7 +9,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using CAFU.Timeline.Domain.UseCase;
 using JalsaTia.SolraRio.Domain.Model;
 using UniRx.Triggers;
-using JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
 using DosageRecordEntity = JalsaTia.SolraRio.Data.Entity.TimelineEntity.DosageRecord;
 using CAFU.Routing.Domain.UseCase;
 using UnityEngine.SceneManagement;

@@ -9,7 +9,7 @@ using JalsaTia.SolraRio.Domain.Model;
 using JalsaTia.SolraRio.Domain.Enumerates;
 using UniRx.Triggers;
 using JalsaTia.Common.Advertise.Presentation.Presenter;
-using JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
 using FinishEntity = JalsaTia.SolraRio.Data.Entity.TimelineEntity.Finish;
 using CAFU.Routing.Domain.UseCase;
 using JalsaTia.Common.Advertise.Domain.UseCase;

@@ -3,7 +3,7 @@ using CAFU.Core.Presentation.Presenter;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.SolraRio.Domain.Enumerates;
-using JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
 using JalsaTia.SolraRio.Domain.Model;
 using JalsaTia.SolraRio.Domain.UseCase;
 using UniRx;
@@ -13,7 +13,6 @@ using UnityEngine.Playables;
 using CAFU.Routing.Domain.UseCase;
 using CAFU.Routing.Domain.Model;
 using JalsaTia.SolraRio.Utility;
-using Debugger = CAFU.Core.Utility.Debugger;
 
 namespace JalsaTia.SolraRio.Presentation.Presenter
 {

@@ -8,7 +8,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.SolraRio.Domain.Enumerates;
-using JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
 using JalsaTia.SolraRio.Domain.Model;
 using JalsaTia.SolraRio.Domain.UseCase;
 using UniRx;

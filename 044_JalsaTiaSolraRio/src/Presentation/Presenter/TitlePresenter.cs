@@ -12,7 +12,7 @@ using JalsaTia.Common.PavilionLoader.Domain.UseCase;
 using JalsaTia.Common.Projects.Application.Enumerates;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.SolraRio.Domain.Enumerates;
-using JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
+using static JalsaTia.SolraRio.Domain.Enumerates.TimelineName;
 using JalsaTia.SolraRio.Domain.UseCase;
 using UniRx;
 using UniRx.Triggers;

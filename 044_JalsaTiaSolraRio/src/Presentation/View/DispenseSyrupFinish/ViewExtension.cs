@@ -2,7 +2,6 @@ using CAFU.Core.Presentation.Presenter;
 using UnityEngine;
 using JalsaTia.Common.Core.Presentation.View;
 using JalsaTia.Common.Core.Presentation.Presenter;
-using SmartLog = JalsaTia.Common.Utility.Log;
 
 namespace JalsaTia.SolraRio.Presentation.View.DispenseSyrupFinish
 {

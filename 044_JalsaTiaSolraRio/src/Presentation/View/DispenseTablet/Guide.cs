@@ -1,4 +1,4 @@
-using JalsaTia.SolraRio.Domain.Enumerates.AnimatorParameterName.DispenseTablet;
+using static JalsaTia.SolraRio.Domain.Enumerates.AnimatorParameterName.DispenseTablet;
 using CAFU.Core.Presentation.View.Extensions;
 using UnityEngine;
 using UnityEngine.EventSystems;

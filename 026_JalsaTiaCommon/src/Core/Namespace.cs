@@ -1,0 +1,2 @@
+namespace JalsaTia.Common.Core.Presentation.Presenter { }
+namespace JalsaTia.Common.Core.Presentation.View { }
