@@ -36,6 +36,10 @@ namespace JalsaTia.Common.Projects.Data.Entity
             // Obdara opens as HautsHotoMotto, the name its title's pavilion button loads; its scenes are Obdara's.
             Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("hautshotomotto", "Obdara_", "Obdara_Title")),
             Pair(ProjectName.Belterel, new ProjectContextEntity("belterel", "Belterel_", "Belterel_Title")),
+            // SolraRio's scenes keep the older prefix Ixdefen.
+            Pair(ProjectName.SolraRio, new ProjectContextEntity("solrario", "Ixdefen_", "Ixdefen_Title")),
+            // SolraRio's pavilion button loads PavilionX: the main menu, as JalsaTia.
+            Pair(ProjectName.PavilionX, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
