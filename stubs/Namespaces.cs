@@ -3,3 +3,6 @@
 namespace UniRx.Async { }
 namespace UnityEngine.Assertions { }
 namespace UnityEngine.U2D { }
+namespace Cysharp.Threading.Tasks { }
+namespace Cysharp.Threading.Tasks.Linq { }
+namespace DigitalRuby.Tween { }

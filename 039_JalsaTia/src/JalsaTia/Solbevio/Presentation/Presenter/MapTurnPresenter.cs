@@ -11,7 +11,7 @@ using CAFU.TurnBasedStrategy.Domain.Model;
 using CAFU.TurnBasedStrategy.Domain.UseCase;
 using JalsaTia.Solbevio.Application.Enumerates;
 using JalsaTia.Solbevio.Data.Entity;
-using JalsaTia.Solbevio.Data.Entity.TimelineEntity;
+using static JalsaTia.Solbevio.Data.Entity.TimelineEntity;
 using JalsaTia.Solbevio.Domain.Model;
 using JalsaTia.Solbevio.Domain.Translator;
 using JalsaTia.Solbevio.Domain.UseCase;

@@ -5,7 +5,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Solbevio.Application.Enumerates;
-using JalsaTia.Solbevio.Application.Enumerates.TimelineName;
+using static JalsaTia.Solbevio.Application.Enumerates.TimelineName;
 using JalsaTia.Solbevio.Domain.UseCase;
 using UniRx;
 using UnityEngine;

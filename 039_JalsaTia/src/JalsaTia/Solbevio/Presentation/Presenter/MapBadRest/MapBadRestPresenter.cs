@@ -15,7 +15,7 @@ using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using CAFU.LazyEventHook.Presentation.Presenter;
 using JalsaTia.Solbevio.Application.Enumerates;
 using JalsaTia.Solbevio.Data.Entity;
-using JalsaTia.Solbevio.Data.Entity.TimelineEntity;
+using static JalsaTia.Solbevio.Data.Entity.TimelineEntity;
 using JalsaTia.Solbevio.Domain.Model;
 using JalsaTia.Solbevio.Domain.Translator;
 using JalsaTia.Solbevio.Domain.UseCase;

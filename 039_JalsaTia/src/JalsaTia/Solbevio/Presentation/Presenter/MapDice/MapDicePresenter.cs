@@ -17,7 +17,7 @@ using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using CAFU.LazyEventHook.Presentation.Presenter;
 using JalsaTia.Solbevio.Application.Enumerates;
 using JalsaTia.Solbevio.Util;
-using JalsaTia.Solbevio.Data.Entity.TimelineEntity;
+using static JalsaTia.Solbevio.Data.Entity.TimelineEntity;
 using UniRx;
 using MapDiceEntity = JalsaTia.Solbevio.Data.Entity.TimelineEntity.MapDice;
 

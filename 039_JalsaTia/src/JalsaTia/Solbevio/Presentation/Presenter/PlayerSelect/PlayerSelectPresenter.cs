@@ -11,7 +11,7 @@ using CAFU.TurnBasedStrategy.Presentation.Presenter;
 using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Solbevio.Application.Enumerates;
-using JalsaTia.Solbevio.Data.Entity.TimelineEntity;
+using static JalsaTia.Solbevio.Data.Entity.TimelineEntity;
 using JalsaTia.Solbevio.Domain.UseCase;
 using TimelineName = JalsaTia.Solbevio.Application.Enumerates.TimelineName.PlayerSelect;
 using Mutes = JalsaTia.Solbevio.Application.Enumerates.MusicName;

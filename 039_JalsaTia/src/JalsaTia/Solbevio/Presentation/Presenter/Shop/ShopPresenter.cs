@@ -21,7 +21,7 @@ using ExtraLinq;
 using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Solbevio.Application.Enumerates;
-using JalsaTia.Solbevio.Application.Enumerates.TimelineName;
+using static JalsaTia.Solbevio.Application.Enumerates.TimelineName;
 using JalsaTia.Solbevio.Data.Entity;
 using JalsaTia.Solbevio.Domain.Model;
 using JalsaTia.Solbevio.Domain.Model.Masu;

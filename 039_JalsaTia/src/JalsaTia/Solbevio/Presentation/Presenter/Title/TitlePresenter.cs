@@ -13,7 +13,7 @@ using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.Projects.Application.Enumerates;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Solbevio.Application.Enumerates;
-using JalsaTia.Solbevio.Application.Enumerates.TimelineName;
+using static JalsaTia.Solbevio.Application.Enumerates.TimelineName;
 using UniRx;
 using UnityEngine;
 using TitleTimelineName = JalsaTia.Solbevio.Application.Enumerates.TimelineName.Title;

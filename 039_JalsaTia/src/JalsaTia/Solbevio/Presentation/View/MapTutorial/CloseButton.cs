@@ -5,7 +5,7 @@ using JalsaTia.Common.Button.Presentation.Presenter;
 using JalsaTia.Common.Button.Presentation.View;
 using JalsaTia.Common.Presentation.View;
 using JalsaTia.Solbevio.Application.Enumerates;
-using JalsaTia.Solbevio.Application.Enumerates.TimelineName;
+using static JalsaTia.Solbevio.Application.Enumerates.TimelineName;
 using JalsaTia.Solbevio.Presentation.Presenter.MapTutorial;
 using TMPro;
 using UniRx;
@@ -16,7 +16,7 @@ using UnityEngine.UI;
 using CAFU.Timeline.Presentation.Presenter;
 using UnityModule.Playables;
 using JalsaTia.Solbevio.Presentation.Presenter;
-using JalsaTia.Solbevio.Data.Entity.TimelineEntity;
+using static JalsaTia.Solbevio.Data.Entity.TimelineEntity;
 using JalsaTia.Solbevio.Utility;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 

@@ -1,0 +1,2 @@
+namespace CAFU.StoreModel.Domain.Model { }
+namespace CAFU.StoreModel.Domain.Repository { }

@@ -1,0 +1,1 @@
+namespace CAFU.Advertise.Presentation.Presenter { }

@@ -1,0 +1,3 @@
+namespace CAFU.Scene.Domain.UseCase { }
+namespace CAFU.Scene.Domain.Service { }
+namespace CAFU.Scene.Domain.Repository { }

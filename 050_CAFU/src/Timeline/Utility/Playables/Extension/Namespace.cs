@@ -1,0 +1,1 @@
+namespace CAFU.Timeline.Utility.Playables.Extension { }
