@@ -3,6 +3,7 @@ using System.Linq;
 
 namespace JalsaTia.Common.FirebaseAnalytics.Utility
 {
+	using Firebase = global::Firebase;
 	/// <summary>
 	/// Base class for per-area analytics singletons. The self-referencing constraint lets Instance
 	/// return the concrete subclass, and new() lets it be created without arguments.

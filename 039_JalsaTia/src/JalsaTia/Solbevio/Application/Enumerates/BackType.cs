@@ -7,6 +7,7 @@ namespace JalsaTia.Solbevio.Application.Enumerates
     {
         FallDown = 0,
         Toillet = 1,
+        Fall = FallDown,
 
     }
 }

@@ -11,5 +11,6 @@ namespace JalsaTia.Solbevio.Application.Enumerates
         Shop = 3,
         Good = 4,
         Bad = 5,
+        Normal = Nothing,
     }
 }

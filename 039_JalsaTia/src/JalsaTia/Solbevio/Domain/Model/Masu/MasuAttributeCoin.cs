@@ -5,9 +5,9 @@ namespace JalsaTia.Solbevio.Domain.Model.Masu
     /// </summary>
     public class MasuAttributeCoin : IMasuAttribute
     {
-        public MasuAttributeCoin(int count)
+        public MasuAttributeCoin(int coin)
         {
-            Count = count;
+            Count = coin;
         }
 
         public int Count { get; }

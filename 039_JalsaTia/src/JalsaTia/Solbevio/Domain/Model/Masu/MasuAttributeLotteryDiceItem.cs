@@ -27,10 +27,10 @@ namespace JalsaTia.Solbevio.Domain.Model.Masu
     /// </summary>
     public class LotteryDiceModel : IModel
     {
-        public LotteryDiceModel(ItemType type, params int[] diceValues)
+        public LotteryDiceModel(ItemType itemType, params int[] itemIds)
         {
-            ItemType = type;
-            DiceValues = diceValues;
+            ItemType = itemType;
+            DiceValues = itemIds;
         }
 
         public int[] DiceValues { get; }

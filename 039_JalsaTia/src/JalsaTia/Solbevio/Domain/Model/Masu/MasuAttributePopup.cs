@@ -9,9 +9,9 @@ namespace JalsaTia.Solbevio.Domain.Model.Masu
     {
         public SceneName Scene;
 
-        public MasuAttributePopup(SceneName scene)
+        public MasuAttributePopup(SceneName sceneName)
         {
-            Scene = scene;
+            Scene = sceneName;
         }
     }
 }

@@ -7,9 +7,9 @@ namespace JalsaTia.Solbevio.Domain.Model.Masu
     /// </summary>
     public class MasuAttributeRest : IMasuAttribute
     {
-        public MasuAttributeRest(int restCount, RestType restType)
+        public MasuAttributeRest(int rest, RestType restType)
         {
-            RestCount = restCount;
+            RestCount = rest;
             RestType = restType;
         }
 

@@ -9,9 +9,9 @@ namespace JalsaTia.Solbevio.Domain.Model.Masu
     {
         public SceneName Scene;
 
-        public MasuAttributeTransit(SceneName scene)
+        public MasuAttributeTransit(SceneName transitName)
         {
-            Scene = scene;
+            Scene = transitName;
         }
     }
 }

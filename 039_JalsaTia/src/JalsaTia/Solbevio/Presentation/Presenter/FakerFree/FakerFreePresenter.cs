@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using CAFU.Core.Presentation.Presenter;
 using CAFU.Core.Utility;
+using CAFU.LinearMap.Presentation.Presenter;
 using CAFU.Core.Presentation.View;
 using CAFU.KeyValueStore.Domain.Repository;
 using CAFU.LazyEventHook.Presentation.Presenter;

@@ -14,6 +14,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using CAFU.TurnBasedStrategy.Domain.UseCase;
 using CAFU.TurnBasedStrategy.Presentation.Presenter;
+using CAFU.TurnBasedStrategy.Domain.Model;
 using JalsaTia.Common.ButtonTransition.Presentation.Presenter;
 using JalsaTia.Common.Dialog.Presentation.Presenter;
 using JalsaTia.Common.Firebase.Analytics.View;

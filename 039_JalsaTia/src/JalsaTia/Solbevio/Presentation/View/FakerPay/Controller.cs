@@ -27,7 +27,7 @@ namespace JalsaTia.Solbevio.Presentation.View.FakerPay
 			SolbevioFirebaseAnalytics.Instance.LogEventShow("faker_pay");
 			// Input stays off until the show timeline finishes. OnShown turns it back on.
 			EventActivator.Instance.Deactivate();
-			this.GetPresenter().PlayMusic(MusicName.Game, isLoop: true, isChange: true);
+			this.GetPresenter().PlayMusic(MusicName.Game, isLoop: true, queue: true);
 
 			this.GetPresenter<ILazyEventHookPresenter>()
 				.StartedAsObservable

@@ -31,7 +31,7 @@ namespace JalsaTia.Solbevio.Presentation.View.Grading
             SolbevioFirebaseAnalytics.Instance.LogEventShow("grading");
 
             // BGM再生
-            this.GetPresenter().PlayMusic(MusicName.Title, isLoop: true, isChange: true);
+            this.GetPresenter().PlayMusic(MusicName.Title, isLoop: true, queue: true);
 
             var presenter = this.GetPresenter<GradingPresenter>();
             presenter.Load();

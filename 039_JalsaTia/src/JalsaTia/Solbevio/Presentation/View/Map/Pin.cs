@@ -3,6 +3,7 @@ using System.Collections;
 using CAFU.LazyEventHook.Presentation.Presenter;
 using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
+using CAFU.TurnBasedStrategy.Presentation.Presenter;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine;

@@ -6,6 +6,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using CAFU.LazyEventHook.Presentation.Presenter;
 using CAFU.Timeline.Application.Enumerates;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
+using JalsaTia.Solbevio.Utility;
 
 namespace JalsaTia.Solbevio.Presentation.View.MapBadRest
 {

@@ -2,6 +2,7 @@ using UnityEngine;
 using CAFU.Core.Presentation.View;
 using UniRx;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
+using JalsaTia.Solbevio.Utility;
 
 namespace JalsaTia.Solbevio.Presentation.View.MapDice
 {

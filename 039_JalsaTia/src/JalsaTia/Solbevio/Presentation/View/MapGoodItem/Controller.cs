@@ -6,6 +6,7 @@ using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Application.Enumerates;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
+using JalsaTia.Solbevio.Utility;
 
 namespace JalsaTia.Solbevio.Presentation.View.MapGoodItem
 {

@@ -1,0 +1,11 @@
+using CAFU.LinearMap.Presentation.Presenter;
+
+namespace JalsaTia.Solbevio.Presentation.Presenter
+{
+    /// <summary>
+    /// Players moving along the linear map.
+    /// </summary>
+    public interface IPlayerLinearMapPresenter : IPlayerPresenter, ILinearMapPresenter
+    {
+    }
+}
