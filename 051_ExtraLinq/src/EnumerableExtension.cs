@@ -15,6 +15,10 @@ namespace ExtraLinq
             return list[UnityEngine.Random.Range(0, list.Count)];
         }
 
+        /// <summary>The first element of each key, in order.</summary>
+        public static IEnumerable<T> Distinct<T, TKey>(this IEnumerable<T> source, Func<T, TKey> keySelector) =>
+            source.GroupBy(keySelector).Select(group => group.First());
+
         public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) => source == null || !source.Any();
 
         /// <summary>Runs the action on each element, in order.</summary>

@@ -21,6 +21,8 @@ namespace UniRx
             InQuartic,
             EaseInOutQuad,
             OutSinusoidal,
+            InOutQuadratic = EaseInOutQuad,
+            InOutQuad = EaseInOutQuad,
         }
 
         public enum LoopType

@@ -25,7 +25,7 @@ namespace UniRx
     /// the director starts playing; both stop when it stops. In namespace UniRx, as the callers that
     /// import only UniRx reach them.
     /// </summary>
-    public static class ObservablePlayableDirectorExtensions
+    public static class PlayableBehaviourExtensions
     {
 
         public static IObservable<Information> OnBehaviourPlayAsObservable(this PlayableDirector director) =>

@@ -119,7 +119,7 @@ namespace JalsaTia.Solbevio.Presentation.Presenter.MapBadBack
 		/// </summary>
 		public AudioClip GetVoice()
 		{
-			var masuModel = GetCurrentPlayerMasuModel ();
+			var masuModel = this.GetCurrentPlayerMasuModel ();
 			var attribute = masuModel.GetAttribute<MasuAttributeMoveTo> ();
 			return this.BackTypeVoiceMapUseCase.ModelMap [(int)attribute.BackType].Voice;
 		}

@@ -5,6 +5,7 @@ using UniRx;
 using UnityEngine;
 using UnityEngine.Playables;
 using UniRx.Triggers;
+using Presentation.Presenter;
 using JalsaTia.Solbevio.Domain.Model.Masu;
 
 namespace JalsaTia.Solbevio.Presentation.View.Faker

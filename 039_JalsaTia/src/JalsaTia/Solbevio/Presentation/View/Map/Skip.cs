@@ -6,6 +6,7 @@ using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.Playables;
 using JalsaTia.Solbevio.Application.Enumerates;
+using JalsaTia.Solbevio.Presentation.Presenter;
 
 namespace JalsaTia.Solbevio.Presentation.View.Map
 {

@@ -2,6 +2,7 @@ using System;
 using UniRx;
 using UnityEngine;
 using CAFU.Core.Presentation.View;
+using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Solbevio.Presentation.Presenter.Shop;
 using UniRx.Triggers;
 using JalsaTia.Common.Button.Presentation.View;
