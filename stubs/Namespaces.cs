@@ -6,3 +6,4 @@ namespace UnityEngine.U2D { }
 namespace Cysharp.Threading.Tasks { }
 namespace Cysharp.Threading.Tasks.Linq { }
 namespace DigitalRuby.Tween { }
+namespace Unity.Linq { }
