@@ -40,5 +40,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Norterel,
         Velnedex,
         Life,
+        Solbevio,
     }
 }

@@ -27,6 +27,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Life, new ProjectContextEntity("life", "Life_", "Life_Title")),
             // Life's pavilion button goes back to the main menu too.
             Pair(ProjectName.Pavilion, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.Solbevio, new ProjectContextEntity("solbevio", "Solbevio_", "Solbevio_Title")),
         };
 
         /// <summary>
