@@ -7,7 +7,7 @@ using UniRx;
 namespace CAFU.LinearMap.Domain.UseCase
 {
     /// <summary>
-    /// Users' positions on a line of squareCount squares, from 0 to the goal, the last square.
+X
     /// Positions and stop positions are kept in the repository under one key.
     /// </summary>
     public class LinearMapUseCase : ILinearMapUseCase
@@ -27,9 +27,9 @@ namespace CAFU.LinearMap.Domain.UseCase
         private readonly Dictionary<int, ReactiveProperty<int>> positions = new Dictionary<int, ReactiveProperty<int>>();
         private int[] stopPositions = new int[0];
 
-        public LinearMapUseCase(int squareCount, IKeyValueRepository repository)
+        public LinearMapUseCase(int goalPosition, IKeyValueRepository repository)
         {
-            goal = squareCount - 1;
+            goal = goalPosition;
             this.repository = repository;
         }
 

@@ -42,9 +42,9 @@ namespace JalsaTia.Solbevio.Presentation.Presenter
 		public static void DecidedNumber(this IPlayerDiceRollSendPresenter presenter)
 		{
 			var id = presenter.RoundTurnUseCase.Model.CurrentPlayerId;
-			// A false result from Advance is treated as reaching the goal, so the player's finish
-			// is recorded with the current round and turn.
-			if (!presenter.LinearMapUseCase.Advance(id, presenter.DiceValue))
+			// Advance tells whether the goal is reached; the player's finish is then recorded with
+			// the current round and turn.
+			if (presenter.LinearMapUseCase.Advance(id, presenter.DiceValue))
 			{
 				var model = presenter.RoundTurnUseCase.Model;
 				presenter.PlayerMapUseCase.Finish(id, model.Round.Value, model.Turn.Value);
