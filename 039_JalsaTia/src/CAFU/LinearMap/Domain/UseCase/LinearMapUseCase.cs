@@ -7,7 +7,7 @@ using UniRx;
 namespace CAFU.LinearMap.Domain.UseCase
 {
     /// <summary>
-X
+    /// Users' positions on a line of squares from 0 to the goal position.
     /// Positions and stop positions are kept in the repository under one key.
     /// </summary>
     public class LinearMapUseCase : ILinearMapUseCase
