@@ -40,6 +40,10 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Norterel,
         Velnedex,
         Life,
+        Soltadex,
+        Dalrevel,
+        Evreto,
+        Belterel,
         Solbevio,
     }
 }
