@@ -44,6 +44,7 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Dalrevel,
         Evreto,
         Belterel,
+        Solbevio,
         SolraRio,
     }
 }
