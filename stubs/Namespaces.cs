@@ -3,4 +3,7 @@
 namespace UniRx.Async { }
 namespace UnityEngine.Assertions { }
 namespace UnityEngine.U2D { }
+namespace Cysharp.Threading.Tasks { }
+namespace Cysharp.Threading.Tasks.Linq { }
+namespace DigitalRuby.Tween { }
 namespace Unity.Linq { }

@@ -44,6 +44,8 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Dalrevel,
         Evreto,
         Belterel,
+        Solbevio,
+        SolraRio,
         SolnoNex,
     }
 }
