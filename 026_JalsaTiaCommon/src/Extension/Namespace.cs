@@ -1,1 +1,2 @@
 namespace JalsaTia.Common.Extension { }
+namespace JalsaTia.Common.Utility { }

@@ -8,7 +8,7 @@ namespace JalsaTia.Elnotra.Data.Entity
     /// 音楽エンティティ
     /// </summary>
     [System.Serializable]
-    public class MusicEntity : ScriptableObject, IMusicEntity<MusicName>
+    public class MusicEntity : UnityEngine.ScriptableObject, IMusicEntity<MusicName>
     {
         /// <summary>キー</summary>
         [SerializeField] private MusicName key;

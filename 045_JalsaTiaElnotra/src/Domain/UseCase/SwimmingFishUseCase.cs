@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CAFU.Core.Domain.UseCase;
 using CAFU.Core.Utility;
-using CAFU.Generics.Data.DataStore.GenericEntityContainerDataStore;
+using static CAFU.Generics.Data.DataStore.GenericEntityContainerDataStore;
 using CAFU.Generics.Data.Entity;
 using CAFU.Generics.Domain.Repository;
 using JalsaTia.Elnotra.Data.Entity;

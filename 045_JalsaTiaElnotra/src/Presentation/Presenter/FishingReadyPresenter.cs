@@ -3,7 +3,7 @@ using CAFU.Core.Presentation.Presenter;
 using JalsaTia.Elnotra.Domain.Enumerates;
 using JalsaTia.Elnotra.Domain.Model;
 using JalsaTia.Elnotra.Domain.UseCase;
-using JalsaTia.Elnotra.Data.Entity.TimelineEntity;
+using static JalsaTia.Elnotra.Data.Entity.TimelineEntity;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Routing.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;

@@ -5,7 +5,7 @@ using CAFU.Core.Presentation.Presenter;
 using CAFU.Core.Utility;
 using JalsaTia.Elnotra.Domain.Enumerates;
 using JalsaTia.Elnotra.Domain.UseCase;
-using JalsaTia.Elnotra.Data.Entity.TimelineEntity;
+using static JalsaTia.Elnotra.Data.Entity.TimelineEntity;
 using CAFU.Timeline.Domain.UseCase;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using CAFU.Routing.Domain.UseCase;

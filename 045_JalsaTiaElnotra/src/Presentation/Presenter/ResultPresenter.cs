@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using CAFU.Core.Presentation.Presenter;
 using JalsaTia.Elnotra.Domain.Enumerates;
-using JalsaTia.Elnotra.Data.Entity.TimelineEntity;
+using static JalsaTia.Elnotra.Data.Entity.TimelineEntity;
 using CAFU.Timeline.Domain.UseCase;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using CAFU.Routing.Domain.UseCase;

@@ -11,7 +11,7 @@ using JalsaTia.Common.Button.Presentation.View;
 using JalsaTia.Common.Dialog.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Common.Utility;
-using JalsaTia.Elnotra.Data.Entity.TimelineEntity;
+using static JalsaTia.Elnotra.Data.Entity.TimelineEntity;
 using JalsaTia.Elnotra.Domain.Enumerates;
 using JalsaTia.Elnotra.Domain.Model;
 using JalsaTia.Elnotra.Domain.UseCase;

@@ -6,7 +6,7 @@ using CAFU.Routing.Domain.UseCase;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Button.Presentation.View;
-using JalsaTia.Elnotra.Data.Entity.TimelineEntity;
+using static JalsaTia.Elnotra.Data.Entity.TimelineEntity;
 using JalsaTia.Elnotra.Domain.Enumerates;
 using JalsaTia.Elnotra.Domain.UseCase;
 using JalsaTia.Elnotra.Utility;

@@ -7,7 +7,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
-using JalsaTia.Elnotra.Data.Entity.TimelineEntity;
+using static JalsaTia.Elnotra.Data.Entity.TimelineEntity;
 using JalsaTia.Elnotra.Domain.Enumerates;
 using JalsaTia.Elnotra.Utility;
 using UnityEngine;

@@ -18,7 +18,7 @@ using JalsaTia.Common.Dialog.Presentation.Presenter;
 using JalsaTia.Common.PavilionLoader.Domain.UseCase;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Elnotra.Domain.Enumerates;
-using JalsaTia.Elnotra.Domain.Enumerates.TimelineName;
+using static JalsaTia.Elnotra.Domain.Enumerates.TimelineName;
 using JalsaTia.Elnotra.Data.Entity;
 using JalsaTia.Elnotra.Domain.UseCase;
 using FirebaseAnalytics = JalsaTia.Elnotra.Utility.FirebaseAnalytics;

@@ -2,7 +2,7 @@ using CAFU.Core.Presentation.View;
 using CAFU.Music.Presentation.Presenter;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Elnotra.Domain.Enumerates;
-using JalsaTia.Elnotra.Domain.Enumerates.TimelineName;
+using static JalsaTia.Elnotra.Domain.Enumerates.TimelineName;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
