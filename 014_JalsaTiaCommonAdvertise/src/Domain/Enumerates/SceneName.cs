@@ -8,6 +8,8 @@ namespace JalsaTia.Common.Advertise.Domain.Enumerates
         /// <summary>
         /// The only scene name in this module.
         /// </summary>
-        Advertise
+        Advertise,
+        Menu,
+        Title
     }
 }

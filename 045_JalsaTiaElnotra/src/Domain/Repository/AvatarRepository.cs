@@ -26,11 +26,11 @@ namespace JalsaTia.Elnotra.Domain.Repository
                 instance.AvatarImageDataStore = DataStoreFactory.Create();
 
                 // List
-                instance.AvatarHairColorTypeList = new LinkedList<AvatarHairColorType>((
+                instance.AvatarHairColorTypeList = new LinkedList<AvatarHairColorType>(CollectionExtension.Shuffle(
                         System.Enum.GetValues(typeof(AvatarHairColorType))
                             .Cast<AvatarHairColorType>()
                             .ToList()
-                        ).Shuffle());
+                        ));
             }
         }
 
@@ -64,7 +64,7 @@ namespace JalsaTia.Elnotra.Domain.Repository
             [Pure]
             public static IAvatarImageDataStore Create()
             {
-                return AvatarImageDataStore.Instance;
+                return Data.DataStore.Scene.AvatarImageDataStore.Instance;
             }
         }
     }

@@ -40,8 +40,8 @@ namespace JalsaTia.Elnotra.Domain.Repository
             // more pass a value above 9 for the tens digit.
             return new ScoreEntity(
                     score: score
-                  , digit2Image: ScoreImageDataStore.GetNumberImage(score / 10)
-                  , digit1Image: ScoreImageDataStore.GetNumberImage(score % 10)
+                  , digit2: ScoreImageDataStore.GetNumberImage(score / 10)
+                  , digit1: ScoreImageDataStore.GetNumberImage(score % 10)
             );
         }
 
@@ -66,14 +66,14 @@ namespace JalsaTia.Elnotra.Domain.Repository
             [Pure]
             public static IScoreDataStore CreateScore()
             {
-                return ScoreDataStore.Instance;
+                return Data.DataStore.Preference.ScoreDataStore.Instance;
             }
 
             [NotNull]
             [Pure]
             public static IScoreImageDataStore CreateScoreImage()
             {
-                return ScoreImageDataStore.Instance;
+                return Data.DataStore.Scene.ScoreImageDataStore.Instance;
             }
         }
     }

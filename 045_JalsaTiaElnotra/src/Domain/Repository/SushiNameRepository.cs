@@ -27,7 +27,7 @@ namespace  JalsaTia.Elnotra.Domain.Repository
         {
             return new SushiNameEntity(
                     sushiType: sushiType
-                  , voice: SushiNameVoiceDataStore.GetSushiNameVoice(sushiType)
+                  , clip: SushiNameVoiceDataStore.GetSushiNameVoice(sushiType)
                   );
         }
 
@@ -44,7 +44,7 @@ namespace  JalsaTia.Elnotra.Domain.Repository
             [Pure]
             public static ISushiNameVoiceDataStore Create()
             {
-                return SushiNameVoiceDataStore.Instance;
+                return Data.DataStore.Scene.SushiNameVoiceDataStore.Instance;
             }
         }
     }

@@ -135,35 +135,35 @@ namespace JalsaTia.Elnotra.Domain.Repository
             [Pure]
             public static ISushiEatableDataStore CreateEatable()
             {
-                return SushiEatableDataStore.Instance;
+                return Data.DataStore.Scene.SushiEatableDataStore.Instance;
             }
 
             [NotNull]
             [Pure]
             public static ISushiStateRawImageDataStore CreateRaw()
             {
-                return SushiStateRawImageDataStore.Instance;
+                return Data.DataStore.Scene.SushiStateRawImageDataStore.Instance;
             }
 
             [NotNull]
             [Pure]
             public static ISushiStateFilletImageDataStore CreateFillet()
             {
-                return SushiStateFilletImageDataStore.Instance;
+                return Data.DataStore.Scene.SushiStateFilletImageDataStore.Instance;
             }
 
             [NotNull]
             [Pure]
             public static ISushiStateToppingImageDataStore CreateTopping()
             {
-                return SushiStateToppingImageDataStore.Instance;
+                return Data.DataStore.Scene.SushiStateToppingImageDataStore.Instance;
             }
 
             [NotNull]
             [Pure]
             public static ISushiStatePlateImageDataStore CreatePlate()
             {
-                return SushiStatePlateImageDataStore.Instance;
+                return Data.DataStore.Scene.SushiStatePlateImageDataStore.Instance;
             }
         }
     }

@@ -46,7 +46,7 @@ namespace JalsaTia.Elnotra.Domain.Repository
             [Pure]
             public static ITutorialDataStore Create()
             {
-                return TutorialDataStore.Instance;
+                return Data.DataStore.Preference.TutorialDataStore.Instance;
             }
         }
     }

@@ -14,7 +14,7 @@ namespace JalsaTia.Elnotra.Domain.Translator
             return new AvatarModel(
                 bodyImage: entity.BodyImage,
                 clothesImage: entity.ClothesImage,
-                headImage: entity.HairImage,
+                hairImage: entity.HairImage,
                 hairColor: AvatarModel.ConvertHairColorTypeToColor(entity.HairColorType),
                 hasHairAccessory: entity.HasHairAccessory,
                 hairAccessoryImage: entity.HairAccessoryImage,

@@ -13,8 +13,8 @@ namespace JalsaTia.Elnotra.Domain.Translator
         {
             return new ScoreModel(
                 score: entity.Score,
-                digit2Image: entity.Digit2Image,
-                digit1Image: entity.Digit1Image
+                digit2: entity.Digit2Image,
+                digit1: entity.Digit1Image
             );
         }
 
@@ -25,8 +25,8 @@ namespace JalsaTia.Elnotra.Domain.Translator
         {
             return new ScoreEntity(
                     score: model.Score
-                  , digit2Image: model.Digit1Image
-                  , digit1Image: model.Digit2Image
+                  , digit2: model.Digit1Image
+                  , digit1: model.Digit2Image
             );
         }
     }

@@ -28,7 +28,7 @@ namespace JalsaTia.Elnotra.Presentation.View.Fishing
                 .SelectMany(_ => this.TapAsObservable())
                 .Subscribe(_ =>
                 {
-                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "fishing", categoryName: "back");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "fishing", item: "back");
                     this.GetPresenter().TransitionToMenuScene();
                 });
             // The Escape key works as back on Android. Both SkipWhile checks must pass in turn:
@@ -41,7 +41,7 @@ namespace JalsaTia.Elnotra.Presentation.View.Fishing
                 .SelectMany(_ => this.TapAsObservable())
                 .Subscribe(_ =>
                 {
-                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "fishing", categoryName: "back_android");
+                    FirebaseAnalytics.Instance.LogEventTap(sceneName: "fishing", item: "back_android");
                     this.GetPresenter().TransitionToMenuScene();
                 });
         }

@@ -29,7 +29,7 @@ namespace JalsaTia.Elnotra.Presentation.View.TitleParent
 			// 他社アプリDLボタンをタップした時
 			this.OnPointerDownAsObservable()
 				.ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-				.SelectMany(_ => this.TapAsObservable(isPressable: true, isRestorePressed : false).Take(1))
+				.SelectMany(_ => this.TapAsObservable(withSound: true, handleEventActivation: false).Take(1))
 				.Subscribe(_ =>
 				{
 					JalsaTia.Elnotra.Utility.FirebaseAnalytics.Instance.LogEventTap("title_parent", "external_link");

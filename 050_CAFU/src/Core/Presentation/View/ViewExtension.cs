@@ -5,6 +5,10 @@ namespace CAFU.Core.Presentation.View
 {
     public static class ViewExtension
     {
+        /// <summary>UnityModule's event activation handler, reached from views that import this namespace.</summary>
+        public static void RegisterEventActivationHandler<TView>(this TView view) where TView : UnityEngine.EventSystems.UIBehaviour, IView =>
+            UnityModule.ComponentExtension.RegisterEventActivationHandler(view);
+
         /// <summary>The presenter of the controller in the view's own scene (or the latest one that is a T).</summary>
         public static T GetPresenter<T>(this IView view)
         {
