@@ -24,6 +24,8 @@ namespace UniRx
             OutCubic,
             OutCircular,
             InOutCircular,
+            OutExponential,
+            QuartOut,
             EaseOutCirc = OutCircular,
             InOutQuadratic = EaseInOutQuad,
             InOutQuad = EaseInOutQuad,
@@ -115,6 +117,10 @@ namespace UniRx
                     return Mathf.Sqrt(1f - (t - 1f) * (t - 1f));
                 case EaseType.InOutCircular:
                     return t < 0.5f ? (1f - Mathf.Sqrt(1f - 4f * t * t)) / 2f : (1f + Mathf.Sqrt(1f - (2f - 2f * t) * (2f - 2f * t))) / 2f;
+                case EaseType.OutExponential:
+                    return t >= 1f ? 1f : 1f - Mathf.Pow(2f, -10f * t);
+                case EaseType.QuartOut:
+                    return 1f - (1f - t) * (1f - t) * (1f - t) * (1f - t);
                 default:
                     return t;
             }

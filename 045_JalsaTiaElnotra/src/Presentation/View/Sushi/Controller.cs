@@ -1,4 +1,5 @@
 using CAFU.Core.Presentation.View;
+using CAFU.Music.Presentation.Presenter;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Elnotra.Data.Entity;
 using JalsaTia.Elnotra.Domain.Enumerates;

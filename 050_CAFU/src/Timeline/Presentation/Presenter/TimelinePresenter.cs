@@ -22,6 +22,11 @@ namespace CAFU.Timeline.Presentation.Presenter
         {
             return view.GetPresenter<ITimelinePresenter<TEnum, TEntity>>().GetPlayableDirector(name);
         }
+
+        public static void SetGenericBindingByPlayableAssetName<TEnum, TEntity>(this ITimelinePresenter<TEnum, TEntity> presenter, TEnum name, string assetName, UnityEngine.Object obj)
+        {
+            presenter.TimelineUseCase.SetGenericBindingByPlayableAssetName(name, assetName, obj);
+        }
     }
 }
 
