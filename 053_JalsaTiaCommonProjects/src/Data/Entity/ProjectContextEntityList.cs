@@ -37,6 +37,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("hautshotomotto", "Obdara_", "Obdara_Title")),
             Pair(ProjectName.Belterel, new ProjectContextEntity("belterel", "Belterel_", "Belterel_Title")),
             Pair(ProjectName.Solbevio, new ProjectContextEntity("solbevio", "Solbevio_", "Solbevio_Title")),
+            Pair(ProjectName.Elnotra, new ProjectContextEntity("elnotra", "Elnotra_", "Elnotra_Title")),
         };
 
         /// <summary>
