@@ -19,7 +19,7 @@ namespace JalsaTia.Elnotra.Domain.Translator
         }
 
         /// <summary>
-        /// Fills digit2Image from the model's Digit1Image and digit1Image from its Digit2Image.
+        /// Fills digit2 from the model's Digit1Image and digit1 from its Digit2Image.
         /// </summary>
         public IScoreEntity Translate(IScoreModel model)
         {
