@@ -45,6 +45,7 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Evreto,
         Belterel,
         Solbevio,
+        SolraRio,
         Elnotra,
     }
 }
