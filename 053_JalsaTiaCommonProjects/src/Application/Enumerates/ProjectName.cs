@@ -47,5 +47,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Solbevio,
         SolraRio,
         SolnoNex,
+        Elnotra,
     }
 }

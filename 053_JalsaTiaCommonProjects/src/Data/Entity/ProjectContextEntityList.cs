@@ -44,6 +44,7 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.SolnoNex, new ProjectContextEntity("solnonex", "SolnoNex_", "SolnoNex_Title")),
             // SolnoNex's pavilion button loads FamiFami: the main menu, as JalsaTia.
             Pair(ProjectName.FamiFami, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.Elnotra, new ProjectContextEntity("elnotra", "Elnotra_", "Elnotra_Title")),
         };
 
         /// <summary>
