@@ -6,8 +6,9 @@ namespace JalsaTia.Common.Advertise.Domain.Enumerates
     public enum SceneName
     {
         /// <summary>
-        /// The only scene name in this module.
+        /// The advertise scene.
         /// </summary>
-        Advertise
+        Advertise,
+        Pavilion_Common
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using CAFU.Core.Domain.Translator;
 using CAFU.Core.Domain.UseCase;
 using CAFU.Generics.Domain.Repository;
 using JalsaTia.Torralia.Application.Enumerate;

@@ -1,7 +1,7 @@
 using System;
 using CAFU.Core.Utility;
 using CAFU.Core.Domain.UseCase;
-using JalsaTia.Torralia.Application.Enumerate.TimelineName;
+using static JalsaTia.Torralia.Application.Enumerate.TimelineName;
 
 namespace JalsaTia.Torralia.Domain.UseCase
 {

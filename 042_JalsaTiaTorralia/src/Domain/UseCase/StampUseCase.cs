@@ -83,7 +83,7 @@ namespace JalsaTia.Torralia.Domain.UseCase {
         //アンロックされているか
         public bool IsUnlocked(int stage, GameLevel gameLevel, int difficultyLevel) {
             //最初のゲームは必ず開放されている
-            if(stage == 0 && gameLevel == GameLevel.Bronze && difficultyLevel == 0) {
+            if(stage == 0 && gameLevel == GameLevel.Easy && difficultyLevel == 0) {
                 return true;
             }
 

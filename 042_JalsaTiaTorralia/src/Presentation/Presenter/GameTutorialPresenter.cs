@@ -4,7 +4,7 @@ using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Torralia.Application;
 using JalsaTia.Torralia.Application.Enumerate;
-using JalsaTia.Torralia.Data.Entity.TimelineEntity;
+using static JalsaTia.Torralia.Data.Entity.TimelineEntity;
 using JalsaTia.Torralia.Domain.UseCase;
 using JalsaTia.Torralia.Presentation.Presenter.Component;
 using System;

@@ -8,7 +8,7 @@ using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Torralia.Application;
 using JalsaTia.Torralia.Application.Enumerate;
-using JalsaTia.Torralia.Data.Entity.TimelineEntity;
+using static JalsaTia.Torralia.Data.Entity.TimelineEntity;
 using JalsaTia.Torralia.Domain.UseCase;
 using JalsaTia.Torralia.Presentation.Presenter.Component;
 using UnityEngine.SceneManagement;

@@ -8,7 +8,7 @@ using JalsaTia.Torralia.Presentation.Presenter.Component;
 using UnityEngine;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using CAFU.Timeline.Domain.UseCase;
-using JalsaTia.Torralia.Data.Entity.TimelineEntity;
+using static JalsaTia.Torralia.Data.Entity.TimelineEntity;
 using JalsaTia.Torralia.Domain.UseCase;
 using CAFU.Routing.Domain.UseCase;
 

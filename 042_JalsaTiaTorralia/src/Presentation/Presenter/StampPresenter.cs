@@ -102,7 +102,7 @@ namespace JalsaTia.Torralia.Presentation.Presenter
     {
       // Starts the looping music, arms the timeline watcher and re-enables input, so taps can
       // arrive before the game buttons are switched on below.
-      this.PlayMusic(MusicName.bgm_1, loop: true);
+      this.PlayMusic(MusicName.bgm_1, isLoop: true);
       this.StartObservingShowTimelineFinished();
       UnityModule.Singleton<UnityModule.EventActivator>.Instance.Activate();
 

@@ -118,7 +118,7 @@ namespace JalsaTia.Torralia.Presentation.Presenter
 
     public void StartScene()
     {
-      this.PlayMusic(MusicName.bgm_1, loop: true);
+      this.PlayMusic(MusicName.bgm_1, isLoop: true);
       UnityModule.Singleton<UnityModule.EventActivator>.Instance.Activate();
 
       // Timeline watchers are armed after input is re-enabled, but the buttons stay off until each

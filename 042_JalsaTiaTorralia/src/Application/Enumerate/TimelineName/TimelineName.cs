@@ -1,4 +1,4 @@
-namespace JalsaTia.Torralia.Application.Enumerate.TimelineName
+namespace JalsaTia.Torralia.Application.Enumerate { public static class TimelineName
 {
     /// <summary>
     /// Timeline identifiers, grouped with one enum for each scene.
@@ -85,4 +85,12 @@ namespace JalsaTia.Torralia.Application.Enumerate.TimelineName
         ShowButtons,
         ShowCharacters
     }
-}
+
+    public enum Finish { }
+
+    public enum TitleParent { }
+
+    public enum UnlockMenu { }
+
+    public enum UnlockStage { }
+} }

@@ -1,6 +1,6 @@
 using CAFU.Timeline.Data.DataStore;
 using JalsaTia.Torralia.Application.Enumerate;
-using JalsaTia.Torralia.Data.Entity.TimelineEntity;
+using static JalsaTia.Torralia.Data.Entity.TimelineEntity;
 
 namespace JalsaTia.Torralia.Data.DataStore.TimelineDataStore
 {

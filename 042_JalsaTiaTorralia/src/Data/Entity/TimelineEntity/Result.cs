@@ -2,7 +2,7 @@ using System;
 using CAFU.Timeline.Data.Entity;
 using JalsaTia.Torralia.Application.Enumerate;
 
-namespace JalsaTia.Torralia.Data.Entity.TimelineEntity
+namespace JalsaTia.Torralia.Data.Entity { public static partial class TimelineEntity
 {
     /// <summary>
     ///     Resultタイムラインエンティティ
@@ -11,4 +11,4 @@ namespace JalsaTia.Torralia.Data.Entity.TimelineEntity
     public class Result : TimelineEntity<TimelineName.Result>
     {
     }
-}
+} }

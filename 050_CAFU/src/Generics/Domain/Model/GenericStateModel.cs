@@ -7,6 +7,8 @@ namespace CAFU.Generics.Domain.Model
 {
     public interface IGenericStateModel<T> : IModel
     {
+        void Reset();
+
         void Change(T value, bool force = false);
 
         T GetCurrent();

@@ -1,0 +1,2 @@
+// Imported by pavilion parts that use nothing from it.
+namespace JalsaTia.Common.Advertise.Utility.Extension { }

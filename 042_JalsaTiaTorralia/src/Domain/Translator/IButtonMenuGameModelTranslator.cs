@@ -1,0 +1,10 @@
+using CAFU.Core.Domain.Translator;
+using JalsaTia.Torralia.Data.Entity;
+using JalsaTia.Torralia.Domain.Model;
+
+namespace JalsaTia.Torralia.Domain.Translator
+{
+    public interface IButtonMenuGameModelTranslator : IModelTranslator<ButtonMenuGameEntity, IButtonGameModel>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using JalsaTia.Common.Advertise.Domain.UseCase;
+
+namespace JalsaTia.Torralia.Domain.UseCase
+{
+    public interface ISelectStageAdvertiseUseCase : IAdvertiseUseCase
+    {
+    }
+}

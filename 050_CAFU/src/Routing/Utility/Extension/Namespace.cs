@@ -1,0 +1,1 @@
+namespace CAFU.Routing.Utility.Extension { }
