@@ -44,5 +44,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Dalrevel,
         Evreto,
         Belterel,
+        Torralia,
     }
 }

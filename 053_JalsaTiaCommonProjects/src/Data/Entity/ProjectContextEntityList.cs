@@ -36,6 +36,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             // Obdara opens as HautsHotoMotto, the name its title's pavilion button loads; its scenes are Obdara's.
             Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("hautshotomotto", "Obdara_", "Obdara_Title")),
             Pair(ProjectName.Belterel, new ProjectContextEntity("belterel", "Belterel_", "Belterel_Title")),
+            Pair(ProjectName.Torralia, new ProjectContextEntity("torralia", "Torralia_", "Torralia_Title")),
+            // Torralia's title pavilion (back) button loads TORRALIA_MAIN: the main menu, as JalsaTia.
+            Pair(ProjectName.TORRALIA_MAIN, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
