@@ -25,6 +25,8 @@ namespace UniRx
             OutCircular,
             InOutCircular,
             EaseOutCirc = OutCircular,
+            InOutQuadratic = EaseInOutQuad,
+            InOutQuad = EaseInOutQuad,
         }
 
         public enum LoopType
