@@ -46,6 +46,7 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Belterel,
         Solbevio,
         SolraRio,
+        SolnoNex,
         Torralia,
     }
 }

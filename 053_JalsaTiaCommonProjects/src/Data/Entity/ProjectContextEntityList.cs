@@ -41,6 +41,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.SolraRio, new ProjectContextEntity("solrario", "Ixdefen_", "Ixdefen_Title")),
             // SolraRio's pavilion button loads PavilionX: the main menu, as JalsaTia.
             Pair(ProjectName.PavilionX, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.SolnoNex, new ProjectContextEntity("solnonex", "SolnoNex_", "SolnoNex_Title")),
+            // SolnoNex's pavilion button loads FamiFami: the main menu, as JalsaTia.
+            Pair(ProjectName.FamiFami, new ProjectContextEntity("top", "Top_", "Top_Main")),
             Pair(ProjectName.Torralia, new ProjectContextEntity("torralia", "Torralia_", "Torralia_Title")),
             // Torralia's title pavilion (back) button loads TORRALIA_MAIN: the main menu, as JalsaTia.
             Pair(ProjectName.TORRALIA_MAIN, new ProjectContextEntity("top", "Top_", "Top_Main")),
