@@ -6,10 +6,11 @@ namespace JalsaTia.Common.Advertise.Domain.Enumerates
     public enum SceneName
     {
         /// <summary>
-        /// The only scene name in this module.
+        /// The advertise scene.
         /// </summary>
         Advertise,
         Menu,
-        Title
+        Title,
+        Pavilion_Common
     }
 }

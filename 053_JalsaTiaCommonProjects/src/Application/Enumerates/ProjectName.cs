@@ -48,5 +48,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         SolraRio,
         SolnoNex,
         Elnotra,
+        Torralia,
     }
 }

@@ -45,6 +45,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             // SolnoNex's pavilion button loads FamiFami: the main menu, as JalsaTia.
             Pair(ProjectName.FamiFami, new ProjectContextEntity("top", "Top_", "Top_Main")),
             Pair(ProjectName.Elnotra, new ProjectContextEntity("elnotra", "Elnotra_", "Elnotra_Title")),
+            Pair(ProjectName.Torralia, new ProjectContextEntity("torralia", "Torralia_", "Torralia_Title")),
+            // Torralia's title pavilion (back) button loads TORRALIA_MAIN: the main menu, as JalsaTia.
+            Pair(ProjectName.TORRALIA_MAIN, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
