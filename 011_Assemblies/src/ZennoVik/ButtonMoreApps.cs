@@ -1,5 +1,5 @@
 using UnityEngine.EventSystems;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.UI.ChildLock;
 

@@ -3,12 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using ZennoVik;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Data;
 using ZennoVik.Libraries;
 using ZennoVik.UI.Dialog;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace Assemblies.Pavilion02
 {

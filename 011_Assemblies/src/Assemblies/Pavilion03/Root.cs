@@ -5,7 +5,7 @@ using ZennoVik.Libraries;
 using ZennoVik.UI.Dialog;
 using ZennoVik.Utilities;
 using ZennoVik.Utilities.Extensions;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using Models.Main;
 using JalsaTia.Common.Projects.Application.Enumerates;
 using JalsaTia.Legacy.Common;

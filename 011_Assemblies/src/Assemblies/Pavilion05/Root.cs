@@ -8,7 +8,7 @@ using UnityEngine;
 using Assemblies.Common.Transition;
 using Assemblies.Pavilion05;
 using ZennoVik.Assemblies.Components;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace Assemblies.Pavilion05
 {

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Sounds;
 
 namespace ZennoVik.Behaviours

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace ZennoVik.Behaviours
 {

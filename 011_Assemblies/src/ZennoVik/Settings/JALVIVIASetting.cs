@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using ZennoVik.Libraries.AssetArchive;
+using static ZennoVik.Libraries.AssetArchive;
 
 namespace ZennoVik.Settings
 {

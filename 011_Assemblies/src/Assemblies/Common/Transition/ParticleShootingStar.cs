@@ -1,7 +1,7 @@
 using ZennoVik.Utilities;
 using System.Collections;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using System.Collections.Generic;
 
 namespace Assemblies.Common.Transition

@@ -1,4 +1,4 @@
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;

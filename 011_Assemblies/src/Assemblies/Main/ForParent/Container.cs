@@ -1,6 +1,6 @@
 using System.Collections;
 using Assemblies.Main.Common;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Common.Firebase;
 using ZennoVik.Common.Navigation;

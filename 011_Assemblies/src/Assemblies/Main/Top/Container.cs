@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Firebase.Analytics;
 using Firebase.Utility;
 using ZennoVik;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Main.Caravan;
 using ZennoVik.Libraries;

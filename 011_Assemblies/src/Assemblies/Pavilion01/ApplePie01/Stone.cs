@@ -3,7 +3,7 @@ using ZennoVik.Extensions;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Tweens;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -4,7 +4,7 @@ using ZennoVik.Extensions;
 using ZennoVik.Libraries;
 using System.Collections;
 using System.Collections.Generic;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using UnityEngine;

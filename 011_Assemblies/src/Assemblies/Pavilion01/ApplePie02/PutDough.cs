@@ -2,7 +2,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Extensions;
 using ZennoVik.Libraries;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using UnityEngine;

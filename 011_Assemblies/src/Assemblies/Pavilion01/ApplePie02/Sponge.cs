@@ -4,7 +4,7 @@ using ZennoVik.Extensions;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using Models.Pavilion01;
 using ZennoVik.Tweens;
 using UnityEngine;

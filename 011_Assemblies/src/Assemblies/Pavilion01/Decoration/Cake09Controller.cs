@@ -5,7 +5,7 @@ using ZennoVik.Libraries;
 using Models.Pavilion01.Decoration;
 using Assemblies.Common.Dialog;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace Assemblies.Pavilion01.Decoration {
     public class Cake09Controller : AbstractDecorationController {

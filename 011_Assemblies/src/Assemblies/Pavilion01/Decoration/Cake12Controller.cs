@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UniRx;
 using UnityEngine;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Libraries;
 using ZennoVik.Assemblies.Core;
 

@@ -10,7 +10,7 @@ using ZennoVik.Utilities.AssetBundle;
 using ZennoVik.Utilities.Pavilion;
 using ZennoVik.Utilities.Linq;
 using Models.Pavilion01.Decoration;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Framework.Logger;
 
 namespace Assemblies.Pavilion01.Decoration

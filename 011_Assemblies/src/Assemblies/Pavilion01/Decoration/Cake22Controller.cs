@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ZennoVik.Libraries;
-using ZennoVik.Utilities.Sequence;
-using Models.Pavilion01.Decoration.AbstractDecoration;
+using static ZennoVik.Utilities.Sequence;
+using static Models.Pavilion01.Decoration.AbstractDecoration;
 using Models.Pavilion01.Decoration;
 using Models.Pavilion01;
 using ZennoVik.Assemblies.Core;

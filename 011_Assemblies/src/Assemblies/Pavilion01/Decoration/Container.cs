@@ -1,10 +1,10 @@
 using ZennoVik;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion01;
 using Models.Pavilion01.Enumerates;
 using System.Collections;

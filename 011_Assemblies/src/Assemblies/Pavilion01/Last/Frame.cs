@@ -9,7 +9,7 @@ using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;

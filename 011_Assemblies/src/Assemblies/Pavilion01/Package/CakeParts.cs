@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 
 namespace Assemblies.Pavilion01.Package

@@ -9,7 +9,7 @@ using ZennoVik.Networks;
 using ZennoVik.Utilities;
 using ZennoVik.Utilities.Commands;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Models.Pavilions;
 using Models.Pavilion01;
 

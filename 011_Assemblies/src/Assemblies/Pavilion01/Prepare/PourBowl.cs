@@ -1,5 +1,5 @@
 using System.Collections;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Tweens;
 
 namespace Assemblies.Pavilion01.Prepare

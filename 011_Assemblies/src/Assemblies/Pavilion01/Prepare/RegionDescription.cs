@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace Assemblies.Pavilion01.Prepare
 {

@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 using ZennoVik;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
 using ZennoVik.Behaviours;

@@ -10,11 +10,11 @@ using ZennoVik;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Threading;
 using Models.Pavilion01;
 using Models.Pavilion01.Enumerates;
-using Models.Pavilion01.Processing;
+using static Models.Pavilion01.Processing;
 using Assemblies.Pavilion01.Common;
 using Assemblies.Pavilion01.Decoration;
 

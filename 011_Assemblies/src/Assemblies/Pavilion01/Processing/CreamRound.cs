@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;

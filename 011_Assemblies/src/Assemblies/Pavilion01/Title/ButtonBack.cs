@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System.Collections;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;

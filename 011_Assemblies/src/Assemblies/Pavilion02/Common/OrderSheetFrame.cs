@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;

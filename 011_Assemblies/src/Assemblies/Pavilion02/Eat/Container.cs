@@ -1,6 +1,6 @@
 using UnityEngine;
 using ZennoVik;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 

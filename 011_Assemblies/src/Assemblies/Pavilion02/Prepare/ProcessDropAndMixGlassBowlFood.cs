@@ -7,7 +7,7 @@ using System.Collections;
 using ZennoVik;
 using ZennoVik.Tweens;
 using ZennoVik.Behaviours;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Assemblies.Core;
 
 namespace Assemblies.Pavilion02.Prepare

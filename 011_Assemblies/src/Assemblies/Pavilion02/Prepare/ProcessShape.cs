@@ -1,7 +1,7 @@
 using ZennoVik;
 using ZennoVik.Tweens;
 using ZennoVik.Libraries;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Assemblies.Core;
 
 using UnityEngine;

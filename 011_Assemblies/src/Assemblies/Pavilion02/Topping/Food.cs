@@ -1,7 +1,7 @@
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Utilities;
 using ZennoVik.Libraries;
 

@@ -4,7 +4,7 @@ using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using System.Collections.Generic;
 
 namespace Assemblies.Pavilion02.Topping

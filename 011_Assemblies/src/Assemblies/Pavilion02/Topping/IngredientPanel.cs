@@ -1,10 +1,10 @@
 using UnityEngine;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using System.Collections.Generic;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace Assemblies.Pavilion02.Topping
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion02.Topping
 {

@@ -4,7 +4,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using ZennoVik.Behaviours;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion02.Topping
 {

@@ -4,7 +4,7 @@ using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;
 using ZennoVik.Tweens;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Libraries;
 using System.Collections;
 

@@ -1,12 +1,12 @@
 using System.Collections;
 using System.Collections.Generic;
 using ZennoVik.ObservableExtensions;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.IO;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Tweens;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,11 +1,11 @@
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Models;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using UnityEngine;
 using Models.Pavilion03;
 

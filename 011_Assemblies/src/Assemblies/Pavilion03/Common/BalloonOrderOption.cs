@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using ZennoVik;
 using ZennoVik.Behaviours;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Models;
 using ZennoVik.Libraries;

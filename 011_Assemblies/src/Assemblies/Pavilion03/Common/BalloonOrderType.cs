@@ -3,7 +3,7 @@ using System.Collections;
 using ZennoVik;
 using ZennoVik.Behaviours;
 using ZennoVik.Utilities;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Models;
 using ZennoVik.Libraries;

@@ -2,7 +2,7 @@ using System.Collections;
 using ZennoVik.Behaviours;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Models;
 using ZennoVik.Libraries;

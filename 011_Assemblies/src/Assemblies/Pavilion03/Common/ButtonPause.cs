@@ -2,7 +2,7 @@ using System.Collections;
 using ZennoVik.ObservableExtensions;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using UnityEngine;
 using UnityEngine.EventSystems;

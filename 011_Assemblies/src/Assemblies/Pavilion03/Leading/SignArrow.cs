@@ -1,7 +1,7 @@
 using System.Collections;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
 using UnityEngine;
 using StringExtension=ZennoVik.StringExtension;

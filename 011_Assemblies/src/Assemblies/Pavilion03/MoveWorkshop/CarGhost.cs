@@ -3,7 +3,7 @@ using ZennoVik;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
 using UnityEngine;
 using UnityEngine.EventSystems;

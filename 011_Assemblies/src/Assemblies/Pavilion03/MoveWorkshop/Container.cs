@@ -1,7 +1,7 @@
 using System.Collections;
 using ZennoVik;
 using ZennoVik.Libraries;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
 using UnityEngine;
 using StringExtension=ZennoVik.StringExtension;

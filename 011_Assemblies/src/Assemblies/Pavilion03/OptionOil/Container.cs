@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using ZennoVik;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using Models.Pavilion03;

@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace Assemblies.Pavilion03.OptionWash {
 

@@ -8,9 +8,9 @@ using ZennoVik.Assemblies.Core;
 
 using ZennoVik.Libraries;
 
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 using ZennoVik;
 

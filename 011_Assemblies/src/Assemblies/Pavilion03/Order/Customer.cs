@@ -6,7 +6,7 @@ using System.Collections;
 
 using ZennoVik;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 using ZennoVik.Assemblies.Core;
 

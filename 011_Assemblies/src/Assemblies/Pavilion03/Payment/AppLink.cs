@@ -8,7 +8,7 @@ using System.Collections;
 
 
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 using ZennoVik.UI.CommonLinks;
 

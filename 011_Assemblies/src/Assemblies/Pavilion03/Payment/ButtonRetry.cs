@@ -18,9 +18,9 @@ using ZennoVik.Tweens;
 
 using ZennoVik.UI;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 using Models.Main;
 

@@ -10,7 +10,7 @@ using ZennoVik.Tweens;
 
 using ZennoVik.UI;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 using ZennoVik.Assemblies.Core;
 

@@ -3,7 +3,7 @@ using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using ZennoVik.UI.ChildLock;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using UnityEngine.EventSystems;
 
 namespace Assemblies.Pavilion03.Payment

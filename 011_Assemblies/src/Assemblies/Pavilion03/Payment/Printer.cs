@@ -4,7 +4,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Managers;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
 
 namespace Assemblies.Pavilion03.Payment

@@ -2,7 +2,7 @@ using UnityEngine;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
 
 namespace Assemblies.Pavilion03.Refuel

@@ -4,7 +4,7 @@ using Assemblies.Pavilion03.FillFuel;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Base;
 using ZennoVik.Managers;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
 using Balloon            = Assemblies.Pavilion03.Common.Balloon;
 

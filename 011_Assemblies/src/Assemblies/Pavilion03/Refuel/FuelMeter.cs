@@ -4,7 +4,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities.Math;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace Assemblies.Pavilion03.Refuel
 {

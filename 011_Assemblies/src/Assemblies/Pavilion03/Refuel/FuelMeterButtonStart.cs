@@ -1,5 +1,5 @@
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Tweens;

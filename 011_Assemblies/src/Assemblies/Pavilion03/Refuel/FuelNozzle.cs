@@ -1,6 +1,6 @@
 using System.Collections;
 using ZennoVik;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Behaviours;

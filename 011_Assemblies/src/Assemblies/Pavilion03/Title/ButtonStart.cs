@@ -1,12 +1,12 @@
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Assemblies.Pavilion03.Common;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion03.Title
 {

@@ -1,10 +1,10 @@
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Tweens;
 using UnityEngine.EventSystems;
 using ZennoVik.Components;

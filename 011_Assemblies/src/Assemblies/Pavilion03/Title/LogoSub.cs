@@ -3,8 +3,8 @@ using ZennoVik.Tweens;
 using System.Collections;
 using UnityEngine;
 using ZennoVik.Libraries;
-using ZennoVik.Utilities.Sequence;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Utilities.Sequence;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion03.Title
 {

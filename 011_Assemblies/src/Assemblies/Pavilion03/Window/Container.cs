@@ -1,4 +1,4 @@
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Resources;
 using ZennoVik.Libraries;
@@ -7,7 +7,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Assemblies.Common.Achievement;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace Assemblies.Pavilion03.Window
 {

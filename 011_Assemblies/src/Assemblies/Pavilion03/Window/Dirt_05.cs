@@ -1,11 +1,11 @@
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Resources;
 using ZennoVik.Tweens;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using System.Collections;
 using UnityEngine;
 using ZennoVik.Libraries;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion03.Window
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using ZennoVik;
 using ZennoVik.Tweens;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 
 namespace Assemblies.Pavilion03.Window

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using ZennoVik;
 using ZennoVik.Tweens;
 using ZennoVik.Libraries;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 
 namespace Assemblies.Pavilion04.Brushing

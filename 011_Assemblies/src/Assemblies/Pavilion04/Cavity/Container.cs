@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace Assemblies.Pavilion04.Cavity
 {

@@ -2,7 +2,7 @@ using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Common;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace Assemblies.Pavilion04.Cavity
 {

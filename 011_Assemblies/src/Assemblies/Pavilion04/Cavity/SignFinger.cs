@@ -1,5 +1,5 @@
-using ZennoVik.Assemblies.Base;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Assemblies.Base;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Tweens;
 using System.Collections;
 using UnityEngine;

@@ -1,4 +1,4 @@
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,10 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using ZennoVik;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using SmartLabel = ZennoVik.Utilities.SmartLabel;

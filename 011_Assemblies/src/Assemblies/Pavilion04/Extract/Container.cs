@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using ZennoVik;
 using ZennoVik.Libraries;
 using ZennoVik.Assemblies;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities.Extensions;
 namespace Assemblies.Pavilion04.Extract

@@ -4,10 +4,10 @@ using System.Collections.Generic;
 using ZennoVik;
 using ZennoVik.Assemblies;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using UnityEngine.EventSystems;
 using ZennoVik.Utilities.Extensions;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 namespace Assemblies.Pavilion04.Extract
 {
 	using Rect = ZennoVik.Assemblies.Core.Rect;

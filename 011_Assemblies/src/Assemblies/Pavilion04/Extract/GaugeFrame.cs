@@ -3,9 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using ZennoVik.Assemblies;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Utilities.Extensions;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 namespace Assemblies.Pavilion04.Extract
 {
 	/// <summary>

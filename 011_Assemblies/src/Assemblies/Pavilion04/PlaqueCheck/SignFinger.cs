@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using UnityEngine;
 
 namespace Assemblies.Pavilion04.PlaqueCheck

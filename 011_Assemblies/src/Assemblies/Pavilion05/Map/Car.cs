@@ -5,13 +5,12 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UniRx;
 using UniRx.Triggers;
-using ZennoVik.Assemblies.Base.Interfaces;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using Debug = ZennoVik.Debugging.Debug;
-using Models.Pavilion05.Map;
+using static Models.Pavilion05.Map;
 using Models.Common;
 using DAO.Prefs;
 namespace Assemblies.Pavilion05.Map

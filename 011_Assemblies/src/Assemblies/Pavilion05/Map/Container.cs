@@ -3,12 +3,12 @@ namespace Assemblies.Pavilion05.Map
 	using System.Collections;
 	using DAO;
 	using ZennoVik;
-	using ZennoVik.Assemblies.Base;
+	using static ZennoVik.Assemblies.Base;
 	using ZennoVik.Assemblies.Core;
 	using ZennoVik.Behaviours;
 	using ZennoVik.Libraries;
 	using ZennoVik.Utilities;
-	using ZennoVik.Utilities.Sequence;
+	using static ZennoVik.Utilities.Sequence;
 	using ZennoVik.UI;
 	using UnityEngine;
 	using GameData = DAO.Prefs.GameDataPavilion05;

@@ -1,10 +1,10 @@
 using System.Collections;
 using ZennoVik;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using DAO.Prefs;
-using Models.Pavilion05.Map;
+using static Models.Pavilion05.Map;
 using UnityEngine;
 
 ////////////////////////////////////////////////////////////////////////////////////////

@@ -1,9 +1,9 @@
 using System.Collections;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using UnityEngine;
 using Models.Operation.Base.Entity;
-using Models.Pavilion05.Map;
+using static Models.Pavilion05.Map;
 
 ////////////////////////////////////////////////////////////////////////////////////////
 ///

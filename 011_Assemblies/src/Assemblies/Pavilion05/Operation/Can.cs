@@ -1,7 +1,7 @@
 using System.Collections;
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Tweens;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;

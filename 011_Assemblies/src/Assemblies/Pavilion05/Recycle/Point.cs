@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 using ZennoVik;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 
 namespace Assemblies.Pavilion05.Recycle

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Cafu.Coroutine;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion05.Recycle
 {

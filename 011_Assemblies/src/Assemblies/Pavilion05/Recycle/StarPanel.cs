@@ -1,7 +1,7 @@
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

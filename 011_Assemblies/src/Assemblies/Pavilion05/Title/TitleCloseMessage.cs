@@ -1,7 +1,7 @@
 using System.Collections;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Assemblies.Base;
+using static ZennoVik.Utilities.Sequence;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

@@ -1,8 +1,8 @@
 using ZennoVik.Assemblies.Core;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using System.Collections;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using DAO.Prefs;

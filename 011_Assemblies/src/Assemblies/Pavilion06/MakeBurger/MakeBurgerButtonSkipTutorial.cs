@@ -1,9 +1,9 @@
 using ZennoVik.Assemblies.Core;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using System.Collections;
 using ZennoVik.Libraries;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 using ZennoVik.Assemblies.Component;
 using ZennoVik.Tweens;

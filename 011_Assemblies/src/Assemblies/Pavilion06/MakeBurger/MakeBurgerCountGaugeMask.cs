@@ -3,7 +3,7 @@ using System.Collections;
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
-using ZennoVik.Tweens.Value;
+using static ZennoVik.Tweens.Value;
 
 namespace Assemblies.Pavilion06.MakeBurger
 {

@@ -1,5 +1,5 @@
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Behaviours;
 using System.Collections;
 using System.Collections.Generic;

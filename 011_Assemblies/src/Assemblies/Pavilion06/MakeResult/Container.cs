@@ -1,5 +1,5 @@
 using ZennoVik.Assemblies;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using System.Collections;

@@ -8,7 +8,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.Networking;
 
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using DAO.Prefs;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Behaviour;
 using ZennoVik.Libraries;
 using ZennoVik.Scenes.Test.ShuffleVoice;
-using ZennoVik.Utilities.Sequence;
-using ZennoVik.Utilities.Sequence.Behaviour;
+using static ZennoVik.Utilities.Sequence;
 using UnityEngine;
 
 namespace Assemblies.Pavilion06.Prepare

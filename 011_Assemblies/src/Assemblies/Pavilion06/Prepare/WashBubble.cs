@@ -1,5 +1,5 @@
 using ZennoVik;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Behaviour;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;

@@ -5,7 +5,7 @@ using ZennoVik;
 using ZennoVik.Libraries;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Tweens;
 
 namespace Assemblies.Pavilion06.Reward {

@@ -2,7 +2,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 
 namespace Assemblies.Pavilion06.SellOrder

@@ -1,6 +1,6 @@
 using ZennoVik.Assemblies.Core;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 
 namespace Assemblies.Pavilion06.SellOrder

@@ -3,7 +3,7 @@ using ZennoVik.Utilities;
 using ZennoVik.Tweens;
 using UnityEngine.EventSystems;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion06.SellResult
 {

@@ -4,7 +4,7 @@ using ZennoVik.Tweens;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion06.SellResult
 {

@@ -5,7 +5,7 @@ using ZennoVik.Libraries;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion06.SellResult
 {

@@ -7,7 +7,7 @@ using Models.Pavilion06;
 using DAO.Prefs;
 using UnityEngine;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using System.Collections.Generic;
 
 namespace Assemblies.Pavilion06.SellResult

@@ -5,7 +5,7 @@ using Models.Pavilion06.Entity;
 using DAO.Prefs;
 using UnityEngine;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion06.SellResult
 {

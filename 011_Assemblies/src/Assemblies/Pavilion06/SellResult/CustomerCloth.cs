@@ -1,7 +1,7 @@
 using ZennoVik.Assemblies.Core;
 using UnityEngine;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace Assemblies.Pavilion06.SellResult
 {

@@ -2,7 +2,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
 using System.Collections;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using System.Collections.Generic;
 using Models.Pavilion06.Entity;
 using Models.Pavilion06;

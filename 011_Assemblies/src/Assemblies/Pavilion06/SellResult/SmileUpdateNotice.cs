@@ -1,8 +1,8 @@
 using System.Collections;
 using UnityEngine;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.UI.CommonLinks;
 using ZennoVik.Tweens;
 using ZennoVik.Libraries;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 

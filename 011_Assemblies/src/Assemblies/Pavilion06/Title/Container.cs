@@ -1,6 +1,6 @@
 using System.Collections;
 using UnityEngine;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Libraries;
 
 namespace Assemblies.Pavilion06.Title

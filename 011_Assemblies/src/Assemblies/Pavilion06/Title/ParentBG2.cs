@@ -2,8 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using ZennoVik.Tweens;
-using ZennoVik.Utilities.Sequence;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Utilities.Sequence;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 

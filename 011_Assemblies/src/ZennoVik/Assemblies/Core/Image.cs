@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Components;
 using ZennoVik.Libraries;
 using System;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using zennovik_ui_image;
 using ZennoVik.Libraries;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using umm;
 

@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Calculations;
 using ZennoVik.Exceptions;
@@ -12,7 +12,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Managers;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 using I18N = ZennoVik.Libraries.I18N;
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Calculations;
 using ZennoVik.Exceptions;
@@ -10,7 +10,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Managers;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.Sequence;
 
 namespace ZennoVik.UI.Loading
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 using UniRx;
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using ZennoVik.Sounds;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 
 namespace ZennoVik.UI.Splash
 {
