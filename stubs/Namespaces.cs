@@ -4,3 +4,7 @@ namespace UniRx.Async { }
 namespace UnityEngine.Assertions { }
 namespace UnityEngine.U2D { }
 namespace Unity.Linq { }
+namespace umm { }
+namespace UniqueModule.Base { }
+namespace UnityEngine.iOS { }
+namespace UnityEngine.Rendering { }

@@ -1,9 +1,9 @@
 // Stand-in for Unity's UnityEngine.AndroidJavaClass: there is no Java here, so a call answers its type's default.
 namespace UnityEngine
 {
-    public class AndroidJavaClass
+    public class AndroidJavaClass : AndroidJavaObject
     {
-        public AndroidJavaClass(string className) { }
+        public AndroidJavaClass(string className) : base(className) { }
         public T CallStatic<T>(string methodName, params object[] args) => default;
     }
 }

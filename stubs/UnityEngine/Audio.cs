@@ -26,6 +26,7 @@ namespace UnityEngine
         private bool paused;
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
+        public UnityEngine.Audio.AudioMixerGroup outputAudioMixerGroup { get; set; }
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }

@@ -58,7 +58,11 @@ namespace Models.Pavilion05
 			Cure,
 			Operation1,
 			Operation2,
-			Operation3
+			Operation3,
+			SameSundayFlavor,
+			FaceSomething,
+			TapBalloon,
+			FingerBand
 		}
 
 		/// <summary>

@@ -9,7 +9,6 @@ using MiniJSON;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 
-using RawImage = ZennoVik.Assemblies.Core.RawImage;
 
 namespace ZennoVik.Behaviours
 {

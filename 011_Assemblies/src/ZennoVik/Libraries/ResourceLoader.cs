@@ -9,6 +9,8 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Settings;
 using ZennoVik.Extensions;
 using UniRx;
+using Image = ZennoVik.Assemblies.Core.Image;
+using Base = ZennoVik.Assemblies.Core.Base;
 
 namespace ZennoVik.Libraries
 {

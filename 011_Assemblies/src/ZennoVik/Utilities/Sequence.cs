@@ -7,6 +7,7 @@ using ZennoVik.Tweens;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Base = ZennoVik.Assemblies.Core.Base;
+using Color = UnityEngine.Color;
 
 namespace ZennoVik.Utilities
 {

@@ -15,6 +15,7 @@ using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
 
 using I18N = ZennoVik.Libraries.I18N;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Dialog
 {

@@ -13,6 +13,7 @@ using ZennoVik.Managers;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Dialog
 {

@@ -12,6 +12,7 @@ using ZennoVik.Managers;
 using ZennoVik.Utilities;
 
 using I18N = ZennoVik.Libraries.I18N;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Menu
 {

@@ -11,6 +11,7 @@ using ZennoVik.Managers;
 using ZennoVik.Utilities;
 
 using I18N = ZennoVik.Libraries.I18N;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Menu
 {

@@ -5,6 +5,7 @@ using ZennoVik.Behaviours;
 using ZennoVik.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Menu
 {

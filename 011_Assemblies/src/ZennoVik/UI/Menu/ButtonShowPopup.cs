@@ -7,6 +7,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using Firebase.Analytics;
 using ZennoVik.Tweens;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Menu
 {

@@ -6,6 +6,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Menu
 {

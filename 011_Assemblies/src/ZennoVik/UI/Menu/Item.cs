@@ -5,6 +5,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
 using System.Collections;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace ZennoVik.UI.Menu
 {

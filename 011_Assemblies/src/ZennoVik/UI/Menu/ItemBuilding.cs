@@ -4,6 +4,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace ZennoVik.UI.Menu
 {

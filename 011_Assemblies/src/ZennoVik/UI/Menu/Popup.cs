@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using ZennoVik.Assemblies;
 using ZennoVik.Assemblies.Core;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace ZennoVik.UI.Menu
 {

@@ -6,6 +6,7 @@ using ZennoVik.Tweens;
 using UnityEngine;
 using Firebase.Analytics;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Menu
 {

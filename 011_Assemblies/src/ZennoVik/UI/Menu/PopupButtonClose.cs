@@ -6,6 +6,7 @@ using ZennoVik.Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Firebase.Analytics;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Menu
 {

@@ -4,6 +4,7 @@ using ZennoVik.Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using ZennoVik.Libraries;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace ZennoVik.UI.Menu
 {

@@ -4,6 +4,7 @@ using ZennoVik.UI.ChildLock;
 using ZennoVik.Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Review
 {

@@ -8,6 +8,7 @@ using ZennoVik.Utilities;
 using ZennoVik.Tweens;
 
 using UniRx;
+using Color = UnityEngine.Color;
 
 namespace ZennoVik.UI.Spinner
 {

@@ -1,0 +1,5 @@
+namespace ZennoVik.Assemblies.Core
+{
+    // Marks an Image assembly drawn from a raw image.
+    public interface IAssemblyRawImage { }
+}
