@@ -3,6 +3,7 @@ namespace ZennoVik
 	using UnityEngine;
 	using UnityEngine.UI;
 	using ZennoVik.Utilities;
+	using Screen = UnityEngine.Screen;
 
 	/// <summary>
 	/// Device helpers for an identifier hash and a screen-scaled matrix for on-screen debug layout.

@@ -3,6 +3,7 @@ using ZennoVik.Assemblies.Core;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using ZennoVik.UI.ChildLock;
+using Application = UnityEngine.Application;
 
 namespace ZennoVik.Behaviours
 {

@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using ZennoVik.Settings;
 using ZennoVik.Utilities;
+using Application = UnityEngine.Application;
 
 namespace ZennoVik.Libraries
 {

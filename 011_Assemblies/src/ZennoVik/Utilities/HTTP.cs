@@ -113,7 +113,7 @@ namespace ZennoVik.Utilities
 			{
 				// This is the platform's reachability report, not a check that a server answers. A
 				// true value does not promise that a request will succeed.
-				return	Application.internetReachability != NetworkReachability.NotReachable;
+				return	UnityEngine.Application.internetReachability != NetworkReachability.NotReachable;
 			}
 			private set
 			{
@@ -208,7 +208,7 @@ namespace ZennoVik.Utilities
 		{
 			// In the editor outside play mode, no MonoBehaviour can run coroutines, so the request
 			// is driven by EditorCoroutine instead.
-			if (Application.isEditor && !Application.isPlaying) {
+			if (UnityEngine.Application.isEditor && !UnityEngine.Application.isPlaying) {
 				EditorCoroutine.Start
 				(
 					HTTP.Request
@@ -266,7 +266,7 @@ namespace ZennoVik.Utilities
 		)
 		{
 			// Same editor/runtime split as in GET.
-			if (Application.isEditor && !Application.isPlaying) {
+			if (UnityEngine.Application.isEditor && !UnityEngine.Application.isPlaying) {
 				EditorCoroutine.Start
 				(
 					HTTP.Request
@@ -464,7 +464,7 @@ namespace ZennoVik.Utilities
 				}
 
 				/// タイムアウト監視の座標を取る。
-				DateTime dtStart = DateTime.Now;
+				System.DateTime dtStart = System.DateTime.Now;
 				// Set when the client-side timeout starts another attempt. The inner loop can only
 				// break, so this flag carries the decision out to the outer loop.
 				bool retry = false;
@@ -473,7 +473,7 @@ namespace ZennoVik.Utilities
 				while (!request.isDone)
 				{
 					/// タイムアウト監視させる。
-					if ((float)(DateTime.Now - dtStart).TotalSeconds < timeout)
+					if ((float)(System.DateTime.Now - dtStart).TotalSeconds < timeout)
 					{
 						/// 進捗報告を行う。
 						if (onProcessDelegate != null)
@@ -637,11 +637,11 @@ namespace ZennoVik.Utilities
 			{
 				requestHeaderMap [REQUEST_HEADER_KEY_APPLICATION_ID]	= ZennoVikSetting.instance.ksApplicationId.ToString();
 				requestHeaderMap [REQUEST_HEADER_KEY_APPLICATION_HASH] = ZennoVikSetting.instance.ksApplicationHash;
-				requestHeaderMap [REQUEST_HEADER_KEY_APP_BUILD_REVISION]	= Application.version;
+				requestHeaderMap [REQUEST_HEADER_KEY_APP_BUILD_REVISION]	= UnityEngine.Application.version;
 				requestHeaderMap [REQUEST_HEADER_KEY_DEVICE_NAME]			= SystemInfo.deviceModel;
 				requestHeaderMap [REQUEST_HEADER_KEY_DEVICE_TYPE]			= "1";
-				requestHeaderMap [REQUEST_HEADER_KEY_DEVICE_WIDTH]			= Screen.width.ToString();
-				requestHeaderMap [REQUEST_HEADER_KEY_DEVICE_HEIGHT]			= Screen.height.ToString();
+				requestHeaderMap [REQUEST_HEADER_KEY_DEVICE_WIDTH]			= UnityEngine.Screen.width.ToString();
+				requestHeaderMap [REQUEST_HEADER_KEY_DEVICE_HEIGHT]			= UnityEngine.Screen.height.ToString();
 				requestHeaderMap [REQUEST_HEADER_KEY_PLATFORM_TYPE]			= 1.ToString();
 				requestHeaderMap [REQUEST_HEADER_KEY_OS_TYPE]				= 1.ToString();
 				// The version number is taken from an "Android OS x.y..." string. On any other

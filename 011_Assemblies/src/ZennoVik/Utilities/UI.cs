@@ -350,7 +350,7 @@ namespace ZennoVik.Utilities
 			) {
 				string textMessage = DIALOG_QUESTION_MESSAGE.Sprintf(
 					Libraries.I18N.GetString("Dialog.Review.AppName"),
-					Application.version,
+					UnityEngine.Application.version,
 					Libraries.I18N.GetString("Dialog.Review.Question.Message")
 				);
 				string textButtonPositive = Libraries.I18N.GetString("Dialog.Review.Question.ButtonPositive");

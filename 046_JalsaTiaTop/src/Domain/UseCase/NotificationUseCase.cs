@@ -7,6 +7,7 @@ using UniRx;
 
 namespace JalsaTia.Top.Domain.UseCase
 {
+    using Constant = JalsaTia.Top.Application.Constant;
     public class NotificationUseCase : INotificationUseCase
     {
         private IKeyValueRepository KeyValueRepository { get; set; }

@@ -13,10 +13,10 @@ using JalsaTia.Top.Domain.Translator;
 using JalsaTia.Top.Domain.Validator;
 using UniRx;
 using UnityEngine;
-using Constant = JalsaTia.Top.Application.Constant;
 
 namespace JalsaTia.Top.Domain.UseCase
 {
+    using Constant = JalsaTia.Top.Application.Constant;
     /// <summary>
     /// Drives the looping banner carousel. It loads the list for one list type, lays banners out by
     /// their wrapped distance from the scroll centre, and stores the list and its images once the

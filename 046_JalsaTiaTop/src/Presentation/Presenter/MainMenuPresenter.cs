@@ -12,6 +12,7 @@ using FaFramework = JalsaTia.Common.FirebaseAnalytics.Utility.FirebaseAnalytics<
 
 namespace JalsaTia.Top.Presentation.Presenter
 {
+    using Constant = JalsaTia.Top.Application.Constant;
     public class MainMenuPresenter : IExternalLinkHandlablePresenter, IParentalGateControllablePresenter
     {
         public IObservable<Unit> OnCloseMenuAsObservable => MenuUseCase.OnCloseAsObservable;

@@ -6,6 +6,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using MsgPack;
 using UnityEngine;
+using Application = UnityEngine.Application;
 
 namespace ZennoVik.Assemblies.Components
 {

@@ -6,6 +6,7 @@ using ZennoVik.Logger;
 using ZennoVik.Messaging;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
+using Application = UnityEngine.Application;
 
 namespace ZennoVik.Assemblies.Core
 {

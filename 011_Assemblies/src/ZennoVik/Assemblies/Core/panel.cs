@@ -10,6 +10,7 @@ using ZennoVik.Utilities;
 
 using UnityEngine;
 using UnityEngine.UI;
+using Application = UnityEngine.Application;
 
 namespace ZennoVik.Assemblies.Core
 {

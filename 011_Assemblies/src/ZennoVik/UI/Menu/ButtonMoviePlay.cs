@@ -8,6 +8,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using ZennoVik.UI.ChildLock;
 using Image = ZennoVik.Assemblies.Core.Image;
+using Application = UnityEngine.Application;
 
 namespace ZennoVik.UI.Menu
 {

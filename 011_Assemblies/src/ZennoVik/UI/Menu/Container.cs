@@ -24,6 +24,7 @@ using PlayerPrefs = PreviewLabs.PlayerPrefs;
 using IO = ZennoVik.Utilities.IO;
 using Path = ZennoVik.Utilities.IO.Path;
 using UnityModule;
+using Application = UnityEngine.Application;
 
 // ReSharper disable once CheckNamespace
 namespace ZennoVik.UI.Menu
