@@ -41,8 +41,8 @@ namespace ZennoVik
 
             HTTP.POST(url, new Dictionary<string, object>() {
                 {"payload", Json.Serialize(textDictionary)},
-            }, onSuccess: (string responseText, Dictionary<string, string> responseHeaderList) => {},
-            onFailure: (HTTP.ErrorCode errorCode, string errorMessage) => {
+            }, onSuccessDelegate: (string responseText, Dictionary<string, string> responseHeaderList) => {},
+            onFailureDelegate: (HTTP.ErrorCode errorCode, string errorMessage) => {
                 // Failures are only logged and the success response is ignored, so callers never
                 // learn whether a post arrived.
                 Debug.LogError(errorCode);
@@ -117,8 +117,8 @@ namespace ZennoVik
             
             HTTP.POST(url, new Dictionary<string, object>() {
                 {"payload", Json.Serialize(rootDictionary)},
-            }, onSuccess: (string responseText, Dictionary<string, string> responseHeaderList) => {},
-            onFailure: (HTTP.ErrorCode errorCode, string errorMessage) => {
+            }, onSuccessDelegate: (string responseText, Dictionary<string, string> responseHeaderList) => {},
+            onFailureDelegate: (HTTP.ErrorCode errorCode, string errorMessage) => {
                 Debug.LogError(errorCode);
                 Debug.LogError(errorMessage);
             });

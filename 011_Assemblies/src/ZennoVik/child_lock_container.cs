@@ -19,6 +19,7 @@ namespace ZennoVik
 			{
 				public enum StarColor
 				{
+					NONE = 0,
 					Pink = 1,
 					Blue = 2,
 					Yellow = 3

@@ -68,7 +68,7 @@ namespace ZennoVik.Behaviours
 		/// <param name="assembly">Specified assembly.</param>
 		/// <param name="flag">Penetrate flag.</param>
 		/// <param name="onPenetrate">OnPenetrate callback.</param>
-		public static Penetratable AddComponentTo(Base assembly, PenetrateFlags flag= PenetrateFlags.ALL, OnPenetrate onPenetrate = null, bool isFirstHitOnly = true)
+		public static Penetratable AddComponentTo(Assemblies.Core.Base assembly, PenetrateFlags flag= PenetrateFlags.ALL, OnPenetrate onPenetrate = null, bool isFirstHitOnly = true)
 		{
 			var penetratable = assembly.gameObject.AddComponent<Penetratable>();
 			penetratable.assembly = assembly;

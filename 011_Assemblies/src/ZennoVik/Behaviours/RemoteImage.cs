@@ -16,7 +16,7 @@ namespace ZennoVik.Behaviours
 	/// Loads a picture into a RawImage assembly from an embedded data URI, from an image URL, or
 	/// from a JSON API that returns a data URI.
 	/// </summary>
-	public class RemoteImage : ZennoVik.Assemblies.Core.Base
+	public class RemoteImage : Base
 	{
 		#region Constants & Enumerations
 		

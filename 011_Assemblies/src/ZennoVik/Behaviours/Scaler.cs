@@ -35,7 +35,7 @@ namespace ZennoVik.Behaviours
 		/// Add Scaler component to specified assembly.
 		/// </summary>
 		/// <param name="assembly">Specified assembly.</param>
-		public static Scaler AddComponentTo(Base assembly, float minScale = 0.5f, float maxScale = 2.0f, ScaleType scaleType=ScaleType.Both)
+		public static Scaler AddComponentTo(Assemblies.Core.Base assembly, float minScale = 0.5f, float maxScale = 2.0f, ScaleType scaleType=ScaleType.Both)
 		{
 			var scaler = assembly.gameObject.AddComponent<Scaler>();
 			scaler.assembly = assembly;

@@ -7,7 +7,7 @@ using ZennoVik.Assemblies.Core;
 
 namespace ZennoVik.Behaviours
 {
-	public class SpriteAnimation : ZennoVik.Assemblies.Core.Base
+	public class SpriteAnimation : Base
 	{
 		private const int DEFAULT_FPS = 2;
 		private string _imageNamePrefix;

@@ -7,7 +7,7 @@ using Application = UnityEngine.Application;
 
 namespace ZennoVik.Behaviours
 {
-	public class URLOpener : ZennoVik.Assemblies.Core.Base
+	public class URLOpener : Base
 	{
 		private bool _succeedOpenURL = false;
 		private bool _handleEventSystem = true;

@@ -134,6 +134,7 @@ namespace ZennoVik.Utilities
 		{
 			ServerError = 1,
 			Timeout,
+			Unknown,
 		}
 
 		public delegate void OnFailureDelegate(ErrorCode errorCode, string errorMessage);

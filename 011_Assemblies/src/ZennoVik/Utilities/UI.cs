@@ -251,7 +251,7 @@ namespace ZennoVik.Utilities
 			
 			private string GetStoreURL()
 			{
-				return STORE_URL.Sprintf(Settings.instance.googlePlayPackageName);
+				return STORE_URL.Sprintf(ZennoVik.Settings.JALVIVIASetting.instance.googlePlayPackageName);
 			}
 			
 			private string GetSupportURL()

@@ -70,7 +70,7 @@ namespace ZennoVik.Assemblies.Core
                 if (null == closestPanel || null == closestPanel.canvas) {
                     return false;
                 }
-                AddCanvasGroup(additionalForce: true, additionalIgnoreMinimumDeltaAlpha: true, additionalIsIndependence: false);
+                AddCanvasGroup(interactable: true, blocksRaycasts: true, ignoreParentGroups: false);
                 return true;
             });
             onPrepareDelegateList.Add(() => {
@@ -91,13 +91,13 @@ namespace ZennoVik.Assemblies.Core
                 onPrepareDelegateList.Add(() => {
                     prepareResourceListMap.ToList().ForEach(x1 => {
                         x1.Value.ForEach(x2 => {
-                            ResourceLoader.instance.OnPrepareStartAsObservable(resourceType: x1.Key, name: x2)
+                            ResourceLoader.instance.OnPrepareStartAsObservable(resourceType: x1.Key, resourceName: x2)
                                 .Subscribe(_ => {
                                 });
-                            ResourceLoader.instance.OnPrepareFinishAsObservable(resourceType: x1.Key, name: x2)
+                            ResourceLoader.instance.OnPrepareFinishAsObservable(resourceType: x1.Key, resourceName: x2)
                                 .Subscribe(_ => {
                                 });
-                            ResourceLoader.instance.OnPrepareFailureAsObservable(resourceType: x1.Key, name: x2)
+                            ResourceLoader.instance.OnPrepareFailureAsObservable(resourceType: x1.Key, resourceName: x2)
                                 .Subscribe(x =>
                                 {
                                     Debug.LogErrorFormat("Failure to prepare resource: [ ResourceType: {0}, ResourceName: {1} ]", x.resourceType.ToString(), x.baseName);

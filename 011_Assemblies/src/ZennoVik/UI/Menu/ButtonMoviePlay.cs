@@ -44,22 +44,22 @@ namespace ZennoVik.UI.Menu
 		public void DidFingerUp(PointerEventData e)
 		{
 			// Taps are ignored unless this item is the front item of the scrolling menu.
-			if (GetItem().relativePosition != Container.RelativePosition.Front)
+			if (this.GetItem().relativePosition != Item.RelativePosition.This)
 			{
 				return;
 			}
 			ResourceLoader.instance.PlaySE("ZennoVikMenu/SE_item", true);
 			// "Before" and "After" events record the tap before and after the child lock is
 			// passed.
-			FlurryManager.logEvent("Action:Tap:Menu:Movie:{0:D4}:Before".Sprintf(GetItem().data.applicationId));
+			FlurryManager.logEvent("Action:Tap:Menu:Movie:{0:D4}:Before".Sprintf(this.GetItem().data.applicationId));
 			// The URL opens only from the child lock's success callback; the null argument passes
 			// no second callback.
 			Utilities.UI.ChildLock(delegate
 				{
-					FlurryManager.logEvent("Action:Tap:Menu:Movie:{0:D4}:After".Sprintf(GetItem().data.applicationId));
+					FlurryManager.logEvent("Action:Tap:Menu:Movie:{0:D4}:After".Sprintf(this.GetItem().data.applicationId));
 					// Debug builds use http and the stage domain; I18N keys may override protocol,
 					// domain and path.
-					Application.OpenURL("{0}://{1}{2}".Sprintf(I18N.GetString("webview_protocol", Debug.isDebugBuild ? "http" : "https"), I18N.GetString("webview_base_domain", Debug.isDebugBuild ? "wv.stage.service.example" : "wv.service.example"), I18N.GetString("webview_uri_introduction_movie", "/ja_JP/common/app/introduction?application_id={0}").Sprintf(GetItem().data.applicationId)));
+					Application.OpenURL("{0}://{1}{2}".Sprintf(I18N.GetString("webview_protocol", Debug.isDebugBuild ? "http" : "https"), I18N.GetString("webview_base_domain", Debug.isDebugBuild ? "wv.stage.service.example" : "wv.service.example"), I18N.GetString("webview_uri_introduction_movie", "/ja_JP/common/app/introduction?application_id={0}").Sprintf(this.GetItem().data.applicationId)));
 				},
 				null
 			);

@@ -247,13 +247,13 @@ namespace ZennoVik.UI.Menu
                     // With no banner the review prompt is shown and no popup button is created.
                     if (PopupModelBanners.Instance == null)
                     {
-                        Review.Show();
+                        Utilities.UI.Review.Show();
                         return;
                     }
 
                     if (PopupModelBanners.Instance.IsShownPopupBanner())
                     {
-                        Review.Show();
+                        Utilities.UI.Review.Show();
                     }
 
                     buttonShowPopup = this.Instantiate<ButtonShowPopup>();

@@ -21,6 +21,7 @@ namespace ZennoVik.UI.Menu
 			Left2 = -2,
 			Left1 = -1,
 			Center = 0,
+			This = Center,
 			Right1 = 1,
 			Right2 = 2,
 			Right3 = 3,

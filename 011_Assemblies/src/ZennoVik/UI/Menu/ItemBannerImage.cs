@@ -84,7 +84,7 @@ namespace ZennoVik.UI.Menu
 
 				case Item.Type.Pavilion:
 				{
-					SingletonMonoBehaviour<Firebase.Utility.LifecycleHandler>.Instance.ClearPavilionAndScreen();
+					UnityModule.SingletonMonoBehaviour<Firebase.Utility.LifecycleHandler>.Instance.ClearPavilionAndScreen();
 					FirebaseAnalytics.LogEvent("tap", new Parameter("pavilion", "top"), new Parameter("screen", "main"), new Parameter("item", "pavilion"), new Parameter("url", this.GetItem().data.code));
 
 					// Stops a second tap from starting the pavilion twice while it loads.
