@@ -39,6 +39,7 @@ public class Script_SpriteStudio_Root : MonoBehaviour
 public class Script_SpriteStudio_ManagerDraw : MonoBehaviour
 {
     public Camera CameraTarget;
+    public void DrawSet(Script_SpriteStudio_Root scriptRoot) { }
 }
 
 public class Script_SpriteStudio_ControlPrefab : MonoBehaviour

@@ -55,6 +55,7 @@ namespace UnityEngine
         public void Apply() { }
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable = false) { }
         public bool Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; return true; }
+        public void LoadRawTextureData(byte[] data) { }
         public bool LoadImage(byte[] data) => LoadImage(data, false);
         public bool LoadImage(byte[] data, bool markNonReadable) => data != null && data.Length > 0;
         public byte[] EncodeToPNG() => new byte[0];
@@ -150,6 +151,7 @@ namespace UnityEngine
         public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
         public Object LoadAsset(string name, Type type) => Resources.Placeholder(name, type);
         public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object => new AssetBundleRequest(LoadAsset<T>(name));
+        public AssetBundleRequest LoadAssetAsync(string name) => LoadAssetAsync(name, typeof(Object));
         public AssetBundleRequest LoadAssetAsync(string name, Type type) => new AssetBundleRequest(LoadAsset(name, type));
         public T[] LoadAllAssets<T>() where T : Object => new T[0];
         public void Unload(bool unloadAllLoadedObjects) => loaded.Remove(this);

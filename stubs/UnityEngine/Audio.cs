@@ -4,6 +4,7 @@ namespace UnityEngine
 {
     public enum AudioType { UNKNOWN = 0, ACC = 1, AIFF = 2, IT = 10, MOD = 12, MPEG = 13, OGGVORBIS = 14, S3M = 17, WAV = 20, XM = 21, XMA = 22, VAG = 23, AUDIOQUEUE = 24 }
     public enum AudioDataLoadState { Unloaded, Loading, Loaded, Failed }
+    public enum AudioClipLoadType { DecompressOnLoad, CompressedInMemory, Streaming }
 
     public sealed class AudioClip : Object
     {
@@ -13,6 +14,7 @@ namespace UnityEngine
         public int channels { get; private set; } = 1;
         public int frequency { get; private set; } = 44100;
         public AudioDataLoadState loadState => AudioDataLoadState.Loaded;
+        public AudioClipLoadType loadType => AudioClipLoadType.DecompressOnLoad;
         public bool LoadAudioData() => true;
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) =>
             new AudioClip { name = name, channels = channels, frequency = frequency, samplesData = new float[lengthSamples * channels], length = (float)lengthSamples / frequency };

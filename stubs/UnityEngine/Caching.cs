@@ -3,6 +3,7 @@ namespace UnityEngine
 {
     public static class Caching
     {
+        public static bool ready => true;
         public static bool ClearOtherCachedVersions(string assetBundleName, Hash128 hash) => true;
     }
 }

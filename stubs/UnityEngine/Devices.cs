@@ -26,6 +26,7 @@ namespace UnityEngine
         public static bool multiTouchEnabled { get; set; } = true;
         public static Vector3 mousePosition { get; set; }
         public static Vector3 acceleration { get; set; }
+        public static Gyroscope gyro { get; } = new Gyroscope();
         public static bool anyKey => Held.Count > 0;
         public static bool anyKeyDown => Pressed.Count > 0;
         public static int touchCount => Touches.Count;
@@ -130,6 +131,9 @@ namespace UnityEngine
     }
 
     public class MeshRenderer : Renderer { }
+    public class MeshFilter : Component { }
+    public class Gyroscope { public bool enabled { get; set; } }
+    public static class QualitySettings { public static int vSyncCount { get; set; } }
     public class LineRenderer : Renderer
     {
         private Vector3[] points = new Vector3[0];

@@ -4,6 +4,8 @@ namespace UnityEngine
 {
     public static class Microphone
     {
+        public static string[] devices { get; set; } = new string[0];
+        public static void GetDeviceCaps(string deviceName, out int minFreq, out int maxFreq) { minFreq = 0; maxFreq = 0; }
         public static bool IsRecording(string deviceName) => recording;
 
         private static bool recording;

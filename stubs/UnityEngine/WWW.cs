@@ -14,6 +14,7 @@ namespace UnityEngine
         private readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
         public Dictionary<string, string> headers { get; } = new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } };
         public void AddField(string fieldName, string value) => fields.Add(new KeyValuePair<string, string>(fieldName, value));
+        public void AddField(string fieldName, string value, System.Text.Encoding e) => AddField(fieldName, value);
         public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
         public void AddBinaryData(string fieldName, byte[] contents, string fileName = null, string mimeType = null) => AddField(fieldName, Convert.ToBase64String(contents));
         public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value ?? string.Empty))));
@@ -69,6 +70,7 @@ namespace UnityEngine
         public static WWW LoadFromCacheOrDownload(string url, Hash128 hash) => new WWW(url);
         public static WWW LoadFromCacheOrDownload(string url, Hash128 hash, uint crc) => new WWW(url);
         public static string EscapeURL(string s) => Uri.EscapeDataString(s);
+        public static string EscapeURL(string s, System.Text.Encoding e) => Uri.EscapeDataString(s);
         public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
 
         public bool isDone => task.IsCompleted;
@@ -81,6 +83,7 @@ namespace UnityEngine
         public Dictionary<string, string> responseHeaders => headerMap;
         public Texture2D texture => new Texture2D(2, 2) { name = url };
         public Texture2D textureNonReadable => texture;
+        public AudioClip GetAudioClip() => new AudioClip { name = url };
         public AssetBundle assetBundle => AssetBundle.Placeholder(url);
         public void LoadImageIntoTexture(Texture2D tex) { }
         public override bool keepWaiting => !isDone;
