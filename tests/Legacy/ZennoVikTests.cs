@@ -1,0 +1,122 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using ZennoVik.Libraries;
+using ZennoVik.Utilities;
+using Engine = StandIn.Engine;
+
+[Collection("Engine")]
+public class ZennoVikTests
+{
+    // An assembly whose prepare step holds after the given number of frames; it logs each stage.
+    public class Piece : ZennoVik.Assemblies.Base
+    {
+        public List<string> log;
+        public int frames;
+        public override void BeforePrepare() => log.Add(name + " before");
+        public override void Prepare() { log.Add(name + " prepare"); var n = 0; onPrepareDelegateList.Add(() => ++n > frames); }
+        public override void AfterPrepare() => log.Add(name + " after");
+        public override IEnumerator Perform() { log.Add(name + " perform"); yield break; }
+    }
+
+    public class Screen : Piece
+    {
+        public override void Prepare() { base.Prepare(); ObserveToPerform<Piece>(); }
+    }
+
+    [Fact]
+    public void Assemblies_prepare_until_their_steps_hold_then_perform_and_report_performed_upward()
+    {
+        Engine.Reset();
+        var log = new List<string>();
+        var screen = new GameObject("screen").AddComponent<Screen>();
+        var piece = new GameObject("piece").AddComponent<Piece>();
+        piece.transform.SetParent(screen.transform);
+        (screen.log, screen.frames, piece.log, piece.frames) = (log, 0, log, 5);
+        Engine.Step(); Engine.Step();
+
+        Assert.Contains("screen perform", log);
+        Assert.DoesNotContain("piece after", log);
+        Assert.False(screen.performed);
+
+        Engine.Run(0.5f);
+        Assert.Equal(new[] { "piece before", "piece prepare", "piece after", "piece perform" }, log.FindAll(x => x.StartsWith("piece")));
+        Assert.True(piece.performed);
+        Assert.True(screen.performed);
+    }
+
+    [Fact]
+    public void Save_data_is_written_and_read_back()
+    {
+        DAO.Prefs.Base.Clear();
+        DAO.Prefs.GameDataPavilion05.PutClearedMission(Models.Pavilion05.Map.MissionNo.Gas);
+        DAO.Prefs.GameDataPavilion05.PutClearedMission(Models.Pavilion05.Map.MissionNo.Wallet);
+        DAO.Prefs.GameDataPavilion05.PutClearedMission(Models.Pavilion05.Map.MissionNo.Gas);
+        DAO.Prefs.GameDataMain.AddShownNotificationId(7);
+
+        Assert.Equal(new List<int> { 4, 1 }, DAO.Prefs.GameDataPavilion05.GetClearedMission());
+        Assert.Equal(new List<int> { 7 }, DAO.Prefs.GameDataMain.GetShownNotificationIdList());
+        Assert.Contains("7", System.IO.File.ReadAllText(System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, "PreviewLabs.PlayerPrefs.json")));
+    }
+
+    [Fact]
+    public void A_background_worker_works_off_the_main_thread_and_completes_on_it()
+    {
+        Engine.Reset();
+        var main = Thread.CurrentThread.ManagedThreadId;
+        int worked = main, completed = 0;
+        object result = null;
+        var worker = new BackgroundWorker();
+        worker.DoWork += (s, e) => { worked = Thread.CurrentThread.ManagedThreadId; Thread.Sleep(50); e.Result = (int)e.Argument * 2; };
+        worker.RunWorkerCompleted += (s, e) => { completed = Thread.CurrentThread.ManagedThreadId; result = e.Result; };
+        ThreadObserver.instance.Observe(worker);
+        worker.RunWorkerAsync(21);
+
+        Assert.True(worker.IsBusy);
+        Assert.True(Engine.RunUntil(() => result != null, 5));
+        Assert.NotEqual(main, worked);
+        Assert.Equal(main, completed);
+        Assert.Equal(42, result);
+        Assert.False(worker.IsBusy);
+    }
+
+    [Fact]
+    public void The_child_lock_opens_after_three_correct_taps_in_a_row()
+    {
+        Engine.Reset();
+        var unlocked = 0;
+        var gate = new GameObject("gate").AddComponent<ZennoVik.UI.ChildLock.Container>();
+        gate.onUnlock = () => unlocked++;
+        gate.correctCount = 2;
+        Engine.Run(1);
+        Assert.Equal(0, unlocked);
+
+        gate.correctCount += 1;
+        Engine.Run(0.3f);
+        Assert.Equal(0, unlocked);
+        Engine.Run(0.5f);
+        Assert.Equal(1, unlocked);
+    }
+
+    [Fact]
+    public void The_points_agent_answers_offline_at_once_and_online_by_the_platform_message()
+    {
+        Engine.Reset();
+        var answers = new List<object>();
+        PelvezaPointManager.instance.Authentication(r => answers.Add(r));
+        Assert.Equal(new object[] { PelvezaPointManager.Result.Error }, answers);
+
+        Environment.SetEnvironmentVariable("STANDIN_REACHABILITY", "ReachableViaLocalAreaNetwork");
+        try
+        {
+            PelvezaPointManager.instance.GetCurrentPoint(p => answers.Add(p));
+            Assert.Single(answers);
+            GameObject.Find("PelvezaPointManager").SendMessage("OnCompleteGetCurrentPoint", "120");
+            Assert.Equal(120, answers[1]);
+        }
+        finally { Environment.SetEnvironmentVariable("STANDIN_REACHABILITY", null); }
+    }
+}
