@@ -13,20 +13,20 @@ namespace JalsaTia.Elnotra.Domain.Translator
         {
             return new ScoreModel(
                 score: entity.Score,
-                digit2Image: entity.Digit2Image,
-                digit1Image: entity.Digit1Image
+                digit2: entity.Digit2Image,
+                digit1: entity.Digit1Image
             );
         }
 
         /// <summary>
-        /// Fills digit2Image from the model's Digit1Image and digit1Image from its Digit2Image.
+        /// Fills digit2 from the model's Digit1Image and digit1 from its Digit2Image.
         /// </summary>
         public IScoreEntity Translate(IScoreModel model)
         {
             return new ScoreEntity(
                     score: model.Score
-                  , digit2Image: model.Digit1Image
-                  , digit1Image: model.Digit2Image
+                  , digit2: model.Digit1Image
+                  , digit1: model.Digit2Image
             );
         }
     }

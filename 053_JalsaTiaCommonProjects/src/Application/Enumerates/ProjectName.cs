@@ -45,5 +45,8 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Evreto,
         Belterel,
         Solbevio,
+        SolraRio,
+        SolnoNex,
+        Elnotra,
     }
 }
