@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;
 using ZennoVik.Calculations;
@@ -12,6 +12,7 @@ using ZennoVik.Managers;
 using ZennoVik.Utilities;
 
 using I18N = ZennoVik.Libraries.I18N;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Menu
 {

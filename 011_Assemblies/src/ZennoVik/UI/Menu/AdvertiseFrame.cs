@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Calculations;
 using ZennoVik.Exceptions;
@@ -11,6 +11,7 @@ using ZennoVik.Managers;
 using ZennoVik.Utilities;
 
 using I18N = ZennoVik.Libraries.I18N;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Menu
 {

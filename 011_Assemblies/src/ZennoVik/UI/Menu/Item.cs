@@ -5,6 +5,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
 using System.Collections;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace ZennoVik.UI.Menu
 {
@@ -20,6 +21,7 @@ namespace ZennoVik.UI.Menu
 			Left2 = -2,
 			Left1 = -1,
 			Center = 0,
+			This = Center,
 			Right1 = 1,
 			Right2 = 2,
 			Right3 = 3,

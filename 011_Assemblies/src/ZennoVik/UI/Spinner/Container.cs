@@ -3,11 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
 
 using UniRx;
+using Color = UnityEngine.Color;
 
 namespace ZennoVik.UI.Spinner
 {
