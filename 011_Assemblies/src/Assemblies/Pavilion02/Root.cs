@@ -16,7 +16,7 @@ namespace Assemblies.Pavilion02
 	/// Scene root; the static instance is set in Awake and used by children, for example to read
 	/// screenDimension.
 	/// </summary>
-	public class Root : TransitionRoot<Common.Transition.Container>
+	public class Root : TransitionRoot<Assemblies.Common.Transition.Container>
 	{
 		public const string COMMON_RESOURCE_PREFIX = "Pavilion02/Common/";
 

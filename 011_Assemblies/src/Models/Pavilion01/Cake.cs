@@ -5,6 +5,7 @@ using ZennoVik.Utilities;
 using ZennoVik.Assemblies.Core;
 using System.Collections.Generic;
 using Models.Pavilion01.Enumerates;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Models.Pavilion01
 {

@@ -6,6 +6,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Application = UnityEngine.Application;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Main.Download
 {

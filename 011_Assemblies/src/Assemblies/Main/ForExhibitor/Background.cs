@@ -2,6 +2,7 @@ using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
 using System.Collections;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Main.ForExhibitor
 {

@@ -5,6 +5,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Models;
 using ZennoVik.Utilities;
 using UnityEngine;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Main.ForParent
 {

@@ -2,6 +2,7 @@ using System.Collections;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
 using UnityEngine;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Main.ForParent
 {

@@ -5,6 +5,7 @@ using ZennoVik.UI.CommonLinks;
 using ZennoVik.Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Main.Top
 {

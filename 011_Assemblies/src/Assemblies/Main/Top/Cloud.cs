@@ -5,6 +5,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Main.Top
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
 using UnityEngine;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Main.Top
 {

@@ -4,6 +4,7 @@ using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
 using UnityEngine;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Main.Top
 {

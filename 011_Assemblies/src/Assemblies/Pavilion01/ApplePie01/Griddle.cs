@@ -7,6 +7,7 @@ using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion01.ApplePie01
 {

@@ -6,6 +6,7 @@ using Models.Pavilion01.Decoration;
 using Assemblies.Common.Dialog;
 using ZennoVik.Assemblies.Core;
 using static ZennoVik.Utilities.Sequence;
+using Rect = UnityEngine.Rect;
 
 namespace Assemblies.Pavilion01.Decoration {
     public class Cake09Controller : AbstractDecorationController {

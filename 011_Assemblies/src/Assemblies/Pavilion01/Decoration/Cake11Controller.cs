@@ -7,6 +7,7 @@ using Models.Pavilion01;
 using Models.Pavilion01.Decoration;
 using System.Collections.Generic;
 using UnityEngine;
+using Rect = UnityEngine.Rect;
 
 namespace Assemblies.Pavilion01.Decoration
 {

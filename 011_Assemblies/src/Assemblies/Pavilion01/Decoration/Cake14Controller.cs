@@ -4,6 +4,7 @@ using UnityEngine;
 using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Libraries;
 using ZennoVik.Assemblies.Core;
+using Rect = UnityEngine.Rect;
 
 namespace Assemblies.Pavilion01.Decoration {
     /// <summary>

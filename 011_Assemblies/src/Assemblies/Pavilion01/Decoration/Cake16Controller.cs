@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Logger = ZennoVik.Assemblies.Core.Logger;
 using ZennoVik.Libraries;
 using Models.Pavilion01.Decoration;
 using Models.Pavilion01;

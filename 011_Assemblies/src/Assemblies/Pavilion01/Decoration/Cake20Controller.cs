@@ -4,6 +4,7 @@ using UnityEngine;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using ZennoVik.Assemblies.Core;
+using Rect = UnityEngine.Rect;
 
 namespace Assemblies.Pavilion01.Decoration
 {

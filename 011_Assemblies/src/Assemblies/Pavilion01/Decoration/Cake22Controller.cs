@@ -6,6 +6,7 @@ using static Models.Pavilion01.Decoration.AbstractDecoration;
 using Models.Pavilion01.Decoration;
 using Models.Pavilion01;
 using ZennoVik.Assemblies.Core;
+using Rect = UnityEngine.Rect;
 
 namespace Assemblies.Pavilion01.Decoration
 {

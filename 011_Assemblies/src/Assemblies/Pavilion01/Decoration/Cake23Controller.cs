@@ -5,6 +5,7 @@ using static ZennoVik.Utilities.Sequence;
 using static Models.Pavilion01.Decoration.AbstractDecoration;
 using Models.Pavilion01.Decoration;
 using ZennoVik.Assemblies.Core;
+using Rect = UnityEngine.Rect;
 
 namespace Assemblies.Pavilion01.Decoration
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 using ZennoVik.Assemblies.Core;
+using Rect = UnityEngine.Rect;
 
 namespace Assemblies.Pavilion01.Decoration
 {

@@ -10,6 +10,7 @@ using ZennoVik.Assemblies.Core;
 
 using UnityEngine;
 using Models.Pavilion01.Decoration;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion01.Decoration
 {

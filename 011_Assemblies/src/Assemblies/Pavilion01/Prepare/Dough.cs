@@ -6,6 +6,7 @@ using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using Models.Pavilion01;
 using UnityEngine;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion01.Prepare
 {

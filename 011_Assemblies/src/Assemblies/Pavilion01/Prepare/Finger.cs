@@ -6,6 +6,7 @@ using ZennoVik.Behaviours;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using UnityEngine;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion01.Prepare
 {

@@ -9,6 +9,7 @@ using Models.Pavilion01;
 using Models.Pavilion01.Enumerates;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion01.Prepare
 {

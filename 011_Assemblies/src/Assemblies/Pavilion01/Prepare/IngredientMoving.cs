@@ -7,6 +7,7 @@ using ZennoVik.Utilities;
 using Models.Pavilion01;
 using Models.Pavilion01.Enumerates;
 using UnityEngine;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion01.Prepare
 {

@@ -7,6 +7,7 @@ using ZennoVik.Utilities;
 using ZennoVik.Behaviours;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion01.Processing
 {

@@ -9,6 +9,7 @@ using ZennoVik.Behaviours;
 using ZennoVik.Tweens;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion01.Processing
 {

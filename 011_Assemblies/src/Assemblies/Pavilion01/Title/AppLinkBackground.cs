@@ -4,6 +4,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.UI.CommonLinks;
 using ZennoVik.Utilities;
 using System.Collections;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion01.Title
 {

@@ -3,6 +3,7 @@ using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Core.Rects;
 using UnityEngine;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace Assemblies.Pavilion02.Order
 {

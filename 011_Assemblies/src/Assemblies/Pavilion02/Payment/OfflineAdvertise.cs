@@ -1,6 +1,7 @@
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion02.Payment
 {

@@ -12,6 +12,7 @@ using ZennoVik.Tweens;
 using Models.Pavilion02;
 
 using Assemblies.Pavilion02.Common;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace Assemblies.Pavilion02.Prepare
 {

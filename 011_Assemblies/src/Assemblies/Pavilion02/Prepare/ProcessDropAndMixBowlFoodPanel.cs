@@ -10,6 +10,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 
 using Models.Pavilion02;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace Assemblies.Pavilion02.Prepare
 {

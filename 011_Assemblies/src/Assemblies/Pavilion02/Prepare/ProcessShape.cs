@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 using System.Collections;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace Assemblies.Pavilion02.Prepare
 {

@@ -7,6 +7,7 @@ using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using Assemblies.Pavilion02.Order;
 using Firebase.Analytics;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion02.Title
 {

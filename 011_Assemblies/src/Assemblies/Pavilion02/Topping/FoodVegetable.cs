@@ -6,6 +6,7 @@ using ZennoVik.Behaviours;
 using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Utilities;
 using ZennoVik.Libraries;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion02.Topping
 {

@@ -1,0 +1,59 @@
+using System.Collections;
+using UnityEngine;
+using ZennoVik.Assemblies.Core;
+using ZennoVik.Libraries;
+
+namespace Assemblies.Main
+{
+	/// <summary>
+	/// Root of the Main scene: the title town, or the menu when a pavilion came back in menu mode.
+	/// </summary>
+	public class Root : TransitionRoot<Assemblies.Common.Transition.Container>
+	{
+		public static Root instance { get; private set; }
+
+		public void Update()
+		{
+			keyEventManager.InvokeKeyEvent();
+		}
+
+		public override void Awake()
+		{
+			base.Awake();
+			instance = this;
+		}
+
+		public override IEnumerator Perform()
+		{
+			yield return StartCoroutine(base.Perform());
+
+			if (Models.Main.Top.instance.launchMode == Models.Main.Top.LaunchMode.Menu) {
+				ShowContainer<ZennoVik.UI.Menu.Container>();
+			} else {
+				ShowContainer<Top.Container>();
+			}
+		}
+
+		/// <summary>
+		/// The title's start button: the town gives way to the pavilion menu.
+		/// </summary>
+		public void ToggleContainerTitleToMenu()
+		{
+			Models.Main.Top.instance.launchMode = Models.Main.Top.LaunchMode.Menu;
+			ToggleContainer<ZennoVik.UI.Menu.Container, Top.Container>();
+		}
+
+		/// <summary>
+		/// Back key on the title: asks whether to leave the app.
+		/// </summary>
+		public bool ConfirmBackToExit()
+		{
+			ZennoVik.Utilities.UI.ShowDialog(I18N.GetString("Dialog.Exit.Message"), I18N.GetString("Dialog.Exit.Title"),
+				I18N.GetString("Dialog.Exit.ButtonPositive"), I18N.GetString("Dialog.Exit.ButtonNegative"),
+				() => { UnityEngine.Application.Quit(); return true; },
+				() => { HideContainer<ZennoVik.UI.Dialog.Container>(); return true; },
+				backgroundColor: Color.black);
+			return true;
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using ZennoVik.Assemblies.Core;
+using Image = ZennoVik.Assemblies.Core.Image;
+
+namespace Assemblies.Main.Top
+{
+	/// <summary>
+	/// Static image of the title town, drawn behind the clouds and the town.
+	/// </summary>
+	public class Background : Image
+	{
+		public override void Prepare()
+		{
+			base.Prepare();
+			onPrepareDelegateList.Add(() => true);
+		}
+	}
+}

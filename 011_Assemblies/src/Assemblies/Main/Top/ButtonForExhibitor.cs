@@ -1,0 +1,25 @@
+using System.Collections;
+using UnityEngine.EventSystems;
+using ZennoVik.Assemblies.Core;
+using Image = ZennoVik.Assemblies.Core.Image;
+
+namespace Assemblies.Main.Top
+{
+	/// <summary>
+	/// Title screen button that opens the exhibitor screen.
+	/// </summary>
+	public class ButtonForExhibitor : Image
+	{
+		public override void Prepare()
+		{
+			base.Prepare();
+			onPrepareDelegateList.Add(() => true);
+		}
+
+		public override IEnumerator Perform()
+		{
+			yield return StartCoroutine(base.Perform());
+			AddEventHandler(EventTriggerType.PointerDown, _ => Container.instance.ShowForExhibitor());
+		}
+	}
+}
