@@ -6,7 +6,6 @@ namespace ZennoVik.Assemblies.Core.RawImages { }
 namespace ZennoVik.Assemblies.Core.Containers { }
 namespace ZennoVik.Assemblies.Core.Dialogs { }
 namespace ZennoVik.Assemblies.Core.Texts { }
-namespace ZennoVik.Assemblies.Core.Utilities { }
 namespace ZennoVik.Assemblies.Main.Caravan { }
 namespace ZennoVik.Assemblies.Pavilion01.Scenes { }
 namespace ZennoVik.Assemblies.Pavilion01.Common { }

@@ -15,6 +15,7 @@ using Color = UnityEngine.Color;
 
 namespace Assemblies.Main.Download
 {
+	using Top = Models.Main.Top;
 	public class Container : ZennoVik.Assemblies.Core.Container
 	{
 		/// <summary>

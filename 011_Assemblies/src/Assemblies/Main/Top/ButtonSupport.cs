@@ -45,10 +45,10 @@ namespace Assemblies.Main.Top
 			}).Run();
 
 			ZennoVik.Utilities.UI.ShowDialog(
-				message: I18N.GetString("Dialog.Support.Message"),
-				title:   I18N.GetString("Dialog.Support.Title"),
-				positiveButtonText: I18N.GetString("Dialog.Support.ButtonPositive"),
-				OnSingleTapButton: () => {
+				textMessage: I18N.GetString("Dialog.Support.Message"),
+				textTitle:   I18N.GetString("Dialog.Support.Title"),
+				textButtonPositive: I18N.GetString("Dialog.Support.ButtonPositive"),
+				onSingleTapButtonPositive: () => {
 					// The mail draft opens only after the parental lock is passed.
 					ZennoVik.Utilities.UI.ChildLock(() => {
 						ZennoVik.Utilities.Application.OpenURL("mailto:{0}?subject={1}&body={2}".Sprintf(

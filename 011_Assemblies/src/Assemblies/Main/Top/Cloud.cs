@@ -134,7 +134,7 @@ namespace Assemblies.Main.Top
 
 		private void Pump()
 		{
-			sequence.Init("Pump", isLoop: true)
+			sequence.Init("Pump", loop: true)
 				.ScaleToWithWait(this, _originalScaleRatio * 1.20f, _originalScaleRatio * 1.20f, 2f)
 				.ScaleToWithWait(this, _originalScaleRatio * 1.00f, _originalScaleRatio * 1.00f, 2f)
 				.Run();

@@ -120,8 +120,8 @@ namespace Assemblies.Main.Top
 				mode: ZennoVik.UI.CommonLinks.AppLink.Mode.Icon,
 				anchor: ZennoVik.Assemblies.Core.Rect.Anchor.BottomLeft,
 				position: new Vector2(160f, 160f),
-				size: new Vector2(224f, 224f),
-				zIndex: 100
+				imageSize: new Vector2(224f, 224f),
+				depth: 100
 			);
 
 			// Title, voice and buttons appear in timed steps; Start comes last, a second after the
@@ -142,7 +142,7 @@ namespace Assemblies.Main.Top
 
 		private void GenerateRandomCloud()
 		{
-			sequence.InitOrLoad("GenerateRandomCloud", isLoop: true).AddWithWait(() => {
+			sequence.InitOrLoad("GenerateRandomCloud", loop: true).AddWithWait(() => {
 				var cloud = Instantiate<Cloud>();
 				cloud.generateType = Cloud.GenerateType.AfterRender;
 				return Random.Range(2.5f, 5f);

@@ -1,5 +1,5 @@
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Core.Utilities;
+using ZennoVik.Utilities;
 using ZennoVik.Configurations;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
@@ -8,6 +8,7 @@ using Models.Pavilion01.Decoration;
 using System.Collections.Generic;
 using UnityEngine;
 using Rect = UnityEngine.Rect;
+using Base = ZennoVik.Assemblies.Core.Base;
 
 namespace Assemblies.Pavilion01.Decoration
 {

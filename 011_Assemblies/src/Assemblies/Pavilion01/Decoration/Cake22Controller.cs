@@ -7,6 +7,7 @@ using Models.Pavilion01.Decoration;
 using Models.Pavilion01;
 using ZennoVik.Assemblies.Core;
 using Rect = UnityEngine.Rect;
+using Base = ZennoVik.Assemblies.Core.Base;
 
 namespace Assemblies.Pavilion01.Decoration
 {
@@ -57,7 +58,7 @@ namespace Assemblies.Pavilion01.Decoration
                         {
                             var decoration = Container.instance.Instantiate<SenderItem>();
                             decoration = this.SetupSpriteWithModelItem(decoration, item);
-                            decoration.draggingImageName = item.draggingImage;
+                            decoration.draggingImageName = item.draggingImageName;
                             decoration.DidDragDecorationItem = DecorateTop;
                             SynchronaizedAnimationComponents.Add(decoration);
                         }
@@ -102,7 +103,7 @@ namespace Assemblies.Pavilion01.Decoration
                         {
                             var decoration = Container.instance.Instantiate<SenderItem>();
                             decoration = this.SetupSpriteWithModelItem(decoration, item);
-                            decoration.draggingImageName = item.draggingImage;
+                            decoration.draggingImageName = item.draggingImageName;
                             decoration.DidDragDecorationItem = DecorateTop;
                             SynchronaizedAnimationComponents.Add(decoration);
                         }
@@ -193,7 +194,7 @@ namespace Assemblies.Pavilion01.Decoration
                             // Senders and receivers in this round all use -1, so every topping
                             // fits every spot.
                             decoration.Identifier = -1;
-                            decoration.draggingImageName = item.draggingImage;
+                            decoration.draggingImageName = item.draggingImageName;
                             decoration.DidDragDecorationItem = DecorateTop;
                             SynchronaizedAnimationComponents.Add(decoration);
                         }

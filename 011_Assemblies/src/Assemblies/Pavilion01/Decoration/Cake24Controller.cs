@@ -19,7 +19,7 @@ namespace Assemblies.Pavilion01.Decoration
         public bool isFinishTopDecorationPart;
         public bool isFinishSideDecorationPart;
 
-        public Assemblies.Pavilion01.FingerNavigation fingerNavigation;
+        public Assemblies.Pavilion01.Decoration.FingerNavigation fingerNavigation;
 
         private Rect decorationHitArea {
             get {

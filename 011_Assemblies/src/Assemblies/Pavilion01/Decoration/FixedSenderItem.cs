@@ -30,6 +30,11 @@ namespace Assemblies.Pavilion01.Decoration
 			Right		= 1 << 2,
 			Left		= 1 << 3,
 			SingleTap	= 1 << 4,
+			BOTTOM		= Down,
+			RightToLeft	= Left,
+			LeftUpper	= Left | Up,
+			// Down past the threshold, then back up to where the drag began.
+			SwipeDownAndUp	= Down | Up,
 		}
 
 
@@ -45,6 +50,7 @@ namespace Assemblies.Pavilion01.Decoration
 		private bool isEnabled = true;
 		private float deltaX;
 		private float deltaY;
+		private bool wentDown;
 
 		// 上下左右どちらにドラッグされたとき反応するか
 		public FixedSenderItem.Direction direction;
@@ -150,6 +156,7 @@ namespace Assemblies.Pavilion01.Decoration
 			// The deltas are zeroed per press, so the threshold is measured from this touch, not
 			// summed across touches.
 			deltaY = 0.0f;
+			wentDown = false;
 		}
 
 		// ボタンを離した。
@@ -201,6 +208,28 @@ namespace Assemblies.Pavilion01.Decoration
 				// n字方向にドラッグされた。
 				case Direction.Right | Direction.Down:
 				if (deltaX > thresouldDragDistance && deltaY < -thresouldDragDistance) {
+					isEnabled = false;
+					DidDragFixedDecorationItem(this);
+				}
+				break;
+
+				case Direction.Left:
+				if (deltaX < -thresouldDragDistance) {
+					isEnabled = false;
+					DidDragFixedDecorationItem(this);
+				}
+				break;
+
+				case Direction.Left | Direction.Up:
+				if (deltaX < -thresouldDragDistance && deltaY > thresouldDragDistance) {
+					isEnabled = false;
+					DidDragFixedDecorationItem(this);
+				}
+				break;
+
+				case Direction.Down | Direction.Up:
+				wentDown |= deltaY < -thresouldDragDistance;
+				if (wentDown && deltaY >= 0f) {
 					isEnabled = false;
 					DidDragFixedDecorationItem(this);
 				}

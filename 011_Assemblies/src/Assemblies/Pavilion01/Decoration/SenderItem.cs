@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Enumerates = Models.Pavilion01.Enumerates;
 
 namespace Assemblies.Pavilion01.Decoration
 {

@@ -11,6 +11,7 @@ using ZennoVik.Assemblies.Core;
 using UnityEngine;
 using Models.Pavilion01.Decoration;
 using Image = ZennoVik.Assemblies.Core.Image;
+using Base = ZennoVik.Assemblies.Core.Base;
 
 namespace Assemblies.Pavilion01.Decoration
 {

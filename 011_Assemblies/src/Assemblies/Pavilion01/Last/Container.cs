@@ -27,7 +27,7 @@ namespace Assemblies.Pavilion01.Last
         private static Container _instance = null;
 
         private Frame frame;
-        private AdvertiseFrame advertiseFrame;
+        private ZennoVik.UI.Menu.AdvertiseFrame advertiseFrame;
         private AdvertiseImage advertiseImage;
 
         public Container()
@@ -141,7 +141,7 @@ namespace Assemblies.Pavilion01.Last
                 })
                 .Run();
 
-            advertiseFrame = Instantiate<AdvertiseFrame>();
+            advertiseFrame = Instantiate<ZennoVik.UI.Menu.AdvertiseFrame>();
             advertiseImage = Instantiate<AdvertiseImage>();
 
             FlurryManager.logEvent("View:Pavilion01:Advertise");

@@ -1,5 +1,6 @@
 using Models.Pavilion01;
 using UnityEngine;
+using ZennoVik;
 
 namespace Assemblies.Pavilion01.Oven
 {

@@ -12,6 +12,7 @@ using ZennoVik.Assemblies.Core;
 using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Models.Pavilions;
 using Models.Pavilion01;
+using Enumerates = Models.Pavilion01.Enumerates;
 
 namespace Assemblies.Pavilion01.Package
 {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using ZennoVik.Tweens;
 using ZennoVik.Libraries;
+using ZennoVik;
 
 namespace Assemblies.Pavilion01.Prepare
 {

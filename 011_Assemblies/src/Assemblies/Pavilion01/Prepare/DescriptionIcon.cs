@@ -18,6 +18,8 @@ namespace Assemblies.Pavilion01.Prepare
             Normal = 1,
             Ghost,
             Pump,
+            Right,
+            Wrong,
         }
 
         /// <summary>

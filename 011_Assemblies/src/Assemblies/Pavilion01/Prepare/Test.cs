@@ -7,6 +7,7 @@ using ZennoVik.Tweens;
 using ZennoVik.Behaviours;
 using Models.Pavilion01;
 using ZennoVik.Assemblies.Core;
+using Color = UnityEngine.Color;
 
 namespace Assemblies.Pavilion01.Prepare
 {

@@ -25,7 +25,7 @@ namespace Assemblies.Pavilion01.Prepare
             // Penetratable is given PenetrateFlags.ALL.
             Penetratable.AddComponentTo(this, Penetratable.PenetrateFlags.ALL);
             // Frames are named with the whisk_ prefix, and there are four of them.
-            SpriteAnimation.AddComponentTo(this, "whisk_", 4, useCoroutine: true);
+            SpriteAnimation.AddComponentTo(this, "whisk_", 4);
         }
 
         public void Show()

@@ -17,6 +17,7 @@ using Models.Pavilion01.Enumerates;
 using static Models.Pavilion01.Processing;
 using Assemblies.Pavilion01.Common;
 using Assemblies.Pavilion01.Decoration;
+using Color = UnityEngine.Color;
 
 namespace Assemblies.Pavilion01.Processing
 {

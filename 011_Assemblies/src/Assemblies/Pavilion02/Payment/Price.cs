@@ -6,6 +6,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 
 using Models.Pavilion02;
+using ZennoVik;
 
 namespace Assemblies.Pavilion02.Payment
 {

@@ -13,6 +13,7 @@ using Models.Pavilion02;
 
 using Assemblies.Pavilion02.Common;
 using Rect = ZennoVik.Assemblies.Core.Rect;
+using ZennoVik;
 
 namespace Assemblies.Pavilion02.Prepare
 {

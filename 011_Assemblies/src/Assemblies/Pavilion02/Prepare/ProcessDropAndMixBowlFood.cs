@@ -9,6 +9,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 
 using Models.Pavilion02;
+using ZennoVik;
 
 namespace Assemblies.Pavilion02.Prepare
 {

@@ -21,7 +21,7 @@ namespace Assemblies.Pavilion02.Topping
 			{
 				// The canvas group is needed for the fades; the second check waits until it
 				// exists.
-				AddCanvasGroup(activateOnPrepare:false);
+				AddCanvasGroup();
 				
 				return true;
 			});

@@ -37,5 +37,9 @@ namespace Models.Pavilion01.Enumerates
         Cake28,
         Cake29,
         Cake30,
+        // The older names that Prepare's phase scripts are keyed by; Cake07 is the Special cake. Kept last,
+        // so value 7 still reads as Special.
+        Cake06 = 6,
+        Cake07 = Special,
     }
 }

@@ -10,6 +10,7 @@ namespace Models.Pavilion01.Enumerates
             /// spelled because it is part of the enum.
             /// </summary>
             Unkwown = 0,                    //エラー
+            None = Unkwown,
             /// <summary>
             /// The values are explicit, so reordering the lines does not change any stored number.
             /// The combined entries 1 and 2 sit alongside single ones 12 to 14.
