@@ -73,6 +73,14 @@ namespace JalsaTia.Common.PavilionLoader.Domain.UseCase
                 case ProjectName.Library:
                 case ProjectName.Museum:
                 case ProjectName.Observatory:
+                // The older app's names: each goes back to its Main scene.
+                case ProjectName.Main:
+                case ProjectName.Menu:
+                case ProjectName.Title:
+                case ProjectName.Main_TopDisplay:
+                case ProjectName.PretendPrefecture:
+                case ProjectName.ZENNOVIK_BABY_GIRLS:
+                case ProjectName.JALSATIA_MAIN:
                     return new LegacyPavilion(projectName);
                 case ProjectName.Common:
                 case ProjectName.Experimental:

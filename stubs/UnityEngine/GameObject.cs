@@ -14,6 +14,8 @@ namespace UnityEngine
         internal static readonly List<GameObject> All = new List<GameObject>();
         internal readonly List<Component> Components = new List<Component>();
         private bool activeSelfValue = true;
+        // A prefab asset: kept inactive, so its components wake only in its copies, which are active.
+        internal bool prefab;
         internal Scene sceneValue;
 
         public GameObject() : this(null) { }
@@ -164,7 +166,7 @@ namespace UnityEngine
 
         internal GameObject CloneTree(Dictionary<Object, Object> map)
         {
-            var clone = new GameObject(true) { name = name, tag = tag, layer = layer, activeSelfValue = activeSelfValue, sceneValue = sceneValue };
+            var clone = new GameObject(true) { name = name, tag = tag, layer = layer, activeSelfValue = activeSelfValue || prefab, sceneValue = sceneValue };
             map[this] = clone;
             foreach (var c in Components)
             {

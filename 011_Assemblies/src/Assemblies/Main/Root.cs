@@ -27,6 +27,8 @@ namespace Assemblies.Main
 		{
 			yield return StartCoroutine(base.Perform());
 
+			// The menu when a pavilion came back in menu mode, else the title town. The older app's
+			// own splash is not shown: the Main scene opens from the Top menu, which has shown its own.
 			if (Models.Main.Top.instance.launchMode == Models.Main.Top.LaunchMode.Menu) {
 				ShowContainer<ZennoVik.UI.Menu.Container>();
 			} else {

@@ -6,7 +6,7 @@ namespace Assemblies.Main.Top
 	/// <summary>
 	/// Static image of the title town, drawn behind the clouds and the town.
 	/// </summary>
-	public class Background : Image
+	public class Background : Image, IAssemblySprite
 	{
 		public override void Prepare()
 		{

@@ -8,7 +8,7 @@ namespace Assemblies.Main.Top
 	/// <summary>
 	/// Title screen button that opens the exhibitor screen.
 	/// </summary>
-	public class ButtonForExhibitor : Image
+	public class ButtonForExhibitor : Image, IAssemblySprite
 	{
 		public override void Prepare()
 		{

@@ -8,7 +8,7 @@ namespace Assemblies.Main.Top
 	/// <summary>
 	/// Title screen button that opens the parents' screen.
 	/// </summary>
-	public class ButtonForParent : Image
+	public class ButtonForParent : Image, IAssemblySprite
 	{
 		public override void Prepare()
 		{

@@ -8,7 +8,7 @@ namespace Assemblies.Main.Top
 	/// <summary>
 	/// Title screen button that opens the menu.
 	/// </summary>
-	public class ButtonStart : Image
+	public class ButtonStart : Image, IAssemblySprite
 	{
 		public override void Prepare()
 		{

@@ -13,7 +13,7 @@ namespace Assemblies.Main.Top
 	/// Support button on the title screen; it slides in and opens a support dialog that leads to a
 	/// mail draft.
 	/// </summary>
-	public class ButtonSupport : Image
+	public class ButtonSupport : Image, IAssemblySprite
 	{
 		#region Lifecycle
 

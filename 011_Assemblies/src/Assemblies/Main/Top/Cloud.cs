@@ -12,7 +12,7 @@ namespace Assemblies.Main.Top
 	/// <summary>
 	/// Drifting cloud; it needs generateType set before Prepare can finish.
 	/// </summary>
-	public class Cloud : Image
+	public class Cloud : Image, IAssemblySprite
 	{
 		#region Enum
 

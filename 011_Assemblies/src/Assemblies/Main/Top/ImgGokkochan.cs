@@ -13,7 +13,7 @@ namespace Assemblies.Main.Top
 	/// <summary>
 	/// Character image that slides to X 525 in half a second.
 	/// </summary>
-	public class ImgGokkochan : Image
+	public class ImgGokkochan : Image, IAssemblySprite
 	{
 		#region Lifecycle
 

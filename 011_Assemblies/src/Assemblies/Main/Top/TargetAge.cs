@@ -10,7 +10,7 @@ namespace Assemblies.Main.Top
 	/// <summary>
 	/// Static target-age image with no behaviour beyond the base class.
 	/// </summary>
-	public class TargetAge : Image
+	public class TargetAge : Image, IAssemblySprite
 	{
 		#region Lifecycle
 

@@ -9,7 +9,7 @@ namespace Assemblies.Main.Top
 	/// <summary>
 	/// Title image that fades in over one second.
 	/// </summary>
-	public class Title : Image
+	public class Title : Image, IAssemblySprite
 	{
 		#region Lifecycle
 

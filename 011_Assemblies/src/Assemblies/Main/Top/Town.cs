@@ -11,7 +11,7 @@ namespace Assemblies.Main.Top
 	/// <summary>
 	/// Town image; index must be set before Prepare can finish.
 	/// </summary>
-	public class Town : Image
+	public class Town : Image, IAssemblySprite
 	{
 		#region Exposed variables
 

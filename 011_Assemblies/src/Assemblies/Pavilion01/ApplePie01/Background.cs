@@ -10,7 +10,7 @@ namespace Assemblies.Pavilion01.ApplePie01
 	/// <summary>
 	/// Static background image of the pie screen.
 	/// </summary>
-	public class Background : Image
+	public class Background : Image, IAssemblySprite
 	{
 		#region Lifecycle
 

@@ -14,7 +14,7 @@ namespace Assemblies.Pavilion01.ApplePie01
 	/// <summary>
 	/// Cooking sheet placed by a vertical drag.
 	/// </summary>
-	public class CookingSheet : Image
+	public class CookingSheet : Image, IAssemblySprite
 	{
 		#region Fields
 

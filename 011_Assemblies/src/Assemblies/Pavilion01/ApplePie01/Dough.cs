@@ -15,7 +15,7 @@ namespace Assemblies.Pavilion01.ApplePie01
 	/// <summary>
 	/// Dough is first folded by horizontal drags.
 	/// </summary>
-	public class Dough : Image
+	public class Dough : Image, IAssemblySprite
 	{
 		#region Fields
 

@@ -14,7 +14,7 @@ namespace Assemblies.Pavilion01.ApplePie01
 	/// <summary>
 	/// Cut-out piece that fades and rises, then starts forming.
 	/// </summary>
-	public class DoughCut : Image
+	public class DoughCut : Image, IAssemblySprite
 	{
 		#region Lifecycle
 

@@ -14,7 +14,7 @@ namespace Assemblies.Pavilion01.ApplePie01
 	/// <summary>
 	/// One rim piece; index runs 1 to 3 and the next one is created when this one finishes.
 	/// </summary>
-	public class DoughRim : Image
+	public class DoughRim : Image, IAssemblySprite
 	{
 		#region Exposed variables
 

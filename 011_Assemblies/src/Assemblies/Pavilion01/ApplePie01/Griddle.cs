@@ -14,7 +14,7 @@ namespace Assemblies.Pavilion01.ApplePie01
 	/// <summary>
 	/// Griddle image shown during forming, with no behaviour of its own.
 	/// </summary>
-	public class Griddle : Image
+	public class Griddle : Image, IAssemblySprite
 	{
 		#region Lifecycle
 

@@ -459,6 +459,8 @@ namespace ZennoVik.UI.Menu
         public static void CleanUp()
         {
             var directoryInfo = new DirectoryInfo(Path.CombineAll(Application.persistentDataPath, BASE_DIRECTORY_PATH));
+            // Before any menu has been stored there is no folder, and nothing to clean.
+            if (!directoryInfo.Exists) return;
             // Keeps only the folders for the last stored id, the id being retrieved and the id on
             // display. Every other menu folder is deleted.
             foreach (DirectoryInfo subDirectoryInfo in directoryInfo.GetDirectories())
