@@ -1,0 +1,24 @@
+using System;
+using System.Text.RegularExpressions;
+using UnityEngine;
+
+// Opens an older-app scene as its scene file and assets would: the Root with its Camera child, prefabs
+// that hold the class their path names, and the app's language.
+public static class LegacyScene
+{
+    public static T Start<T>() where T : ZennoVik.Assemblies.Core.Root
+    {
+        StandIn.Prefabs.ComponentOf = path =>
+        {
+            var name = Regex.Replace(path.Replace("Prefabs/", ""), @"/([^/]+)/Container\1$", "/$1/Container").Replace('/', '.');
+            return typeof(T).Assembly.GetType("Assemblies." + name) ?? typeof(T).Assembly.GetType("ZennoVik." + name);
+        };
+        ZennoVik.Settings.SettingAbstract<ZennoVik.Settings.LocalizationSetting>.instance.defaultLanguage = SystemLanguage.Japanese;
+        var go = new GameObject("Root");
+        go.SetActive(false);
+        var root = go.AddComponent<T>();
+        new GameObject("Camera").AddComponent<Camera>().transform.SetParent(go.transform);
+        go.SetActive(true);
+        return root;
+    }
+}
