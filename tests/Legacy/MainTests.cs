@@ -23,4 +23,13 @@ public class MainTests
         Assert.True(Engine.RunUntil(() => root.GetContainer<ZennoVik.UI.Menu.Container>() != null, 5f));
         Assert.Null(root.GetContainer<Assemblies.Main.Top.Container>());
     }
+
+    [Fact]
+    public void A_pavilion_going_back_to_the_menu_reaches_the_Main_scene()
+    {
+        Engine.Reset("Pavilion01");
+        JalsaTia.Legacy.Common.PavilionLoader.Load(JalsaTia.Common.Projects.Application.Enumerates.ProjectName.Menu);
+        Assert.True(World.Until(() => World.Loaded("Main")));
+        Assert.Equal("menu", UnityEngine.PlayerPrefs.GetString("DirectLaunch"));
+    }
 }
