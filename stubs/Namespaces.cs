@@ -11,3 +11,4 @@ namespace umm { }
 namespace UniqueModule.Base { }
 namespace UnityEngine.iOS { }
 namespace UnityEngine.Rendering { }
+namespace Cafu.Coroutine { }

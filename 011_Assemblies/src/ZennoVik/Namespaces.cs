@@ -11,3 +11,14 @@ namespace ZennoVik.Extensions { }
 namespace ZennoVik.Logger { }
 namespace ZennoVik.Messaging { }
 namespace zennovik_ui_image { }
+namespace ZennoVik.Debugs { }
+namespace ZennoVik.Configs { }
+namespace ZennoVik.Coroutines { }
+namespace ZennoVik.Scenes.Test.ShuffleVoice { }
+namespace ZennoVik.Utilities.Debugs { }
+namespace ZennoVik.Utilities.AssetBundle { }
+namespace ZennoVik.Utilities.Game { }
+namespace ZennoVik.Assemblies.Component { }
+namespace ZennoVik.Assemblies.Behaviour { }
+namespace ZennoVik.Assemblies.Animation { }
+namespace ZennoVik.Assemblies.Common.Dialog { }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using JalsaTia.Common.Application.Scene;
 using JalsaTia.Common.Projects.Application.Enumerates;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.UI;

@@ -9,7 +9,6 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
-using Debug = ZennoVik.Debugging.Debug;
 using static Models.Pavilion05.Map;
 using Models.Common;
 using DAO.Prefs;

@@ -4,7 +4,6 @@ using UnityEngine;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;
 using ZennoVik.Tweens;
-using Debug = ZennoVik.Debugging.Debug;
 namespace Assemblies.Pavilion05.Map
 {
     /// <summary>

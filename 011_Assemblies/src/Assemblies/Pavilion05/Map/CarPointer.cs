@@ -8,7 +8,6 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Behaviours;
 using ZennoVik.Coroutines;
 using ZennoVik.Tweens;
-using Debug = ZennoVik.Debugging.Debug;
 namespace Assemblies.Pavilion05.Map
 {
     /// <summary>

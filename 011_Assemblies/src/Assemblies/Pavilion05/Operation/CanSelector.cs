@@ -8,6 +8,7 @@ using ZennoVik.Utilities;
 using Models.Pavilion05.Entity;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace Assemblies.Pavilion05.Operation
 {

@@ -5,6 +5,8 @@ using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using UnityEngine;
+using Assemblies.Pavilion05.Recycle;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion05.Operation
 {

@@ -12,6 +12,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using ItemType = Models.Pavilion05.Recycle.ItemType;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion05.Recycle
 {

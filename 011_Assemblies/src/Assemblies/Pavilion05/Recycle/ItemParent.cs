@@ -13,6 +13,7 @@ using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using ItemType = Models.Pavilion05.Recycle.ItemType;
 using Sequence = ZennoVik.Utilities.Sequence;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion05.Recycle
 {

@@ -10,6 +10,7 @@ using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion05.Recycle
 {

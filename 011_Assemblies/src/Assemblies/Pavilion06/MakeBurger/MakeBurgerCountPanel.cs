@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace Assemblies.Pavilion06.MakeBurger
 {

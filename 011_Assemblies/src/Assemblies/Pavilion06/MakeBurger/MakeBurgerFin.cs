@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Resources;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 

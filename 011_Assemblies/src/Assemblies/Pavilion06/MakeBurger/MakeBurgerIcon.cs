@@ -6,6 +6,7 @@ using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using UnityEngine.EventSystems;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace Assemblies.Pavilion06.MakeBurger
 {

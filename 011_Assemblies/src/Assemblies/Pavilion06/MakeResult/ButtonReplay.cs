@@ -6,6 +6,7 @@ using ZennoVik.Utilities;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion06.MakeResult {
 	/// <summary>

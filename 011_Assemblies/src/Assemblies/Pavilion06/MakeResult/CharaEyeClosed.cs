@@ -2,6 +2,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using System.Collections;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion06.MakeResult {
 	/// <summary>

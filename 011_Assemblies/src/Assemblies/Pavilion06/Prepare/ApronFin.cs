@@ -15,6 +15,7 @@ using ZennoVik.Utilities;
 using ZennoVik.Utilities.Debugs;
 using ZennoVik.Behaviours;
 using ZennoVik;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion06.Prepare {
 	public class ApronFin : Image, IAssemblyRawImage {

@@ -3,6 +3,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
 using System.Collections;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion06.Reward {
     /// <summary>

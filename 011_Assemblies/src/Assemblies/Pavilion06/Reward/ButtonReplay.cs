@@ -5,6 +5,7 @@ using ZennoVik.Utilities;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion06.Reward {
     /// <summary>

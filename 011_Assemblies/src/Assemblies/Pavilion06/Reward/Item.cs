@@ -8,6 +8,7 @@ namespace Assemblies.Pavilion06.Reward
     using System.Collections;
     using UnityEngine;
     using UnityEngine.EventSystems;
+    using Image = ZennoVik.Assemblies.Core.Image;
 
     /// <summary>
     /// One prize picture; tapping it enlarges it through ItemParent.

@@ -3,6 +3,7 @@ namespace Assemblies.Pavilion06.Reward
     using ZennoVik.Assemblies.Core;
     using System.Collections;
     using UnityEngine;
+    using Rect = ZennoVik.Assemblies.Core.Rect;
 
     /// <summary>
     /// Holds one prize slot, its optional get backdrop and its enlarged state.

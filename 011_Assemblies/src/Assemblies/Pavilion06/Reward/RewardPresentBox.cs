@@ -7,6 +7,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Tweens;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion06.Reward {
     public class RewardPresentBox : Image, IAssemblySprite {

@@ -10,12 +10,9 @@ using ZennoVik.Managers;
 using ZennoVik.Models;
 using ZennoVik.Configs;
 using ZennoVik.Behaviours;
-using ZennoVik.Firebase;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using Entity = Models.Pavilion06.Entity;
-using EntityBase = ZennoVik.Base.EntityBase;
-using DataContainer = Models.Pavilion06.DataContainer;
 
 namespace Assemblies.Pavilion06.SellOrder
 {

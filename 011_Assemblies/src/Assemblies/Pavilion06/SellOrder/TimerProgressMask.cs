@@ -4,6 +4,7 @@ using ZennoVik.Tweens;
 using UnityEngine;
 using System.Collections;
 using static ZennoVik.Assemblies.Base;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 
 namespace Assemblies.Pavilion06.SellOrder

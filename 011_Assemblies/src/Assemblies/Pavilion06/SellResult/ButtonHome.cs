@@ -3,6 +3,7 @@ using ZennoVik.Utilities;
 using UnityEngine.EventSystems;
 using System.Collections;
 using static ZennoVik.Assemblies.Base;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion06.SellResult
 {

@@ -8,6 +8,7 @@ using ZennoVik.UI.ChildLock;
 using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion06.Title
 {

@@ -8,6 +8,7 @@ using ZennoVik.Libraries;
 using Pavilion06;
 using ZennoVik.UI.ChildLock;
 using ZennoVik.Utilities;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion06.Title
 {
