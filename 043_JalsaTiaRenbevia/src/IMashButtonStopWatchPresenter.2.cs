@@ -1,7 +1,7 @@
 using CAFU.Core.Presentation.Presenter;
 using JalsaTia.Renbevia.Domain.UseCase;
 
-public interface IMashButtonStopWatchPresenter : IPresenter
+public partial interface IMashButtonStopWatchPresenter : IPresenter
 {
     IMashButtonStopWacthUseCase MashButtonStopWacthUseCase { get; }
 }

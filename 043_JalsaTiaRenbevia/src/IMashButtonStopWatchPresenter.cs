@@ -6,9 +6,8 @@ using JalsaTia.Renbevia.Domain.UseCase;
 /// Presenter for a timed button-mashing challenge with a stopwatch. The property name is spelled as
 /// declared in the use case.
 /// </summary>
-public interface IMashButtonStopWatchPresenter: IPresenter
+public partial interface IMashButtonStopWatchPresenter: IPresenter
 {
-    IMashButtonStopWatchUseCase MashButtonStopWacthUseCase { get; }
 }
 
 public static class IMashButtonStopWatchPresenterExtension

@@ -314,5 +314,9 @@ namespace JalsaTia.Renbevia.Application.Enumerates
 			/// </summary>
 			Hide,
 		}
+
+		public enum MiningGas { }
+
+		public enum TransportGas { }
 	}
 }

@@ -5,12 +5,6 @@ using UnityEngine;
 
 namespace JalsaTia.Renbevia.Data.DataStore
 {
-    public interface IWatchedTutorialDataSore:IDataStore
-    {
-        IWatchedTutorialEntity Load();
-        void Save(IWatchedTutorialEntity entity);
-    }
-    
     /// <summary>
     /// Keeps a tutorial-watched flag in PlayerPrefs under a per-tutorial key.
     /// </summary>

@@ -3,16 +3,6 @@ using UnityEngine;
 
 namespace JalsaTia.Renbevia.Data.Entity
 {
-	/// <summary>
-	/// Star thresholds for one scene, set per scene in the EvaluationSeconds asset.
-	/// </summary>
-	public interface IEvaluationRegulationEntity : IEntity
-	{
-		int Star3 { get; }
-		int Star2 { get; }
-		int Star1 { get; }
-	}
-
 	[System.Serializable]
 	public class EvaluationRegulationEntity : IEvaluationRegulationEntity
 	{

@@ -3,12 +3,6 @@ using UnityEngine;
 
 namespace JalsaTia.Renbevia.Data.Entity
 {
-    public interface IHighestScoreEntity:IEntity
-    {
-        int Score { get; set; }
-
-    }
-    
     /// <summary>
     /// The score field is serialized so JsonUtility writes and reads it as JSON.
     /// </summary>

@@ -4,11 +4,6 @@ using UnityEngine;
 
 namespace JalsaTia.Renbevia.Data.Entity
 {
-    public interface IWatchedTutorialEntity:IEntity
-    {
-        Boolean Watched { get; set; }
-    }
-
 
     /// <summary>
     /// Plain flag carrier; the data store saves it as 0 or 1.

@@ -5,11 +5,6 @@ using JalsaTia.Renbevia.Application.Enumerates;
 
 namespace JalsaTia.Renbevia.Domain.Model
 {
-	public interface IEvaluationRegulationModel : IModel
-	{
-		Dictionary<Int32, StarType> RegulationMap { get; }
-	}
-
 	public class EvaluationRegulationModel : IEvaluationRegulationModel
 	{
 		public Dictionary<Int32, StarType> RegulationMap { get; }

@@ -4,13 +4,6 @@ using JalsaTia.Renbevia.Application.Enumerates;
 
 namespace JalsaTia.Renbevia.Domain.Model
 {
-	public interface IEvaluationResultModel : IModel
-	{
-		Dictionary<SceneName, StarType> ResultMap { get; }
-
-		Dictionary<SceneName, float> ResultTime { get; }
-	}
-
 	public class EvaluationResultModel : IEvaluationResultModel
 	{
 		/// <summary>

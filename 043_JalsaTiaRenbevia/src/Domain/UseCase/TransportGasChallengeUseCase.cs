@@ -14,13 +14,6 @@ using UnityEngine;
 
 namespace JalsaTia.Renbevia.Domain.UseCase
 {
-    public interface ITransportGasChallengeUseCase : IUseCase
-    {
-        void IncreaseCountHouseCorrect();
-        int CountHouseCorrect();
-        IObservable<int> CountHouseCorrectAsObservable();
-    }
-
     /// <summary>
     /// Challenge mode: levels follow one another inside one run, and each level rebuilds the house
     /// and tank state while the correct-house count keeps running across levels.

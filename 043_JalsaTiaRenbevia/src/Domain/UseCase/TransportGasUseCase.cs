@@ -13,14 +13,6 @@ using UniRx;
 
 namespace JalsaTia.Renbevia.Domain.UseCase
 {
-    public interface ITransportGasUseCase : IUseCase
-    {
-        void IncreaseCountHouseCorrect();
-        int CountHouseCorrect();
-        IObservable<int> CountHouseCorrectAsObservable();
-        IObservable<Unit> OnDragCorrectGasTankAsObservable(IHouseModel houseModel);
-    }
-
     /// <summary>
     /// Single-round mode: one TransportGasEntity defines the houses, and the round ends when the
     /// model reports the set is done.

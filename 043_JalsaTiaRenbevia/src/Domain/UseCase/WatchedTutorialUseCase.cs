@@ -8,12 +8,6 @@ using UniRx;
 
 namespace JalsaTia.Renbevia.Domain.UseCase
 {
-    public interface IWatchedTutorialUseCase : ISingletonUseCase
-    {
-        IObservable<bool> OnChangeHasWatchedAsObservable();
-        void Watched();
-    }
-
     /// <summary>
     /// This uses the curiously recurring generic pattern, so the nested Factory builds the concrete
     /// subclass and reads its WatchedKey.

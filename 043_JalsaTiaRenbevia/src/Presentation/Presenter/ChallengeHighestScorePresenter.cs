@@ -7,7 +7,7 @@ using JalsaTia.Common.Advertise.Domain.UseCase;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Renbevia.Application.Enumerates;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using JalsaTia.Renbevia.Domain.UseCase;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;

@@ -4,14 +4,6 @@ using JalsaTia.Renbevia.Domain.UseCase;
 
 namespace JalsaTia.Renbevia.Presentation.Presenter
 {
-    /// <summary>
-    /// This is for presenters whose button marks the tutorial as seen.
-    /// </summary>
-    public interface ICloseTutorialButtonPresenter : IPresenter
-    {
-        IWatchedTutorialUseCase WatchedTutorialUseCase { get; }
-    }
-
     public static class ICloseTutorialButtonPresenterExtension
     {
         /// <summary>

@@ -4,7 +4,7 @@ using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Renbevia.Application.Enumerates;
 using UniRx;
 using CAFU.Core.Presentation.Presenter;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using JalsaTia.Renbevia.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Renbevia.Presentation.Extra;

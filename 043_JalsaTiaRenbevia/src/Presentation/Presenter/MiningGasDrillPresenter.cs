@@ -2,7 +2,7 @@ using CAFU.Core.Presentation.Presenter;
 using CAFU.Core.Utility;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Renbevia.Application.Enumerates;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Renbevia.Presentation.Extra;

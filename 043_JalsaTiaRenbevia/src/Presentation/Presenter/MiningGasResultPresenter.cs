@@ -6,7 +6,7 @@ using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Renbevia.Application.Enumerates;
 using JalsaTia.Renbevia.Domain.Model;
 using JalsaTia.Renbevia.Domain.UseCase;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using UniRx;
 
 namespace JalsaTia.Renbevia.Presentation.Presenter {

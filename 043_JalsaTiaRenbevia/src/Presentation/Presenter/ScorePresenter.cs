@@ -5,14 +5,6 @@ using JalsaTia.Renbevia.Domain.UseCase;
 
 namespace JalsaTia.Renbevia.Presentation.Presenter
 {
-    /// <summary>
-    /// Presenter with access to the current score and the stored high score.
-    /// </summary>
-    public interface IScorePresenter : IPresenter
-    {
-        IScoreUseCase ScoreUseCase { get; }
-    }
-
     public static class ScorePresenterExtension
     {
         public static int GetScore(this IScorePresenter presenter)

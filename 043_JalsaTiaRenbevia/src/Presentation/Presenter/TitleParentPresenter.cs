@@ -6,7 +6,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Renbevia.Application.Enumerates;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using JalsaTia.Renbevia.Utility;
 using UniRx;
 using UniRx.Triggers;

@@ -2,7 +2,7 @@ using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Renbevia.Application.Enumerates;
 using CAFU.Core.Presentation.Presenter;
 using CAFU.Timeline.Domain.UseCase;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Renbevia.Domain.UseCase;
 

@@ -2,7 +2,7 @@ using CAFU.Core.Presentation.Presenter;
 using CAFU.Routing.Domain.UseCase;
 using CAFU.Timeline.Domain.UseCase;
 using JalsaTia.Renbevia.Application.Enumerates;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using CAFU.Timeline.Presentation.Presenter;
 
 namespace JalsaTia.Renbevia.Presentation.Presenter

@@ -7,7 +7,7 @@ using JalsaTia.Common.Advertise.Presentation.Presenter;
 using JalsaTia.Common.ParentalGate.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Renbevia.Application.Enumerates;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using JalsaTia.Renbevia.Domain.UseCase;
 
 namespace JalsaTia.Renbevia.Presentation.Presenter

@@ -23,7 +23,7 @@ namespace JalsaTia.Renbevia.Presentation.Presenter
     using CAFU.Routing.Domain.UseCase;
     using CAFU.Timeline.Domain.UseCase;
     using CAFU.Timeline.Presentation.Presenter;
-    using Data.Entity.TimelineEntity;
+    using static Data.Entity.TimelineEntity;
     using UnityEngine.SceneManagement;
     using Common.Dialog.Presentation.Presenter;
 

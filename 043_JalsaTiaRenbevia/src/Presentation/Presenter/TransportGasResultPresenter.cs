@@ -9,7 +9,7 @@ namespace JalsaTia.Renbevia.Presentation.Presenter
     using CAFU.Core.Utility;
     using CAFU.Timeline.Domain.UseCase;
     using CAFU.Timeline.Presentation.Presenter;
-    using Data.Entity.TimelineEntity;
+    using static Data.Entity.TimelineEntity;
 
 
     /// <summary>

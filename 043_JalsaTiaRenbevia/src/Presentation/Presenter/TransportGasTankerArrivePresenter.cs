@@ -8,7 +8,7 @@ namespace JalsaTia.Renbevia.Presentation.Presenter
     using CAFU.Music.Domain.UseCase;
     using CAFU.Timeline.Presentation.Presenter;
     using CAFU.Timeline.Domain.UseCase;
-    using Data.Entity.TimelineEntity;
+    using static Data.Entity.TimelineEntity;
     
     /// <summary>
     /// Presenter for the tanker arrival cutscene, which plays music and a timeline, then hands over

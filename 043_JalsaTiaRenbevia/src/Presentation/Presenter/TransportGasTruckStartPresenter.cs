@@ -1,7 +1,7 @@
 namespace JalsaTia.Renbevia.Presentation.Presenter
 {
     using Common.Transition.Domain.UseCase;
-    using Data.Entity.TimelineEntity;
+    using static Data.Entity.TimelineEntity;
     using Application.Enumerates;
     using CAFU.Core.Presentation.Presenter;
     using CAFU.Core.Utility;

@@ -10,7 +10,7 @@ namespace JalsaTia.Renbevia.Presentation.Presenter
     using Domain.UseCase;
     using UniRx;
     using UniRx.Triggers;
-    using Data.Entity.TimelineEntity;
+    using static Data.Entity.TimelineEntity;
 
     /// <summary>
     /// Presenter for the tutorial overlay, which is loaded additively over the stage and unloaded

@@ -6,11 +6,6 @@ using UnityEngine;
 
 namespace JalsaTia.Renbevia.Data.DataStore.Scene
 {
-	public interface IEvaluationRegulationDataStore
-	{
-		IEvaluationRegulationEntity GetEvaluationRegulationEntity(SceneName sceneName);
-	}
-
 	public class EvaluationRegulationDataStore : ObservableLifecycleMonoBehaviour, IDataStore, IEvaluationRegulationDataStore
 	{
 		private static EvaluationRegulationDataStore instance = null;

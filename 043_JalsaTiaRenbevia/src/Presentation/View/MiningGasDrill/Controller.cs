@@ -1,7 +1,7 @@
 using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.View;
-using JalsaTia.Renbevia.Application.Enumerates.TimelineName;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Application.Enumerates.TimelineName;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using JalsaTia.Renbevia.Presentation.Presenter;
 using UniRx;
 using UniRx.Triggers;

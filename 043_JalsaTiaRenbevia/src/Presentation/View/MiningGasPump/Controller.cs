@@ -2,7 +2,7 @@ using System;
 using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
 using CAFU.Timeline.Presentation.View;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using JalsaTia.Renbevia.Presentation.Presenter;
 using UniRx;
 using UniRx.Triggers;

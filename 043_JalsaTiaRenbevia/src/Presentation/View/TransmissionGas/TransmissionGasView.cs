@@ -5,7 +5,7 @@ namespace JalsaTia.Renbevia.Presentation.View.TransmissionGas
     using CAFU.Timeline.Presentation.Presenter;
     using JalsaTia.Common.PunctualBand.Presentation.Presenter;
     using JalsaTia.Renbevia.Application.Enumerates;
-    using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+    using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
     using JalsaTia.Renbevia.Domain.Model;
     using JalsaTia.Renbevia.Presentation.Presenter;
     using UniRx;

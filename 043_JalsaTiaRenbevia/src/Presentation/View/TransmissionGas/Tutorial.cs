@@ -1,6 +1,6 @@
 using System;
 using JalsaTia.Renbevia.Application.Enumerates;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.PunctualBand.Presentation.Presenter;

@@ -5,7 +5,7 @@ using CAFU.Core.Domain.Model;
 using CAFU.Timeline.Presentation.Presenter;
 using CAFU.Timeline.Presentation.View;
 using JalsaTia.Renbevia.Application.Enumerates;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using JalsaTia.Renbevia.Presentation.Presenter;
 using UniRx;
 using UnityEngine;

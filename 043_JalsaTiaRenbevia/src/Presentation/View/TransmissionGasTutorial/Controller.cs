@@ -1,5 +1,5 @@
 using JalsaTia.Renbevia.Application.Enumerates;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Renbevia.Presentation.Presenter;

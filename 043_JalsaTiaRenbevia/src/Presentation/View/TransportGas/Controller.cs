@@ -5,7 +5,7 @@ using JalsaTia.Common.Button.Application.Presenter;
 using JalsaTia.Common.Button.Presentation.View;
 using JalsaTia.Common.PunctualBand.Presentation.Presenter;
 using JalsaTia.Renbevia.Application.Enumerates;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using CAFU.Music.Presentation.Presenter;
 using JalsaTia.Renbevia.Presentation.Presenter;
 using UnityEngine;

@@ -15,7 +15,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UniRx;
 using UniRx.Triggers;
-using Avatar = JalsaTia.Common.Avatar.Presentation.View.Avatar;
 
 namespace JalsaTia.Renbevia.Presentation.View.TransportGas
 {

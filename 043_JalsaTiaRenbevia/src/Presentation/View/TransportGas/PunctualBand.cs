@@ -9,7 +9,7 @@ namespace JalsaTia.Renbevia.Presentation.View.TransportGas
     /// <summary>
     ///     帯演出制御を提供するビュー。
     /// </summary>
-    public class PunctualBand : Common.PunctualBand.Presentation.View.PunctualBand.PunctualBand
+    public class PunctualBand : JalsaTia.Common.PunctualBand.Presentation.View.PunctualBand.PunctualBand
     {
         /// <summary>
         /// The start banner waits for the tutorial to unload. The finish banner plays either when

@@ -3,7 +3,7 @@ using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Advertise.Presentation.Presenter;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Renbevia.Application.Enumerates;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using JalsaTia.Renbevia.Presentation.Presenter;
 using JalsaTia.Renbevia.Utility;
 using UniRx;

@@ -3,7 +3,7 @@ using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Renbevia.Application.Enumerates;
 using TimelineName = JalsaTia.Renbevia.Application.Enumerates.TimelineName;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using JalsaTia.Renbevia.Presentation.Presenter;
 using UniRx;
 using UniRx.Triggers;

@@ -1,7 +1,7 @@
 using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
-using JalsaTia.Renbevia.Application.Enumerates.TimelineName;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Application.Enumerates.TimelineName;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
@@ -44,7 +44,7 @@ namespace JalsaTia.Renbevia.Presentation.View.TransportGasTankerArrive
             // Nothing moves until the timeline stops, so the truck stays at its scene position
             // while the timeline plays.
             this.GetPresenter()
-            .GetPlayableDirector(TransportGasTankerArrive.TankerArrive)
+            .GetPlayableDirector(TransportGasTankerArriver.TankerArrive)
             .OnBehaviourStopAsObservable()
             .Subscribe(_ =>
             {

@@ -1,7 +1,7 @@
 using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
 using TimelineName = JalsaTia.Renbevia.Application.Enumerates.TimelineName;
-using JalsaTia.Renbevia.Data.Entity.TimelineEntity;
+using static JalsaTia.Renbevia.Data.Entity.TimelineEntity;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
