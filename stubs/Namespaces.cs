@@ -4,3 +4,4 @@ namespace UniRx.Async { }
 namespace UnityEngine.Assertions { }
 namespace UnityEngine.U2D { }
 namespace Unity.Linq { }
+namespace Scenario { }

@@ -1,0 +1,2 @@
+namespace JalsaTia.Common.Parentalgate.Presentation.Presenter { }
+namespace JalsaTia.Common.Parentalgate.Utility { }

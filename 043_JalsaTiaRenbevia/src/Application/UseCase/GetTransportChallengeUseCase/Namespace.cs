@@ -1,0 +1,1 @@
+namespace JalsaTia.Renbevia.Application.UseCase.GetTransportChallengeUseCase { }
