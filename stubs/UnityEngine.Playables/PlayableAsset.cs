@@ -8,5 +8,7 @@ namespace UnityEngine.Playables
         public virtual double duration => 0d;
 
         public virtual IEnumerable<PlayableBinding> outputs => new PlayableBinding[0];
+
+        public virtual Playable CreatePlayable(PlayableGraph graph, GameObject owner) => Playable.Create(graph);
     }
 }
