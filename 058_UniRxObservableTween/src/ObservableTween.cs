@@ -24,6 +24,8 @@ namespace UniRx
             OutCubic,
             OutCircular,
             InOutCircular,
+            InCubic,
+            InOutCubic,
             EaseOutCirc = OutCircular,
             InOutQuadratic = EaseInOutQuad,
             InOutQuad = EaseInOutQuad,
@@ -79,13 +81,19 @@ namespace UniRx
         }
 
         /// <summary>A tween between the values from and to give when subscribed (float or a vector).</summary>
-        public static IObservable<T> Tween<T>(Func<T> from, Func<T> to, float duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None)
+        public static IObservable<T> Tween<T>(Func<T> from, Func<T> to, float duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None, Action onCompleteTween = null)
         {
             return Observable.Defer(() =>
             {
                 dynamic start = from(), end = to();
-                return Tween(0f, 1f, duration, easeType, loopType).Select(t => (T)(start + (end - start) * t));
+                return Tween(0f, 1f, duration, easeType, loopType, onCompleteTween).Select(t => (T)(start + (end - start) * t));
             });
+        }
+
+        /// <summary>A tween between two numbers of type T (vectors take the overloads of their own).</summary>
+        public static IObservable<T> Tween<T>(T from, T to, float duration, EaseType easeType = EaseType.Linear, LoopType loopType = LoopType.None, Action onCompleteTween = null) where T : struct, IConvertible
+        {
+            return Tween(() => from, () => to, duration, easeType, loopType, onCompleteTween);
         }
 
         internal static float Ease(EaseType easeType, float t)
@@ -109,6 +117,10 @@ namespace UniRx
                     return t * t * t * t;
                 case EaseType.OutCubic:
                     return 1f - (1f - t) * (1f - t) * (1f - t);
+                case EaseType.InCubic:
+                    return t * t * t;
+                case EaseType.InOutCubic:
+                    return t < 0.5f ? 4f * t * t * t : 1f - 4f * (1f - t) * (1f - t) * (1f - t);
                 case EaseType.EaseInOutQuad:
                     return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
                 case EaseType.OutCircular:

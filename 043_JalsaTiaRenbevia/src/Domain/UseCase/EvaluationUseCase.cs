@@ -1,4 +1,5 @@
 using CAFU.Core.Domain.Repository;
+using CAFU.Core.Domain.Model;
 using CAFU.Core.Domain.Translator;
 using CAFU.Core.Domain.UseCase;
 using CAFU.Core.Utility;

@@ -1,5 +1,6 @@
 using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.View;
+using CAFU.Timeline.Presentation.Presenter;
 using CAFU.Music.Presentation.View;
 using JalsaTia.Renbevia.Application.Enumerates;
 using JalsaTia.Renbevia.Data.Entity;

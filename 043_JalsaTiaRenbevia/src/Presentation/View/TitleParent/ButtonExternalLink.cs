@@ -30,7 +30,7 @@ namespace JalsaTia.Renbevia.Presentation.View.TitleParent
         {
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
-                .SelectMany(_ => this.TapAsObservable(hasEventActivator: false).Take(1))
+                .SelectMany(_ => this.TapAsObservable(handleEventActivation: false).Take(1))
                 .Subscribe(_ =>
                 {
                     // On iPhone the link opens only after the parental gate succeeds, and
@@ -43,7 +43,7 @@ namespace JalsaTia.Renbevia.Presentation.View.TitleParent
                                 () => this.GetPresenter().OnTapButtonExternalLink(),
                                 () => { },
                                 pavilionName: FirebaseAnalytics<Utility.FirebaseAnalytics>.Instance.GetPavilionName(),
-                                sceneName: this.GetPresenter().AnalyticsSceneName);
+                                triggerName: this.GetPresenter().AnalyticsSceneName);
                     }
                     else
                     {

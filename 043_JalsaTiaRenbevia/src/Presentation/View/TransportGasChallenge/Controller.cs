@@ -21,9 +21,8 @@ namespace JalsaTia.Renbevia.Presentation.View.TransportGasChallenge
         {
             base.OnStart();
 
-            // Passing fadeSameMusic lets the same track already playing carry on with a fade
-            // rather than restarting.
-            this.GetPresenter().PlayMusic(MusicName.TransportGas, loop: true, fadeSameMusic: true);
+            // Passing queue fades the track in; the same track already playing carries on.
+            this.GetPresenter().PlayMusic(MusicName.TransportGas, isLoop: true, queue: true);
             
             // Play begins only after the start banner finishes. The result scene loads after the
             // finish banner ends.

@@ -69,7 +69,7 @@ namespace JalsaTia.Renbevia.Presentation.View.TransportGasChallenge
 		{
 			// When the tween completes, the whole area GameObject is destroyed along with its
 			// houses.
-			MoveDisposable = ObservableTween.Tween( 0f, 1f, TrackDuration, onComplete : () =>
+			MoveDisposable = ObservableTween.Tween( 0f, 1f, TrackDuration, onCompleteTween : () =>
 				{
 					Destroy( gameObject );
 				} )

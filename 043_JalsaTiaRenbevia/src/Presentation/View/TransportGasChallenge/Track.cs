@@ -62,7 +62,7 @@ namespace JalsaTia.Renbevia.Presentation.View.TransportGasChallenge
 
 		private void MoveToPositon()
 		{
-			MoveDisposable = ObservableTween.Tween( 0f, 1f, TrackDuration, onComplete : DoWhenCompleteMove )
+			MoveDisposable = ObservableTween.Tween( 0f, 1f, TrackDuration, onCompleteTween : DoWhenCompleteMove )
 				.Subscribe( rate => RectTransform.anchoredPosition = CalcPosition( rate ) )
 				.AddTo( this );
 		}

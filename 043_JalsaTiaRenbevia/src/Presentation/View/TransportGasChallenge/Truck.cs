@@ -52,7 +52,7 @@ namespace JalsaTia.Renbevia.Presentation.View.TransportGasChallenge
         {
             // The tutorial starts only after the truck arrives, and it starts again each time
             // Start runs.
-            ObservableTween.Tween( 0f, 1f, TrackDuration, ObservableTween.EaseType.InOutCubic, onComplete :
+            ObservableTween.Tween( 0f, 1f, TrackDuration, ObservableTween.EaseType.InOutCubic, onCompleteTween :
                     ( this.GetPresenter() ).Tutorial )
                 .Subscribe( rate => RectTransform.anchoredPosition = CalcPosition( rate ) )
                 .AddTo( this );
