@@ -45,5 +45,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Evreto,
         Belterel,
         Solbevio,
+        Renbevia,
     }
 }

@@ -37,6 +37,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("hautshotomotto", "Obdara_", "Obdara_Title")),
             Pair(ProjectName.Belterel, new ProjectContextEntity("belterel", "Belterel_", "Belterel_Title")),
             Pair(ProjectName.Solbevio, new ProjectContextEntity("solbevio", "Solbevio_", "Solbevio_Title")),
+            Pair(ProjectName.Renbevia, new ProjectContextEntity("renbevia", "Renbevia_", "Renbevia_Title")),
+            // Renbevia's title pavilion (back) button loads PretendToTransfarmer: the main menu, as JalsaTia.
+            Pair(ProjectName.PretendToTransfarmer, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
