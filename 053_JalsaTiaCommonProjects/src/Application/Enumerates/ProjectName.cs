@@ -45,6 +45,10 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Evreto,
         Belterel,
         Solbevio,
+        SolraRio,
+        SolnoNex,
+        Elnotra,
+        Torralia,
         Renbevia,
     }
 }

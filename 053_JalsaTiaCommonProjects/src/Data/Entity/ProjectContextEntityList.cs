@@ -37,6 +37,17 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("hautshotomotto", "Obdara_", "Obdara_Title")),
             Pair(ProjectName.Belterel, new ProjectContextEntity("belterel", "Belterel_", "Belterel_Title")),
             Pair(ProjectName.Solbevio, new ProjectContextEntity("solbevio", "Solbevio_", "Solbevio_Title")),
+            // SolraRio's scenes keep the older prefix Ixdefen.
+            Pair(ProjectName.SolraRio, new ProjectContextEntity("solrario", "Ixdefen_", "Ixdefen_Title")),
+            // SolraRio's pavilion button loads PavilionX: the main menu, as JalsaTia.
+            Pair(ProjectName.PavilionX, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.SolnoNex, new ProjectContextEntity("solnonex", "SolnoNex_", "SolnoNex_Title")),
+            // SolnoNex's pavilion button loads FamiFami: the main menu, as JalsaTia.
+            Pair(ProjectName.FamiFami, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.Elnotra, new ProjectContextEntity("elnotra", "Elnotra_", "Elnotra_Title")),
+            Pair(ProjectName.Torralia, new ProjectContextEntity("torralia", "Torralia_", "Torralia_Title")),
+            // Torralia's title pavilion (back) button loads TORRALIA_MAIN: the main menu, as JalsaTia.
+            Pair(ProjectName.TORRALIA_MAIN, new ProjectContextEntity("top", "Top_", "Top_Main")),
             Pair(ProjectName.Renbevia, new ProjectContextEntity("renbevia", "Renbevia_", "Renbevia_Title")),
             // Renbevia's title pavilion (back) button loads PretendToTransfarmer: the main menu, as JalsaTia.
             Pair(ProjectName.PretendToTransfarmer, new ProjectContextEntity("top", "Top_", "Top_Main")),
