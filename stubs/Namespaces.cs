@@ -7,4 +7,8 @@ namespace Cysharp.Threading.Tasks { }
 namespace Cysharp.Threading.Tasks.Linq { }
 namespace DigitalRuby.Tween { }
 namespace Unity.Linq { }
+namespace umm { }
+namespace UniqueModule.Base { }
+namespace UnityEngine.iOS { }
+namespace UnityEngine.Rendering { }
 namespace Scenario { }

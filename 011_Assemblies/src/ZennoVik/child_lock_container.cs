@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik
 {
@@ -18,6 +19,7 @@ namespace ZennoVik
 			{
 				public enum StarColor
 				{
+					NONE = 0,
 					Pink = 1,
 					Blue = 2,
 					Yellow = 3

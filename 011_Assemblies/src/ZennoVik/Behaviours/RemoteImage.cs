@@ -9,7 +9,6 @@ using MiniJSON;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
 
-using RawImage = ZennoVik.Assemblies.Core.RawImage;
 
 namespace ZennoVik.Behaviours
 {
@@ -17,7 +16,7 @@ namespace ZennoVik.Behaviours
 	/// Loads a picture into a RawImage assembly from an embedded data URI, from an image URL, or
 	/// from a JSON API that returns a data URI.
 	/// </summary>
-	public class RemoteImage : ZennoVik.Assemblies.Core.Base
+	public class RemoteImage : Base
 	{
 		#region Constants & Enumerations
 		

@@ -3,10 +3,11 @@ using ZennoVik.Assemblies.Core;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using ZennoVik.UI.ChildLock;
+using Application = UnityEngine.Application;
 
 namespace ZennoVik.Behaviours
 {
-	public class URLOpener : ZennoVik.Assemblies.Core.Base
+	public class URLOpener : Base
 	{
 		private bool _succeedOpenURL = false;
 		private bool _handleEventSystem = true;

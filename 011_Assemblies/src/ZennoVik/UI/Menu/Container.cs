@@ -10,8 +10,8 @@ using ZennoVik.Libraries;
 using ZennoVik.Models.UI;
 using ZennoVik.Settings;
 using ZennoVik.Utilities;
-using ZennoVik.Utilities.Sequence;
-using ZennoVik.Utilities.UI;
+using static ZennoVik.Utilities.Sequence;
+using static ZennoVik.Utilities.UI;
 using MiniJSON;
 using PreviewLabs;
 using UniqueModule;
@@ -24,6 +24,7 @@ using PlayerPrefs = PreviewLabs.PlayerPrefs;
 using IO = ZennoVik.Utilities.IO;
 using Path = ZennoVik.Utilities.IO.Path;
 using UnityModule;
+using Application = UnityEngine.Application;
 
 // ReSharper disable once CheckNamespace
 namespace ZennoVik.UI.Menu
@@ -246,13 +247,13 @@ namespace ZennoVik.UI.Menu
                     // With no banner the review prompt is shown and no popup button is created.
                     if (PopupModelBanners.Instance == null)
                     {
-                        Review.Show();
+                        Utilities.UI.Review.Show();
                         return;
                     }
 
                     if (PopupModelBanners.Instance.IsShownPopupBanner())
                     {
-                        Review.Show();
+                        Utilities.UI.Review.Show();
                     }
 
                     buttonShowPopup = this.Instantiate<ButtonShowPopup>();

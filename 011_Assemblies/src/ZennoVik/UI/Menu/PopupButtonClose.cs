@@ -1,4 +1,4 @@
-using ZennoVik.Assemblies.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
@@ -6,6 +6,7 @@ using ZennoVik.Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Firebase.Analytics;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace ZennoVik.UI.Menu
 {
