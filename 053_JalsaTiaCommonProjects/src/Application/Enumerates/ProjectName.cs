@@ -49,5 +49,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         SolnoNex,
         Elnotra,
         Torralia,
+        Renbevia,
     }
 }

@@ -48,6 +48,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Torralia, new ProjectContextEntity("torralia", "Torralia_", "Torralia_Title")),
             // Torralia's title pavilion (back) button loads TORRALIA_MAIN: the main menu, as JalsaTia.
             Pair(ProjectName.TORRALIA_MAIN, new ProjectContextEntity("top", "Top_", "Top_Main")),
+            Pair(ProjectName.Renbevia, new ProjectContextEntity("renbevia", "Renbevia_", "Renbevia_Title")),
+            // Renbevia's title pavilion (back) button loads PretendToTransfarmer: the main menu, as JalsaTia.
+            Pair(ProjectName.PretendToTransfarmer, new ProjectContextEntity("top", "Top_", "Top_Main")),
         };
 
         /// <summary>
