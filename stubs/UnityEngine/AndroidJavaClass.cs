@@ -6,5 +6,6 @@ namespace UnityEngine
         public AndroidJavaClass(string className) : base(className) { }
         public void CallStatic(string methodName, params object[] args) { }
         public T CallStatic<T>(string methodName, params object[] args) => default;
+        public T GetStatic<T>(string fieldName) => default;
     }
 }

@@ -12,6 +12,7 @@ namespace Assemblies.Pavilion05.Map
 	using ZennoVik.UI;
 	using UnityEngine;
 	using GameData = DAO.Prefs.GameDataPavilion05;
+	using Root = Assemblies.Pavilion05.Root;
 
 	public class Container : ZennoVik.Assemblies.Core.Container
 	{
@@ -380,9 +381,9 @@ namespace Assemblies.Pavilion05.Map
 					// page. For example, 1024 by 1366 gives about 1.33 and opens the tablet page,
 					// while 750 by 1334 gives about 1.78 and opens the other page.
 					if((instance.size.y / instance.size.x) < 1.4f) {
-						URLOpener.AddComponentTo(this, I18N.GetString("pelveza_point_guide_url_tablet")).OpenURL();
+						URLOpener.AddComponentTo(this, I18N.GetString("pelveza_point_guide_url_tablet"), string.Empty).OpenURL();
 					} else {
-						URLOpener.AddComponentTo(this, I18N.GetString("pelveza_point_guide_url_others")).OpenURL();
+						URLOpener.AddComponentTo(this, I18N.GetString("pelveza_point_guide_url_others"), string.Empty).OpenURL();
 					}
 				};
 				this.commonDialog.onPointerDownNoDelegate = () => {

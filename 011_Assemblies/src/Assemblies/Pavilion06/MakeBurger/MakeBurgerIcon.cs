@@ -119,7 +119,7 @@ namespace Assemblies.Pavilion06.MakeBurger
             // 出現演出
             sequence.InitOrLoad("Init").
                 Wait(1 + (index + 1) * 0.5f).
-                ScaleToWithWait(this, defaultScale, time: 0.5f, easeType: EaseType.easeOutBack).
+                ScaleToWithWait(this, defaultScale, duration: 0.5f, easeType: EaseType.easeOutBack).
                 Run();
 
             if (Models.Pavilion06.MakeBurger.instance.selected == Models.Pavilion06.MakeBurger.Burger.Special)
@@ -156,7 +156,7 @@ namespace Assemblies.Pavilion06.MakeBurger
                         ghost.transform.SetParent(Container.instance.transform);
                         ghost.position = this.transform.position;
                     }).
-                    MoveToWithWait(ghost, new Vector3(0, -300f, 0), time: 1f, easeType: EaseType.easeOutSine).
+                    MoveToWithWait(ghost, new Vector3(0, -300f, 0), duration: 1f, easeType: EaseType.easeOutSine).
                     Wait(0.5f).
                     Add(() => {
                         GameObject.Destroy(ghost.gameObject);
@@ -172,11 +172,11 @@ namespace Assemblies.Pavilion06.MakeBurger
                     // Only active icons grow. Icons dimmed by Deactivate keep their size.
                     if (alpha == 1)
                     {
-                        ScaleTo(defaultScale * 1.25f, time: 0.25f, easeType: EaseType.linear);
+                        ScaleTo(defaultScale * 1.25f, duration: 0.25f, easeType: EaseType.linear);
                     }
 
                 }).Wait(0.255f).Add(() => {
-                    ScaleTo(defaultScale, time: 0.25f, easeType: EaseType.linear);
+                    ScaleTo(defaultScale, duration: 0.25f, easeType: EaseType.linear);
                 }).Wait(0.255f).
                 Run();
 

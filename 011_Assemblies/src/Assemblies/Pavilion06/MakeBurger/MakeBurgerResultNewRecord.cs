@@ -3,6 +3,7 @@ using System.Collections;
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
+using ZennoVik.Tweens;
 
 namespace Assemblies.Pavilion06.MakeBurger
 {

@@ -97,7 +97,7 @@ namespace Assemblies.Pavilion06.MakeBurger
 
             sequence.InitOrLoad("Init").
                 WaitForFinishPlayVoice().
-                ScaleToWithWait(this, Vector3.one, time: 1f, easeType: ZennoVik.Tweens.EaseType.easeOutBack).
+                ScaleToWithWait(this, Vector3.one, duration: 1f, easeType: ZennoVik.Tweens.EaseType.easeOutBack).
                 Add(()=> {
 
                     // ベストスコアなら、NewRecordを生成

@@ -35,9 +35,9 @@ namespace Assemblies.Pavilion06.MakeResult {
 			});
 
 			// The banner is anchored at the middle and moved 160 units along y from it.
-			Container.instance.AppLink(CommonLinks.AppLink.Type.Evdevia, CommonLinks.AppLink.Mode.Banner, anchor: Anchor.MiddleCenter // ここからはオプション。anchorは配置する基準点。
+			ZennoVik.Utilities.UI.AppLink(Container.instance, ZennoVik.UI.CommonLinks.AppLink.Type.Evdevia, ZennoVik.UI.CommonLinks.AppLink.Mode.Banner, anchor: Anchor.MiddleCenter // ここからはオプション。anchorは配置する基準点。
 				, position: new Vector2(0, 160) // positionはアンカーを使用した場合、アンカーからのオフセット。
-			);
+			, imageSize: new Vector2(1120, 840), depth: 0);
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace Assemblies.Pavilion06.MakeResult {
 			yield return base.Perform();
 
 			// One full turn every 4 seconds, looping forever.
-			RotateToZ(360, 4f, type: EaseType.linear, loopType: LoopType.loop);
+			RotateToZ(360, 4f, easeType: EaseType.linear, loopType: LoopType.loop);
 		}
 	}
 }

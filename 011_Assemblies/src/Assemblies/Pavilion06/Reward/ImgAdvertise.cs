@@ -57,7 +57,7 @@ namespace Assemblies.Pavilion06.Reward
                 ZennoVik.UI.CommonLinks.AppLink.Mode.Banner,
                 Anchor.MiddleCenter,
                 new UnityEngine.Vector2(0, 160),
-                new UnityEngine.Vector2(1120, 840)
+                new UnityEngine.Vector2(1120, 840), 0
             );
         }
     }

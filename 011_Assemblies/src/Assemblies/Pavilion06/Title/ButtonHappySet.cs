@@ -7,6 +7,7 @@ using ZennoVik.Libraries;
 using ZennoVik.UI.ChildLock;
 using ZennoVik.Utilities;
 using Image = ZennoVik.Assemblies.Core.Image;
+using Application = UnityEngine.Application;
 
 namespace Assemblies.Pavilion06.Title
 {

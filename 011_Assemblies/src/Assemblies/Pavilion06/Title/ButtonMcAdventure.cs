@@ -9,6 +9,7 @@ using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
 using Image = ZennoVik.Assemblies.Core.Image;
+using Application = UnityEngine.Application;
 
 namespace Assemblies.Pavilion06.Title
 {

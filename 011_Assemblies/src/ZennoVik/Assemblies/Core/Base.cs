@@ -528,6 +528,12 @@ namespace ZennoVik.Assemblies.Core
 			ScaleTo(0.0f, 0.0f, duration, easeType, loopType);
         }
 
+		// The idle pump of buttons: a quarter second out, a quarter second back, looping.
+		public void Pump()
+		{
+			Pump(0.25f, ZennoVik.Tweens.EaseType.easeOutSine, 0.25f, ZennoVik.Tweens.EaseType.easeInSine, true, 1.0f);
+		}
+
 		public void Pump(float durationForward, ZennoVik.Tweens.EaseType easeTypeForward, float durationBack, ZennoVik.Tweens.EaseType easeTypeBack, bool loop = true, float waitBefore = 0.0f, float baseScale = 1.0f)
         {
 			// Grows to 110% of baseScale, then returns to baseScale. For example, baseScale 2
