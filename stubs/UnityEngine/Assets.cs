@@ -179,7 +179,7 @@ namespace UnityEngine
     {
         internal static Object Placeholder(string path, Type type)
         {
-            if (type == typeof(GameObject) || type == typeof(Object)) return new GameObject(System.IO.Path.GetFileName(path)) { };
+            if (type == typeof(GameObject) || type == typeof(Object)) return StandIn.Prefabs.Create(path);
             if (typeof(Component).IsAssignableFrom(type)) return new GameObject(System.IO.Path.GetFileName(path), type).GetComponent(type);
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1) { name = path }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
             if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(1, 1) { name = path };
