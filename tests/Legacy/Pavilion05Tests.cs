@@ -1,0 +1,58 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Models.Pavilion05;
+
+[Collection("Engine")]
+public class Pavilion05Tests
+{
+    [Fact]
+    public void A_sorting_round_is_ranked_by_its_points()
+    {
+        Recycle.instance.Reset();
+        Assert.Equal(1, Recycle.instance.JudgeGameRank());
+        Recycle.instance.gamePoint = Recycle.RANK2_POINT - 10;
+        Assert.Equal(1, Recycle.instance.JudgeGameRank());
+        Recycle.instance.gamePoint = Recycle.RANK2_POINT;
+        Assert.Equal(2, Recycle.instance.JudgeGameRank());
+        Recycle.instance.gamePoint = Recycle.RANK3_POINT;
+        Assert.Equal(3, Recycle.instance.JudgeGameRank());
+    }
+
+    [Fact]
+    public void The_restocking_timer_puts_out_its_stars_one_by_one_as_time_passes()
+    {
+        StandIn.Engine.Reset();
+        var stars = Enumerable.Range(1, 3).Select(i =>
+        {
+            var star = new GameObject("star").AddComponent<Assemblies.Pavilion05.Operation.TimerStar>();
+            star.index = i;
+            return star;
+        }).ToArray();
+        int Lit() => stars.Count(s => s.imageName != "time_gauge_star_off");
+
+        foreach (var s in stars) s.CheckTime(Operation.TIMER_TIME[2]);
+        Assert.Equal(3, Lit());
+        foreach (var s in stars) s.CheckTime(Operation.TIMER_TIME[2] + 1);
+        Assert.Equal(2, Lit());
+        foreach (var s in stars) s.CheckTime(Operation.TIMER_TIME[1] + 1);
+        Assert.Equal(1, Lit());
+        foreach (var s in stars) s.CheckTime(Operation.TIMER_TIME[0] + 1);
+        Assert.Equal(0, Lit());
+    }
+
+    [Fact]
+    public void A_restocking_round_has_another_customer_than_the_last_and_a_different_juice_in_each_slot()
+    {
+        DAO.Prefs.Base.Clear();
+        for (var round = 0; round < 20; round++)
+        {
+            var last = DAO.Prefs.GameDataPavilion05.GetOperationLastCustomer();
+            Operation.instance.Initialize();
+            Assert.NotEqual(last, Operation.instance.customerType);
+            Assert.InRange(Operation.instance.customerType, 1, 7);
+            var juices = Operation.instance.insertionSlotList.Select(c => c.juice).ToList();
+            Assert.Equal(juices.Count, juices.Distinct().Count());
+        }
+    }
+}

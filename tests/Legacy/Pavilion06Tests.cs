@@ -1,0 +1,62 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Models.Pavilion06;
+
+[Collection("Engine")]
+public class Pavilion06Tests
+{
+    [Fact]
+    public void A_burgers_gauge_stars_go_out_as_its_time_passes_three_last_kept_shortest()
+    {
+        StandIn.Engine.Reset();
+        MakeBurger.instance.Clear();
+        MakeBurger.instance.selected = MakeBurger.Burger.Cheeseburger;
+        var stars = Enumerable.Range(1, 3).Select(i =>
+        {
+            var star = new GameObject("star").AddComponent<Assemblies.Pavilion06.MakeBurger.MakeBurgerCountGaugeStar>();
+            star.index = i;
+            return star;
+        }).ToArray();
+        var times = MakeBurger.TIMER_TIME[MakeBurger.Burger.Cheeseburger];
+        bool Lit(int index) => stars[index - 1].imageName != "time_gauge_star_off";
+
+        foreach (var s in stars) s.CheckTime(times[2]);
+        Assert.True(Lit(1) && Lit(2) && Lit(3));
+        foreach (var s in stars) s.CheckTime(times[2] + 1);
+        Assert.True(Lit(1) && Lit(2) && !Lit(3));
+        foreach (var s in stars) s.CheckTime(times[0] + 1);
+        Assert.False(Lit(1) || Lit(2));
+    }
+
+    [Fact]
+    public void Every_regular_burger_has_its_steps_and_star_times_and_starts_on_the_bottom_bun()
+    {
+        foreach (var burger in MakeBurger.BURGER_LIST.Where(b => b != MakeBurger.Burger.Special))
+        {
+            Assert.Equal(1001, MakeBurger.BURGER_ITEM_LIST[burger][0][0]);
+            Assert.All(MakeBurger.BURGER_ITEM_LIST[burger], stage => Assert.InRange(stage.Count, 1, 3));
+            var t = MakeBurger.TIMER_TIME[burger];
+            Assert.True(t[0] > t[1] && t[1] > t[2] && t[0] < 95);
+        }
+    }
+
+    [Fact]
+    public void A_customer_orders_from_the_rounds_group_and_the_next_round_takes_the_next_group()
+    {
+        DAO.Prefs.Base.Clear();
+        SellOrder.instance.Clear();
+        var group = SellOrder.instance.orderGroup;
+        var customer = new Models.Pavilion06.Entity.Customer();
+
+        Assert.Same(customer, SellOrder.instance.customerList.Single());
+        Assert.InRange(customer.orderItemNoList.Count, 1, 3);
+        Assert.Equal(customer.orderItemNoList.Count, customer.orderItemNoList.Distinct().Count());
+        Assert.All(customer.orderItemNoList, i => Assert.Contains(i, SellOrder.ORDER_GROUPS[group]));
+        Assert.Equal(customer.orderItemNoList, SellOrder.instance.orderList);
+
+        SellOrder.instance.Clear();
+        Assert.Equal((group + 1) % SellOrder.ORDER_GROUPS.Count, SellOrder.instance.orderGroup);
+        Assert.Empty(SellOrder.instance.customerList);
+    }
+}
