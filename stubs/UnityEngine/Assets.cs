@@ -179,7 +179,7 @@ namespace UnityEngine
     {
         internal static Object Placeholder(string path, Type type)
         {
-            if (type == typeof(GameObject) || type == typeof(Object)) return StandIn.Prefabs.Create(path);
+            if (type == typeof(GameObject) || type == typeof(Object)) return new GameObject(System.IO.Path.GetFileName(path)) { };
             if (typeof(Component).IsAssignableFrom(type)) return new GameObject(System.IO.Path.GetFileName(path), type).GetComponent(type);
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1) { name = path }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
             if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(1, 1) { name = path };
@@ -193,6 +193,12 @@ namespace UnityEngine
         public static Object Load(string path) => Load(path, typeof(Object));
         public static Object Load(string path, Type systemTypeInstance)
         {
+            if (typeof(GameObject) == systemTypeInstance && StandIn.PrefabSource.Resolve?.Invoke(path) is GameObject prefab)
+            {
+                prefab.SetActive(false);
+                prefab.prefabAsset = true;
+                return prefab;
+            }
             var o = Placeholder(path, systemTypeInstance);
             if (o is Component c) c.gameObject.SetActive(false);
             else if (o is GameObject g) g.SetActive(false);
