@@ -12,3 +12,5 @@ namespace UniqueModule.Base { }
 namespace UnityEngine.iOS { }
 namespace UnityEngine.Rendering { }
 namespace UnityEngine.UI.Extensions { }
+namespace Scenario { }
+namespace Cafu.Coroutine { }

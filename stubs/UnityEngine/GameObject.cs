@@ -14,9 +14,9 @@ namespace UnityEngine
         internal static readonly List<GameObject> All = new List<GameObject>();
         internal readonly List<Component> Components = new List<Component>();
         private bool activeSelfValue = true;
-        // A prefab asset: kept inactive, so its components wake only in its copies, which are active.
-        internal bool prefab;
         internal Scene sceneValue;
+        // A prefab asset: kept inactive so it runs nothing, while its copies start active.
+        internal bool prefabAsset;
 
         public GameObject() : this(null) { }
         public GameObject(string name) : this(name, Type.EmptyTypes) { }
@@ -166,7 +166,7 @@ namespace UnityEngine
 
         internal GameObject CloneTree(Dictionary<Object, Object> map)
         {
-            var clone = new GameObject(true) { name = name, tag = tag, layer = layer, activeSelfValue = activeSelfValue || prefab, sceneValue = sceneValue };
+            var clone = new GameObject(true) { name = name, tag = tag, layer = layer, activeSelfValue = activeSelfValue || prefabAsset, sceneValue = sceneValue };
             map[this] = clone;
             foreach (var c in Components)
             {

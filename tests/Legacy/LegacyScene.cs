@@ -8,10 +8,15 @@ public static class LegacyScene
 {
     public static T Start<T>() where T : ZennoVik.Assemblies.Core.Root
     {
-        StandIn.Prefabs.ComponentOf = path =>
+        StandIn.PrefabSource.Resolve = path =>
         {
             var name = Regex.Replace(path.Replace("Prefabs/", ""), @"/([^/]+)/Container\1$", "/$1/Container").Replace('/', '.');
-            return typeof(T).Assembly.GetType("Assemblies." + name) ?? typeof(T).Assembly.GetType("ZennoVik." + name);
+            var type = typeof(T).Assembly.GetType("Assemblies." + name) ?? typeof(T).Assembly.GetType("ZennoVik." + name);
+            if (type == null) return null;
+            var prefab = new GameObject(type.Name);
+            prefab.SetActive(false);
+            prefab.AddComponent(type);
+            return prefab;
         };
         ZennoVik.Settings.SettingAbstract<ZennoVik.Settings.LocalizationSetting>.instance.defaultLanguage = SystemLanguage.Japanese;
         var go = new GameObject("Root");

@@ -13,7 +13,6 @@ namespace ZennoVik.Data { }
 namespace ZennoVik.Behaviours.UI { }
 namespace ZennoVik.Utilities.Pavilion { }
 namespace ZennoVik.Utilities.Linq { }
-namespace ZennoVik.Utilities.AssetBundle { }
 namespace ZennoVik.Utilities.Commands { }
 namespace ZennoVik.Jalsatia.Common.Projects.Pavilion.Deco { }
 namespace ZennoVik.Framework.Logger { }

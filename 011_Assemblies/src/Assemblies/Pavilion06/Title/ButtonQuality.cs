@@ -8,6 +8,8 @@ using ZennoVik.UI.ChildLock;
 using static ZennoVik.Utilities.Sequence;
 using ZennoVik.Utilities;
 using ZennoVik.Tweens;
+using Image = ZennoVik.Assemblies.Core.Image;
+using Application = UnityEngine.Application;
 
 namespace Assemblies.Pavilion06.Title
 {
