@@ -11,6 +11,7 @@ using ZennoVik.Tweens;
 using UnityEngine;
 using Models.Pavilion03;
 using Assemblies.Pavilion03.FillFuel;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion03.Common {
 

@@ -8,6 +8,7 @@ using ZennoVik.Assemblies.Models;
 using ZennoVik.Libraries;
 using UnityEngine;
 using Models.Pavilion03;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion03.Common {
 

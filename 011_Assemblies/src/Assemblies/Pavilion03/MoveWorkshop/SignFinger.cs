@@ -5,6 +5,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using UnityEngine;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion03.MoveWorkshop
 {

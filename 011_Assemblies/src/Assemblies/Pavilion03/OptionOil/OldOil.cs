@@ -6,6 +6,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using ZennoVik.Libraries;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion03.OptionOil
 {

@@ -6,6 +6,7 @@ using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion03.OptionTyre
 {

@@ -4,6 +4,7 @@ using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion03.OptionWash
 {

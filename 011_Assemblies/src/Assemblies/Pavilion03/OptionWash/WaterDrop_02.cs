@@ -7,6 +7,7 @@ using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using Models.Pavilion03;
 using UnityEngine;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion03.OptionWash
 {

@@ -21,6 +21,7 @@ using static ZennoVik.Assemblies.Base;
 using static ZennoVik.Utilities.Sequence;
 
 using ZennoVik.UI.ThreeE;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 
 

@@ -11,6 +11,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 
 using ZennoVik.UI;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 
 

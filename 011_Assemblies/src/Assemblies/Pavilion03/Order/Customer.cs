@@ -13,6 +13,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 
 using ZennoVik.Tweens;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 
 

@@ -9,6 +9,7 @@ using ZennoVik;
 using ZennoVik.Assemblies.Core;
 
 using ZennoVik.UI;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 
 

@@ -13,6 +13,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 
 using ZennoVik.UI;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 
 

@@ -13,6 +13,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.UI;
 
 using Models.Pavilion03;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 
 

@@ -13,6 +13,7 @@ using ZennoVik.UI;
 using static ZennoVik.Assemblies.Base;
 
 using ZennoVik.Assemblies.Core;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 
 

@@ -29,6 +29,7 @@ using JalsaTia.Common.Projects.Application.Enumerates;
 
 
 using JalsaTia.Legacy.Common;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 
 

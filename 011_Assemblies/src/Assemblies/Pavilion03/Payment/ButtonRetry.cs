@@ -25,6 +25,7 @@ using static ZennoVik.Utilities.Sequence;
 using Models.Main;
 
 using JalsaTia.Common.Projects.Application.Enumerates;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 
 

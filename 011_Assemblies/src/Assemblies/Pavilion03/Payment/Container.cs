@@ -1,6 +1,6 @@
 using UnityEngine;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Libraries;
 using ZennoVik.Managers;
 using ZennoVik.Utilities;

@@ -5,6 +5,7 @@ using ZennoVik.UI.ChildLock;
 using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
 using UnityEngine.EventSystems;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion03.Payment
 {

@@ -3,6 +3,7 @@ using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using Models.Pavilion03;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion03.Payment
 {

@@ -4,6 +4,7 @@ using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion03.Refuel
 {

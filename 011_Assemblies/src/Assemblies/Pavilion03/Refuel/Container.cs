@@ -2,7 +2,7 @@ using UnityEngine;
 using Assemblies.Pavilion03.Common;
 using Assemblies.Pavilion03.FillFuel;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Managers;
 using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;

@@ -7,7 +7,6 @@ using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using Models.Pavilion03;
 using UnityEngine.EventSystems;
-using Tween = ZennoVik.Tweens.Tween;
 
 namespace Assemblies.Pavilion03.Refuel
 {

@@ -5,7 +5,6 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
-using Tween = ZennoVik.Tweens.Tween;
 
 namespace Assemblies.Pavilion03.Refuel
 {

@@ -6,7 +6,6 @@ using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Libraries;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using Tween = ZennoVik.Tweens.Tween;
 
 namespace Assemblies.Pavilion03.SelectFuelNozzle
 {

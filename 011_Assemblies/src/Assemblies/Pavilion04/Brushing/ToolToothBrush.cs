@@ -4,6 +4,7 @@ using UnityEngine;
 using ZennoVik.Tweens;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace Assemblies.Pavilion04.Brushing
 {

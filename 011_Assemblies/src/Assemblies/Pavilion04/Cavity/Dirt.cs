@@ -3,6 +3,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Assemblies.Common;
 using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion04.Cavity
 {

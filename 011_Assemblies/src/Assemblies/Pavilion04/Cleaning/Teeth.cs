@@ -7,7 +7,6 @@ using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using static ZennoVik.Utilities.Sequence;
 using UnityEngine;
-using SmartLabel = ZennoVik.Utilities.SmartLabel;
 
 namespace Assemblies.Pavilion04.Cleaning
 {

@@ -6,7 +6,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using static ZennoVik.Utilities.Sequence;
 using UnityEngine;
-using SmartLabel = ZennoVik.Utilities.SmartLabel;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 namespace Assemblies.Pavilion04.Cleaning
 {

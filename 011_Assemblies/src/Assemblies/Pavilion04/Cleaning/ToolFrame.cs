@@ -5,7 +5,6 @@ using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using static ZennoVik.Utilities.Sequence;
 using UnityEngine;
-using SmartLabel = ZennoVik.Utilities.SmartLabel;
 
 namespace Assemblies.Pavilion04.Cleaning
 {

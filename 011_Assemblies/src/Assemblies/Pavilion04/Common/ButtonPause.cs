@@ -7,7 +7,6 @@ using ZennoVik.Libraries;
 using static ZennoVik.Utilities.Sequence;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using SmartLabel = ZennoVik.Utilities.SmartLabel;
 
 namespace Assemblies.Pavilion04.Common
 {

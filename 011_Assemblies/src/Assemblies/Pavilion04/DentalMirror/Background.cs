@@ -6,7 +6,6 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using static ZennoVik.Utilities.Sequence;
 using UnityEngine;
-using SmartLabel = ZennoVik.Utilities.SmartLabel;
 
 namespace Assemblies.Pavilion04.DentalMirror
 {

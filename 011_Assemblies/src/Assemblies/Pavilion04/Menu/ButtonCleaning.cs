@@ -10,6 +10,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Assemblies.Pavilion04;
 using Models.Pavilion04;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion04.Menu {
     /// <summary>

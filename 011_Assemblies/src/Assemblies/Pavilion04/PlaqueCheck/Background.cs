@@ -4,6 +4,7 @@ using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
 using System.Collections;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion04.PlaqueCheck {
     /// <summary>

@@ -6,6 +6,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 using ZennoVik.Utilities;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion04.Ready
 {

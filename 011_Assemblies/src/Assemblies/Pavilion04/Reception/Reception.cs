@@ -11,6 +11,7 @@ using ZennoVik.UI.CommonLinks;
 using ZennoVik.Utilities;
 using JalsaTia.Common.Projects.Application.Enumerates;
 using JalsaTia.Legacy.Common;
+using Image = ZennoVik.Assemblies.Core.Image;
 
 namespace Assemblies.Pavilion04.Reception
 {

@@ -1,0 +1,1 @@
+namespace Assemblies.Common.Achievement { }
