@@ -1,12 +1,9 @@
 // Framework namespaces that Pavilion03 and Pavilion04 import and take nothing from.
 namespace ZennoVik.ObservableExtensions { }
-namespace ZennoVik.IO { }
 namespace ZennoVik.Assemblies.Models { }
 namespace ZennoVik.Utilities.Math { }
-namespace ZennoVik.Assemblies.Utilities { }
 namespace ZennoVik.Utilities.Extensions { }
 namespace ZennoVik.Components { }
-namespace ZennoVik.Resources { }
 namespace ZennoVik.UI.ThreeE { }
 namespace ZennoVik.Assemblies.Common { }
 namespace ZennoVik.Utilities.RandomExtension { }

@@ -99,15 +99,15 @@ namespace Assemblies.Pavilion03
 	  };
 
 	  ZennoVik.Utilities.UI.ShowDialog(
-		message: message,
-		title: title,
-		positiveLabel: positiveLabel,
-		negativeLabel: negativeLabel,
-		onSingleTapPositive: onSingleTapPositive,
-		onSingleTapNegative: onSingleTapNegative,
-		onSingleTapNeutral: null,
-		bgColor: Color.black,
-		bgAlpha: .75f
+		textMessage: message,
+		textTitle: title,
+		textButtonPositive: positiveLabel,
+		textButtonNegative: negativeLabel,
+		onSingleTapButtonPositive: onSingleTapPositive,
+		onSingleTapButtonNegative: onSingleTapNegative,
+		onSingleTapButtonClose: null,
+		backgroundColor: Color.black,
+		backgroundAlpha: .75f
 	  );
 
 	  // Always true: the dialog is shown and the choice is handled asynchronously by the button

@@ -16,6 +16,7 @@ namespace Models.Pavilion04 {
 			HalfwayPoint,
 			AllClear,
 			Payment,
+			Ready,
 		}
 
 		/// <summary>

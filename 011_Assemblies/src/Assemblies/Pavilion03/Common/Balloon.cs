@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ZennoVik.ObservableExtensions;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.IO;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using static ZennoVik.Utilities.Sequence;

@@ -58,7 +58,7 @@ namespace Assemblies.Pavilion03.Common {
     /// one land.
     /// </summary>
     public void Stop() {
-      sequence.Init("StopOrders", isLoop: false).Add(() =>
+      sequence.Init("StopOrders", loop: false).Add(() =>
         orderType.Stop()
       ).Wait(Random.Range(1.5f, 2f)).Add(() =>
         orderQuantity.Stop()

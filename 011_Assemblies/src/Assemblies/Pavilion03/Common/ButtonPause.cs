@@ -34,7 +34,7 @@ namespace Assemblies.Pavilion03.Common {
     private void OnPointerDown(PointerEventData eventData) {
       // Further taps are ignored for half a second so one press cannot send Escape twice.
       eventReceivable = false;
-      sequence.InitOrLoad("Delay", isLoop: false).Wait(0.5f).Add(() => {
+      sequence.InitOrLoad("Delay", loop: false).Wait(0.5f).Add(() => {
         eventReceivable = true;
       }).Run();
       ResourceLoader.instance.PlaySE("Pavilion03/Common/SE_button", true);

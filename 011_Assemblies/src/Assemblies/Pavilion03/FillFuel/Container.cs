@@ -65,7 +65,7 @@ namespace Assemblies.Pavilion03.FillFuel {
     }
 
     private void OnPerform() {
-      sequence.Init("ShowFillFuelScreen", isLoop: false).Add(() => {
+      sequence.Init("ShowFillFuelScreen", loop: false).Add(() => {
         particleTwinkleWhite.Play();
         particleTwinkleYellow.Play();
       }).Wait(1f).PlaySE("Pavilion03/Common/SE_finish").PlayVoice("Pavilion03/FillFuel/VO_fill_fuel").WaitForFinishPlayVoice().Wait(1f).Add(() => {

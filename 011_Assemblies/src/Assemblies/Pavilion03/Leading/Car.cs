@@ -44,7 +44,7 @@ namespace Assemblies.Pavilion03.Leading {
     public void Move() {
       // Each car slot sits 400 units lower: slot 0 at y 400, slot 1 at 0, slot 2 at -400; then it
       // drives on to x 300.
-      sequence.Init("MoveCar", isLoop: false)
+      sequence.Init("MoveCar", loop: false)
         .MoveToWithWait(this, new Vector3(-250f, 400f - 400f * GameData.instance.carPositionIndex, 0f), 1.5f, EaseType.linear)
         .MoveToXWithWait(this, 300f, 1.5f, EaseType.linear)
         .Run();

@@ -6,6 +6,7 @@ using ZennoVik.Managers;
 using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
+using ZennoVik;
 
 namespace Assemblies.Pavilion03.Payment
 {

@@ -4,6 +4,7 @@ using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using Models.Pavilion03;
 using Image = ZennoVik.Assemblies.Core.Image;
+using ZennoVik;
 
 namespace Assemblies.Pavilion03.Payment
 {

@@ -3,6 +3,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities;
 using Models.Pavilion03;
 using Image = ZennoVik.Assemblies.Core.Image;
+using ZennoVik;
 
 namespace Assemblies.Pavilion03.Refuel
 {

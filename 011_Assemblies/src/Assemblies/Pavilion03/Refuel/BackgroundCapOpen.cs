@@ -5,6 +5,7 @@ using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
 using Image = ZennoVik.Assemblies.Core.Image;
+using ZennoVik;
 
 namespace Assemblies.Pavilion03.Refuel
 {

@@ -7,6 +7,9 @@ using ZennoVik.Managers;
 using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
 using Balloon            = Assemblies.Pavilion03.Common.Balloon;
+using Car = Models.Pavilion03.Car;
+using ZennoVik.Libraries;
+using ZennoVik;
 
 namespace Assemblies.Pavilion03.Refuel
 {

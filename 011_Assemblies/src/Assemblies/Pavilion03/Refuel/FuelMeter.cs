@@ -1,7 +1,6 @@
 using System.Collections;
 using ZennoVik;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities.Math;
 using static ZennoVik.Utilities.Sequence;

@@ -1,7 +1,6 @@
 using System.Collections;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Tweens;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -63,8 +62,8 @@ namespace Assemblies.Pavilion03.Refuel
 		.Add(
 		  () => {
 			ScaleTo(
-			  scale: Vector3.one * 1.1f,
-			  delay: .5f,
+			  vector: Vector3.one * 1.1f,
+			  duration: .5f,
 			  easeType: EaseType.easeInOutSine,
 			  loopType: LoopType.none
 			);
@@ -74,8 +73,8 @@ namespace Assemblies.Pavilion03.Refuel
 		.Add(
 		  () => {
 			ScaleTo(
-			  scale: Vector3.one,
-			  delay: .25f,
+			  vector: Vector3.one,
+			  duration: .25f,
 			  easeType: EaseType.easeInOutSine,
 			  loopType: LoopType.none
 			);

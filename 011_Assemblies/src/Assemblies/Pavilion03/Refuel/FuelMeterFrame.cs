@@ -2,7 +2,6 @@ using System.Collections;
 using ZennoVik;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Utilities;
 using Models.Pavilion03;
 
 namespace Assemblies.Pavilion03.Refuel

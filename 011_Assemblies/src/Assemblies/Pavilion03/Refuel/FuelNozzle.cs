@@ -2,7 +2,6 @@ using System.Collections;
 using ZennoVik;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using Models.Pavilion03;
@@ -57,10 +56,10 @@ namespace Assemblies.Pavilion03.Refuel
 	  // Drag is horizontal only; once the nozzle is pulled left of x = 600 it locks and is handed
 	  // to the container to be placed on the car.
 	  draggable = Draggable.AddComponentTo(
-		zennoVikImage: this,
+		assembly: this,
 		dragType: Draggable.DragType.Horizontal,
-		pressToDrag: false,
-		afterOnBeginDrag: null,
+		isRewindAtEnd: false,
+		beforeOnDrag: null,
 		afterOnDrag: () => {
 		  if(position.x < 600){
 			Deactivate();
@@ -70,10 +69,10 @@ namespace Assemblies.Pavilion03.Refuel
 	  );
 
 	  draggable.movableAmount = new Draggable.MovableAmount(
-		unitX: 750,
-		offsetX: 0,
-		unitY: 0,
-		offsetY: 0
+		left: 750,
+		up: 0,
+		right: 0,
+		down: 0
 	  );
 
 	  // Taps play a sound only after activation.

@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine.EventSystems;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 
@@ -44,10 +43,10 @@ namespace Assemblies.Pavilion03.Refuel
 		  }
 		)
 		.MoveWithWait(
-		  zennoVikImage: this,
+		  assembly: this,
 		  from: new UnityEngine.Vector3(300f, -350f, 0),
 		  to: new UnityEngine.Vector3(-700f, -350f, 0),
-		  delay: 2f,
+		  duration: 2f,
 		  easeType: EaseType.easeOutQuad,
 		  loopType: LoopType.none
 		 )

@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine.EventSystems;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Libraries;
 using ZennoVik.Tweens;
 
@@ -48,8 +47,8 @@ namespace Assemblies.Pavilion03.Refuel
 		  }
 		)
 		.ScaleTo(
-		  zennoVikImage: this,
-		  scale: new UnityEngine.Vector3(1.2f, 1.2f, 1f), delay: 1,
+		  assembly: this,
+		  vector: new UnityEngine.Vector3(1.2f, 1.2f, 1f), duration: 1,
 		  easeType: EaseType.easeInOutSine,
 		  loopType: LoopType.none
 		)

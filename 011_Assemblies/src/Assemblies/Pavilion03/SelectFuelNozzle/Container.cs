@@ -2,7 +2,6 @@ using System.Collections;
 using Assemblies.Pavilion03.Common;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Libraries;
 using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;

@@ -43,25 +43,25 @@ namespace Assemblies.Pavilion03.SelectFuelNozzle
 	  // the nozzle positions.
 	  sequence.Init("MoveFingerSign", true)
 		.MoveToXWithWait(
-		  zennoVikImage: this,
-		  to: -650,
-		  delay: 0,
+		  assembly: this,
+		  x: -650,
+		  duration: 0,
 		  easeType: ZennoVik.Tweens.EaseType.easeOutSine,
 		  loopType: ZennoVik.Tweens.LoopType.none
 		 )
 		.Wait(1)
 		.MoveToXWithWait(
-		  zennoVikImage: this,
-		  to: 5,
-		  delay: 0,
+		  assembly: this,
+		  x: 5,
+		  duration: 0,
 		  easeType: ZennoVik.Tweens.EaseType.easeOutSine,
 		  loopType: ZennoVik.Tweens.LoopType.none
 		 )
 		.Wait(1)
 		.MoveToXWithWait(
-		  zennoVikImage: this,
-		  to: 660,
-		  delay: 0,
+		  assembly: this,
+		  x: 660,
+		  duration: 0,
 		  easeType: ZennoVik.Tweens.EaseType.easeOutSine,
 		  loopType: ZennoVik.Tweens.LoopType.none
 		 )

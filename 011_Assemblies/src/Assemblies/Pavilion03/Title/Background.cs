@@ -1,7 +1,6 @@
 using System.Collections;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Libraries;
 
 namespace Assemblies.Pavilion03.Title

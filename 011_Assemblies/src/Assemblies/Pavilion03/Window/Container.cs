@@ -1,6 +1,5 @@
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Resources;
 using ZennoVik.Libraries;
 using ZennoVik.Managers;
 using System.Collections;

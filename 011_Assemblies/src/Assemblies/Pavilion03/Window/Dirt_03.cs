@@ -1,6 +1,5 @@
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Resources;
 using static ZennoVik.Utilities.Sequence;
 using System.Collections;
 using UnityEngine;

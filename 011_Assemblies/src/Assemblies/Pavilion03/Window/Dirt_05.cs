@@ -1,5 +1,4 @@
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Resources;
 using ZennoVik.Tweens;
 using static ZennoVik.Utilities.Sequence;
 using System.Collections;

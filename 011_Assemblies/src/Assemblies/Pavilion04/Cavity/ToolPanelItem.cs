@@ -5,6 +5,7 @@ using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using UDebug = UnityEngine.Debug;
 using UnityEngine.EventSystems;
+using ZennoVik;
 
 namespace Assemblies.Pavilion04.Cavity
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Tweens;
 using UDebug = UnityEngine.Debug;
+using ZennoVik;
 
 namespace Assemblies.Pavilion04.Cavity
 {

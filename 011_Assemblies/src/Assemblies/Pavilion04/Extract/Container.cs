@@ -8,6 +8,7 @@ using ZennoVik.Assemblies;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Utilities.Extensions;
+using Tweens = ZennoVik.Tweens;
 namespace Assemblies.Pavilion04.Extract
 {
 	using Image = ZennoVik.Assemblies.Core.Image;

@@ -8,6 +8,7 @@ using static ZennoVik.Assemblies.Base;
 using UnityEngine.EventSystems;
 using ZennoVik.Utilities.Extensions;
 using static ZennoVik.Utilities.Sequence;
+using Tweens = ZennoVik.Tweens;
 namespace Assemblies.Pavilion04.Extract
 {
 	/// <summary>

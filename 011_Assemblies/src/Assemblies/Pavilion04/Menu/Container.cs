@@ -46,8 +46,8 @@ namespace Assemblies.Pavilion04.Menu {
 
             ZennoVik.Libraries.SingletonMonoBehaviour<GoogleAnalyticsManager>.instance.LogEvent(GoogleAnalyticsManager.EventAction.View, "Pavilion:04:Menu");
 
-            // Any doctor type other than Boy hears the girl voice line.
-            if (Models.Pavilion04.Doctor.instance.type == Models.Pavilion04.Doctor.Type.Boy)
+            // The Man doctor hears the boy voice line; any other type hears the girl voice line.
+            if (Models.Pavilion04.Doctor.instance.type == Models.Pavilion04.Doctor.Type.Man)
 				ZennoVik.Libraries.ResourceLoader.instance.PlayVoice("Pavilion04/Menu/VO_menu_boy");
 			else
 				ZennoVik.Libraries.ResourceLoader.instance.PlayVoice("Pavilion04/Menu/VO_menu_girl");

@@ -19,10 +19,10 @@ namespace Assemblies.Pavilion04.Ready
 
             onPrepareDelegateList.Add(() =>
             {
-                switch (Patient.instance.type)
+                switch (Models.Pavilion04.Patient.instance.type)
                 {
-                    case Patient.Type.Boy:
-                    case Patient.Type.Girl:
+                    case Models.Pavilion04.Patient.Type.Boy:
+                    case Models.Pavilion04.Patient.Type.Girl:
                         // Boy and Girl patients get the apron moved 10 units to the right of its
                         // prepared position. Other types keep it unchanged.
                         position = new Vector2(position.x + 10, position.y);

@@ -4,6 +4,7 @@ using UnityEngine;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
 using ZennoVik.Utilities;
+using ZennoVik;
 
 namespace Assemblies.Pavilion04.SitDown
 {
