@@ -193,6 +193,12 @@ namespace UnityEngine
         public static Object Load(string path) => Load(path, typeof(Object));
         public static Object Load(string path, Type systemTypeInstance)
         {
+            if (typeof(GameObject) == systemTypeInstance && StandIn.PrefabSource.Resolve?.Invoke(path) is GameObject prefab)
+            {
+                prefab.SetActive(false);
+                prefab.prefabAsset = true;
+                return prefab;
+            }
             var o = Placeholder(path, systemTypeInstance);
             if (o is Component c) c.gameObject.SetActive(false);
             else if (o is GameObject g) g.SetActive(false);

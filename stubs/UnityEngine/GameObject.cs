@@ -15,6 +15,8 @@ namespace UnityEngine
         internal readonly List<Component> Components = new List<Component>();
         private bool activeSelfValue = true;
         internal Scene sceneValue;
+        // A prefab asset: kept inactive so it runs nothing, while its copies start active.
+        internal bool prefabAsset;
 
         public GameObject() : this(null) { }
         public GameObject(string name) : this(name, Type.EmptyTypes) { }
@@ -164,7 +166,7 @@ namespace UnityEngine
 
         internal GameObject CloneTree(Dictionary<Object, Object> map)
         {
-            var clone = new GameObject(true) { name = name, tag = tag, layer = layer, activeSelfValue = activeSelfValue, sceneValue = sceneValue };
+            var clone = new GameObject(true) { name = name, tag = tag, layer = layer, activeSelfValue = activeSelfValue || prefabAsset, sceneValue = sceneValue };
             map[this] = clone;
             foreach (var c in Components)
             {

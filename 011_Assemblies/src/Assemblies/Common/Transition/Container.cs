@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Assemblies.Models.Common;
+using Models.Common;
 using ZennoVik.UI.CommonLinks;
 using ZennoVik.Utilities;
 using UnityEngine;
