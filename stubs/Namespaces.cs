@@ -12,3 +12,4 @@ namespace UniqueModule.Base { }
 namespace UnityEngine.iOS { }
 namespace UnityEngine.Rendering { }
 namespace Scenario { }
+namespace Cafu.Coroutine { }
