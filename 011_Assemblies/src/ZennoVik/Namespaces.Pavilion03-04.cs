@@ -5,5 +5,4 @@ namespace ZennoVik.Utilities.Math { }
 namespace ZennoVik.Utilities.Extensions { }
 namespace ZennoVik.Components { }
 namespace ZennoVik.UI.ThreeE { }
-namespace ZennoVik.Assemblies.Common { }
 namespace ZennoVik.Utilities.RandomExtension { }
