@@ -58,8 +58,6 @@ namespace Assemblies.Pavilion03.Refuel
 	  draggable = Draggable.AddComponentTo(
 		assembly: this,
 		dragType: Draggable.DragType.Horizontal,
-		isRewindAtEnd: false,
-		beforeOnDrag: null,
 		afterOnDrag: () => {
 		  if(position.x < 600){
 			Deactivate();
