@@ -1,0 +1,1 @@
+namespace CAFU.Core.Presentation.View.Extensions { }
