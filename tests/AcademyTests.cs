@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 using Engine = StandIn.Engine;
@@ -13,7 +12,7 @@ public class AcademyTests
         var go = new GameObject(typeof(T).Name);
         go.AddComponent<Animator>();
         var piece = go.AddComponent<T>();
-        foreach (var (field, value) in fields) typeof(T).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(piece, value);
+        foreach (var (field, value) in fields) World.Set(piece, field, value);
         return go;
     }
 

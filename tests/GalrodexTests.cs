@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CAFU.Generics.Data.DataStore;
 using JalsaTia.Galrodex.Data.Entity;
 using JalsaTia.Galrodex.Domain.UseCase;
 using UniRx;
@@ -10,14 +9,6 @@ using Engine = StandIn.Engine;
 [Collection("Engine")]
 public class GalrodexTests
 {
-    // Puts an entity asset, filled from JSON as its asset would be, into the project's entity container.
-    static void Hold<T>(string json) where T : ScriptableObject
-    {
-        var entity = ScriptableObject.CreateInstance<T>();
-        JsonUtility.FromJsonOverwrite(json, entity);
-        GenericEntityContainerDataStore.CreateDefaultInstance().EntityList.Insert(0, entity);
-    }
-
     // Star5..Star2 (keys 0..3): seconds for Wrap, minimum counts for Ziploc.
     static string Stars(string field, int a, int b, int c, int d) =>
         $"{{\"list\":[{{\"key\":0,\"value\":{{\"{field}\":{a}}}}},{{\"key\":1,\"value\":{{\"{field}\":{b}}}}},{{\"key\":2,\"value\":{{\"{field}\":{c}}}}},{{\"key\":3,\"value\":{{\"{field}\":{d}}}}}]}}";
@@ -26,7 +17,7 @@ public class GalrodexTests
     public void Wrapping_time_lowers_the_stars_and_the_result_screen_reads_them()
     {
         Engine.Reset();
-        Hold<WrapEvaluationEntityList>(Stars("seconds", 10, 20, 30, 40));
+        World.Asset<WrapEvaluationEntityList>(Stars("seconds", 10, 20, 30, 40));
         var timer = new WrapTimerUseCase.Factory().Create();
         var ratings = new List<int>();
         timer.OnEvaluationChangedAsObservable().Subscribe(ratings.Add);
@@ -45,7 +36,7 @@ public class GalrodexTests
     public void Wrap_stars_count_a_threshold_time_as_met_and_anything_past_two_stars_as_one()
     {
         Engine.Reset();
-        Hold<WrapEvaluationEntityList>(Stars("seconds", 10, 20, 30, 40));
+        World.Asset<WrapEvaluationEntityList>(Stars("seconds", 10, 20, 30, 40));
         var evaluation = new WrapEvaluationUseCase.Factory().Create();
         var stars = new List<int>();
         foreach (var time in new[] { 10f, 10.5f, 40f, 41f })
@@ -60,7 +51,7 @@ public class GalrodexTests
     public void Ziploc_star_counts_are_minimums()
     {
         Engine.Reset();
-        Hold<ZiplocEvaluationEntityList>(Stars("count", 8, 6, 4, 2));
+        World.Asset<ZiplocEvaluationEntityList>(Stars("count", 8, 6, 4, 2));
         var evaluation = new ZiplocEvaluationUseCase.Factory().Create();
         var stars = new List<int>();
         foreach (var count in new[] { 1, 2, 7, 8, 20 })
@@ -86,7 +77,7 @@ public class GalrodexTests
     public void After_the_limit_of_wrong_items_in_a_row_the_father_throws_the_right_one()
     {
         Engine.Reset();
-        Hold<ZiplocItemSpawnerEntity>("{\"span\":1,\"rushSpan\":0.5,\"maximumIncorrectTimes\":2,\"rushMaximumIncorrectTimes\":1}");
+        World.Asset<ZiplocItemSpawnerEntity>("{\"span\":1,\"rushSpan\":0.5,\"maximumIncorrectTimes\":2,\"rushMaximumIncorrectTimes\":1}");
         var spawner = new ZiplocItemSpawnerUseCase.Factory().Create();
         var spawned = new List<int>();
         spawner.OnSpawnAsObservable().Subscribe(spawned.Add);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CAFU.Generics.Data.DataStore;
 using JalsaTia.Obdara.Data.Entity.ScriptableObject;
 using JalsaTia.Obdara.Domain.Model;
 using JalsaTia.Obdara.Domain.UseCase;
@@ -17,20 +16,13 @@ using Engine = StandIn.Engine;
 [Collection("Engine")]
 public class ObdaraTests
 {
-    static void Hold<T>(string json) where T : ScriptableObject
-    {
-        var entity = ScriptableObject.CreateInstance<T>();
-        JsonUtility.FromJsonOverwrite(json, entity);
-        GenericEntityContainerDataStore.CreateDefaultInstance().EntityList.Insert(0, entity);
-    }
-
     // A 2x2 rice grid; rice may be placed once (upper 1) and its threshold is 2 pieces.
     static void HoldSpecialBento()
     {
         Engine.Reset();
-        Hold<GridPairEntityList>("{\"list\":[{\"key\":0,\"value\":{\"x\":2,\"y\":2}}]}");
-        Hold<GridImageEntity>("{}");
-        Hold<FoodConditionPairEntityList>("{\"list\":[{\"key\":0,\"value\":{\"upperCount\":1,\"thresholdCount\":2}}]}");
+        World.Asset<GridPairEntityList>("{\"list\":[{\"key\":0,\"value\":{\"x\":2,\"y\":2}}]}");
+        World.Asset<GridImageEntity>("{}");
+        World.Asset<FoodConditionPairEntityList>("{\"list\":[{\"key\":0,\"value\":{\"upperCount\":1,\"thresholdCount\":2}}]}");
     }
 
     static FoodModel Rice(int w, int h) => new FoodModel(FoodType.Rice, GridType.Rice, new Vector2Int(w, h), Vector2.zero, Vector2.zero, Vector2.zero, null);
@@ -99,7 +91,7 @@ public class ObdaraTests
         context.SetActive(false);
         var installer = context.AddComponent<WebCamInstaller>();
         foreach (var (field, value) in new (string, object)[] { ("controller", controller), ("buttonPlay", play), ("buttonStop", Object.FindObjectOfType<ButtonStop>()), ("monitor", monitor.GetComponent<Monitor>()), ("wipe", wipe.GetComponent<Wipe>()), ("wipe2", wipe.GetComponent<Wipe>()) })
-            typeof(WebCamInstaller).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(installer, value);
+            World.Set(installer, field, value);
         context.AddComponent<SceneContext>().Installers.Add(installer);
         context.SetActive(true);
         Engine.Run(0.2f);
