@@ -7,16 +7,12 @@ namespace UnityEngine.EventSystems
     {
         public abstract void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList);
         public abstract Camera eventCamera { get; }
-        public virtual int sortOrderPriority => int.MinValue;
-        public virtual int renderOrderPriority => int.MinValue;
-        public BaseRaycaster rootRaycaster => this;
     }
 
     public class PhysicsRaycaster : BaseRaycaster
     {
         public override Camera eventCamera => GetComponent<Camera>();
         public virtual int depth => 0;
-        public int maxRayIntersections { get; set; }
         public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList) { }
     }
 

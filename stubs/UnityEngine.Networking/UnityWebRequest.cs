@@ -3,7 +3,6 @@
 // URL; without it a URL naming another host fails as a network error and nothing is sent.
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
@@ -34,7 +33,6 @@ namespace UnityEngine.Networking
         public bool isDone { get; private set; }
         public bool isNetworkError { get; private set; }
         public bool isHttpError => responseCode >= 400;
-        public float downloadProgress => isDone ? 1f : 0f;
 
         public void SetRequestHeader(string name, string value) => headers[name] = value;
 

@@ -8,11 +8,5 @@ namespace UnityEngine.Playables
         private readonly Dictionary<PropertyName, Object> references = new Dictionary<PropertyName, Object>();
 
         public void SetReferenceValue(PropertyName id, Object value) => references[id] = value;
-
-        public Object GetReferenceValue(PropertyName id, out bool idValid)
-        {
-            idValid = references.TryGetValue(id, out var value);
-            return value;
-        }
     }
 }

@@ -24,9 +24,6 @@ namespace UnityEngine.SceneManagement
         public string path => name == null ? null : "Assets/Scenes/" + name + ".unity";
         public int buildIndex => SceneManager.Info(this)?.buildIndex ?? -1;
         public bool isLoaded => SceneManager.Info(this)?.loaded ?? false;
-        public bool isDirty => false;
-        public int rootCount => GetRootGameObjects().Length;
-        public bool IsValid() => SceneManager.Info(this) != null;
         public GameObject[] GetRootGameObjects() { var self = this; return GameObject.All.Where(g => g.transform.parent == null && g.scene == self).ToArray(); }
         public void GetRootGameObjects(List<GameObject> rootGameObjects) { rootGameObjects.Clear(); rootGameObjects.AddRange(GetRootGameObjects()); }
         public bool Equals(Scene other) => handleValue == other.handleValue;
@@ -88,13 +85,6 @@ namespace UnityEngine.SceneManagement
         public static Scene GetSceneAt(int index) => new Scene { handleValue = scenes.Where(s => s.loaded && s.handle != DontDestroyScene.handleValue).ElementAt(index).handle };
         public static Scene GetSceneByName(string name) => new Scene { handleValue = scenes.LastOrDefault(s => s.loaded && s.name == name)?.handle ?? 0 };
         public static Scene GetSceneByBuildIndex(int index) => GetSceneByName(buildOrder.ElementAtOrDefault(index + 1));
-        public static Scene GetSceneByPath(string path) => GetSceneByName(System.IO.Path.GetFileNameWithoutExtension(path));
-        public static Scene CreateScene(string name)
-        {
-            var s = new Scene { handleValue = Add(name, true).handle };
-            History.Add("+" + name);
-            return s;
-        }
         public static void MoveGameObjectToScene(GameObject go, Scene scene) => go.MoveToScene(scene);
 
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);

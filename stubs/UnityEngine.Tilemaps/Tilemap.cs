@@ -7,7 +7,6 @@ namespace UnityEngine.Tilemaps
     {
         private Dictionary<Vector3Int, TileBase> tiles = new Dictionary<Vector3Int, TileBase>();
 
-        public void SetTile(Vector3Int position, TileBase tile) => tiles[position] = tile;
         public T GetTile<T>(Vector3Int position) where T : TileBase => tiles.TryGetValue(position, out var tile) ? tile as T : null;
     }
 }

@@ -15,8 +15,6 @@ namespace UnityEngine.UI
         public virtual Color color { get => m_Color; set { m_Color = value; SetVerticesDirty(); } }
         public virtual bool raycastTarget { get => m_RaycastTarget; set => m_RaycastTarget = value; }
         public virtual Material material { get => m_Material; set { m_Material = value; SetMaterialDirty(); } }
-        public virtual Material defaultMaterial => null;
-        public virtual Material materialForRendering => material;
         public virtual Texture mainTexture => null;
         public RectTransform rectTransform => transform as RectTransform;
         public Canvas canvas => GetComponentInParent<Canvas>();
@@ -33,7 +31,6 @@ namespace UnityEngine.UI
         public void RegisterDirtyMaterialCallback(UnityAction action) => m_OnDirtyMaterial += action;
         public void UnregisterDirtyMaterialCallback(UnityAction action) => m_OnDirtyMaterial -= action;
 
-        public virtual void Rebuild(CanvasUpdate update) { }
         protected virtual void OnPopulateMesh(VertexHelper vh) { vh.Clear(); }
         public virtual void SetNativeSize() { }
         public virtual bool Raycast(Vector2 sp, Camera eventCamera) => isActiveAndEnabled;

@@ -21,16 +21,11 @@ namespace UnityEngine.UI
         public ContentType contentType { get; set; }
         public InputType inputType { get; set; }
         public LineType lineType { get; set; }
-        public CharacterValidation characterValidation { get; set; }
         public Text textComponent { get; set; }
         public Graphic placeholder { get; set; }
-        public bool readOnly { get; set; }
         public bool isFocused { get; private set; }
-        public bool multiLine => lineType != LineType.SingleLine;
-        public int characterLimit { get => m_CharacterLimit; set { m_CharacterLimit = Math.Max(0, value); SetText(m_Text, true); } }
 
         public string text { get => m_Text; set => SetText(value, true); }
-        public void SetTextWithoutNotify(string input) => SetText(input, false);
 
         void SetText(string value, bool sendCallback)
         {

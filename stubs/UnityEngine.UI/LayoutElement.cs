@@ -5,13 +5,8 @@ namespace UnityEngine.UI
 {
     public class LayoutElement : UIBehaviour
     {
-        public virtual bool ignoreLayout { get; set; }
         public virtual float minWidth { get; set; } = -1f;
-        public virtual float minHeight { get; set; } = -1f;
         public virtual float preferredWidth { get; set; } = -1f;
         public virtual float preferredHeight { get; set; } = -1f;
-        public virtual float flexibleWidth { get; set; } = -1f;
-        public virtual float flexibleHeight { get; set; } = -1f;
-        public virtual int layoutPriority { get; set; } = 1;
     }
 }

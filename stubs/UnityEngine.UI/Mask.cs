@@ -5,9 +5,7 @@ namespace UnityEngine.UI
 {
     public class Mask : UIBehaviour
     {
-        public bool showMaskGraphic { get; set; } = true;
         public RectTransform rectTransform => transform as RectTransform;
         public Graphic graphic => GetComponent<Graphic>();
-        public virtual bool MaskEnabled() => IsActive() && graphic != null;
     }
 }

@@ -8,8 +8,5 @@ namespace UnityEngine.UI
     {
         [Serializable] public class CullStateChangedEvent : UnityEvent<bool> { }
         public CullStateChangedEvent onCullStateChanged = new CullStateChangedEvent();
-        public bool maskable { get; set; } = true;
-        public virtual void RecalculateMasking() { }
-        public virtual void RecalculateClipping() { }
     }
 }

@@ -6,7 +6,6 @@ namespace UnityEngine.UI
     public class RectMask2D : UIBehaviour
     {
         public Vector4 padding { get; set; }
-        public Vector2Int softness { get; set; }
         public RectTransform rectTransform => transform as RectTransform;
     }
 }

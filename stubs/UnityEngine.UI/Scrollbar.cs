@@ -15,7 +15,6 @@ namespace UnityEngine.UI
         public RectTransform handleRect { get; set; }
         public Direction direction { get; set; }
         public float size { get => m_Size; set => m_Size = Mathf.Clamp01(value); }
-        public int numberOfSteps { get => m_NumberOfSteps; set { m_NumberOfSteps = value; Set(m_Value, true); } }
 
         // With more than one step the value snaps to the nearest of them.
         public float value

@@ -13,8 +13,6 @@ namespace UnityEngine.UI
         public Transition transition { get; set; } = Transition.ColorTint;
         public Graphic targetGraphic { get; set; }
         public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
-        public SpriteState spriteState { get; set; }
-        public AnimationTriggers animationTriggers { get; set; } = new AnimationTriggers();
         public Navigation navigation { get; set; } = Navigation.defaultNavigation;
         public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
         public Animator animator => GetComponent<Animator>();

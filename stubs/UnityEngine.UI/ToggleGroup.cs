@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.UI.ToggleGroup.
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -23,21 +22,6 @@ namespace UnityEngine.UI
                 {
                     if (sendCallback) t.isOn = false; else t.SetIsOnWithoutNotify(false);
                 }
-            m_AllowSwitchOff = allow;
-        }
-
-        public bool AnyTogglesOn() => m_Toggles.Any(t => t.isOn);
-        public IEnumerable<Toggle> ActiveToggles() => m_Toggles.Where(t => t.isOn);
-        public Toggle GetFirstActiveToggle() => ActiveToggles().FirstOrDefault();
-
-        public void SetAllTogglesOff(bool sendCallback = true)
-        {
-            var allow = m_AllowSwitchOff;
-            m_AllowSwitchOff = true;
-            foreach (var t in m_Toggles.ToArray())
-            {
-                if (sendCallback) t.isOn = false; else t.SetIsOnWithoutNotify(false);
-            }
             m_AllowSwitchOff = allow;
         }
     }

@@ -9,24 +9,11 @@ namespace UnityEngine.UI
         readonly List<UIVertex> m_Vertices = new List<UIVertex>();
         readonly List<int> m_Indices = new List<int>();
 
-        public int currentVertCount => m_Vertices.Count;
-        public int currentIndexCount => m_Indices.Count;
         public void Clear() { m_Vertices.Clear(); m_Indices.Clear(); }
         public void Dispose() => Clear();
-        public void PopulateUIVertex(ref UIVertex vertex, int i) => vertex = m_Vertices[i];
-        public void SetUIVertex(UIVertex vertex, int i) => m_Vertices[i] = vertex;
         public void AddVert(UIVertex v) => m_Vertices.Add(v);
         public void AddVert(Vector3 position, Color32 color, Vector2 uv0) =>
             AddVert(new UIVertex { position = position, color = color, uv0 = new Vector4(uv0.x, uv0.y, 0f, 0f), normal = Vector3.back, tangent = new Vector4(1f, 0f, 0f, -1f) });
-        public void AddTriangle(int idx0, int idx1, int idx2) { m_Indices.Add(idx0); m_Indices.Add(idx1); m_Indices.Add(idx2); }
-
-        public void AddUIVertexQuad(UIVertex[] verts)
-        {
-            var start = m_Vertices.Count;
-            m_Vertices.AddRange(verts);
-            AddTriangle(start, start + 1, start + 2);
-            AddTriangle(start + 2, start + 3, start);
-        }
 
         public void AddUIVertexTriangleStream(List<UIVertex> verts)
         {

@@ -15,8 +15,6 @@ namespace UnityEngine
 
     public sealed class AnimationEvent
     {
-        public string functionName { get; set; }
-        public string stringParameter { get; set; }
         public AnimatorClipInfo animatorClipInfo { get; set; }
     }
 }

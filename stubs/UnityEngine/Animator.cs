@@ -10,15 +10,11 @@ namespace UnityEngine
         internal int hash;
         internal float normalized;
         public int fullPathHash => hash;
-        public int shortNameHash => hash;
-        public int nameHash => hash;
         public float normalizedTime => normalized;
         public float length => 1f;
         public float speed => 1f;
         public bool loop => false;
-        public int tagHash => 0;
         public bool IsName(string name) => Animator.StringToHash(name) == hash;
-        public bool IsTag(string tag) => false;
     }
 
     public class Animator : Behaviour
@@ -27,9 +23,7 @@ namespace UnityEngine
         private readonly Dictionary<int, int> states = new Dictionary<int, int>();
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
         public bool isInitialized => true;
-        public int layerCount => 1;
 
         public static int StringToHash(string name)
         {
@@ -45,10 +39,6 @@ namespace UnityEngine
         public void SetBool(int id, bool value) => parameters[id] = value;
         public bool GetBool(string name) => Get<bool>(StringToHash(name));
         public bool GetBool(int id) => Get<bool>(id);
-        public void SetInteger(string name, int value) => parameters[StringToHash(name)] = value;
-        public void SetInteger(int id, int value) => parameters[id] = value;
-        public int GetInteger(string name) => Get<int>(StringToHash(name));
-        public int GetInteger(int id) => Get<int>(id);
         public void SetFloat(string name, float value) => parameters[StringToHash(name)] = value;
         public void SetFloat(int id, float value) => parameters[id] = value;
         public float GetFloat(string name) => Get<float>(StringToHash(name));
@@ -57,15 +47,8 @@ namespace UnityEngine
 
         public void Play(string stateName, int layer = -1, float normalizedTime = 0f) => Play(StringToHash(stateName), layer, normalizedTime);
         public void Play(int stateNameHash, int layer = -1, float normalizedTime = 0f) => states[layer < 0 ? 0 : layer] = stateNameHash;
-        public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = 0f) => Play(stateName, layer, normalizedTime);
-        public void CrossFade(int stateHashName, float transitionDuration, int layer = -1, float normalizedTime = 0f) => Play(stateHashName, layer, normalizedTime);
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { hash = states.TryGetValue(layerIndex, out var h) ? h : 0, normalized = 1f };
-        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) => default;
-        public bool IsInTransition(int layerIndex) => false;
-        public void Rebind() { parameters.Clear(); states.Clear(); }
         public void Update(float deltaTime) { }
-        public void SetLayerWeight(int layerIndex, float weight) { }
-        public float GetLayerWeight(int layerIndex) => 1f;
     }
 
     public abstract class StateMachineBehaviour : ScriptableObject

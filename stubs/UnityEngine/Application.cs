@@ -25,13 +25,9 @@ namespace UnityEngine
         public static string version => Setting("STANDIN_VERSION", "1.0.0");
         public static string identifier => Setting("STANDIN_IDENTIFIER", "com.example.jalsatia");
         public static string productName => "JalsaTia";
-        public static string companyName => "JalsaTia";
-        public static string unityVersion => "2018.4.0f1";
         public static bool isPlaying => true;
         public static bool isEditor => false;
-        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
         public static bool isFocused => true;
-        public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
         public static SystemLanguage systemLanguage => SystemLanguage.Japanese;
         /// <summary>Every URL OpenURL was given, in order.</summary>
@@ -39,7 +35,6 @@ namespace UnityEngine
 
         public static event LogCallback logMessageReceived;
         public static event LogCallback logMessageReceivedThreaded;
-        public static event Action<bool> focusChanged;
         public static event Action quitting;
 
         internal static void RaiseLog(string condition, string stackTrace, LogType type)

@@ -17,7 +17,6 @@ namespace UnityEngine
             MonoBehaviour.FindMessage(type, "OnEnable")?.Invoke(so, null);
             return so;
         }
-        public void SetDirty() { }
     }
 
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12, BGRA32 = 14 }
@@ -29,9 +28,6 @@ namespace UnityEngine
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
-        public Vector2 texelSize => new Vector2(width == 0 ? 0 : 1f / width, height == 0 ? 0 : 1f / height);
     }
 
     public class Texture2D : Texture
@@ -44,10 +40,6 @@ namespace UnityEngine
             this.width = width; this.height = height; this.format = format;
             pixels = new Color[Math.Max(0, width * height)];
         }
-        public static Texture2D whiteTexture => new Texture2D(4, 4) { name = "white" };
-        public static Texture2D blackTexture => new Texture2D(4, 4) { name = "black" };
-        public Color GetPixel(int x, int y) => pixels.Length == 0 ? default : pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)];
-        public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
         public Color[] GetPixels() => (Color[])pixels.Clone();
         public void SetPixels(Color[] colors) => pixels = (Color[])colors.Clone();
         public Color32[] GetPixels32() => pixels.Select(c => (Color32)c).ToArray();
@@ -75,7 +67,6 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Rect textureRect => rect;
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
         public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0));
@@ -90,7 +81,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         public static Shader Find(string name) => new Shader { name = name };
-        public static int PropertyToID(string name) => Animator.StringToHash(name);
     }
 
     public class Material : Object
@@ -101,7 +91,6 @@ namespace UnityEngine
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
-        public int renderQueue { get; set; }
         private T Get<T>(string n) => values.TryGetValue(n, out var v) && v is T t ? t : default;
         public void SetColor(string n, Color c) => values[n] = c;
         public Color GetColor(string n) => Get<Color>(n);
@@ -112,10 +101,6 @@ namespace UnityEngine
         public void SetTexture(string n, Texture t) => values[n] = t;
         public Texture GetTexture(string n) => Get<Texture>(n);
         public void SetVector(string n, Vector4 v) => values[n] = v;
-        public Vector4 GetVector(string n) => Get<Vector4>(n);
-        public bool HasProperty(string n) => values.ContainsKey(n);
-        public void EnableKeyword(string k) { }
-        public void DisableKeyword(string k) { }
     }
 
     public class Font : Object
@@ -138,13 +123,8 @@ namespace UnityEngine
     {
         private static readonly List<AssetBundle> loaded = new List<AssetBundle>();
         internal static AssetBundle Placeholder(string name) { var b = new AssetBundle { name = name }; loaded.Add(b); return b; }
-        public static IEnumerable<AssetBundle> GetAllLoadedAssetBundles() => loaded.ToArray();
         public static AssetBundle LoadFromFile(string path) => System.IO.File.Exists(path) ? Placeholder(System.IO.Path.GetFileName(path)) : null;
-        public static AssetBundle LoadFromMemory(byte[] binary) => Placeholder("memory");
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path) => new AssetBundleCreateRequest(LoadFromFile(path));
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) => new AssetBundleCreateRequest(LoadFromMemory(binary));
         public bool isStreamedSceneAssetBundle { get; set; }
-        public string[] GetAllAssetNames() => new string[0];
         public string[] GetAllScenePaths() => new string[0];
         public bool Contains(string name) => false;
         public T LoadAsset<T>(string name) where T : Object => (T)LoadAsset(name, typeof(T));
@@ -153,9 +133,7 @@ namespace UnityEngine
         public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object => new AssetBundleRequest(LoadAsset<T>(name));
         public AssetBundleRequest LoadAssetAsync(string name) => LoadAssetAsync(name, typeof(Object));
         public AssetBundleRequest LoadAssetAsync(string name, Type type) => new AssetBundleRequest(LoadAsset(name, type));
-        public T[] LoadAllAssets<T>() where T : Object => new T[0];
         public void Unload(bool unloadAllLoadedObjects) => loaded.Remove(this);
-        public static void UnloadAllAssetBundles(bool unloadAllObjects) => loaded.Clear();
     }
 
     public class AssetBundleCreateRequest : AsyncOperation
@@ -166,7 +144,6 @@ namespace UnityEngine
     public class AssetBundleRequest : AsyncOperation
     {
         public Object asset { get; }
-        public Object[] allAssets => asset == null ? new Object[0] : new[] { asset };
         internal AssetBundleRequest(Object asset) { this.asset = asset; StandIn.Engine.NextFrame(Complete); }
     }
     public class ResourceRequest : AsyncOperation
@@ -198,11 +175,6 @@ namespace UnityEngine
             else if (o is GameObject g) g.SetActive(false);
             return o;
         }
-        public static T[] LoadAll<T>(string path) where T : Object => new T[0];
-        public static Object[] LoadAll(string path, Type type) => new Object[0];
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object => new ResourceRequest(Load<T>(path));
-        public static ResourceRequest LoadAsync(string path, Type type) => new ResourceRequest(Load(path, type));
-        public static void UnloadAsset(Object assetToUnload) { }
         public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); StandIn.Engine.NextFrame(op.Complete); return op; }
     }
 }

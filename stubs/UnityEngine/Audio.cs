@@ -15,7 +15,6 @@ namespace UnityEngine
         public int frequency { get; private set; } = 44100;
         public AudioDataLoadState loadState => AudioDataLoadState.Loaded;
         public AudioClipLoadType loadType => AudioClipLoadType.DecompressOnLoad;
-        public bool LoadAudioData() => true;
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) =>
             new AudioClip { name = name, channels = channels, frequency = frequency, samplesData = new float[lengthSamples * channels], length = (float)lengthSamples / frequency };
         public bool GetData(float[] data, int offsetSamples) { System.Array.Copy(samplesData, offsetSamples * channels, data, 0, System.Math.Min(data.Length, samplesData.Length - offsetSamples * channels)); return true; }
@@ -31,16 +30,12 @@ namespace UnityEngine
         public UnityEngine.Audio.AudioMixerGroup outputAudioMixerGroup { get; set; }
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
-        public float spatialBlend { get; set; }
         public int priority { get; set; } = 128;
         public float time { get => startedAt < 0 ? 0f : Time.time - startedAt; set => startedAt = Time.time - value; }
         public bool isPlaying => startedAt >= 0 && !paused && (loop || clip == null || Time.time - startedAt < clip.length);
         public void Play() { startedAt = Time.time; paused = false; Debug.Log($"AudioSource.Play: {clip?.name}"); }
         public void Play(ulong delay) => Play();
         public void PlayDelayed(float delay) { startedAt = Time.time + delay; paused = false; }
-        public void PlayScheduled(double time) => Play();
         public void Stop() { startedAt = -1f; paused = false; }
         public void Pause() => paused = true;
         public void UnPause() => paused = false;

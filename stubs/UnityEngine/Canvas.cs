@@ -10,14 +10,11 @@ namespace UnityEngine
         public float planeDistance { get; set; } = 100f;
         public float scaleFactor { get; set; } = 1f;
         public float referencePixelsPerUnit { get; set; } = 100f;
-        public bool pixelPerfect { get; set; }
         public bool overrideSorting { get; set; }
         public bool overridePixelPerfect { get; set; }
         public int sortingOrder { get; set; }
         public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public int renderOrder => 0;
-        public int targetDisplay { get; set; }
         public bool isRootCanvas => transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null;
         public Canvas rootCanvas
         {
@@ -29,6 +26,5 @@ namespace UnityEngine
                 return root;
             }
         }
-        public static void ForceUpdateCanvases() { }
     }
 }

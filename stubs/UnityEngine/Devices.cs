@@ -11,11 +11,8 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     public static class Input
@@ -27,35 +24,21 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; set; }
         public static Vector3 acceleration { get; set; }
         public static Gyroscope gyro { get; } = new Gyroscope();
-        public static bool anyKey => Held.Count > 0;
-        public static bool anyKeyDown => Pressed.Count > 0;
         public static int touchCount => Touches.Count;
         public static Touch[] touches => Touches.ToArray();
-        public static Touch GetTouch(int index) => Touches[index];
         public static bool GetKey(KeyCode key) => Held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => Pressed.Contains(key);
         public static bool GetKeyUp(KeyCode key) => Released.Contains(key);
         public static bool GetMouseButton(int button) => Held.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => Pressed.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => Released.Contains(KeyCode.Mouse0 + button);
-        public static float GetAxis(string axisName) => 0f;
-        public static bool GetButtonDown(string buttonName) => false;
     }
 
     public static class Screen
     {
         public static int width { get; set; } = 1334;
         public static int height { get; set; } = 750;
-        public static float dpi { get; set; } = 326f;
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-        public static bool autorotateToPortrait { get; set; }
-        public static bool autorotateToPortraitUpsideDown { get; set; }
-        public static bool autorotateToLandscapeLeft { get; set; } = true;
-        public static bool autorotateToLandscapeRight { get; set; } = true;
-        public static int sleepTimeout { get; set; }
-        public static bool fullScreen { get; set; } = true;
-        public static Rect safeArea => new Rect(0, 0, width, height);
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
@@ -72,25 +55,14 @@ namespace UnityEngine
         public static Camera main => FindObjectsOfType<Camera>() is Camera[] all && all.Length > 0 ? System.Array.Find(all, c => c.CompareTag("MainCamera")) ?? all[0] : null;
         public bool orthographic { get; set; } = true;
         public float orthographicSize { get; set; } = 5f;
-        public float fieldOfView { get; set; } = 60f;
         public float aspect => (float)Screen.width / Screen.height;
         public float depth { get; set; }
         public Color backgroundColor { get; set; }
-        public CameraClearFlags clearFlags { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public RenderTexture targetTexture { get; set; }
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
-        public int pixelWidth => Screen.width;
-        public int pixelHeight => Screen.height;
         private float UnitsPerPixel => orthographicSize * 2f / Screen.height;
         public Vector3 ScreenToWorldPoint(Vector3 p) => transform.position + new Vector3((p.x - Screen.width / 2f) * UnitsPerPixel, (p.y - Screen.height / 2f) * UnitsPerPixel, p.z);
         public Vector3 WorldToScreenPoint(Vector3 p) { var d = p - transform.position; return new Vector3(d.x / UnitsPerPixel + Screen.width / 2f, d.y / UnitsPerPixel + Screen.height / 2f, d.z); }
         public Vector3 ViewportToWorldPoint(Vector3 p) => ScreenToWorldPoint(new Vector3(p.x * Screen.width, p.y * Screen.height, p.z));
-        public Vector3 WorldToViewportPoint(Vector3 p) { var s = WorldToScreenPoint(p); return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
-        public Vector3 ScreenToViewportPoint(Vector3 p) => new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
-        public Vector3 ViewportToScreenPoint(Vector3 p) => new Vector3(p.x * Screen.width, p.y * Screen.height, p.z);
         public Ray ScreenPointToRay(Vector3 p) => new Ray(ScreenToWorldPoint(p), transform.forward);
         public void Render() { }
     }
@@ -107,12 +79,10 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public Material material { get; set; }
-        public Material sharedMaterial { get => material; set => material = value; }
         public Material[] materials { get; set; } = new Material[0];
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public int sortingLayerID { get; set; }
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
     }
 
@@ -123,11 +93,7 @@ namespace UnityEngine
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
         public Vector2 size { get; set; }
-        public SpriteDrawMode drawMode { get; set; }
-        public SpriteMaskInteraction maskInteraction { get; set; }
     }
 
     public class MeshRenderer : Renderer { }
@@ -137,14 +103,8 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         private Vector3[] points = new Vector3[0];
-        public int positionCount { get => points.Length; set => System.Array.Resize(ref points, value); }
-        public float startWidth { get; set; }
-        public float endWidth { get; set; }
         public Color startColor { get; set; }
-        public Color endColor { get; set; }
-        public bool useWorldSpace { get; set; } = true;
         public void SetPosition(int index, Vector3 position) => points[index] = position;
         public Vector3 GetPosition(int index) => points[index];
-        public void SetPositions(Vector3[] positions) => points = (Vector3[])positions.Clone();
     }
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
         internal bool awoken, started, enabledCalled;
         internal readonly List<Coroutine> Coroutines = new List<Coroutine>();
 
-        public bool useGUILayout { get; set; } = true;
         public static void print(object message) => Debug.Log(message);
 
         internal static MethodInfo FindMessage(Type type, string name)
@@ -30,8 +29,6 @@ namespace UnityEngine
                 return null;
             });
         }
-
-        internal bool HasMessage(string name) => FindMessage(GetType(), name) != null;
 
         internal void Send(string name)
         {
@@ -101,14 +98,9 @@ namespace UnityEngine
             c.methodName = methodName;
             return c;
         }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
-        public void StopCoroutine(IEnumerator routine) { foreach (var c in Coroutines.Where(c => c.routine == routine).ToList()) c.Stop(); }
-        public void StopCoroutine(Coroutine routine) => routine?.Stop();
-        public void StopCoroutine(string methodName) { foreach (var c in Coroutines.Where(c => c.methodName == methodName).ToList()) c.Stop(); }
         public void StopAllCoroutines() { foreach (var c in Coroutines.ToList()) c.Stop(); }
 
         public void Invoke(string methodName, float time) => StandIn.Engine.AddInvoke(this, methodName, time, -1f);
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => StandIn.Engine.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke() => StandIn.Engine.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => StandIn.Engine.CancelInvoke(this, methodName);
         public bool IsInvoking() => StandIn.Engine.IsInvoking(this, null);

@@ -6,15 +6,12 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
-        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
     }
     public class Collider2D : Behaviour
     {
         public bool isTrigger { get; set; }
         public Vector2 offset { get; set; }
         public virtual Bounds bounds => new Bounds(transform.position + (Vector3)offset, Vector3.zero);
-        public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
-        public bool OverlapPoint(Vector2 point) => bounds.Contains(new Vector3(point.x, point.y, bounds.center.z));
         /// <summary>Fills results with the other active colliders whose bounds meet this one's; gives how many.</summary>
         public int OverlapCollider(ContactFilter2D filter, Collider2D[] results)
         {
@@ -48,8 +45,6 @@ namespace UnityEngine
         public bool simulated { get; set; } = true;
         public Vector2 position { get => transform.position; set => transform.position = value; }
         public float rotation { get => transform.eulerAngles.z; set => transform.eulerAngles = new Vector3(0, 0, value); }
-        public void MovePosition(Vector2 p) => position = p;
-        public void MoveRotation(float angle) => rotation = angle;
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) => velocity += mode == ForceMode2D.Impulse ? force : force * Time.fixedDeltaTime;
         public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force) => angularVelocity += mode == ForceMode2D.Impulse ? torque : torque * Time.fixedDeltaTime;
         public void Sleep() { velocity = Vector2.zero; angularVelocity = 0f; }
@@ -59,15 +54,12 @@ namespace UnityEngine
         public Collider collider { get; set; }
         public GameObject gameObject => collider?.gameObject;
         public Transform transform => collider?.transform;
-        public Vector3 relativeVelocity { get; set; }
     }
     public class Collision2D
     {
         public Collider2D collider { get; set; }
-        public Collider2D otherCollider { get; set; }
         public GameObject gameObject => collider?.gameObject;
         public Transform transform => collider?.transform;
-        public Vector2 relativeVelocity { get; set; }
         public ContactPoint2D[] contacts { get; set; } = new ContactPoint2D[0];
     }
     public class Joint2D : Behaviour { }

@@ -71,21 +71,16 @@ namespace UnityEngine
         public static WWW LoadFromCacheOrDownload(string url, Hash128 hash, uint crc) => new WWW(url);
         public static string EscapeURL(string s) => Uri.EscapeDataString(s);
         public static string EscapeURL(string s, System.Text.Encoding e) => Uri.EscapeDataString(s);
-        public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
 
         public bool isDone => task.IsCompleted;
         public float progress => isDone ? 1f : 0f;
-        public float uploadProgress => progress;
-        public int bytesDownloaded => body.Length;
         public string error => isDone ? errorText : null;
         public byte[] bytes => body;
         public string text => Encoding.UTF8.GetString(body);
         public Dictionary<string, string> responseHeaders => headerMap;
         public Texture2D texture => new Texture2D(2, 2) { name = url };
-        public Texture2D textureNonReadable => texture;
         public AudioClip GetAudioClip() => new AudioClip { name = url };
         public AssetBundle assetBundle => AssetBundle.Placeholder(url);
-        public void LoadImageIntoTexture(Texture2D tex) { }
         public override bool keepWaiting => !isDone;
         public void Dispose() { }
     }

@@ -69,8 +69,6 @@ namespace UnityEngine
             m_Keys.Insert(i, key);
             return i;
         }
-        public int MoveKey(int index, Keyframe key) { m_Keys.RemoveAt(index); return AddKey(key); }
-        public void RemoveKey(int index) { m_Keys.RemoveAt(index); }
 
         public static AnimationCurve Constant(float timeStart, float timeEnd, float value) => Linear(timeStart, value, timeEnd, value);
         public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
@@ -79,9 +77,6 @@ namespace UnityEngine
             float t = (valueEnd - valueStart) / (timeEnd - timeStart);
             return new AnimationCurve(new Keyframe(timeStart, valueStart, 0, t), new Keyframe(timeEnd, valueEnd, t, 0));
         }
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-            => timeStart == timeEnd ? new AnimationCurve(new Keyframe(timeStart, valueStart))
-             : new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
 
         public bool Equals(AnimationCurve o) => o != null && (ReferenceEquals(this, o) || System.Linq.Enumerable.SequenceEqual(m_Keys, o.m_Keys));
         public override bool Equals(object o) => o is AnimationCurve c && Equals(c);

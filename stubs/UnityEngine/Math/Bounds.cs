@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.Bounds.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -32,8 +31,6 @@ namespace UnityEngine
             Vector3 a0 = min, a1 = max;
             return p.x >= a0.x && p.x <= a1.x && p.y >= a0.y && p.y <= a1.y && p.z >= a0.z && p.z <= a1.z;
         }
-        public Vector3 ClosestPoint(Vector3 p) => Vector3.Min(Vector3.Max(p, min), max);
-        public float SqrDistance(Vector3 p) => (ClosestPoint(p) - p).sqrMagnitude;
 
         public static bool operator ==(Bounds a, Bounds b) => a.center == b.center && a.extents == b.extents;
         public static bool operator !=(Bounds a, Bounds b) => !(a == b);

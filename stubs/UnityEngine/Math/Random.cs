@@ -27,7 +27,6 @@ namespace UnityEngine
                 return new Vector3(r * (float)Math.Cos(a), r * (float)Math.Sin(a), z);
             }
         }
-        public static Vector3 insideUnitSphere => onUnitSphere * (float)Math.Cbrt(value);
         public static Quaternion rotation
         {
             get
@@ -36,15 +35,6 @@ namespace UnityEngine
                 float a = (float)Math.Sqrt(1 - u1), b = (float)Math.Sqrt(u1);
                 return new Quaternion(a * (float)Math.Sin(u2), a * (float)Math.Cos(u2), b * (float)Math.Sin(u3), b * (float)Math.Cos(u3));
             }
-        }
-        public static Quaternion rotationUniform => rotation;
-
-        public static Color ColorHSV(float hueMin = 0, float hueMax = 1, float saturationMin = 0, float saturationMax = 1,
-            float valueMin = 0, float valueMax = 1, float alphaMin = 1, float alphaMax = 1)
-        {
-            var c = Color.HSVToRGB(Mathf.Lerp(hueMin, hueMax, value), Mathf.Lerp(saturationMin, saturationMax, value), Mathf.Lerp(valueMin, valueMax, value), true);
-            c.a = Mathf.Lerp(alphaMin, alphaMax, value);
-            return c;
         }
     }
 }
