@@ -11,4 +11,5 @@ namespace umm { }
 namespace UniqueModule.Base { }
 namespace UnityEngine.iOS { }
 namespace UnityEngine.Rendering { }
+namespace UnityEngine.Serialization { }
 namespace Scenario { }

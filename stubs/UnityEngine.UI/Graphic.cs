@@ -53,6 +53,4 @@ namespace UnityEngine.UI
             color = c;
         }
     }
-
-    public enum CanvasUpdate { Prelayout, Layout, PostLayout, PreRender, LatePreRender, MaxUpdateValue }
 }

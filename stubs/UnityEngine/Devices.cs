@@ -7,7 +7,6 @@ namespace UnityEngine
     public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, UpArrow = 273, DownArrow, RightArrow, LeftArrow, F3 = 284, Mouse0 = 323, Mouse1, Mouse2 }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
-    public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
 
     public struct Touch
     {
@@ -41,14 +40,11 @@ namespace UnityEngine
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
     }
 
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     public static class Handheld
     {
         public static void Vibrate() => Debug.Log("Handheld.Vibrate");
     }
-
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
 
     public class Camera : Behaviour
     {
@@ -86,9 +82,6 @@ namespace UnityEngine
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
     }
 
-    public enum SpriteDrawMode { Simple, Sliced, Tiled }
-    public enum SpriteMaskInteraction { None, VisibleInsideMask, VisibleOutsideMask }
-
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
@@ -100,11 +93,4 @@ namespace UnityEngine
     public class MeshFilter : Component { }
     public class Gyroscope { public bool enabled { get; set; } }
     public static class QualitySettings { public static int vSyncCount { get; set; } }
-    public class LineRenderer : Renderer
-    {
-        private Vector3[] points = new Vector3[0];
-        public Color startColor { get; set; }
-        public void SetPosition(int index, Vector3 position) => points[index] = position;
-        public Vector3 GetPosition(int index) => points[index];
-    }
 }
