@@ -13,3 +13,4 @@ namespace UnityEngine.iOS { }
 namespace UnityEngine.Rendering { }
 namespace UnityEngine.Serialization { }
 namespace Scenario { }
+namespace Cafu.Coroutine { }
