@@ -11,5 +11,6 @@ namespace umm { }
 namespace UniqueModule.Base { }
 namespace UnityEngine.iOS { }
 namespace UnityEngine.Rendering { }
+namespace UnityEngine.Serialization { }
 namespace Scenario { }
 namespace Cafu.Coroutine { }
