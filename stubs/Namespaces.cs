@@ -12,5 +12,6 @@ namespace UniqueModule.Base { }
 namespace UnityEngine.iOS { }
 namespace UnityEngine.Rendering { }
 namespace UnityEngine.UI.Extensions { }
+namespace UnityEngine.Serialization { }
 namespace Scenario { }
 namespace Cafu.Coroutine { }

@@ -1,11 +1,12 @@
 using UnityEngine;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Libraries;
 using ZennoVik.Managers;
 using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
+using ZennoVik;
 
 namespace Assemblies.Pavilion03.Payment
 {

@@ -4,6 +4,8 @@ using ZennoVik.Tweens;
 using ZennoVik.Utilities;
 using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
+using Image = ZennoVik.Assemblies.Core.Image;
+using ZennoVik;
 
 namespace Assemblies.Pavilion03.Refuel
 {

@@ -2,11 +2,14 @@ using UnityEngine;
 using Assemblies.Pavilion03.Common;
 using Assemblies.Pavilion03.FillFuel;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Base;
+using static ZennoVik.Assemblies.Base;
 using ZennoVik.Managers;
 using static ZennoVik.Utilities.Sequence;
 using Models.Pavilion03;
 using Balloon            = Assemblies.Pavilion03.Common.Balloon;
+using Car = Models.Pavilion03.Car;
+using ZennoVik.Libraries;
+using ZennoVik;
 
 namespace Assemblies.Pavilion03.Refuel
 {

@@ -2,12 +2,10 @@ using System.Collections;
 using ZennoVik;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Behaviours;
 using ZennoVik.Libraries;
 using Models.Pavilion03;
 using UnityEngine.EventSystems;
-using Tween = ZennoVik.Tweens.Tween;
 
 namespace Assemblies.Pavilion03.Refuel
 {
@@ -58,10 +56,8 @@ namespace Assemblies.Pavilion03.Refuel
 	  // Drag is horizontal only; once the nozzle is pulled left of x = 600 it locks and is handed
 	  // to the container to be placed on the car.
 	  draggable = Draggable.AddComponentTo(
-		zennoVikImage: this,
+		assembly: this,
 		dragType: Draggable.DragType.Horizontal,
-		pressToDrag: false,
-		afterOnBeginDrag: null,
 		afterOnDrag: () => {
 		  if(position.x < 600){
 			Deactivate();
@@ -71,10 +67,10 @@ namespace Assemblies.Pavilion03.Refuel
 	  );
 
 	  draggable.movableAmount = new Draggable.MovableAmount(
-		unitX: 750,
-		offsetX: 0,
-		unitY: 0,
-		offsetY: 0
+		left: 750,
+		up: 0,
+		right: 0,
+		down: 0
 	  );
 
 	  // Taps play a sound only after activation.

@@ -2,11 +2,9 @@ using System.Collections;
 using ZennoVik;
 using static ZennoVik.Assemblies.Base;
 using ZennoVik.Assemblies.Core;
-using ZennoVik.Assemblies.Utilities;
 using ZennoVik.Libraries;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using Tween = ZennoVik.Tweens.Tween;
 
 namespace Assemblies.Pavilion03.SelectFuelNozzle
 {
