@@ -108,7 +108,7 @@ namespace StandIn
         {
             foreach (var b in Live())
             {
-                if (!b.isActiveAndEnabled && phase != Phase.EndOfFrame && !b.gameObject.activeInHierarchy) continue;
+                if (!b.gameObject.activeInHierarchy) continue; // a disabled script's coroutines go on, as in Unity
                 foreach (var c in b.Coroutines.ToList()) if (!c.done && c.Ready(phase)) c.Advance();
             }
             if (phase != Phase.Update) return;
