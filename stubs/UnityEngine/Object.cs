@@ -31,7 +31,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
 
         internal Object ShallowCopy() => (Object)MemberwiseClone();
-        internal virtual void ResetIdentity() { }
         internal void NewIdentity() => typeof(Object).GetField(nameof(instanceId), BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, ++nextId);
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
@@ -79,7 +78,6 @@ namespace UnityEngine
                 var copy = original.ShallowCopy();
                 copy.NewIdentity();
                 copy.name = original.name + "(Clone)";
-                copy.ResetIdentity();
                 return copy;
             }
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
