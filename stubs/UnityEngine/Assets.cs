@@ -1,5 +1,6 @@
 // Stand-in for Unity's asset types: ScriptableObject, textures, sprites, clips, materials, fonts and
-// asset bundles. Art is not loaded here: each is a blank placeholder carrying its name.
+// asset bundles. Art is not loaded here: each is a blank placeholder carrying its name; a
+// ScriptableObject is filled from Resources/<path>.json when one is shipped.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -159,7 +160,13 @@ namespace UnityEngine
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1) { name = path }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
             if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(1, 1) { name = path };
             if (type == typeof(TextAsset)) return null;
-            if (typeof(ScriptableObject).IsAssignableFrom(type)) { var so = ScriptableObject.CreateInstance(type); so.name = path; return so; }
+            if (typeof(ScriptableObject).IsAssignableFrom(type))
+            {
+                var so = ScriptableObject.CreateInstance(type); so.name = path;
+                var json = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
+                if (System.IO.File.Exists(json)) JsonUtility.FromJsonOverwrite(System.IO.File.ReadAllText(json), so);
+                return so;
+            }
             var o = (Object)Activator.CreateInstance(type, true);
             o.name = path;
             return o;
