@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 using Models.Pavilion06;
+using Screen = Assemblies.Pavilion06.SellOrder;
 
 [Collection("Engine")]
 public class Pavilion06Tests
@@ -58,5 +59,37 @@ public class Pavilion06Tests
         SellOrder.instance.Clear();
         Assert.Equal((group + 1) % SellOrder.ORDER_GROUPS.Count, SellOrder.instance.orderGroup);
         Assert.Empty(SellOrder.instance.customerList);
+    }
+
+    [Fact]
+    public void A_customer_handed_all_its_ordered_items_is_done_and_the_next_one_comes()
+    {
+        StandIn.Engine.Reset();
+        DAO.Prefs.Base.Clear();
+        var root = LegacyScene.Start<Assemblies.Pavilion06.Root>();
+        StandIn.Engine.Step();
+        // The screen's sprite sheets and sounds are not shipped, so its Prepare stops; Perform builds it.
+        var screen = new GameObject("SellOrder").AddComponent<Screen.Container>();
+        screen.transform.SetParent(root.GetComponentInChildren<ZennoVik.Assemblies.Core.Panel>().transform);
+        screen.StartCoroutine(screen.Perform());
+        StandIn.Engine.Run(1f);
+        var customer = root.GetComponentInChildren<Screen.Customer>(true);
+        // A three-item order, so that finishing one item early would show.
+        var group = SellOrder.ORDER_GROUPS[SellOrder.instance.orderGroup];
+        var order = SellOrder.instance.customerList.Single().orderItemNoList = group.Take(3).ToList();
+        SellOrder.instance.orderList = order.ToList();
+        customer.PrepareGameStart();
+        var wrong = group[4];
+
+        Assert.False(customer.CheckItem(wrong));
+        foreach (var item in order.Skip(1)) Assert.True(customer.CheckItem(item));
+        StandIn.Engine.Run(3f);
+        Assert.Single(SellOrder.instance.customerList);
+
+        Assert.True(customer.CheckItem(order[0]));
+        Assert.False(customer.CheckItem(order[0]));
+        StandIn.Engine.Run(3f);
+        Assert.Equal(2, SellOrder.instance.customerList.Count);
+        Assert.Empty(SellOrder.instance.orderList.Except(SellOrder.instance.customerList[1].orderItemNoList));
     }
 }
