@@ -37,7 +37,7 @@ namespace UnityEngine
                 case WaitForFixedUpdate _: return phase == StandIn.Phase.Fixed;
                 case WaitForSeconds _: return phase == StandIn.Phase.Update && Time.time >= resumeAt;
                 case Coroutine c: return phase == StandIn.Phase.Update && c.done;
-                case AsyncOperation op: return phase == StandIn.Phase.Update && op.isDone;
+                case AsyncOperation op: return op.isDone; // in the frame it is done, as in Unity: a loaded scene's objects Start after
                 default: return phase == StandIn.Phase.Update;
             }
         }
