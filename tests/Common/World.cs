@@ -14,7 +14,10 @@ using UnityModule.AnimationEventDispatcher;
 static class World
 {
     /// <summary>When the scene next loads, puts a root object with these components in it, as its scene file would.</summary>
-    public static void Hold(string scene, params Type[] components)
+    public static void Hold(string scene, params Type[] components) => Hold(scene, go => { foreach (var c in components) go.AddComponent(c); });
+
+    /// <summary>When the scene next loads, puts a root object in it and lets fill build on it what its scene file holds.</summary>
+    public static void Hold(string scene, Action<GameObject> fill)
     {
         UnityEngine.Events.UnityAction<Scene, LoadSceneMode> handler = null;
         handler = (s, _) =>
@@ -23,7 +26,7 @@ static class World
             SceneManager.sceneLoaded -= handler;
             var go = new GameObject(scene);
             SceneManager.MoveGameObjectToScene(go, s);
-            foreach (var c in components) go.AddComponent(c);
+            fill(go);
         };
         SceneManager.sceneLoaded += handler;
     }
