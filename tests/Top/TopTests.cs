@@ -33,15 +33,15 @@ public class TopTests
     }
 
     [Fact]
-    public void Without_a_launch_link_the_router_opens_Main_then_unloads_itself()
+    public void Without_a_launch_link_the_router_opens_Top_Main_then_unloads_itself()
     {
-        Assert.Equal(new[] { "+Main", "-Splash_Router" }, RouteFromSplashRouter(null));
+        Assert.Equal(new[] { "+Top_Main", "-Splash_Router" }, RouteFromSplashRouter(null));
     }
 
     [Fact]
-    public void A_launch_link_whose_scheme_is_refused_falls_back_to_Main()
+    public void A_launch_link_whose_scheme_is_refused_falls_back_to_Top_Main()
     {
-        Assert.Equal(new[] { "+Main", "-Splash_Router" }, RouteFromSplashRouter(new Uri("https://link.example/?launch_pavilion_url=https://example/top")));
+        Assert.Equal(new[] { "+Top_Main", "-Splash_Router" }, RouteFromSplashRouter(new Uri("https://link.example/?launch_pavilion_url=https://example/top")));
     }
 
     static IPavilionRepository OfflineRepository()

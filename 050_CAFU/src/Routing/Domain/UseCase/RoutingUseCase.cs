@@ -5,6 +5,7 @@ using CAFU.Routing.Data.DataStore;
 using CAFU.Routing.Domain.Model;
 using UniRx;
 using UnityEngine.SceneManagement;
+using UnityModule.ContextManagement;
 
 namespace CAFU.Routing.Domain.UseCase
 {
@@ -43,7 +44,8 @@ namespace CAFU.Routing.Domain.UseCase
 
     /// <summary>
     /// Loads and unloads scenes through the scene data store and reports each load and unload it completes.
-    /// An enum names the loaded scene called so, or else the one whose name ends with "_" and it.
+    /// An enum to load names the current project's scene, its prefix and the name (the name alone when no project is set);
+    /// otherwise an enum names the loaded scene called so, or else the one whose name ends with "_" and it.
     /// </summary>
     public class RoutingUseCase : IRoutingUseCase, ISingletonUseCase
     {
@@ -60,7 +62,7 @@ namespace CAFU.Routing.Domain.UseCase
 
         public void LoadScene<TEnum>(TEnum sceneName, LoadSceneMode loadSceneMode) where TEnum : struct
         {
-            LoadScene(sceneName.ToString(), loadSceneMode);
+            LoadScene(FullQualifiedSceneName(sceneName), loadSceneMode);
         }
 
         public IObservable<SceneModel> LoadSceneAsObservable(string sceneName, LoadSceneMode loadSceneMode)
@@ -70,7 +72,7 @@ namespace CAFU.Routing.Domain.UseCase
 
         public IObservable<SceneModel> LoadSceneAsObservable<TEnum>(TEnum sceneName, LoadSceneMode loadSceneMode) where TEnum : struct
         {
-            return LoadSceneAsObservable(sceneName.ToString(), loadSceneMode);
+            return LoadSceneAsObservable(FullQualifiedSceneName(sceneName), loadSceneMode);
         }
 
         public void UnloadScene(string sceneName)
@@ -137,6 +139,11 @@ namespace CAFU.Routing.Domain.UseCase
             var sceneModel = new SceneModel(sceneName);
             subject.OnNext(sceneModel);
             return sceneModel;
+        }
+
+        private static string FullQualifiedSceneName<TEnum>(TEnum sceneName)
+        {
+            return $"{ContextManager.CurrentProject?.SceneNamePrefix}{sceneName}";
         }
 
         private static string ResolveLoadedSceneName<TEnum>(TEnum sceneName)
