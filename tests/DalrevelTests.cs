@@ -6,6 +6,8 @@ using CAFU.Generics.Data.DataStore;
 using CAFU.Timeline.Data.DataStore;
 using CAFU.Timeline.Data.Entity;
 using Domain.UseCase;
+using JalsaTia.Common.Projects.Application.Enumerates;
+using JalsaTia.Common.Projects.Data.Entity;
 using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Application.Enumerate;
 using JalsaTia.Dalrevel.Data.Entity;
@@ -13,6 +15,8 @@ using JalsaTia.Dalrevel.Presentation.Presenter;
 using UniRx;
 using UnityEngine;
 using UnityEngine.Playables;
+using UnityEngine.SceneManagement;
+using UnityModule.ContextManagement;
 using Xunit;
 using Engine = StandIn.Engine;
 using Stores = JalsaTia.Dalrevel.Data.DataStore.TimelineDataStore;
@@ -68,6 +72,19 @@ public class DalrevelTests
         Assert.Equal(0, new ResultPresenter.Factory().Create().PointUseCase.Point);
         Engine.Run(3f);
         Assert.Equal(2, new ResultPresenter.Factory().Create().GetSumPoint());
+    }
+
+    [Fact]
+    public void The_title_store_opens_as_Dalrevel_Title_Store_over_the_title_and_holds_the_escape_key()
+    {
+        Hold();
+        ContextManager.CurrentProject = ProjectContextEntityList.Instance.GetProjectContext(ProjectName.Dalrevel);
+        Directors<Stores.Title, TimelineName.Title, TimelineEntity.Title>();
+        var title = new TitlePresenter.Factory().Create();
+        title.OnTapButtonStore();
+        Engine.Run(0.1f);
+        Assert.Equal(new[] { "+Dalrevel_Title_Store" }, SceneManager.History);
+        Assert.False(title.EnableEscapeKey());
     }
 
     [Fact]

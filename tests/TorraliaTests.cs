@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CAFU.Core.Utility;
+using JalsaTia.Common.Projects.Application.Enumerates;
+using JalsaTia.Common.Projects.Data.Entity;
 using JalsaTia.Common.Transition.Domain.UseCase;
 using JalsaTia.Torralia.Application.Enumerate;
 using JalsaTia.Torralia.Data.Entity;
@@ -12,6 +14,7 @@ using UniRx;
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.SceneManagement;
+using UnityModule.ContextManagement;
 using Xunit;
 using Engine = StandIn.Engine;
 using Stores = JalsaTia.Torralia.Data.DataStore.TimelineDataStore;
@@ -32,6 +35,7 @@ public class TorraliaTests
     public void Two_correct_balloons_score_and_when_time_is_up_the_score_earns_a_stamp()
     {
         Engine.Reset();
+        ContextManager.CurrentProject = ProjectContextEntityList.Instance.GetProjectContext(ProjectName.Torralia);
         Factory<GameUseCase>.Destroy();
         Factory<StageUseCase>.Destroy();
         Factory<ScoreUseCase>.Destroy();
@@ -65,7 +69,7 @@ public class TorraliaTests
         Timelines(new GameObject().AddComponent<Stores.Result>());
         new ResultPresenter.Factory().Create().StartScene();
         Engine.Run(0.2f);
-        Assert.EndsWith("Result_RewardStamp", SceneManager.History.Last());
+        Assert.Equal("+Torralia_Result_RewardStamp", SceneManager.History.Last());
         Assert.Equal(1, new StampUseCase.Factory().Create().TotalStampCount);
     }
 

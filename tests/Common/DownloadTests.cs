@@ -14,14 +14,14 @@ using DialogController = JalsaTia.Common.Dialog.Presentation.View.Dialog.Control
 [Collection("Engine")]
 public class DownloadTests
 {
-    /// <summary>Opens a pavilion whose scenes are downloaded, and lets the download screen's show animation end.</summary>
+    /// <summary>Goes back to the menu as a pavilion does (its scenes are downloaded), and lets the download screen's show animation end.</summary>
     static void Download()
     {
         Engine.Reset("Top_Main");
         Factory<DownloadEventUseCase>.Destroy();
         World.Hold("Common_Download", typeof(Animator), typeof(GeneralDispatcher), typeof(JalsaTia.Common.Download.Presentation.View.Download.Controller), typeof(Content));
         World.Hold("Common_Dialog", typeof(DialogController));
-        new PavilionLoaderUseCase.Factory().Create().Load(ProjectName.ZennovikLauncherService);
+        new PavilionLoaderUseCase.Factory().Create().Load(ProjectName.JalsaTia);
         Assert.True(World.Until(() => Object.FindObjectOfType<Content>() != null));
         Engine.Step();
         World.EndClip(Object.FindObjectOfType<Content>(), "Show");
