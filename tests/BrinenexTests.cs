@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using CAFU.Core.Utility;
 using CAFU.Generics.Data.DataStore;
 using JalsaTia.Brinenex.Data.DataStore.Timeline;
 using JalsaTia.Brinenex.Data.Entity;
@@ -7,6 +8,9 @@ using JalsaTia.Brinenex.Domain.Enumerates;
 using JalsaTia.Brinenex.Domain.Model;
 using JalsaTia.Brinenex.Domain.UseCase;
 using JalsaTia.Brinenex.Presentation.Presenter;
+using JalsaTia.Common.Advertise.Data.DataStore;
+using JalsaTia.Common.Advertise.Domain.UseCase;
+using JalsaTia.Common.Advertise.Presentation.Presenter;
 using JalsaTia.Common.PavilionLoader.Domain.UseCase;
 using JalsaTia.Common.Projects.Application.Enumerates;
 using UniRx;
@@ -59,6 +63,25 @@ public class BrinenexTests
         Assert.Equal(1, right);
         Assert.Equal(before + 1, plays.Value);
         Assert.Contains("+Common_Transition", SceneManager.History);
+    }
+
+    [Fact]
+    public void A_tap_on_the_title_banner_opens_its_url()
+    {
+        StandIn.Engine.Reset("Brinenex_Title");
+        Factory<BannerDataStore>.Destroy();
+        Factory<TitleAdvertiseUseCase>.Destroy();
+        var store = new GameObject().AddComponent<TitleDataStore>();
+        store.TimelineEntityList.Add(new TimelineEntity.Title { Name = TimelineName.Title.Show, PlayableDirector = new GameObject().AddComponent<PlayableDirector>() });
+        var title = new GameObject().AddComponent<JalsaTia.Brinenex.Presentation.View.Title.Controller>();
+        using (new World.Server("{\"banners\":[{\"id\":1,\"place_code\":\"brinenex_title\",\"redirect_url\":\"https://example.com/brinenex\"}]}"))
+        {
+            StandIn.Engine.Step();
+            title.Presenter.LoadTitleAdvertiseScene();
+            Assert.True(World.Until(() => title.Presenter.AdvertiseUseCase.GetBannerModel() != null));
+        }
+        new TitleAdvertisePresenter.Factory().Create().OnBannerClick();
+        Assert.Equal("https://example.com/brinenex", Application.OpenedURLs.Last());
     }
 
     [Fact]

@@ -101,8 +101,10 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
             return this.WordUseCase.GetSelectedWordModel().Type;
         }
 
-        // The advertise scene handles the banner tap itself; the pavilion adds nothing.
-        public void OnClickButtonBanner() { }
+        public void OnClickButtonBanner()
+        {
+            this.OnClickBanner();
+        }
 
         public void OnClickButtonReplay()
         {

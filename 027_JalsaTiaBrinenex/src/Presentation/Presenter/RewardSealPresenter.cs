@@ -112,12 +112,14 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
 			RoutingUseCase.LoadScene(SceneName.RewardSeal_Trophy.GetFullQualifiedSceneName(), UnityEngine.SceneManagement.LoadSceneMode.Additive);
 		}
 
+		public void OnClickButtonBanner()
+		{
+			this.OnClickBanner();
+		}
+
 		/// <summary>
 		/// もういっかいボタンが押された場合に呼ばれる
 		/// </summary>
-		// The advertise scene handles the banner tap itself; the pavilion adds nothing.
-		public void OnClickButtonBanner() { }
-
 		public void OnClickButtonReplay()
 		{
 			// Replay goes back to the Menu scene rather than restarting the same word.

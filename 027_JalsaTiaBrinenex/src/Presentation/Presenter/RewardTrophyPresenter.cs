@@ -75,12 +75,14 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
 			return this.PlayCountUseCase.GetPlayCountModel().PlayCount.Value;
 		}
 
+		public void OnClickButtonBanner()
+		{
+			this.OnClickBanner();
+		}
+
 		/// <summary>
 		/// もういっかいボタンが押された場合に呼ばれる
 		/// </summary>
-		// The advertise scene handles the banner tap itself; the pavilion adds nothing.
-		public void OnClickButtonBanner() { }
-
 		public void OnClickButtonReplay()
 		{
 			// Replay goes back to the Menu scene, the same target as on the seal screen.

@@ -37,8 +37,10 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
 
         // ================================================================ Customize
 
-        // The advertise scene handles the banner tap itself; the pavilion adds nothing.
-        public void OnClickButtonBanner() { }
+        public void OnClickButtonBanner()
+        {
+            this.OnClickBanner();
+        }
 
         public void OnClickButtonStart()
         {
