@@ -1,5 +1,8 @@
 using System.Linq;
+using JalsaTia.Common.Dialog;
+using JalsaTia.Common.Dialog.Assembly;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using Engine = StandIn.Engine;
 
@@ -35,5 +38,25 @@ public class AcademyTests
         Assert.Equal(choice, Shown<JalsaTia.Academy.Choice.ButtonGummi>());
         Assert.Equal(!choice, Shown<JalsaTia.Academy.Title.ButtonStart>());
         Assert.Equal("", PlayerPrefs.GetString("AcademyTitleSource"));
+    }
+
+    [Fact]
+    public void Gummi_picked_offline_before_its_download_shows_an_error_with_one_button()
+    {
+        Engine.Reset();
+        PlayerPrefs.DeleteKey("DownloadedAssetBundleVersions");
+        World.Hold(Manager.SCENE_NAME, typeof(Animator), typeof(Dialog));
+        Piece<JalsaTia.Academy.Choice.Container>();
+        Piece<JalsaTia.Academy.Choice.ButtonGummi>().GetComponent<JalsaTia.Academy.Choice.ButtonGummi>().OnEndPump();
+        Dialog dialog = null;
+        Assert.True(World.Until(() => (dialog = Object.FindObjectOfType<Dialog>()) != null));
+        // What the dialog scene holds, set before the dialog's Start; the one-button layout starts hidden.
+        var parts = new[] { "goButtonYes", "goButtonNo", "goButtonYesOnly", "goTitle", "goMessage" }.Select(x => new GameObject(x, typeof(Text))).ToArray();
+        foreach (var part in parts) World.Set(dialog, part.name, part);
+        World.Set(dialog, "buttonClose", new GameObject().AddComponent<ButtonClose>());
+        parts[2].SetActive(false);
+        Engine.Step();
+
+        Assert.Equal(new[] { false, false, true }, parts.Take(3).Select(x => x.activeSelf));
     }
 }

@@ -79,6 +79,8 @@ namespace JalsaTia.Common.Dialog.Assembly
             switch(Manager.Instance.Type)
             {
                 case Type.Normal:
+                case Type.Small:
+                case Type.TwoButtons:
 
                     // ボタンのラベルを変更する.
                     if(!string.IsNullOrEmpty(Manager.Instance.LabelButtonNo))
@@ -88,6 +90,7 @@ namespace JalsaTia.Common.Dialog.Assembly
                     break;
 
                 case Type.YesOnly:
+                case Type.Error:
                 {
                     // Yes-only mode hides the close button as well, so the back key, which goes
                     // through ButtonClose, is the only other way out.
