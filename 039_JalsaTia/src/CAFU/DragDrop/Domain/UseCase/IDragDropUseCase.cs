@@ -11,5 +11,10 @@ namespace CAFU.DragDrop.Domain.UseCase
         /// Every drag fixed on a drop, each time one is fixed.
         /// </summary>
         IObservable<IEnumerable<DragDropModel>> FixedDragDropAsObservable { get; }
+
+        /// <summary>
+        /// Fixes the drag on the drop.
+        /// </summary>
+        void Fix(IDragModel drag, IDropModel drop);
     }
 }
