@@ -105,8 +105,8 @@ namespace JalsaTia.Torvivan.Presentation.Presenter
             // ビメニを起動する際はBGMを止める
             this.StopMusic();
             // Music is stopped before loading so the background track does not keep playing into
-            // the pavilion.
-            this.PavilionLoaderUseCase.Load(ProjectName.Torvivan);
+            // the menu.
+            this.PavilionLoaderUseCase.Load(ProjectName.JalsaTia);
         }
 
         /// <summary> [Presentation層用インターフェース実装] TitleAdvertiseSceneが読み込まれているかどうか </summary>

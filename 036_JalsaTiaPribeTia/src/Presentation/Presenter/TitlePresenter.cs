@@ -46,7 +46,7 @@ namespace JalsaTia.PribeTia.Presentation.Presenter
 			// Music is stopped before leaving for the hub, since the hub is loaded by a different
 			// use case than the usual transition.
 			this.StopMusic();
-			this.PavilionLoaderUseCase.Load(Common.Projects.Application.Enumerates.ProjectName.PribeTia);
+			this.PavilionLoaderUseCase.Load(Common.Projects.Application.Enumerates.ProjectName.JalsaTia);
 		}
 
 		public bool LoadedAdditiveScene()
