@@ -24,7 +24,7 @@ namespace JalsaTia.Obdara.Presentation.Presenter
 {
     /// <summary>
     /// Title screen presenter: starts the game, opens the parent area additively, shows ads and
-    /// hands over to the companion app.
+    /// goes back to the menu.
     /// </summary>
     public class TitlePresenter : ITimelinePresenter<TimelineName.Title, TimelineEntity.Title>, ITitleAdvertiseLoadablePresenter, IParentalGateControllablePresenter, IMusicPresenter<MusicName>
     {
@@ -79,7 +79,7 @@ namespace JalsaTia.Obdara.Presentation.Presenter
         }
 
         /// <summary>
-        /// Music is stopped before loading so it does not keep playing into the companion app.
+        /// Music is stopped before loading so it does not keep playing into the menu.
         /// </summary>
         public void OnClickButtonPavilion()
         {

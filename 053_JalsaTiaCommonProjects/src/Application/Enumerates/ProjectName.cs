@@ -50,5 +50,6 @@ namespace JalsaTia.Common.Projects.Application.Enumerates
         Elnotra,
         Torralia,
         Renbevia,
+        Obdara,
     }
 }

@@ -33,8 +33,9 @@ namespace JalsaTia.Common.Projects.Data.Entity
             // Dalrevel's pavilion (back) button loads Cafu: the main menu, as JalsaTia.
             Pair(ProjectName.Cafu, new ProjectContextEntity("top", "Top_", "Top_Main")),
             Pair(ProjectName.Evreto, new ProjectContextEntity("evreto", "Evreto_", "Evreto_Title")),
-            // Obdara opens as HautsHotoMotto, the name its title's pavilion button loads; its scenes are Obdara's.
-            Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("hautshotomotto", "Obdara_", "Obdara_Title")),
+            Pair(ProjectName.Obdara, new ProjectContextEntity("obdara", "Obdara_", "Obdara_Title")),
+            // Obdara's title pavilion (back) button loads HautsHotoMotto: the main menu, as JalsaTia.
+            Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("top", "Top_", "Top_Main")),
             Pair(ProjectName.Belterel, new ProjectContextEntity("belterel", "Belterel_", "Belterel_Title")),
             Pair(ProjectName.Solbevio, new ProjectContextEntity("solbevio", "Solbevio_", "Solbevio_Title")),
             // SolraRio's scenes keep the older prefix Ixdefen.
