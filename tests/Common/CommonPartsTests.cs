@@ -25,7 +25,7 @@ public class CommonPartsTests
             var context = (IDownloadableProjectContext)ProjectContextEntityList.Instance.GetProjectContext(name);
             Assert.Equal("Top_Main", context.InitialSceneName);
         }
-        Assert.Null(ProjectContextEntityList.Instance.GetProjectContext(ProjectName.Experimental));
+        Assert.Null(ProjectContextEntityList.Instance.GetProjectContext(ProjectName.Title));
         Assert.EndsWith("/AssetBundles/Android/projects/top/main", ApplicationContextEntity.Instance.GetURLResolver().Resolve("projects/top/main"));
     }
 

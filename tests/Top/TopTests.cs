@@ -73,6 +73,30 @@ public class TopTests
     }
 
     [Fact]
+    public void The_menu_makes_a_banner_of_each_listed_pavilion_older_kinds_too_and_opens_it()
+    {
+        var image = new Cache.PavilionEntity.ImageEntity { ImageURI = new Uri("http://127.0.0.1:9/banner.png") };
+        var saved = new Cache.PavilionsEntity { List = new[] { ProjectName.Academy, ProjectName.Obdara }.Select(x => (JalsaTia.Top.Data.Entity.IPavilionEntity)new Cache.PavilionEntity { ProjectName = x, SmallImageEntity = image, LargeImageEntity = image }).ToList() };
+        var done = false;
+        OfflineRepository().SavePavilionListAsObservable(PavilionListType.Normal, saved).Subscribe(_ => done = true);
+        Assert.True(StandIn.Engine.RunUntil(() => done, 5f));
+        var menu = new MainPresenter.Factory().Create();
+        IPavilionBannerModel[] banners = null;
+        menu.OnLoadPavilionListAsObservable.Subscribe(x => banners = x.ToArray());
+        menu.OnStartPavilions();
+        Assert.True(StandIn.Engine.RunUntil(() => banners != null, 5f));
+        Assert.Equal(new[] { "academy", "obdara" }, banners.Select(x => x.Code));
+
+        menu.OnTapPavilionBanner(banners[0].ProjectName);
+        Assert.True(World.Until(() => World.Loaded("Main")));
+        using (new World.Server("bundle"))
+        {
+            DownloadTests.Download("Top_Main", () => menu.OnTapPavilionBanner(banners[1].ProjectName));
+            Assert.True(World.Until(() => World.Loaded("Obdara_Title")));
+        }
+    }
+
+    [Fact]
     public void The_banner_window_wraps_round_the_list_both_ways()
     {
         var list = new PavilionBannerModelListModel(Enumerable.Range(0, 5).Select(i => (IPavilionBannerModel)new PavilionBannerModel { Index = i }));

@@ -18,6 +18,16 @@ namespace JalsaTia.Common.Projects.Data.Entity
             Pair(ProjectName.Galrodex, new ProjectContextEntity("galrodex", "Galrodex_", "Galrodex_Title")),
             // Set while the Top menu starts from the splash; its scenes are Top's.
             Pair(ProjectName.ZennovikLauncherService, new ProjectContextEntity("zennoviklauncherservice", "Top_", "Top_Main")),
+            // The older kinds open by their own loaders, which read no context: the older app's Main,
+            // and Academy's title for Common and Experimental. The menu's banners read the name.
+            Pair(ProjectName.Common, new ProjectContextEntity("common", "Academy_", "Academy_Title")),
+            Pair(ProjectName.Experimental, new ProjectContextEntity("experimental", "Academy_", "Academy_Title")),
+            Pair(ProjectName.Plaza, new ProjectContextEntity("plaza", string.Empty, "Main")),
+            Pair(ProjectName.Academy, new ProjectContextEntity("academy", string.Empty, "Main")),
+            Pair(ProjectName.Journey, new ProjectContextEntity("journey", string.Empty, "Main")),
+            Pair(ProjectName.Library, new ProjectContextEntity("library", string.Empty, "Main")),
+            Pair(ProjectName.Museum, new ProjectContextEntity("museum", string.Empty, "Main")),
+            Pair(ProjectName.Observatory, new ProjectContextEntity("observatory", string.Empty, "Main")),
             Pair(ProjectName.Norterel, new ProjectContextEntity("norterel", "Norterel_", "Norterel_Title")),
             Pair(ProjectName.Velnedex, new ProjectContextEntity("velnedex", "Velnedex_", "Velnedex_Title")),
             Pair(ProjectName.PribeTia, new ProjectContextEntity("pribetia", "PribeTia_", "PribeTia_Title")),
