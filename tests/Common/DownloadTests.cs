@@ -14,14 +14,17 @@ using DialogController = JalsaTia.Common.Dialog.Presentation.View.Dialog.Control
 [Collection("Engine")]
 public class DownloadTests
 {
-    /// <summary>Goes back to the menu as a pavilion does (its scenes are downloaded), and lets the download screen's show animation end.</summary>
-    static void Download()
+    /// <summary>Goes back to the menu as a pavilion does (its scenes are downloaded).</summary>
+    static void Download() => Download("Top_Main", () => new PavilionLoaderUseCase.Factory().Create().Load(ProjectName.JalsaTia));
+
+    /// <summary>From the scene, opens a project whose scenes are downloaded, and lets the download screen's show animation end.</summary>
+    internal static void Download(string from, System.Action open)
     {
-        Engine.Reset("Top_Main");
+        Engine.Reset(from);
         Factory<DownloadEventUseCase>.Destroy();
         World.Hold("Common_Download", typeof(Animator), typeof(GeneralDispatcher), typeof(JalsaTia.Common.Download.Presentation.View.Download.Controller), typeof(Content));
         World.Hold("Common_Dialog", typeof(DialogController));
-        new PavilionLoaderUseCase.Factory().Create().Load(ProjectName.JalsaTia);
+        open();
         Assert.True(World.Until(() => Object.FindObjectOfType<Content>() != null));
         Engine.Step();
         World.EndClip(Object.FindObjectOfType<Content>(), "Show");
