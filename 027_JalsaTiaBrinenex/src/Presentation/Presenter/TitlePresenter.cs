@@ -61,7 +61,7 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
             // Music is stopped before handing control to the pavilion loader so the title track
             // does not keep playing over it.
             this.StopMusic();
-            PavilionLoaderUseCase.Load(Common.Projects.Application.Enumerates.ProjectName.Brinenex);
+            PavilionLoaderUseCase.Load(Common.Projects.Application.Enumerates.ProjectName.JalsaTia);
         }
 
         // ================================================================ Tool

@@ -47,7 +47,11 @@ namespace JalsaTia.Common.Projects.Data.Entity
             // Obdara's title pavilion (back) button loads HautsHotoMotto: the main menu, as JalsaTia.
             Pair(ProjectName.HautsHotoMotto, new ProjectContextEntity("top", "Top_", "Top_Main")),
             Pair(ProjectName.Belterel, new ProjectContextEntity("belterel", "Belterel_", "Belterel_Title")),
+            // Belterel's pavilion (back) button loads BasePackage: the main menu, as JalsaTia.
+            Pair(ProjectName.BasePackage, new ProjectContextEntity("top", "Top_", "Top_Main")),
             Pair(ProjectName.Solbevio, new ProjectContextEntity("solbevio", "Solbevio_", "Solbevio_Title")),
+            // Solbevio's pavilion (back) button loads Common_PavilionMainMenuScene: the main menu, as JalsaTia.
+            Pair(ProjectName.Common_PavilionMainMenuScene, new ProjectContextEntity("top", "Top_", "Top_Main")),
             // SolraRio's scenes keep the older prefix Ixdefen.
             Pair(ProjectName.SolraRio, new ProjectContextEntity("solrario", "Ixdefen_", "Ixdefen_Title")),
             // SolraRio's pavilion button loads PavilionX: the main menu, as JalsaTia.
