@@ -1,8 +1,10 @@
 // Stand-in for Unity's UnityEngine.Networking.UnityWebRequest: real HTTP through HttpClient, to this
-// machine only. STANDIN_HTTP_BASE (e.g. http://127.0.0.1:8080) replaces scheme and host of every
-// URL; without it a URL naming another host fails as a network error and nothing is sent.
+// machine only; a file: URL is read from disk. STANDIN_HTTP_BASE (e.g. http://127.0.0.1:8080) replaces
+// scheme and host of every other URL; without it a URL naming another host fails as a network error
+// and nothing is sent.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
@@ -58,6 +60,7 @@ namespace UnityEngine.Networking
             {
                 var uri = WWW.Route(url);
                 if (uri == null) return (0, new byte[0], "Cannot resolve destination host");
+                if (uri.IsFile) return (200, File.ReadAllBytes(uri.LocalPath), null);
                 var request = new HttpRequestMessage(new HttpMethod(method), uri);
                 foreach (var h in headers) request.Headers.TryAddWithoutValidation(h.Key, h.Value);
                 using (var response = await Client.SendAsync(request, cancel.Token))

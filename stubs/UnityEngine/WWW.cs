@@ -1,7 +1,8 @@
 // Stand-in for Unity's UnityEngine.WWW and WWWForm: real HTTP through HttpClient, to this machine
-// only (see Route).
+// only (see Route); a file: URL is read from disk.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
@@ -28,13 +29,13 @@ namespace UnityEngine
         private string errorText;
         private Dictionary<string, string> headerMap = new Dictionary<string, string>();
 
-        /// <summary>STANDIN_HTTP_BASE (e.g. http://127.0.0.1:8080) replaces scheme and host of every URL;
-        /// without it a URL naming another host gives null: it fails as a network error, nothing is sent.</summary>
+        /// <summary>STANDIN_HTTP_BASE (e.g. http://127.0.0.1:8080) replaces scheme and host of every URL but a
+        /// file: one; without it a URL naming another host gives null: it fails as a network error, nothing is sent.</summary>
         internal static Uri Route(string url)
         {
             var uri = new Uri(url);
             var target = Environment.GetEnvironmentVariable("STANDIN_HTTP_BASE");
-            if (!string.IsNullOrEmpty(target)) return new Uri(new Uri(target), uri.PathAndQuery);
+            if (!string.IsNullOrEmpty(target) && !uri.IsFile) return new Uri(new Uri(target), uri.PathAndQuery);
             return uri.IsLoopback || uri.IsFile ? uri : null;
         }
 
@@ -50,6 +51,7 @@ namespace UnityEngine
                 try
                 {
                     var target = Route(url) ?? throw new HttpRequestException("Cannot resolve destination host");
+                    if (target.IsFile) { body = File.ReadAllBytes(target.LocalPath); return; }
                     var request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, target);
                     if (postData != null) request.Content = new ByteArrayContent(postData);
                     foreach (var h in headers ?? new Dictionary<string, string>())

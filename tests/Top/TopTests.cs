@@ -73,6 +73,35 @@ public class TopTests
     }
 
     [Fact]
+    public void A_later_start_offline_reads_the_banners_the_first_start_cached_and_signals_ready()
+    {
+        OfflineRepository();
+        var ready = 0;
+        new InitializeUseCase.Factory().Create().OnFinishInitializeAsObservable.Subscribe(_ => ready++);
+        IPavilionBannerModel Start()
+        {
+            var expected = ready + 1;
+            var pavilions = new PavilionUseCase.Factory().Create();
+            pavilions.LoadPavilionList();
+            Assert.True(World.Until(() => ready == expected));
+            return pavilions.OnLoadPavilionListAsObservable.Value.Single();
+        }
+        Environment.SetEnvironmentVariable("STANDIN_REACHABILITY", "ReachableViaLocalAreaNetwork");
+        using (new World.Server($"{{\"pavilion_menu_groups\":[{{\"enabled_at\":\"2020-01-01\",\"pavilion_menus\":[{{\"code\":{(int)ProjectName.Galrodex},\"small_image_url\":\"https://cdn.example/galrodex_s.png\",\"large_image_url\":\"https://cdn.example/galrodex_l.png\"}}]}}]}}"))
+        {
+            try
+            {
+                Start();
+                Assert.True(World.Until(() => PavilionDataStore.HasCache(PavilionListType.Normal) && File.Exists(ImageDataStore.GenerateCachePath("galrodex_l"))));
+            }
+            finally { Environment.SetEnvironmentVariable("STANDIN_REACHABILITY", null); }
+        }
+        var banner = Start();
+        Assert.Equal(ProjectName.Galrodex, banner.ProjectName);
+        Assert.Equal(new Uri(ImageDataStore.GenerateCachePath("galrodex_s")), new Uri(banner.SmallSpriteModel.SpriteObservable.Value.texture.name));
+    }
+
+    [Fact]
     public void The_banner_window_wraps_round_the_list_both_ways()
     {
         var list = new PavilionBannerModelListModel(Enumerable.Range(0, 5).Select(i => (IPavilionBannerModel)new PavilionBannerModel { Index = i }));
