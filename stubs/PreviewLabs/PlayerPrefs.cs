@@ -27,7 +27,7 @@ namespace PreviewLabs
 
         public static int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
         public static float GetFloat(string key, float defaultValue = 0f) => Get(key, defaultValue);
-        public static string GetString(string key, string defaultValue = "") => Get(key, defaultValue);
+        public static string GetString(string key, string defaultValue = null) => Get(key, defaultValue);
         public static bool GetBool(string key, bool defaultValue = false) => Get(key, defaultValue);
         public static void SetInt(string key, int value) => Map[key] = value;
         public static void SetFloat(string key, float value) => Map[key] = value;

@@ -7,6 +7,21 @@ using Models.Pavilion05;
 public class Pavilion05Tests
 {
     [Fact]
+    public void On_a_new_save_the_map_mission_panel_shows_five_different_missions()
+    {
+        StandIn.Engine.Reset();
+        DAO.Prefs.Base.Clear();
+        var root = LegacyScene.Start<Assemblies.Pavilion05.Root>();
+        StandIn.Engine.Step();
+        var panel = new GameObject("Missions").AddComponent<Assemblies.Pavilion05.Map.OverlayMissionPanel>();
+        panel.transform.SetParent(root.GetComponentInChildren<ZennoVik.Assemblies.Core.Panel>().transform);
+        panel.StartCoroutine(panel.Perform());
+        StandIn.Engine.Run(1f);
+        var tabs = root.GetComponentsInChildren<Assemblies.Pavilion05.Map.OverlayMissionTab>(true);
+        Assert.Equal(5, tabs.Select(t => t.missionNo).Distinct().Count());
+    }
+
+    [Fact]
     public void A_sorting_round_is_ranked_by_its_points()
     {
         Recycle.instance.Reset();
