@@ -40,7 +40,7 @@ public class DalrevelTests
         return list;
     }
 
-    static void Directors<TStore, TName, TEntity>() where TStore : TimelineDataStore<TName, TEntity> where TEntity : TimelineEntity<TName>, new()
+    internal static void Directors<TStore, TName, TEntity>() where TStore : TimelineDataStore<TName, TEntity> where TEntity : TimelineEntity<TName>, new()
     {
         var store = new GameObject().AddComponent<TStore>();
         foreach (TName name in Enum.GetValues(typeof(TName)))

@@ -1,10 +1,18 @@
 using System.Reflection;
+using CAFU.Core.Utility;
 using CAFU.Point.Presentation.Presenter;
+using JalsaTia.Common.Transition.Domain.UseCase;
+using JalsaTia.Common.Transition.Presentation.View.Transition;
 using JalsaTia.Norterel.Application;
+using JalsaTia.Norterel.Data.DataStore.Timeline;
+using JalsaTia.Norterel.Data.Entity;
 using JalsaTia.Norterel.Presentation.Presenter;
 using JalsaTia.Norterel.Presentation.Presenter.Centrifugation;
 using JalsaTia.Norterel.Presentation.Presenter.SoybeanScreening;
 using UniRx;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityModule.AnimationEventDispatcher;
 using Xunit;
 
 [Collection("Engine")]
@@ -37,6 +45,23 @@ public class NorterelTests
         var result = Result(1, centrifugationPoint);
         var show = typeof(ResultCentrifugationPresenter).GetMethod("ShowTimelineName", BindingFlags.NonPublic | BindingFlags.Instance);
         Assert.Equal(band, show.Invoke(result, null));
+    }
+
+    [Fact]
+    public void ACentrifugationRoundAfterItsTutorialLoadsItsResultOnce()
+    {
+        StandIn.Engine.Reset("Norterel_Centrifugation");
+        Factory<TransitionUseCase>.Destroy();
+        DalrevelTests.Directors<CentrifugationDataStore, TimelineName.Centrifugation, TimelineEntity.Centrifugation>();
+        DalrevelTests.Directors<CentrifugationTutorialDataStore, TimelineName.CentrifugationTutorial, TimelineEntity.CentrifugationTutorial>();
+        World.Hold("Common_Transition", typeof(Animator), typeof(GeneralDispatcher), typeof(Controller), typeof(Content));
+        new GameObject().AddComponent<JalsaTia.Norterel.Presentation.View.Centrifugation.Controller>();
+        StandIn.Engine.Step();
+        new CentrifugationTutorialPresenter.Factory().Create().NextScene();
+        StandIn.Engine.Run(Constants.Centrifugation.StageTime + 1f);
+        World.EndClip(Object.FindObjectOfType<Content>(), "Show");
+        StandIn.Engine.Run(1f);
+        Assert.Equal(new[] { "+Norterel_Centrifugation_Tutorial", "+Common_Transition", "-Norterel_Centrifugation", "-Norterel_Centrifugation_Tutorial", "+Norterel_ResultCentrifugation" }, SceneManager.History);
     }
 
     [Fact]

@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.Playables.PlayableDirector: plays for its asset's duration in stand-in
-// time (0 without one), then stops and raises stopped.
+// time (0 without one), then stops and raises stopped; Stop raises it only on a director that was playing.
 using System;
 
 namespace UnityEngine.Playables
@@ -56,10 +56,11 @@ namespace UnityEngine.Playables
 
         public void Stop()
         {
+            var wasPlaying = state == PlayState.Playing;
             playCount++;
             state = PlayState.Paused;
             offset = 0d;
-            stopped?.Invoke(this);
+            if (wasPlaying) stopped?.Invoke(this);
         }
     }
 }
