@@ -89,15 +89,4 @@ public class BelterelTests
         StandIn.Engine.Step();
         Assert.Equal((0f, 1), (level, filled));
     }
-
-    [Fact]
-    public void The_titles_back_button_reaches_the_menu()
-    {
-        using (new World.Server("bundle"))
-        {
-            GenericEntityContainerDataStore.CreateDefaultInstance().EntityList.Clear();
-            DownloadTests.Download("Belterel_Title", () => new TitlePresenter.Factory().Create().OnTapPavilionButton());
-            Assert.True(World.Until(() => World.Loaded("Top_Main")));
-        }
-    }
 }

@@ -135,14 +135,4 @@ public class BrinenexTests
         var boxes = new BoxUseCase.Factory().Create().GetBoxModelList(2);
         Assert.Equal(new[] { 21, 26, 31, 36 }, boxes.Select(x => x.StartNumber.Value));
     }
-
-    [Fact]
-    public void The_titles_back_button_reaches_the_menu()
-    {
-        using (new World.Server("bundle"))
-        {
-            DownloadTests.Download("Brinenex_Title", () => new TitlePresenter.Factory().Create().OnClickButtonPavilion());
-            Assert.True(World.Until(() => World.Loaded("Top_Main")));
-        }
-    }
 }

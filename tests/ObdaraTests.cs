@@ -112,14 +112,4 @@ public class ObdaraTests
         Assert.Equal(new Vector2(400, 300), monitor.GetComponent<RectTransform>().sizeDelta);
         Assert.Equal(640, wipe.GetComponent<RawImage>().texture.width);
     }
-
-    [Fact]
-    public void The_titles_back_button_reaches_the_menu()
-    {
-        using (new World.Server("bundle"))
-        {
-            DownloadTests.Download("Obdara_Title", () => new JalsaTia.Obdara.Presentation.Presenter.TitlePresenter.Factory().Create().OnClickButtonPavilion());
-            Assert.True(World.Until(() => World.Loaded("Top_Main")));
-        }
-    }
 }

@@ -95,14 +95,4 @@ public class PribeTiaTests
         }
         Assert.Equal((3, 1), (stars, records));
     }
-
-    [Fact]
-    public void The_titles_back_button_reaches_the_menu()
-    {
-        using (new World.Server("bundle"))
-        {
-            DownloadTests.Download("PribeTia_Title", () => new TitlePresenter.Factory().Create().OnClickButtonPavilion());
-            Assert.True(World.Until(() => World.Loaded("Top_Main")));
-        }
-    }
 }

@@ -199,14 +199,4 @@ public class SolbevioTests
         Assert.Equal(new[] { 15, 10, 15 }, new[] { 1, 2, 3 }.Select(id => p[id].TotalScore));
         Assert.Equal(new[] { 1, 3, 1 }, new[] { 1, 2, 3 }.Select(id => p[id].TotalRank));
     }
-
-    [Fact]
-    public void The_titles_back_button_reaches_the_menu()
-    {
-        using (new World.Server("bundle"))
-        {
-            DownloadTests.Download("Solbevio_Title", () => new JalsaTia.Solbevio.Presentation.Presenter.Title.TitlePresenter.Factory().Create().OnTapButtonPavilion());
-            Assert.True(World.Until(() => World.Loaded("Top_Main")));
-        }
-    }
 }

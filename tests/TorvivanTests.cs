@@ -120,14 +120,4 @@ public class TorvivanTests
         Assert.Equal(JumpResult.ResultNewRecord, better.GetResultTimelineName());
         Assert.Equal(LevelType.Normal, better.GetLevel());
     }
-
-    [Fact]
-    public void The_titles_back_button_reaches_the_menu()
-    {
-        using (new World.Server("bundle"))
-        {
-            DownloadTests.Download("Torvivan_Title", () => new TitlePresenter.Factory().Create().OnClickButtonPavilion());
-            Assert.True(World.Until(() => World.Loaded("Top_Main")));
-        }
-    }
 }

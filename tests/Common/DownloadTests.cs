@@ -50,6 +50,30 @@ public class DownloadTests
     }
 
     [Fact]
+    public void Each_pavilion_titles_back_button_reaches_the_menu()
+    {
+        var titles = new (string, System.Action)[]
+        {
+            ("Obdara_Title", () => new JalsaTia.Obdara.Presentation.Presenter.TitlePresenter.Factory().Create().OnClickButtonPavilion()),
+            ("Torvivan_Title", () => new JalsaTia.Torvivan.Presentation.Presenter.TitlePresenter.Factory().Create().OnClickButtonPavilion()),
+            ("PribeTia_Title", () => new JalsaTia.PribeTia.Presentation.Presenter.TitlePresenter.Factory().Create().OnClickButtonPavilion()),
+            ("Brinenex_Title", () => new JalsaTia.Brinenex.Presentation.Presenter.TitlePresenter.Factory().Create().OnClickButtonPavilion()),
+            ("Belterel_Title", () => new JalsaTia.Belterel.Presentation.Presenter.TitlePresenter.Factory().Create().OnTapPavilionButton()),
+            ("Solbevio_Title", () => new JalsaTia.Solbevio.Presentation.Presenter.Title.TitlePresenter.Factory().Create().OnTapButtonPavilion()),
+        };
+        // Belterel's title reads its shipped lists, which another test may have replaced.
+        CAFU.Generics.Data.DataStore.GenericEntityContainerDataStore.CreateDefaultInstance().EntityList.Clear();
+        using (new World.Server("bundle"))
+        {
+            foreach (var (title, back) in titles)
+            {
+                Download(title, back);
+                Assert.True(World.Until(() => World.Loaded("Top_Main")), title);
+            }
+        }
+    }
+
+    [Fact]
     public void The_project_loader_reports_the_share_of_its_files_downloaded()
     {
         Engine.Reset();
