@@ -24,9 +24,13 @@ namespace CAFU.DragDrop.Presentation.View
 
         public void OnEndDrag(PointerEventData eventData)
         {
+            if (!enabled)
+            {
+                return;
+            }
             var drag = GetComponent<DragModel>();
             var drop = FindObjectsOfType<DropModel>().FirstOrDefault(it => it.Collider2D.bounds.Intersects(drag.Collider2D.bounds));
-            if (enabled && drop != null)
+            if (drop != null)
             {
                 this.GetPresenter<IDragDropPresenter>().DragDropUseCase.Fix(drag, drop);
             }
