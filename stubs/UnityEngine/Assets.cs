@@ -159,7 +159,11 @@ namespace UnityEngine
             if (typeof(Component).IsAssignableFrom(type)) return new GameObject(System.IO.Path.GetFileName(path), type).GetComponent(type);
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1) { name = path }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
             if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(1, 1) { name = path };
-            if (type == typeof(TextAsset)) return null;
+            if (type == typeof(TextAsset))
+            {
+                var txt = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
+                return System.IO.File.Exists(txt) ? new TextAsset(System.IO.File.ReadAllBytes(txt)) { name = path } : null;
+            }
             if (typeof(ScriptableObject).IsAssignableFrom(type))
             {
                 var so = ScriptableObject.CreateInstance(type); so.name = path;
