@@ -1,6 +1,6 @@
 // Stand-in for Unity's asset types: ScriptableObject, textures, sprites, clips, materials, fonts and
 // asset bundles. Art is not loaded here: each is a blank placeholder carrying its name; a
-// ScriptableObject is filled from Resources/<path>.json when one is shipped.
+// ScriptableObject is filled from Resources/<path>.json when one is shipped (its m_Script names its class).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -155,6 +155,10 @@ namespace UnityEngine
     {
         internal static Object Placeholder(string path, Type type)
         {
+            // Asked for as any Object, a shipped asset is of the class its JSON names in m_Script, as a .asset names its script.
+            var asset = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
+            if (type == typeof(Object) && System.IO.File.Exists(asset) && Newtonsoft.Json.Linq.JObject.Parse(System.IO.File.ReadAllText(asset))["m_Script"] is Newtonsoft.Json.Linq.JToken script)
+                type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType((string)script)).First(t => t != null);
             if (type == typeof(GameObject) || type == typeof(Object)) return new GameObject(System.IO.Path.GetFileName(path)) { };
             if (typeof(Component).IsAssignableFrom(type)) return new GameObject(System.IO.Path.GetFileName(path), type).GetComponent(type);
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1) { name = path }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));

@@ -2,8 +2,8 @@ using System;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
-// Opens an older-app scene as its scene file and assets would: the Root with its Camera child, prefabs
-// that hold the class their path names, and the app's language.
+// Opens an older-app scene as its scene file and assets would: the Root with its Camera child, and prefabs
+// that hold the class their path names.
 public static class LegacyScene
 {
     public static T Start<T>() where T : ZennoVik.Assemblies.Core.Root
@@ -18,7 +18,6 @@ public static class LegacyScene
             prefab.AddComponent(type);
             return prefab;
         };
-        ZennoVik.Settings.SettingAbstract<ZennoVik.Settings.LocalizationSetting>.instance.defaultLanguage = SystemLanguage.Japanese;
         var go = new GameObject("Root");
         go.SetActive(false);
         var root = go.AddComponent<T>();

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 using Models.Pavilion05;
 
@@ -19,6 +20,30 @@ public class Pavilion05Tests
         StandIn.Engine.Run(1f);
         var tabs = root.GetComponentsInChildren<Assemblies.Pavilion05.Map.OverlayMissionTab>(true);
         Assert.Equal(5, tabs.Select(t => t.missionNo).Distinct().Count());
+    }
+
+    [Fact]
+    public void The_back_to_title_dialog_shows_its_texts_and_its_positive_button_leads_to_the_title()
+    {
+        StandIn.Engine.Reset();
+        var root = LegacyScene.Start<Assemblies.Pavilion05.Root>();
+        Assert.True(World.Until(() => root.GetContainer<Assemblies.Pavilion05.Title.Container>() != null));
+        root.HideContainer<Assemblies.Pavilion05.Title.Container>();
+        root.ShowContainer<Assemblies.Pavilion05.Recycle.Container>();
+        root.ConfirmBackToTitle<Assemblies.Pavilion05.Recycle.Container>();
+        // The dialog's frame and buttons take their sprites from prefabs, not shipped, so their Prepare stops; Perform builds them.
+        Assert.True(World.Until(() => root.GetComponentInChildren<ZennoVik.UI.Dialog.Content>() != null));
+        var content = root.GetComponentInChildren<ZennoVik.UI.Dialog.Content>();
+        content.StartCoroutine(content.Perform());
+        var positive = root.GetComponentsInChildren<ZennoVik.UI.Dialog.Button>().First(b => b.buttonType == ZennoVik.UI.Dialog.Button.ButtonType.Positive);
+        positive.StartCoroutine(positive.Perform());
+        StandIn.Engine.Step();
+        Assert.Equal(new[] { "タイトルにもどりますか？", "タイトルにもどる", "もどる" },
+            root.GetComponentsInChildren<ZennoVik.Assemblies.Core.Text>().Select(t => t.text));
+
+        positive.GetComponent<EventTrigger>().OnPointerDown(new PointerEventData(null));
+        Assert.True(World.Until(() => root.GetContainer<Assemblies.Pavilion05.Title.Container>() != null));
+        Assert.Null(root.GetContainer<Assemblies.Pavilion05.Recycle.Container>());
     }
 
     [Fact]
