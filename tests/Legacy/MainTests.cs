@@ -1,5 +1,9 @@
+using System;
+using System.Linq;
+using UnityEngine.EventSystems;
 using Xunit;
 using Engine = StandIn.Engine;
+using Menu = ZennoVik.UI.Menu;
 
 [Collection("Engine")]
 public class MainTests
@@ -22,6 +26,51 @@ public class MainTests
         var root = LegacyScene.Start<Assemblies.Main.Root>();
         Assert.True(Engine.RunUntil(() => root.GetContainer<ZennoVik.UI.Menu.Container>() != null, 5f));
         Assert.Null(root.GetContainer<Assemblies.Main.Top.Container>());
+    }
+
+    [Fact]
+    public void Offline_the_start_button_shows_the_six_pavilions_from_StreamingAssets_and_a_tap_loads_one()
+    {
+        Engine.Reset();
+        Menu.Container.Clear();
+        Models.Main.Top.instance.Initialize();
+        var root = LegacyScene.Start<Assemblies.Main.Root>();
+        Assert.True(Engine.RunUntil(() => root.GetComponentInChildren<Assemblies.Main.Top.ButtonStart>() != null, 5f));
+        // The button's sprite is set in its prefab, not shipped, so its Prepare stops; Perform readies it.
+        var start = root.GetComponentInChildren<Assemblies.Main.Top.ButtonStart>();
+        start.StartCoroutine(start.Perform());
+        Engine.Step();
+        start.GetComponent<EventTrigger>().OnPointerDown(new PointerEventData(null));
+
+        Assert.True(World.Until(() => root.GetComponentsInChildren<Menu.ItemBannerFrame>().Length == 7));
+        Assert.Equal(Menu.Container.LaunchType.Normal, root.GetContainer<Menu.Container>().CurrentLaunchType);
+        var items = root.GetComponentsInChildren<Menu.Item>();
+        Assert.Equal(Enumerable.Range(1, 6).Select(i => $"Pavilion0{i}"), items.Select(i => i.data.code).Distinct().OrderBy(c => c));
+        var centre = items.Single(i => i.relativePosition == Menu.Item.RelativePosition.Center).itemBannerFrame;
+        centre.StartCoroutine(centre.Perform());
+        Assert.True(World.Until(() => centre.itemBannerImage?.performed == true));
+        centre.itemBannerImage.GetComponent<EventTrigger>().OnPointerUp(new PointerEventData(null));
+        Assert.True(World.Until(() => World.Loaded("Pavilion01")));
+    }
+
+    [Fact]
+    public void Online_the_menu_comes_from_the_remote_API_and_opening_on_it_is_a_direct_launch()
+    {
+        Engine.Reset();
+        Menu.Container.Clear();
+        Environment.SetEnvironmentVariable("STANDIN_REACHABILITY", "ReachableViaLocalAreaNetwork");
+        // The carousel takes three items at least.
+        var item = "{\"id\":1,\"application_id\":0,\"type\":3,\"code\":\"Remote\",\"url_image_banner\":\"http://x.example/a\",\"url_image_building1\":\"http://x.example/b\",\"url_image_building2\":\"http://x.example/c\"}";
+        using (new World.Server($"{{\"is_newly\":true,\"is_updated\":true,\"application_menu_id\":7,\"application_menu_item_list\":[{item},{item},{item}]}}"))
+        try
+        {
+            Models.Main.Top.instance.launchMode = Models.Main.Top.LaunchMode.Menu;
+            var root = LegacyScene.Start<Assemblies.Main.Root>();
+            Assert.True(World.Until(() => root.GetComponentsInChildren<Menu.Item>().Length == 7));
+            Assert.All(root.GetComponentsInChildren<Menu.Item>(), i => Assert.Equal((7, "Remote"), (i.data.applicationMenuId, i.data.code)));
+            Assert.Equal(Menu.Container.LaunchType.Direct, root.GetContainer<Menu.Container>().CurrentLaunchType);
+        }
+        finally { Environment.SetEnvironmentVariable("STANDIN_REACHABILITY", null); }
     }
 
     [Fact]

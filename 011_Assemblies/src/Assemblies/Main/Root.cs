@@ -1,4 +1,5 @@
 using System.Collections;
+using UniRx;
 using UnityEngine;
 using ZennoVik.Assemblies.Core;
 using ZennoVik.Libraries;
@@ -30,6 +31,7 @@ namespace Assemblies.Main
 			// The menu when a pavilion came back in menu mode, else the title town. The older app's
 			// own splash is not shown: the Main scene opens from the Top menu, which has shown its own.
 			if (Models.Main.Top.instance.launchMode == Models.Main.Top.LaunchMode.Menu) {
+				RetrieveMenu(ZennoVik.UI.Menu.Container.LaunchType.Direct);
 				ShowContainer<ZennoVik.UI.Menu.Container>();
 			} else {
 				ShowContainer<Top.Container>();
@@ -42,7 +44,21 @@ namespace Assemblies.Main
 		public void ToggleContainerTitleToMenu()
 		{
 			Models.Main.Top.instance.launchMode = Models.Main.Top.LaunchMode.Menu;
+			RetrieveMenu(ZennoVik.UI.Menu.Container.LaunchType.Normal);
 			ToggleContainer<ZennoVik.UI.Menu.Container, Top.Container>();
+		}
+
+		/// <summary>
+		/// What the older app's start did before its menu: the menu retrieved, from the remote API when
+		/// connected, else from the copy in StreamingAssets, and the menu told how it was reached (Direct
+		/// when the scene opens on it, Normal from the title). The menu prepares once both are known.
+		/// </summary>
+		private void RetrieveMenu(ZennoVik.UI.Menu.Container.LaunchType launchType)
+		{
+			(ZennoVik.Utilities.HTTP.isConnected ? ZennoVik.UI.Menu.Container.RetrieveFromRemoteAPI() : ZennoVik.UI.Menu.Container.RetrieveFromStreamingAssets())
+				.Subscribe(_ => { }, Debug.LogException);
+			sequence.InitOrLoad("MenuLaunchType").WaitForResult(() => GetContainer<ZennoVik.UI.Menu.Container>() != null)
+				.Add(() => GetContainer<ZennoVik.UI.Menu.Container>().CurrentLaunchType = launchType).Run();
 		}
 
 		/// <summary>
