@@ -32,7 +32,7 @@ namespace UnityEngine
         public bool loop { get; set; }
         public int priority { get; set; } = 128;
         public float time { get => startedAt < 0 ? 0f : Time.time - startedAt; set => startedAt = Time.time - value; }
-        public bool isPlaying => startedAt >= 0 && !paused && (loop || clip == null || Time.time - startedAt < clip.length);
+        public bool isPlaying => startedAt >= 0 && !paused && clip != null && (loop || Time.time - startedAt < clip.length);
         public void Play() { startedAt = Time.time; paused = false; Debug.Log($"AudioSource.Play: {clip?.name}"); }
         public void Play(ulong delay) => Play();
         public void PlayDelayed(float delay) { startedAt = Time.time + delay; paused = false; }
