@@ -49,6 +49,22 @@ public class ZennoVikTests
     }
 
     [Fact]
+    public void A_custom_play_sounds_the_named_item_on_the_named_source_until_it_ends()
+    {
+        Engine.Reset();
+        LegacyScene.Start<Assemblies.Pavilion05.Root>();
+        var piece = new GameObject("piece").AddComponent<Piece>();
+        (piece.log, piece.frames) = (new List<string>(), 0);
+        Engine.Step();
+        var done = false;
+        piece.sequence.InitOrLoad("sounds").PlayCustom("Pavilion05/Map/anime_se/SE_gasin", "SE_gasin").Wait(0.1f).WaitForFinishPlay("SE_gasin").Add(() => done = true).Run();
+
+        Assert.True(Engine.RunUntil(() => ResourceLoader.instance.GetAudioSource("SE_gasin")?.isPlaying == true, 1f));
+        Assert.EndsWith("Pavilion05/Map/anime_se/SE_gasin", ResourceLoader.instance.GetAudioSource("SE_gasin").clip.name);
+        Assert.True(Engine.RunUntil(() => done, 3f));
+    }
+
+    [Fact]
     public void Save_data_is_written_and_read_back()
     {
         DAO.Prefs.Base.Clear();

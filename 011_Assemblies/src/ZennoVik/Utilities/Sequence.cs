@@ -1434,7 +1434,7 @@ namespace ZennoVik.Utilities
                 return Play(audioClipName, "Voice", buffer, loop);
             }
 
-            public SequenceContainer PlayCustom(string audioSourceName, string audioClipName, float? buffer = null,
+            public SequenceContainer PlayCustom(string audioClipName, string audioSourceName, float? buffer = null,
                 bool loop = false)
             {
                 return Play(audioClipName, audioSourceName, buffer, loop);
