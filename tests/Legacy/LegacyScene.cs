@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 
 // Opens an older-app scene as its scene file and assets would: the Root with its Camera child, prefabs
-// that hold the class their path names, and the app's language.
+// that hold the class their path names, blank art (a sound's item with a silent clip), and the app's language.
 public static class LegacyScene
 {
     public static T Start<T>() where T : ZennoVik.Assemblies.Core.Root
@@ -11,11 +11,12 @@ public static class LegacyScene
         StandIn.PrefabSource.Resolve = path =>
         {
             var name = Regex.Replace(path.Replace("Prefabs/", ""), @"/([^/]+)/Container\1$", "/$1/Container").Replace('/', '.');
-            var type = typeof(T).Assembly.GetType("Assemblies." + name) ?? typeof(T).Assembly.GetType("ZennoVik." + name);
+            var art = Regex.Match(path, "^IncludeBinaries/(SpriteSheet|RawImage|AudioItem)s/").Groups[1].Value;
+            var type = typeof(T).Assembly.GetType(art != "" ? "ZennoVik.Assemblies.Components." + art : "Assemblies." + name) ?? typeof(T).Assembly.GetType("ZennoVik." + name);
             if (type == null) return null;
             var prefab = new GameObject(type.Name);
             prefab.SetActive(false);
-            prefab.AddComponent(type);
+            if (prefab.AddComponent(type) is ZennoVik.Assemblies.Components.AudioItem item) item.audioClip = AudioClip.Create(path, 44100, 1, 44100, false);
             return prefab;
         };
         ZennoVik.Settings.SettingAbstract<ZennoVik.Settings.LocalizationSetting>.instance.defaultLanguage = SystemLanguage.Japanese;
@@ -26,4 +27,11 @@ public static class LegacyScene
         go.SetActive(true);
         return root;
     }
+
+    // Steps until the condition holds, each image drawn as its sheet (art, blank here) would draw it.
+    public static bool Until(Func<bool> condition, float seconds) => StandIn.Engine.RunUntil(() =>
+    {
+        foreach (var image in UnityEngine.Object.FindObjectsOfType<ZennoVik.Assemblies.Core.Image>()) image.hasCompleteLoadImage = true;
+        return condition();
+    }, seconds);
 }

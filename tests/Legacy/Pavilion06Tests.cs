@@ -62,17 +62,38 @@ public class Pavilion06Tests
     }
 
     [Fact]
+    public void A_chosen_burgers_tutorial_names_each_ingredient_then_the_making_starts()
+    {
+        StandIn.Engine.Reset();
+        DAO.Prefs.Base.Clear();
+        var root = LegacyScene.Start<Assemblies.Pavilion06.Root>();
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion06.Title.Container>()?.performed == true, 10f));
+        root.ToggleContainer<Assemblies.Pavilion06.MakeBurger.Container, Assemblies.Pavilion06.Title.Container>();
+        Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<Assemblies.Pavilion06.MakeBurger.MenuArea>() != null, 10f));
+        Assemblies.Pavilion06.MakeBurger.Container.instance.SelectBurger(MakeBurger.Burger.Hamburger);
+
+        var voices = new System.Collections.Generic.HashSet<string>();
+        Assemblies.Pavilion06.MakeBurger.MakeArea area = null;
+        Assert.True(LegacyScene.Until(() =>
+        {
+            voices.Add(ZennoVik.Libraries.ResourceLoader.instance.GetAudioSource("Voice")?.clip?.name);
+            return (area = root.GetComponentInChildren<Assemblies.Pavilion06.MakeBurger.MakeArea>())?.isFinishTutorial == true;
+        }, 60f));
+        Assert.Contains("IncludeBinaries/AudioItems/Pavilion06/MakeBurger/Ingredient/VO_mc_hamburger_beef", voices);
+        Assert.Contains("IncludeBinaries/AudioItems/Pavilion06/MakeBurger/Ingredient/VO_mc_hamburger_description_done", voices);
+        Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<Assemblies.Pavilion06.MakeBurger.MakeBurgerBelt>() == null, 10f));
+    }
+
+    [Fact]
     public void A_customer_handed_all_its_ordered_items_is_done_and_the_next_one_comes()
     {
         StandIn.Engine.Reset();
         DAO.Prefs.Base.Clear();
         var root = LegacyScene.Start<Assemblies.Pavilion06.Root>();
         StandIn.Engine.Step();
-        // The screen's sprite sheets and sounds are not shipped, so its Prepare stops; Perform builds it.
         var screen = new GameObject("SellOrder").AddComponent<Screen.Container>();
         screen.transform.SetParent(root.GetComponentInChildren<ZennoVik.Assemblies.Core.Panel>().transform);
-        screen.StartCoroutine(screen.Perform());
-        StandIn.Engine.Run(1f);
+        Assert.True(LegacyScene.Until(() => screen.performed, 5f));
         var customer = root.GetComponentInChildren<Screen.Customer>(true);
         // A three-item order, so that finishing one item early would show.
         var group = SellOrder.ORDER_GROUPS[SellOrder.instance.orderGroup];
