@@ -70,7 +70,8 @@ public class Pavilion06Tests
         Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion06.Title.Container>()?.performed == true, 10f));
         root.ToggleContainer<Assemblies.Pavilion06.MakeBurger.Container, Assemblies.Pavilion06.Title.Container>();
         Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<Assemblies.Pavilion06.MakeBurger.MenuArea>() != null, 10f));
-        Assemblies.Pavilion06.MakeBurger.Container.instance.SelectBurger(MakeBurger.Burger.Hamburger);
+        // The teriyaki burger's last step is one item, the top bun.
+        Assemblies.Pavilion06.MakeBurger.Container.instance.SelectBurger(MakeBurger.Burger.TeriyakiBurger);
 
         var voices = new System.Collections.Generic.HashSet<string>();
         Assemblies.Pavilion06.MakeBurger.MakeArea area = null;
@@ -79,7 +80,7 @@ public class Pavilion06Tests
             voices.Add(ZennoVik.Libraries.ResourceLoader.instance.GetAudioSource("Voice")?.clip?.name);
             return (area = root.GetComponentInChildren<Assemblies.Pavilion06.MakeBurger.MakeArea>())?.isFinishTutorial == true;
         }, 60f));
-        Assert.Contains("IncludeBinaries/AudioItems/Pavilion06/MakeBurger/Ingredient/VO_mc_hamburger_beef", voices);
+        Assert.Contains("IncludeBinaries/AudioItems/Pavilion06/MakeBurger/Ingredient/VO_mc_hamburger_teriyaki", voices);
         Assert.Contains("IncludeBinaries/AudioItems/Pavilion06/MakeBurger/Ingredient/VO_mc_hamburger_description_done", voices);
         Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<Assemblies.Pavilion06.MakeBurger.MakeBurgerBelt>() == null, 10f));
     }

@@ -136,7 +136,7 @@ namespace Assemblies.Pavilion06.MakeBurger
         /// </summary>
         void TutorialPut(int processIndex, int index)
         {
-            sequence.InitOrLoad($"Tutorial_{ index }").WaitForFinishPlayVoice().Add(() =>
+            sequence.InitOrLoad($"Tutorial_{ processIndex }_{ index }").WaitForFinishPlayVoice().Add(() =>
             {
                 if (!_isFinishTutorial)
                 {
