@@ -2,8 +2,28 @@ using Models.Pavilion01;
 using Models.Pavilion01.Enumerates;
 using Xunit;
 
+[Collection("Engine")]
 public class Pavilion01Tests
 {
+    [Fact]
+    public void Leaving_a_cake_whose_topping_steps_say_nothing_for_the_title_the_cream_screen_opens_again()
+    {
+        StandIn.Engine.Reset();
+        var root = LegacyScene.Start<Assemblies.Pavilion01.Root>();
+        Cake.instance.DeterminateCakeType(CakeType.Cake11);
+        for (var round = 0; round < 2; round++)
+        {
+            Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion01.Processing.Container>() == null
+                && root.GetContainer<Assemblies.Pavilion01.Title.Container>()?.performed == true, 10f));
+            StandIn.Engine.Run(1f);
+            root.ToggleContainer<Assemblies.Pavilion01.Processing.Container, Assemblies.Pavilion01.Title.Container>();
+            Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion01.Processing.Container>()?.performed == true, 10f));
+            // A second later, the pause dialog's "back to the title".
+            StandIn.Engine.Run(1f);
+            root.ToggleContainer<Assemblies.Pavilion01.Title.Container, Assemblies.Pavilion01.Processing.Container>();
+        }
+    }
+
     [Fact]
     public void The_chosen_cake_gives_its_phase_script_and_ingredients()
     {

@@ -139,7 +139,7 @@ namespace Assemblies.Pavilion01.Processing
 
 
 			// Preloads the voice for each step in the list. Steps whose voiceName may be null are
-			// guarded. Cream, Fruit, Jam, ToppingWithChangeImage and PlayVoice always build a
+			// guarded (Cake11's ToppingWithChangeImage steps have none). PlayVoice always builds a
 			// path, so those steps are expected to carry a voice.
 			foreach (Step step in Models.Pavilion01.Processing.instance.stepList)
 			{
@@ -156,7 +156,7 @@ namespace Assemblies.Pavilion01.Processing
 					case StepTypeEnum.Fruit:
 					case StepTypeEnum.Jam:
 					case StepTypeEnum.ToppingWithChangeImage:
-						this.AddPrepareAudioItem("Pavilion01/Processing/VO_" + step.voiceName);
+						if (step.voiceName != null) this.AddPrepareAudioItem("Pavilion01/Processing/VO_" + step.voiceName);
 						break;
 					case StepTypeEnum.SelectCream:
 						this.AddPrepareAudioItem("Pavilion01/Processing/VO_select_cream"); break;
