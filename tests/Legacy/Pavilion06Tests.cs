@@ -74,15 +74,15 @@ public class Pavilion06Tests
         Assemblies.Pavilion06.MakeBurger.Container.instance.SelectBurger(MakeBurger.Burger.TeriyakiBurger);
 
         var voices = new System.Collections.Generic.HashSet<string>();
-        Assemblies.Pavilion06.MakeBurger.MakeArea area = null;
         Assert.True(LegacyScene.Until(() =>
         {
             voices.Add(ZennoVik.Libraries.ResourceLoader.instance.GetAudioSource("Voice")?.clip?.name);
-            return (area = root.GetComponentInChildren<Assemblies.Pavilion06.MakeBurger.MakeArea>())?.isFinishTutorial == true;
+            return root.GetComponentInChildren<Assemblies.Pavilion06.MakeBurger.MakeArea>()?.isFinishTutorial == true;
         }, 60f));
         Assert.Contains("IncludeBinaries/AudioItems/Pavilion06/MakeBurger/Ingredient/VO_mc_hamburger_teriyaki", voices);
         Assert.Contains("IncludeBinaries/AudioItems/Pavilion06/MakeBurger/Ingredient/VO_mc_hamburger_description_done", voices);
-        Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<Assemblies.Pavilion06.MakeBurger.MakeBurgerBelt>() == null, 10f));
+        // The making starts: the ingredient icons take taps.
+        Assert.True(LegacyScene.Until(() => root.GetComponentsInChildren<Assemblies.Pavilion06.MakeBurger.MakeBurgerIcon>().Any(i => i.eventReceivable), 10f));
     }
 
     [Fact]
