@@ -1,6 +1,9 @@
 using Models.Pavilion01;
 using Models.Pavilion01.Enumerates;
+using UnityEngine.EventSystems;
 using Xunit;
+using Engine = StandIn.Engine;
+using Screen = Assemblies.Pavilion01.Prepare;
 
 [Collection("Engine")]
 public class Pavilion01Tests
@@ -43,5 +46,41 @@ public class Pavilion01Tests
         Cake.instance.DeterminateCakeType(CakeType.Cake15);
         Assert.Equal(ContainerPreparePhase.ApplePie_01, Prepare.instance.phaseList[0]);
         Assert.Empty(Prepare.ingredientListMap[CakeType.Cake15]);
+    }
+
+    [Fact]
+    public void The_bowl_takes_each_ingredient_dropped_on_it_and_its_first_drag_starts_the_stir()
+    {
+        Engine.Reset();
+        Cake.instance.DeterminateCakeType(CakeType.Cake09);
+        var root = LegacyScene.Start<Assemblies.Pavilion01.Root>();
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion01.Title.Container>()?.performed == true, 10));
+        root.ToggleContainer<Screen.Container, Assemblies.Pavilion01.Title.Container>();
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Screen.Container>()?.currentIconDropIndex == 0, 15));
+        var screen = root.GetContainer<Screen.Container>();
+        ContainerPreparePhase Phase() => Prepare.instance.phase;
+        var icons = screen.regionIcon.iconIngredientList;
+        var data = new PointerEventData(null);
+        // A drop with no icon gripped (pressing one not yet due grips none) pours nothing; a drag stirs only in the stir phases.
+        ExecuteEvents.Execute(icons[1].gameObject, data, ExecuteEvents.pointerDownHandler);
+        screen.bowl.uEventTrigger.OnDrop(data);
+        ExecuteEvents.Execute(screen.bowl.gameObject, data, ExecuteEvents.dragHandler);
+        Engine.Run(3);
+        Assert.Equal((ContainerPreparePhase.Drop, 0, false), (Phase(), screen.currentIconDropIndex, icons[1].nowDropping));
+
+        for (var i = 0; i < 2; i++)
+        {
+            Assert.True(LegacyScene.Until(() => Phase() == ContainerPreparePhase.Drop && screen.currentIconDropIndex == i, 5));
+            ExecuteEvents.Execute(icons[i].gameObject, data, ExecuteEvents.pointerDownHandler);
+            screen.bowl.uEventTrigger.OnDrop(data);
+            ExecuteEvents.Execute(icons[i].gameObject, data, ExecuteEvents.endDragHandler);
+        }
+        Assert.True(LegacyScene.Until(() => Phase() == ContainerPreparePhase.StirBeforeByWhisk, 10));
+        Assert.Equal(2, screen.bowl.bowlPut.index);
+        ExecuteEvents.Execute(screen.bowl.gameObject, data, ExecuteEvents.dragHandler);
+        Assert.Equal((ContainerPreparePhase.Stir, 1f, 0f), (Phase(), screen.whisk.alpha, screen.finger.alpha));
+        for (var i = 0; i < 30; i++) ExecuteEvents.Execute(screen.bowl.gameObject, data, ExecuteEvents.dragHandler);
+        Assert.Equal((ContainerPreparePhase.StirAfter, 3), (Phase(), screen.bowl.bowlStir.process));
+        Assert.True(LegacyScene.Until(() => Phase() == ContainerPreparePhase.Drop && screen.currentIconDropIndex == 2, 5));
     }
 }
