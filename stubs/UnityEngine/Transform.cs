@@ -30,6 +30,8 @@ namespace UnityEngine
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
+            // Unity refuses the transform itself or one of its children as its parent, and keeps the old one.
+            for (var t = p; t != null; t = t.parentValue) if (t == this) return;
             var pos = position; var rot = rotation; var scale = lossyScale;
             var before = gameObject.activeInHierarchy;
             SetParentRaw(p);

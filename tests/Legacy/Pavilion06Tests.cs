@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 using Models.Pavilion06;
 using Screen = Assemblies.Pavilion06.SellOrder;
@@ -113,5 +114,36 @@ public class Pavilion06Tests
         StandIn.Engine.Run(3f);
         Assert.Equal(2, SellOrder.instance.customerList.Count);
         Assert.Empty(SellOrder.instance.orderList.Except(SellOrder.instance.customerList[1].orderItemNoList));
+    }
+
+    [Fact]
+    public void A_round_goes_on_past_a_conveyor_item_held_up_onto_its_layer_and_let_go()
+    {
+        StandIn.Engine.Reset();
+        DAO.Prefs.Base.Clear();
+        var root = LegacyScene.Start<Assemblies.Pavilion06.Root>();
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion06.Title.Container>()?.performed == true, 10f));
+        root.ToggleContainer<Screen.Container, Assemblies.Pavilion06.Title.Container>();
+        Screen.ConveyorItem Moving() => root.GetComponentsInChildren<Screen.ConveyorItem>().FirstOrDefault(i => i.eventReceivable && i.transform.parent.GetComponent<Screen.Conveyor>());
+        Assert.True(LegacyScene.Until(() => Moving() != null, 30f));
+        var press = new PointerEventData(null);
+        Transform Hold(Screen.ConveyorItem item)
+        {
+            ExecuteEvents.Execute(item.gameObject, press, ExecuteEvents.pointerDownHandler);
+            StandIn.Engine.Run(1f);
+            return item.transform.parent;
+        }
+
+        // Held, an item goes up to a CanvasP1 panel made under the conveyor, which stays there as it sorts itself.
+        var first = Moving();
+        var panel = Hold(first);
+        Assert.Equal("CanvasP1", panel.name);
+        Assert.NotNull(panel.parent.GetComponent<Screen.Conveyor>());
+        // Let go, over the customer's tray, which the release passes on to.
+        first.uEventTrigger.OnPointerUp(press);
+        root.GetComponentInChildren<Screen.CustomerTray>().uEventTrigger.OnPointerUp(press);
+        StandIn.Engine.Run(1f);
+        Assert.True(first == null);
+        Assert.Same(panel, Hold(Moving()));
     }
 }
