@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using Models.Pavilion02;
+using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
+using Grill = Assemblies.Pavilion02.Grill;
 using Loader = ZennoVik.Libraries.ResourceLoader;
 
 [Collection("Engine")]
@@ -37,5 +40,34 @@ public class Pavilion02Tests
         Assert.Equal(Hamburg.SauceType.White, sauces[Hamburg.Type.White]);
         Assert.Equal(400, prices[Hamburg.Type.Egg]);
         Assert.Equal(600, prices[Hamburg.Type.Demiglace]);
+    }
+
+    [Fact]
+    public void The_grill_heat_slider_follows_a_drag_measured_in_screen_pixels_and_locks_past_its_mark()
+    {
+        StandIn.Engine.Reset();
+        DAO.Prefs.Base.Clear();
+        var root = LegacyScene.Start<Assemblies.Pavilion02.Root>();
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion02.Title.Container>()?.performed == true, 10f));
+        root.ToggleContainer<Grill.Container, Assemblies.Pavilion02.Title.Container>();
+        Grill.ThermalPowerSlider slider = null;
+        Assert.True(LegacyScene.Until(() => (slider = root.GetComponentInChildren<Grill.ThermalPowerSlider>())?.GetComponent<ZennoVik.Behaviours.Draggable>() != null, 10f));
+        void Drag(float pixels)
+        {
+            var data = new PointerEventData(null) { position = new Vector2(300, 200) };
+            ExecuteEvents.Execute(slider.gameObject, data, ExecuteEvents.beginDragHandler);
+            for (var i = 0; i <= 10; i++)
+            {
+                data.position = new Vector2(300 + pixels * i / 10, 200);
+                ExecuteEvents.Execute(slider.gameObject, data, ExecuteEvents.dragHandler);
+            }
+            ExecuteEvents.Execute(slider.gameObject, data, ExecuteEvents.endDragHandler);
+        }
+
+        // The canvas fits its 2272-unit reference width to the 1334-pixel-wide screen.
+        Drag(100);
+        Assert.Equal(100 * 2272f / 1334, slider.position.x, 1);
+        Drag(300);
+        Assert.Equal(245f, slider.position.x);
     }
 }
