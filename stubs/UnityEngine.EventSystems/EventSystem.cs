@@ -1,5 +1,7 @@
-// Stand-in for Unity's UnityEngine.EventSystems.EventSystem.
+// Stand-in for Unity's UnityEngine.EventSystems.EventSystem; RaycastAll plays the scene's raycasters from the UI's rectangles.
 using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.UI;
 
 namespace UnityEngine.EventSystems
 {
@@ -33,6 +35,32 @@ namespace UnityEngine.EventSystems
 
         public bool IsPointerOverGameObject() => false;
         public bool IsPointerOverGameObject(int pointerId) => false;
-        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) { }
+
+        // As the scene's raycasters: each active Graphic with raycastTarget whose rectangle on the screen holds the
+        // pointer, topmost first: its canvas's sortingOrder, then the later drawn (sorting layers are not set up here).
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+        {
+            raycastResults.Clear();
+            var hits = new List<(Graphic graphic, Canvas canvas, int drawn)>();
+            foreach (var root in FindObjectsOfType<Canvas>().Where(c => c.isRootCanvas))
+            {
+                var cam = root.renderMode == RenderMode.ScreenSpaceOverlay ? null : root.worldCamera;
+                var graphics = root.GetComponentsInChildren<Graphic>();
+                for (var i = 0; i < graphics.Length; i++)
+                {
+                    var g = graphics[i];
+                    if (!g.raycastTarget || !g.Raycast(eventData.position, cam)
+                        || !RectTransformUtility.RectangleContainsScreenPoint(g.rectTransform, eventData.position, cam)) continue;
+                    var canvas = g.GetComponentsInParent<Canvas>().First(c => c.overrideSorting || c.isRootCanvas);
+                    hits.Add((g, canvas, i));
+                }
+            }
+            foreach (var hit in hits.OrderByDescending(h => h.canvas.sortingOrder).ThenByDescending(h => h.drawn))
+                raycastResults.Add(new RaycastResult
+                {
+                    gameObject = hit.graphic.gameObject, index = raycastResults.Count, depth = hit.drawn,
+                    sortingOrder = hit.canvas.sortingOrder, screenPosition = eventData.position,
+                });
+        }
     }
 }

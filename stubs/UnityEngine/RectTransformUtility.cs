@@ -11,6 +11,9 @@ namespace UnityEngine
             return true;
         }
 
+        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam) =>
+            ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out var localPoint) && rect.rect.Contains(localPoint);
+
         public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
         {
             var p = cam == null ? (Vector3)screenPoint : cam.ScreenToWorldPoint(screenPoint);

@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 using Models.Pavilion05;
+using Screen = Assemblies.Pavilion05.Operation;
 
 [Collection("Engine")]
 public class Pavilion05Tests
@@ -94,5 +95,38 @@ public class Pavilion05Tests
             var juices = Operation.instance.insertionSlotList.Select(c => c.juice).ToList();
             Assert.Equal(juices.Count, juices.Distinct().Count());
         }
+    }
+
+    [Fact]
+    public void A_can_dropped_on_the_slot_of_its_juice_goes_in_and_one_let_go_elsewhere_does_not()
+    {
+        StandIn.Engine.Reset();
+        DAO.Prefs.Base.Clear();
+        var root = LegacyScene.Start<Assemblies.Pavilion05.Root>();
+        new GameObject("EventSystem").AddComponent<EventSystem>();
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion05.Title.Container>()?.performed == true, 10f));
+        root.ToggleContainer<Screen.Container, Assemblies.Pavilion05.Title.Container>();
+        Screen.VendingMachine machine = null;
+        Assert.True(LegacyScene.Until(() => (machine = root.GetComponentInChildren<Screen.VendingMachine>())?.performed == true, 10f));
+        ExecuteEvents.Execute(machine.gameObject, new PointerEventData(null), ExecuteEvents.pointerDownHandler);
+        Screen.InsertionSlot slot = null;
+        Screen.Can can = null;
+        Assert.True(LegacyScene.Until(() => (slot = root.GetComponentInChildren<Screen.InsertionSlot>())?.performed == true
+            && (can = root.GetComponentsInChildren<Screen.Can>().FirstOrDefault(c => c.canType.juice == slot.canType.juice))?.performed == true, 30f));
+        var onSlot = (Vector2)root.camera2D.WorldToScreenPoint(slot.transform.position);
+        void Drop(Vector2 at)
+        {
+            var data = new PointerEventData(EventSystem.current) { position = at };
+            ExecuteEvents.Execute(can.gameObject, data, ExecuteEvents.dragHandler);
+            ExecuteEvents.Execute(can.gameObject, data, ExecuteEvents.endDragHandler);
+            StandIn.Engine.Run(3f);
+        }
+
+        Drop(onSlot + new Vector2(0, 300));
+        Drop(onSlot);
+        Drop(onSlot);
+        Assert.False(slot.isFull);
+        Drop(onSlot);
+        Assert.True(slot.isFull);
     }
 }
