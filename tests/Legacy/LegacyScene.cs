@@ -2,7 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
-// Opens an older-app scene as its scene file and assets would: the Root with its Camera child, prefabs
+// Opens an older-app scene as its scene file and assets would: the Root with its Camera child, an EventSystem, prefabs
 // that hold the class their path names, and blank art (a sound's item with a silent clip).
 public static class LegacyScene
 {
@@ -23,6 +23,7 @@ public static class LegacyScene
         go.SetActive(false);
         var root = go.AddComponent<T>();
         new GameObject("Camera").AddComponent<Camera>().transform.SetParent(go.transform);
+        new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>();
         go.SetActive(true);
         return root;
     }

@@ -103,7 +103,6 @@ public class Pavilion05Tests
         StandIn.Engine.Reset();
         DAO.Prefs.Base.Clear();
         var root = LegacyScene.Start<Assemblies.Pavilion05.Root>();
-        new GameObject("EventSystem").AddComponent<EventSystem>();
         Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion05.Title.Container>()?.performed == true, 10f));
         root.ToggleContainer<Screen.Container, Assemblies.Pavilion05.Title.Container>();
         Screen.VendingMachine machine = null;
