@@ -28,6 +28,18 @@ public static class LegacyScene
         return root;
     }
 
+    // On a fresh save, the Root's title once it is up goes over to the screen, as the title's start does.
+    public static T Open<T, TTitle, TScreen>() where T : ZennoVik.Assemblies.Core.Root
+        where TTitle : ZennoVik.Assemblies.Core.Container where TScreen : ZennoVik.Assemblies.Core.Container
+    {
+        StandIn.Engine.Reset();
+        DAO.Prefs.Base.Clear();
+        var root = Start<T>();
+        Xunit.Assert.True(Until(() => root.GetContainer<TTitle>()?.performed == true, 10f));
+        root.ToggleContainer<TScreen, TTitle>();
+        return root;
+    }
+
     // Steps until the condition holds, each image drawn as its sheet (art, blank here) would draw it.
     public static bool Until(Func<bool> condition, float seconds) => StandIn.Engine.RunUntil(() =>
     {

@@ -51,11 +51,8 @@ public class Pavilion01Tests
     [Fact]
     public void The_bowl_takes_each_ingredient_dropped_on_it_and_its_first_drag_starts_the_stir()
     {
-        Engine.Reset();
         Cake.instance.DeterminateCakeType(CakeType.Cake09);
-        var root = LegacyScene.Start<Assemblies.Pavilion01.Root>();
-        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion01.Title.Container>()?.performed == true, 10));
-        root.ToggleContainer<Screen.Container, Assemblies.Pavilion01.Title.Container>();
+        var root = LegacyScene.Open<Assemblies.Pavilion01.Root, Assemblies.Pavilion01.Title.Container, Screen.Container>();
         Assert.True(LegacyScene.Until(() => root.GetContainer<Screen.Container>()?.currentIconDropIndex == 0, 15));
         var screen = root.GetContainer<Screen.Container>();
         ContainerPreparePhase Phase() => Prepare.instance.phase;

@@ -45,11 +45,7 @@ public class Pavilion02Tests
     [Fact]
     public void The_grill_heat_slider_follows_a_drag_measured_in_screen_pixels_and_locks_past_its_mark()
     {
-        StandIn.Engine.Reset();
-        DAO.Prefs.Base.Clear();
-        var root = LegacyScene.Start<Assemblies.Pavilion02.Root>();
-        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion02.Title.Container>()?.performed == true, 10f));
-        root.ToggleContainer<Grill.Container, Assemblies.Pavilion02.Title.Container>();
+        var root = LegacyScene.Open<Assemblies.Pavilion02.Root, Assemblies.Pavilion02.Title.Container, Grill.Container>();
         Grill.ThermalPowerSlider slider = null;
         Assert.True(LegacyScene.Until(() => (slider = root.GetComponentInChildren<Grill.ThermalPowerSlider>())?.GetComponent<ZennoVik.Behaviours.Draggable>() != null, 10f));
         void Drag(float pixels)

@@ -46,11 +46,7 @@ public class Pavilion03Tests
     [Fact]
     public void Wiping_each_part_of_the_window_on_the_screen_clears_its_dirt()
     {
-        StandIn.Engine.Reset();
-        DAO.Prefs.Base.Clear();
-        var root = LegacyScene.Start<Assemblies.Pavilion03.Root>();
-        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion03.Title.Container>()?.performed == true, 10f));
-        root.ToggleContainer<Window.Container, Assemblies.Pavilion03.Title.Container>();
+        var root = LegacyScene.Open<Assemblies.Pavilion03.Root, Assemblies.Pavilion03.Title.Container, Window.Container>();
         Window.Container screen = null;
         // The screen takes strokes once its opening voice has started.
         Assert.True(LegacyScene.Until(() => (screen = root.GetContainer<Window.Container>())?.performed == true

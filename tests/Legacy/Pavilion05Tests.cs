@@ -100,11 +100,7 @@ public class Pavilion05Tests
     [Fact]
     public void A_can_dropped_on_the_slot_of_its_juice_goes_in_and_one_let_go_elsewhere_does_not()
     {
-        StandIn.Engine.Reset();
-        DAO.Prefs.Base.Clear();
-        var root = LegacyScene.Start<Assemblies.Pavilion05.Root>();
-        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion05.Title.Container>()?.performed == true, 10f));
-        root.ToggleContainer<Screen.Container, Assemblies.Pavilion05.Title.Container>();
+        var root = LegacyScene.Open<Assemblies.Pavilion05.Root, Assemblies.Pavilion05.Title.Container, Screen.Container>();
         Screen.VendingMachine machine = null;
         Assert.True(LegacyScene.Until(() => (machine = root.GetComponentInChildren<Screen.VendingMachine>())?.performed == true, 10f));
         ExecuteEvents.Execute(machine.gameObject, new PointerEventData(null), ExecuteEvents.pointerDownHandler);

@@ -65,11 +65,7 @@ public class Pavilion06Tests
     [Fact]
     public void A_chosen_burgers_tutorial_names_each_ingredient_then_the_making_starts()
     {
-        StandIn.Engine.Reset();
-        DAO.Prefs.Base.Clear();
-        var root = LegacyScene.Start<Assemblies.Pavilion06.Root>();
-        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion06.Title.Container>()?.performed == true, 10f));
-        root.ToggleContainer<Assemblies.Pavilion06.MakeBurger.Container, Assemblies.Pavilion06.Title.Container>();
+        var root = LegacyScene.Open<Assemblies.Pavilion06.Root, Assemblies.Pavilion06.Title.Container, Assemblies.Pavilion06.MakeBurger.Container>();
         Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<Assemblies.Pavilion06.MakeBurger.MenuArea>() != null, 10f));
         // The teriyaki burger's last step is one item, the top bun.
         Assemblies.Pavilion06.MakeBurger.Container.instance.SelectBurger(MakeBurger.Burger.TeriyakiBurger);
@@ -119,11 +115,7 @@ public class Pavilion06Tests
     [Fact]
     public void A_round_goes_on_past_a_conveyor_item_held_up_onto_its_layer_and_let_go()
     {
-        StandIn.Engine.Reset();
-        DAO.Prefs.Base.Clear();
-        var root = LegacyScene.Start<Assemblies.Pavilion06.Root>();
-        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion06.Title.Container>()?.performed == true, 10f));
-        root.ToggleContainer<Screen.Container, Assemblies.Pavilion06.Title.Container>();
+        var root = LegacyScene.Open<Assemblies.Pavilion06.Root, Assemblies.Pavilion06.Title.Container, Screen.Container>();
         Screen.ConveyorItem Moving() => root.GetComponentsInChildren<Screen.ConveyorItem>().FirstOrDefault(i => i.eventReceivable && i.transform.parent.GetComponent<Screen.Conveyor>());
         Assert.True(LegacyScene.Until(() => Moving() != null, 30f));
         var press = new PointerEventData(null);
