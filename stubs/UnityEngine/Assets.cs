@@ -155,24 +155,21 @@ namespace UnityEngine
     {
         internal static Object Placeholder(string path, Type type)
         {
+            // What a part ships for the path: Resources/<path>.json for an asset, .txt for a TextAsset.
+            var shipped = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", path);
             // Asked for as any Object, a shipped asset is of the class its JSON names in m_Script, as a .asset names its script.
-            var asset = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
-            if (type == typeof(Object) && System.IO.File.Exists(asset) && Newtonsoft.Json.Linq.JObject.Parse(System.IO.File.ReadAllText(asset))["m_Script"] is Newtonsoft.Json.Linq.JToken script)
+            if (type == typeof(Object) && System.IO.File.Exists(shipped + ".json") && Newtonsoft.Json.Linq.JObject.Parse(System.IO.File.ReadAllText(shipped + ".json"))["m_Script"] is Newtonsoft.Json.Linq.JToken script)
                 type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType((string)script)).First(t => t != null);
             if (type == typeof(GameObject) || type == typeof(Object)) return new GameObject(System.IO.Path.GetFileName(path)) { };
             if (typeof(Component).IsAssignableFrom(type)) return new GameObject(System.IO.Path.GetFileName(path), type).GetComponent(type);
             if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1) { name = path }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
             if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(1, 1) { name = path };
             if (type == typeof(TextAsset))
-            {
-                var txt = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
-                return System.IO.File.Exists(txt) ? new TextAsset(System.IO.File.ReadAllBytes(txt)) { name = path } : null;
-            }
+                return System.IO.File.Exists(shipped + ".txt") ? new TextAsset(System.IO.File.ReadAllBytes(shipped + ".txt")) { name = path } : null;
             if (typeof(ScriptableObject).IsAssignableFrom(type))
             {
                 var so = ScriptableObject.CreateInstance(type); so.name = path;
-                var json = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
-                if (System.IO.File.Exists(json)) JsonUtility.FromJsonOverwrite(System.IO.File.ReadAllText(json), so);
+                if (System.IO.File.Exists(shipped + ".json")) JsonUtility.FromJsonOverwrite(System.IO.File.ReadAllText(shipped + ".json"), so);
                 return so;
             }
             var o = (Object)Activator.CreateInstance(type, true);
