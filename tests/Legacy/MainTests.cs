@@ -35,20 +35,16 @@ public class MainTests
         Menu.Container.Clear();
         Models.Main.Top.instance.Initialize();
         var root = LegacyScene.Start<Assemblies.Main.Root>();
-        Assert.True(Engine.RunUntil(() => root.GetComponentInChildren<Assemblies.Main.Top.ButtonStart>() != null, 5f));
-        // The button's sprite is set in its prefab, not shipped, so its Prepare stops; Perform readies it.
-        var start = root.GetComponentInChildren<Assemblies.Main.Top.ButtonStart>();
-        start.StartCoroutine(start.Perform());
-        Engine.Step();
+        Assemblies.Main.Top.ButtonStart start = null;
+        Assert.True(LegacyScene.Until(() => (start = root.GetComponentInChildren<Assemblies.Main.Top.ButtonStart>())?.performed == true, 5f));
         start.GetComponent<EventTrigger>().OnPointerDown(new PointerEventData(null));
 
-        Assert.True(World.Until(() => root.GetComponentsInChildren<Menu.ItemBannerFrame>().Length == 7));
+        Assert.True(LegacyScene.Until(() => root.GetComponentsInChildren<Menu.ItemBannerFrame>().Length == 7, 10f));
         Assert.Equal(Menu.Container.LaunchType.Normal, root.GetContainer<Menu.Container>().CurrentLaunchType);
         var items = root.GetComponentsInChildren<Menu.Item>();
         Assert.Equal(Enumerable.Range(1, 6).Select(i => $"Pavilion0{i}"), items.Select(i => i.data.code).Distinct().OrderBy(c => c));
         var centre = items.Single(i => i.relativePosition == Menu.Item.RelativePosition.Center).itemBannerFrame;
-        centre.StartCoroutine(centre.Perform());
-        Assert.True(World.Until(() => centre.itemBannerImage?.performed == true));
+        Assert.True(LegacyScene.Until(() => centre.itemBannerImage?.performed == true, 10f));
         centre.itemBannerImage.GetComponent<EventTrigger>().OnPointerUp(new PointerEventData(null));
         Assert.True(World.Until(() => World.Loaded("Pavilion01")));
     }

@@ -32,14 +32,10 @@ public class Pavilion05Tests
         root.HideContainer<Assemblies.Pavilion05.Title.Container>();
         root.ShowContainer<Assemblies.Pavilion05.Recycle.Container>();
         root.ConfirmBackToTitle<Assemblies.Pavilion05.Recycle.Container>();
-        // The dialog's frame and buttons take their sprites from prefabs, not shipped, so their Prepare stops; Perform builds them.
-        Assert.True(World.Until(() => root.GetComponentInChildren<ZennoVik.UI.Dialog.Content>() != null));
-        var content = root.GetComponentInChildren<ZennoVik.UI.Dialog.Content>();
-        content.StartCoroutine(content.Perform());
-        var positive = root.GetComponentsInChildren<ZennoVik.UI.Dialog.Button>().First(b => b.buttonType == ZennoVik.UI.Dialog.Button.ButtonType.Positive);
-        positive.StartCoroutine(positive.Perform());
-        StandIn.Engine.Step();
-        Assert.Equal(new[] { "タイトルにもどりますか？", "タイトルにもどる", "もどる" },
+        ZennoVik.UI.Dialog.Button positive = null;
+        Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<ZennoVik.UI.Dialog.Content>()?.performed == true
+            && (positive = root.GetComponentsInChildren<ZennoVik.UI.Dialog.Button>().FirstOrDefault(b => b.buttonType == ZennoVik.UI.Dialog.Button.ButtonType.Positive))?.performed == true, 10f));
+        Assert.Equal(new[] { "タイトルにもどりますか？", "タイトルにもどる", "もどる", "つづける" },
             root.GetComponentsInChildren<ZennoVik.Assemblies.Core.Text>().Select(t => t.text));
 
         positive.GetComponent<EventTrigger>().OnPointerDown(new PointerEventData(null));
