@@ -46,7 +46,31 @@ public class MainTests
         var centre = items.Single(i => i.relativePosition == Menu.Item.RelativePosition.Center).itemBannerFrame;
         Assert.True(LegacyScene.Until(() => centre.itemBannerImage?.performed == true, 10f));
         centre.itemBannerImage.GetComponent<EventTrigger>().OnPointerUp(new PointerEventData(null));
+        // Main's Download screen opens it: nothing of the shipped list is to download.
+        Assert.Equal("Pavilion01", Models.Main.Top.instance.selectedPavilionName);
+        Assert.NotNull(root.GetContainer<Assemblies.Main.Download.Container>());
         Assert.True(World.Until(() => World.Loaded("Pavilion01")));
+    }
+
+    [Fact]
+    public void The_menus_back_button_gives_way_to_the_title_town_whose_start_opens_the_menu_again()
+    {
+        Engine.Reset();
+        Menu.Container.Clear();
+        Models.Main.Top.instance.Initialize();
+        var root = LegacyScene.Start<Assemblies.Main.Root>();
+        Assemblies.Main.Top.ButtonStart start = null;
+        Menu.ButtonBack back = null;
+        for (var i = 0; i < 2; i++)
+        {
+            Assert.True(LegacyScene.Until(() => (start = root.GetComponentInChildren<Assemblies.Main.Top.ButtonStart>())?.performed == true, 10f));
+            start.GetComponent<EventTrigger>().OnPointerDown(new PointerEventData(null));
+            Assert.True(LegacyScene.Until(() => (back = root.GetComponentInChildren<Menu.ButtonBack>())?.performed == true && !root.isToggling, 10f));
+            back.GetComponent<EventTrigger>().OnPointerUp(new PointerEventData(null));
+            Assert.Equal(Models.Main.Top.LaunchMode.Title, Models.Main.Top.instance.launchMode);
+        }
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Main.Top.Container>()?.performed == true, 10f));
+        Assert.Null(root.GetContainer<Menu.Container>());
     }
 
     [Fact]

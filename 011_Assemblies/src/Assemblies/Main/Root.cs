@@ -49,16 +49,41 @@ namespace Assemblies.Main
 		}
 
 		/// <summary>
+		/// The menu's back button: the menu gives way to the title town.
+		/// </summary>
+		public void ToggleContainerMenuToTitle()
+		{
+			Models.Main.Top.instance.launchMode = Models.Main.Top.LaunchMode.Title;
+			ToggleContainer<Top.Container, ZennoVik.UI.Menu.Container>();
+		}
+
+		/// <summary>
+		/// A pavilion tapped on the menu: the Download screen over the menu fetches what it lacks, then
+		/// loads its scene.
+		/// </summary>
+		public void StartPavilion(string pavilionName)
+		{
+			Models.Main.Top.instance.selectedPavilionName = pavilionName;
+			ShowContainer<Download.Container>();
+		}
+
+		/// <summary>
 		/// What the older app's start did before its menu: the menu retrieved, from the remote API when
 		/// connected, else from the copy in StreamingAssets, and the menu told how it was reached (Direct
-		/// when the scene opens on it, Normal from the title). The menu prepares once both are known.
+		/// when the scene opens on it, Normal from the title) and given this Root's handlers for its
+		/// back button and its pavilions. The menu prepares once all are set.
 		/// </summary>
 		private void RetrieveMenu(ZennoVik.UI.Menu.Container.LaunchType launchType)
 		{
 			(ZennoVik.Utilities.HTTP.isConnected ? ZennoVik.UI.Menu.Container.RetrieveFromRemoteAPI() : ZennoVik.UI.Menu.Container.RetrieveFromStreamingAssets())
 				.Subscribe(_ => { }, Debug.LogException);
 			sequence.InitOrLoad("MenuLaunchType").WaitForResult(() => GetContainer<ZennoVik.UI.Menu.Container>() != null)
-				.Add(() => GetContainer<ZennoVik.UI.Menu.Container>().CurrentLaunchType = launchType).Run();
+				.Add(() => {
+					var menu = GetContainer<ZennoVik.UI.Menu.Container>();
+					menu.onCloseMenu = ToggleContainerMenuToTitle;
+					menu.onStartPavilion = StartPavilion;
+					menu.CurrentLaunchType = launchType;
+				}).Run();
 		}
 
 		/// <summary>
