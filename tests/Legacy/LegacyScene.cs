@@ -2,7 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
-// Opens an older-app scene as its scene file and assets would: the Root with its Camera child, an EventSystem, prefabs
+// Opens an older-app scene as its scene file and assets would: the Root with its (pixel-sized) Camera child, an EventSystem, prefabs
 // that hold the class their path names, and blank art (a sound's item with a silent clip).
 public static class LegacyScene
 {
@@ -22,7 +22,9 @@ public static class LegacyScene
         var go = new GameObject("Root");
         go.SetActive(false);
         var root = go.AddComponent<T>();
-        new GameObject("Camera").AddComponent<Camera>().transform.SetParent(go.transform);
+        var camera = new GameObject("Camera").AddComponent<Camera>();
+        camera.transform.SetParent(go.transform);
+        camera.orthographicSize = 2272f * Screen.height / Screen.width / 2f; // pixel-sized: the root canvas at scale 1
         new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>();
         go.SetActive(true);
         return root;
