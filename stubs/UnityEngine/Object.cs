@@ -98,7 +98,7 @@ namespace UnityEngine
                 {
                     var v = f.GetValue(c);
                     if (v is Object o && map.TryGetValue(o, out var m)) f.SetValue(c, m);
-                    else if (v is IList list && !(v is string) && list.Count > 0 && IsObjectList(f.FieldType))
+                    else if (v is IList list && IsSerializedList(f.FieldType))
                     {
                         IList copy = v is Array a ? (IList)a.Clone() : (IList)Activator.CreateInstance(v.GetType(), list);
                         for (var i = 0; i < copy.Count; i++) if (copy[i] is Object e && map.TryGetValue(e, out var me)) copy[i] = me;
@@ -107,9 +107,8 @@ namespace UnityEngine
                 }
             }
         }
-        private static bool IsObjectList(Type t) =>
-            t.IsArray ? typeof(Object).IsAssignableFrom(t.GetElementType())
-            : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(t.GetGenericArguments()[0]);
+        // As in Unity, each copy owns its arrays and lists, the prefab's entries in them.
+        private static bool IsSerializedList(Type t) => t.IsArray || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
         public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();

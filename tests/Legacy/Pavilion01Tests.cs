@@ -1,9 +1,12 @@
+using System.Collections.Generic;
 using Models.Pavilion01;
 using Models.Pavilion01.Enumerates;
+using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 using Engine = StandIn.Engine;
 using Screen = Assemblies.Pavilion01.Prepare;
+using Step = Models.Pavilion01.Processing.StepTypeEnum;
 
 [Collection("Engine")]
 public class Pavilion01Tests
@@ -24,6 +27,40 @@ public class Pavilion01Tests
             // A second later, the pause dialog's "back to the title".
             StandIn.Engine.Run(1f);
             root.ToggleContainer<Assemblies.Pavilion01.Title.Container, Assemblies.Pavilion01.Processing.Container>();
+        }
+    }
+
+    [Fact]
+    public void A_cake_made_twice_in_one_session_reaches_its_decoration_both_times()
+    {
+        StandIn.Engine.Reset();
+        var root = LegacyScene.Start<Assemblies.Pavilion01.Root>();
+        Cake.instance.DeterminateCakeType(CakeType.Cake09);
+        // Each gesture in canvas units: the cut to the right, a topping down, the knife up and down on top, then to and fro on the side.
+        (Vector2, Vector2) cut = (new Vector2(-452, -432), new Vector2(-200, -432)), topping = (new Vector2(10, 326), new Vector2(10, 100));
+        (Vector2, Vector2) top = (new Vector2(0, -200), new Vector2(0, 200)), side = (new Vector2(-400, -300), new Vector2(400, -300));
+        var strokes = new Dictionary<Step, (Vector2, Vector2)>
+        {
+            [Step.CutCircle] = cut, [Step.Cream] = topping, [Step.Fruit] = topping,
+            [Step.SpreadUpperLeft] = top, [Step.SpreadUpperRight] = top, [Step.SpreadSideLeft] = side, [Step.SpreadSideRight] = side,
+        };
+        for (var round = 0; round < 2; round++)
+        {
+            Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion01.Title.Container>()?.performed == true && !root.isToggling, 10f));
+            root.ToggleContainer<Assemblies.Pavilion01.Processing.Container, Assemblies.Pavilion01.Title.Container>();
+            Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion01.Processing.Container>()?.performed == true, 10f));
+            var screen = root.GetContainer<Assemblies.Pavilion01.Processing.Container>().gameObject;
+            PointerEventData At(Vector2 p) => new PointerEventData(null) { position = root.camera2D.WorldToScreenPoint(p) };
+            Assert.True(LegacyScene.Until(() =>
+            {
+                if (strokes.TryGetValue(Processing.instance.stepList[0].step, out var s))
+                {
+                    ExecuteEvents.Execute(screen, At(s.Item1), ExecuteEvents.pointerDownHandler);
+                    foreach (var p in new[] { s.Item2, s.Item1, s.Item2 }) ExecuteEvents.Execute(screen, At(p), ExecuteEvents.dragHandler);
+                }
+                return root.GetContainer<Assemblies.Pavilion01.Decoration.Container>()?.performed == true && !root.isToggling;
+            }, 60f));
+            root.ToggleContainer<Assemblies.Pavilion01.Title.Container, Assemblies.Pavilion01.Decoration.Container>();
         }
     }
 
