@@ -3,10 +3,10 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 
 // Opens an older-app scene as its scene file and assets would: the Root with its (pixel-sized) Camera child, an EventSystem, prefabs
-// that hold the class their path names, and blank art (a sound's item with a silent clip).
+// that hold the class their path names (filled in as a test's prefabs hold them), and blank art (a sound's item with a silent clip).
 public static class LegacyScene
 {
-    public static T Start<T>() where T : ZennoVik.Assemblies.Core.Root
+    public static T Start<T>(Action<Component> prefabs = null) where T : ZennoVik.Assemblies.Core.Root
     {
         StandIn.PrefabSource.Resolve = path =>
         {
@@ -16,7 +16,9 @@ public static class LegacyScene
             if (type == null) return null;
             var prefab = new GameObject(type.Name);
             prefab.SetActive(false);
-            if (prefab.AddComponent(type) is ZennoVik.Assemblies.Components.AudioItem item) item.audioClip = AudioClip.Create(path, 44100, 1, 44100, false);
+            var component = prefab.AddComponent(type);
+            if (component is ZennoVik.Assemblies.Components.AudioItem item) item.audioClip = AudioClip.Create(path, 44100, 1, 44100, false);
+            prefabs?.Invoke(component);
             return prefab;
         };
         var go = new GameObject("Root");
@@ -31,12 +33,12 @@ public static class LegacyScene
     }
 
     // On a fresh save, the Root's title once it is up goes over to the screen, as the title's start does.
-    public static T Open<T, TTitle, TScreen>() where T : ZennoVik.Assemblies.Core.Root
+    public static T Open<T, TTitle, TScreen>(Action<Component> prefabs = null) where T : ZennoVik.Assemblies.Core.Root
         where TTitle : ZennoVik.Assemblies.Core.Container where TScreen : ZennoVik.Assemblies.Core.Container
     {
         StandIn.Engine.Reset();
         DAO.Prefs.Base.Clear();
-        var root = Start<T>();
+        var root = Start<T>(prefabs);
         Xunit.Assert.True(Until(() => root.GetContainer<TTitle>()?.performed == true, 10f));
         root.ToggleContainer<TScreen, TTitle>();
         return root;

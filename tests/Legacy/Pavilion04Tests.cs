@@ -3,6 +3,9 @@ using Models.Pavilion04;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
+using ZennoVik;
+using Brushing = Assemblies.Pavilion04.Brushing;
+using Rect = ZennoVik.Assemblies.Core.Rect;
 
 [Collection("Engine")]
 public class Pavilion04Tests
@@ -15,6 +18,47 @@ public class Pavilion04Tests
         var treatments = new[] { GameData.OrderOption.Cavity, GameData.OrderOption.Cleaning, GameData.OrderOption.Extract, GameData.OrderOption.Brushing };
         Assert.Equal(treatments.OrderBy(o => o), picked.Take(4).OrderBy(o => o));
         Assert.Equal(treatments.OrderBy(o => o), picked.Skip(4).OrderBy(o => o));
+    }
+
+    [Fact]
+    public void A_brushing_round_brushes_both_rows_rinses_and_ends_on_the_smile()
+    {
+        // The teeth and the background stand from the top centre, and the background's art is tall enough for its pan.
+        var root = LegacyScene.Open<Assemblies.Pavilion04.Root, Assemblies.Pavilion04.Title.Container, Brushing.Container>(prefab =>
+        {
+            if (!(prefab is Brushing.Teeth || prefab is Brushing.Background)) return;
+            var rect = (Rect)prefab;
+            rect.anchor = Rect.Anchor.TopCenter;
+            rect.pivot = Rect.Pivot.TopCenter;
+            if (prefab is Brushing.Background) rect.size = new Vector2(2272, 2800);
+        });
+        Brushing.Container screen = null;
+        Assert.True(LegacyScene.Until(() => (screen = root.GetContainer<Brushing.Container>())?.performed == true, 10f));
+        PointerEventData At(Vector2 p) => new PointerEventData(null) { position = root.camera2D.WorldToScreenPoint(p) };
+        bool Take(int tool)
+        {
+            foreach (var t in screen.GetComponentsInChildren<Brushing.Tool>().Where(t => t.index == tool)) ExecuteEvents.Execute(t.gameObject, At(Vector2.zero), ExecuteEvents.pointerDownHandler);
+            return !screen.disabled;
+        }
+        var teeth = screen.GetComponentsInChildren<Brushing.Teeth>().OrderBy(t => t.index).ToArray();
+
+        Assert.True(LegacyScene.Until(() => Take(0), 30f));
+        for (var row = 0; row < 2; row++)
+        {
+            // Once the row is on the screen, the brush goes five times over each of its teeth, where the tooth stands now.
+            Assert.True(LegacyScene.Until(() => !screen.disabled, 5f));
+            foreach (var tooth in teeth.Skip(row * 3).Take(3))
+                for (var stroke = 0; stroke < 5; stroke++)
+                {
+                    var at = (Vector2)tooth.gameObject.GetLocalPositionFromRoot() - new Vector2(0, tooth.rect.sizeDelta.y / 2);
+                    ExecuteEvents.Execute(screen.gameObject, At(at), ExecuteEvents.dragHandler);
+                    StandIn.Engine.Run(0.3f);
+                }
+            Assert.Equal(row == 0 ? 3 : 6, teeth.Count(t => t.brushed));
+        }
+        Assert.True(LegacyScene.Until(() => Take(1), 20f));
+        ExecuteEvents.Execute(screen.gameObject, At(new Vector2(0, -300)), ExecuteEvents.dragHandler);
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion04.Smile.Container>() != null, 15f));
     }
 
     [Fact]
