@@ -114,9 +114,9 @@ namespace Assemblies.Pavilion01.Decoration
 							break;
 						case Direction.Right:
 							this.fingerNavigation.position = new Vector2(this.position.x, fingerNavigation.position.y);
-							// This subtracts the distance, so the hint moves left even though the
-							// drag direction is Right.
-							fingerNavigation.MoveToX(this.position.x - FINGER_NAVIGATION_MOVE_DISTANCE, 1.0f, EaseType.linear, LoopType.loop);
+							// This adds the distance, so the hint moves right, matching the
+							// drag direction.
+							fingerNavigation.MoveToX(this.position.x + FINGER_NAVIGATION_MOVE_DISTANCE, 1.0f, EaseType.linear, LoopType.loop);
 							fingerNavigation.Display();
 							break;
 						case Direction.SingleTap:
@@ -240,10 +240,12 @@ namespace Assemblies.Pavilion01.Decoration
 					break;
 
 				// Other direction values reach this branch and show the hint again during the
-				// drag. This assumes fingerNavigation exists.
+				// drag, when fingerNavigation exists.
 				default:
 				// タップが始まったら指ナビを見せる。
-				fingerNavigation.Display();
+				if (fingerNavigation != null) {
+					fingerNavigation.Display();
+				}
 				break;
 			}
 		}
