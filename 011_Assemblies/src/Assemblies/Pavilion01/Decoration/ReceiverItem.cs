@@ -105,7 +105,7 @@ namespace Assemblies.Pavilion01.Decoration
 			this.imageName = imageName;
 			this.alpha = 0f;
 			this.position = this.position;
-			this.SuccessMoveFrom (this.position);
+			this.SuccessMoveFrom (from);
 		}
 
 		public void Success()
