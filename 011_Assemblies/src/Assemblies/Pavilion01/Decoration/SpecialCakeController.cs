@@ -335,9 +335,13 @@ namespace Assemblies.Pavilion01.Decoration
             {
                 isFinishTopDecorationPart = true;
 
-                // Only the first time the threshold is reached can destroy the gauge. After that
-                // the reference no longer points to a live object.
-                Destroy(this.gauge.gameObject);
+                // Only the first time the threshold is reached destroys the gauge. After that
+                // the reference is cleared.
+                if (this.gauge != null)
+                {
+                    Destroy(this.gauge.gameObject);
+                    this.gauge = null;
+                }
             }
             else
             {
