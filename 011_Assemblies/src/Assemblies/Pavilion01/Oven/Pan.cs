@@ -33,8 +33,8 @@ namespace Assemblies.Pavilion01.Oven
 			// Apple pie skips the pan front, back and sponge, using only the griddle and dough.
 			if (Cake.instance.cakeType != CakeType.Cake15)
 			{
-				Instantiate<PanFront>();
 				Instantiate<PanBack>();
+				Instantiate<PanFront>();
 
 				sponge = Instantiate<Sponge>();
 			}
