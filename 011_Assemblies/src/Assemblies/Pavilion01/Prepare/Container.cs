@@ -88,6 +88,9 @@ namespace Assemblies.Pavilion01.Prepare
 			if(Models.Pavilion01.Cake.instance.cakeType == Models.Pavilion01.Enumerates.CakeType.Cake21){
 				AddPrepareAudioItem("Pavilion01/Prepare/VO_guide_16");
 			}
+			if(Models.Pavilion01.Cake.instance.cakeType == Models.Pavilion01.Enumerates.CakeType.Cake11 || Models.Pavilion01.Cake.instance.cakeType == Models.Pavilion01.Enumerates.CakeType.Cake11_2){
+				AddPrepareAudioItem("Pavilion01/Prepare/VO_guide_17");
+			}
 			// Preloads one drop voice per ingredient of the current cake type. The keys match the
 			// ones ActivateCurrentIngredientIcon builds.
 			foreach(Models.Pavilion01.Enumerates.IngredientType ingredientType in Models.Pavilion01.Prepare.ingredientListMap[ Models.Pavilion01.Cake.instance.cakeType ] ){
