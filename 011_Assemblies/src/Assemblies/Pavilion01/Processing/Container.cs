@@ -325,7 +325,7 @@ namespace Assemblies.Pavilion01.Processing
 
 						// ベース位置 全ていじる
 						// スポンジ最下層
-						spongeList[1].position = new Vector2(0, 20);
+						spongeList[0].position = new Vector2(0, 20);
 						spongeList[1].position = new Vector2(0, -110);
 						// クリームスポンジ
 						spongeList[2].position = new Vector2(0, -100);
