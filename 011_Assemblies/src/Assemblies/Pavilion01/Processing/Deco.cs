@@ -107,7 +107,8 @@ namespace Assemblies.Pavilion01.Processing
 		/// </summary>
 		public void OnApplicationPause(bool pauseStatus)
 		{
-			draggable.CancelDrag();
+			if (draggable != null)
+				draggable.CancelDrag();
 			EndDrag(null);
 		}
 	}
