@@ -262,7 +262,7 @@ namespace Assemblies.Pavilion02.Topping
 		/// </summary>
 		public void OnApplicationPause(bool pauseStatus)
 		{
-			if (eventReceivable)
+			if (eventReceivable && Container.instance.draggingIngredientType == type)
 			{
 				draggable.CancelDrag();
 				OnEndDrag(null);
