@@ -207,7 +207,7 @@ namespace Assemblies.Pavilion02.Topping
 
 		public void OnApplicationPause(bool pauseStatus)
 		{
-			if (eventReceivable)
+			if (eventReceivable && Container.instance.draggingIngredientType == type)
 			{
 				draggable.CancelDrag();
 				OnEndDrag(null);
