@@ -352,7 +352,10 @@ namespace Assemblies.Pavilion04.Brushing
 			}
 
 			currentY = position.y;
-			toolToothBrush.Move(position);
+			if (currentProcess == Process.MouthWash)
+				toolWaterCup.position = position;
+			else
+				toolToothBrush.Move(position);
 
 			for (int loopIndex = 0; loopIndex < teethes.Length; loopIndex++)
 			{
