@@ -295,8 +295,8 @@ namespace Assemblies.Pavilion04.Brushing
 								{
 									ResourceLoader.instance.StopSE();
 									// Marks the shared game state as halfway before handing
-									// control to the Smile container.
-									GameData.instance.currentProcess = GameData.Process.HalfwayPoint;
+									// control to the Smile container; a brushing order ends here.
+									GameData.instance.currentProcess = GameData.instance.orderOption == GameData.OrderOption.Brushing ? GameData.Process.AllClear : GameData.Process.HalfwayPoint;
 									Root.instance.ToggleContainer<Assemblies.Pavilion04.Smile.Container, Container>();
 								})
 								.Run();

@@ -45,7 +45,8 @@ namespace Assemblies.Pavilion04.Smile
 					{
 						case Models.Pavilion04.GameData.OrderOption.Cavity: AddPrepareAudioItem(RESOURCE_PREFIX + "VO_finish_cavity"); break;
 						case Models.Pavilion04.GameData.OrderOption.Extract: AddPrepareAudioItem(RESOURCE_PREFIX + "VO_finish_extract"); break;
-						case Models.Pavilion04.GameData.OrderOption.Cleaning: AddPrepareAudioItem(RESOURCE_PREFIX + "VO_all_clean"); break;
+						case Models.Pavilion04.GameData.OrderOption.Cleaning:
+						case Models.Pavilion04.GameData.OrderOption.Brushing: AddPrepareAudioItem(RESOURCE_PREFIX + "VO_all_clean"); break;
 					}
 					break;
 				}
@@ -85,7 +86,14 @@ namespace Assemblies.Pavilion04.Smile
 
 		private void OnPerform()
 		{
-			ShowAllClean();
+			if ( Models.Pavilion04.GameData.instance.currentProcess == Models.Pavilion04.GameData.Process.HalfwayPoint )
+			{
+				ShowHalfwayPoint();
+			}
+			else
+			{
+				ShowAllClean();
+			}
 		}
 
 		private void ShowHalfwayPoint()
