@@ -76,6 +76,7 @@ namespace Assemblies.Pavilion05.Operation
             if (results.Count > 0)
             {
                 // If several charge targets are hit, the last in the list becomes the active slot.
+                global::Assemblies.Pavilion05.Operation.Container.instance.nowActiveSlot = null;
                 foreach (var result in results)
                 {
                     if (result.gameObject.HasComponent<ChargeTarget>())
