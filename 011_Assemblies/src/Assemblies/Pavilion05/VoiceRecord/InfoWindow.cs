@@ -77,7 +77,7 @@ namespace Assemblies.Pavilion05.VoiceRecord
 			//==============================================
 
 			// 子供ではないので必要
-			Container.instance.isShowingContents = false;
+			Container.instance.isShowingContents = true;
 
 			// イベントハンドラ登録
 			AddEventHandler(
