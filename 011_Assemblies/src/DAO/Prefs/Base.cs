@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Models.Pavilion06.Enumerates;
 
@@ -97,10 +98,10 @@ namespace DAO.Prefs {
 		/// <returns>カンマ区切りの文字列</returns>
 		/// <param name="list">リスト</param>
 		protected static string List2String(List<double> list){
-			// Doubles are written with the current culture; where the decimal separator is a
-			// comma, values split apart and cannot be read back.
+			// Doubles are written with the invariant culture, so the decimal separator is always a
+			// period and values read back whole.
 			string ret = string.Empty;
-			foreach (var v in list) ret += v + ",";
+			foreach (var v in list) ret += v.ToString (CultureInfo.InvariantCulture) + ",";
 			if(ret.Length > 0) ret = ret.Remove(ret.Length-1);
 			return ret;
 		}
@@ -115,7 +116,7 @@ namespace DAO.Prefs {
 
 			foreach (var v in value.Split(',')) {
 				if (v.Length == 0) continue;
-				ret.Add (double.Parse (v));
+				ret.Add (double.Parse (v, CultureInfo.InvariantCulture));
 			}
 			return ret;
 		}
