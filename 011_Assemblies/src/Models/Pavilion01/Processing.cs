@@ -701,8 +701,9 @@ namespace Models.Pavilion01
 
 		public void Initialize()
 		{
-			// The lists are cleared, but dropSpongeOffsetY and spongePositionAdjust are not reset.
-			// A cake case that does not assign them keeps the values from the previous call.
+			// The lists are cleared and dropSpongeOffsetY is reset to zero, but spongePositionAdjust
+			// is not reset. A cake case that does not assign it keeps the value from the previous call.
+			dropSpongeOffsetY = 0.0f;
 			startUpAtlas.Clear();
 			startUpAtlas.Add( "Pavilion01/Common/Parts02" );
 
