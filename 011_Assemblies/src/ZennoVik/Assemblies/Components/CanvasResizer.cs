@@ -161,7 +161,7 @@ namespace ZennoVik.Assemblies.Components
                 {
                     matchWidthOrHeight = 1f;
                 }
-                else if (calculatedResolution.y > MAXIMUM_RESOLUTION.y)
+                else if (calculatedResolution.x > MAXIMUM_RESOLUTION.x)
                 {
                     matchWidthOrHeight = 1f;
                     referenceResolution = new Vector2(MAXIMUM_RESOLUTION.x, MAXIMUM_RESOLUTION.y);
