@@ -361,6 +361,11 @@ namespace ZennoVik.Assemblies.Components
             // in that case.
             Microphone.GetDeviceCaps( Microphone.devices[microphoneIndex] , out minFreq , out maxFreq );
             audioClip = Microphone.Start( Microphone.devices[microphoneIndex] , false , duration , ( ( maxFreq == 0 ) ? 44100 : maxFreq ) );
+            if( audioClip == null )
+            {
+                isRecording = false;
+                return;
+            }
 
             // 録音を終了していない場合は、継続して録音を行う。
             StartCoroutine( ObserveRecordFinish() );
@@ -506,7 +511,16 @@ namespace ZennoVik.Assemblies.Components
             worker.RunWorkerCompleted +=
                 delegate ( object sender , RunWorkerCompletedEventArgs e )
                 {
-                    hasCompleteSave = true;
+                    // A failed write leaves hasCompleteSave false; onAfterSave still runs so the
+                    // caller's wait for the save ends.
+                    if( e.Error != null )
+                    {
+                        Debug.LogError( e.Error );
+                    }
+                    else
+                    {
+                        hasCompleteSave = true;
+                    }
 
                     if( onAfterSave != null )
                     {
