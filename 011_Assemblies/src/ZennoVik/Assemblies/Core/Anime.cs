@@ -387,6 +387,10 @@ namespace ZennoVik.Assemblies.Core
         public void Play( string animeName , int? playCount )
         {
             Activate( animeName );
+            if( null == ssPartsRoot )
+            {
+                return;
+            }
 
             // Animationの再生
             if( false == playCount.HasValue )
@@ -453,7 +457,7 @@ namespace ZennoVik.Assemblies.Core
 
         /// <summary>
         /// Waits for the end of the frame so the new animation is already active. It then destroys
-        /// every other active entry and empties the map.
+        /// every other active entry and keeps only the current prefab's entry in the map.
         /// </summary>
         private IEnumerator DisableOtherAnime()
         {
@@ -466,7 +470,13 @@ namespace ZennoVik.Assemblies.Core
                     Destroy( kv.Value );
                 }
             }
+            GameObject current;
+            animationMap.TryGetValue( prefabName, out current );
             animationMap.Clear();
+            if( null != current )
+            {
+                animationMap[prefabName] = current;
+            }
         }
 
         public bool IsFinished()
