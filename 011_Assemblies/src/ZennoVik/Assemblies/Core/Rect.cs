@@ -601,8 +601,9 @@ namespace ZennoVik.Assemblies.Core
             float a = this.colliderSize.x;
             float b = this.colliderSize.y;
             // This is x²/a² + y²/b² <= 1 multiplied through by a²b², so a zero semi-axis does not
-            // divide by zero. With a zero size, only points on the axis lines pass.
-            if (Mathf.Pow(x1, 2) * Mathf.Pow(b, 2) + Mathf.Pow(y1, 2) * Mathf.Pow(a, 2) <= Mathf.Pow(a, 2) * Mathf.Pow(b, 2))
+            // divide by zero. With a zero size, the shape shrinks to a segment or the centre point.
+            if (Mathf.Abs(x1) <= Mathf.Abs(a) && Mathf.Abs(y1) <= Mathf.Abs(b) &&
+                Mathf.Pow(x1, 2) * Mathf.Pow(b, 2) + Mathf.Pow(y1, 2) * Mathf.Pow(a, 2) <= Mathf.Pow(a, 2) * Mathf.Pow(b, 2))
             {
                 return true;
             }
