@@ -86,8 +86,8 @@ namespace ZennoVik.Assemblies.Core
                 return true;
             });
 
-            // The loader event subscriptions are only made in debug builds.
-            if (Debug.isDebugBuild) {
+            // The loader event subscriptions are made in every build; failures are only logged in debug builds.
+            {
                 onPrepareDelegateList.Add(() => {
                     prepareResourceListMap.ToList().ForEach(x1 => {
                         x1.Value.ForEach(x2 => {
@@ -100,10 +100,11 @@ namespace ZennoVik.Assemblies.Core
                             ResourceLoader.instance.OnPrepareFailureAsObservable(resourceType: x1.Key, resourceName: x2)
                                 .Subscribe(x =>
                                 {
-                                    Debug.LogErrorFormat("Failure to prepare resource: [ ResourceType: {0}, ResourceName: {1} ]", x.resourceType.ToString(), x.baseName);
+                                    if (Debug.isDebugBuild) {
+                                        Debug.LogErrorFormat("Failure to prepare resource: [ ResourceType: {0}, ResourceName: {1} ]", x.resourceType.ToString(), x.baseName);
+                                    }
                                     // A resource that failed to load is dropped from its list, so
-                                    // the readiness check below no longer waits for it; in other
-                                    // builds nothing removes it.
+                                    // the readiness check below no longer waits for it.
                                     if (prepareResourceListMap.ContainsKey(x.resourceType) && prepareResourceListMap[x.resourceType].Contains(x.name)) {
                                         prepareResourceListMap[x.resourceType].Remove(x.name);
                                     }
