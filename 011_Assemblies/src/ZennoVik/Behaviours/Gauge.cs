@@ -126,10 +126,10 @@ namespace ZennoVik.Behaviours
 			{
 				return;
 			}
-			// The remaining fraction is spread over 100 ticks of 1% each. For example, 10 s at 0.4
-			// progress gives 60 ms ticks, so the gauge still moves 1% per tick but runs past the
+			// The remaining fraction keeps the original pace of 1% per tick. For example, 10 s at 0.4
+			// progress gives 100 ms ticks, so the remaining 60% takes 6 s and the gauge keeps to the
 			// original span.
-			this._progressSequence = Observable.Interval(TimeSpan.FromMilliseconds((this._lastSpecifiedTimeSpan.TotalMilliseconds * (1 - this._rpProgress.Value)) / 100)).TakeUntil( this.OnCompleteAsObservable() ).Subscribe( _ => this.Progress() );
+			this._progressSequence = Observable.Interval(TimeSpan.FromMilliseconds(this._lastSpecifiedTimeSpan.TotalMilliseconds / 100)).TakeUntil( this.OnCompleteAsObservable() ).Subscribe( _ => this.Progress() );
 		}
 
 		public void Pause()
