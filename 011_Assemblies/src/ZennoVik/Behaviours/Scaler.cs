@@ -143,8 +143,8 @@ namespace ZennoVik.Behaviours
 					}
 				}
 				
-				// prevDelta is never reset, so a new pinch compares its first distance with the
-				// last distance of the previous pinch.
+				// prevDelta is cleared when a pointer is lifted, so a new pinch starts from its own
+				// first distance.
 				this.prevDelta = delta;
 			}
 		}
@@ -158,6 +158,7 @@ namespace ZennoVik.Behaviours
 		{
 			// Removing the pointer here keeps the two-pointer count correct for the next pinch.
 			this.pointerPositions.Remove(eventData.pointerId);
+			this.prevDelta = 0;
 		}
 
         #endregion
