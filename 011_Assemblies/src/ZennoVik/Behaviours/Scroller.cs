@@ -591,7 +591,7 @@ namespace ZennoVik.Behaviours
                         sc.MoveToYWithWait(targetComponent,Mathf.Min(firstPosition.y + ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.y*pageScale,_limitRect.top),0.5f,easeType);
                         if(onScroll != null)
                         {
-                            onScroll(ScrollType.Vertical, (firstPosition.y + ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.y*pageScale/_limitRect.height));
+                            onScroll(ScrollType.Vertical, (firstPosition.y + ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.y*pageScale)/_limitRect.height);
                         }
                     }
                     else if(direction == Vector2.up || (movePageAdjust*(targetComponent.position.y - firstPosition.y) < -1.0f*ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.y/2.0f))
@@ -601,7 +601,7 @@ namespace ZennoVik.Behaviours
                         sc.MoveToYWithWait(targetComponent,Mathf.Max(firstPosition.y - ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.y*pageScale,_limitRect.bottom),0.5f,easeType);
                         if(onScroll != null)
                         {
-                            onScroll(ScrollType.Vertical, (firstPosition.y - ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.y*pageScale/_limitRect.height));
+                            onScroll(ScrollType.Vertical, (firstPosition.y - ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.y*pageScale)/_limitRect.height);
                         }
                     }
                     else
@@ -626,7 +626,7 @@ namespace ZennoVik.Behaviours
                         sc.MoveToXWithWait(targetComponent,Mathf.Min(firstPosition.x + ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.x*pageScale,_limitRect.left),0.5f,easeType);
                         if(onScroll != null)
                         {
-                            onScroll(ScrollType.Horizontal, (firstPosition.y - ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.x*pageScale/_limitRect.width));
+                            onScroll(ScrollType.Horizontal, (firstPosition.x + ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.x*pageScale)/_limitRect.width);
                         }
                     }
                     else if(direction == Vector2.right || (movePageAdjust*(targetComponent.position.x - firstPosition.x) < -1.0f*ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.x*pageScale/2.0f))
@@ -637,7 +637,7 @@ namespace ZennoVik.Behaviours
                         sc.MoveToXWithWait(targetComponent,Mathf.Max(firstPosition.x - ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.x*pageScale,_limitRect.right),0.5f,easeType);
                         if(onScroll != null)
                         {
-                            onScroll(ScrollType.Horizontal, (firstPosition.x + ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.x*pageScale/_limitRect.width));
+                            onScroll(ScrollType.Horizontal, (firstPosition.x - ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.x*pageScale)/_limitRect.width);
                         }
                     }
                     else
@@ -738,10 +738,10 @@ namespace ZennoVik.Behaviours
             {
 
                 case ScrollType.Horizontal:
-                    // A positive pageAmount moves x upward by whole scaled screen widths, and the
+                    // A positive pageAmount moves x downward by whole scaled screen widths, and the
                     // result is clamped by the limits. For example, with screen width 1024,
-                    // pageScale 1 and pageAmount 2, x goes up by 2048.
-                    float moveXdistanse = targetComponent.position.x + (ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.x*pageScale*pageAmount);
+                    // pageScale 1 and pageAmount 2, x goes down by 2048.
+                    float moveXdistanse = targetComponent.position.x - (ZennoVik.Assemblies.Core.Root.currentRoot.screenDimension.x*pageScale*pageAmount);
                     if(0 < pageAmount)
                     {
                         sc.MoveToXWithWait(targetComponent, Mathf.Max(moveXdistanse, _limitRect.right), duration, easeType);
