@@ -631,6 +631,7 @@ namespace ZennoVik.Libraries
 
 	    private static int _downloadingCount = 0;
 	    private static int _downloadedCount = 0;
+	    private string _errorMessage;
 
 	    public AssetArchive(ResourceInformation ri) : this(ri, JALVIVIASetting.instance.assetArchiveOptions) {}
 	    public AssetArchive(ResourceInformation ri, Options options)
@@ -719,6 +720,7 @@ namespace ZennoVik.Libraries
 
 			// Both downloading and unpacking are repeated when force is set, even if the files
 			// already exist.
+			bool downloadFailed = false;
 			if (!ExistsDownloadFiles() || force)
 			{
 			    yield return Coroutiner.instance.StartCoroutine(Download(
@@ -727,23 +729,25 @@ namespace ZennoVik.Libraries
 						switch (downloadStatus)
 						{
 							case DownloadableAsset.DownloadStatus.Success:
-								if (onSuccess != null) onSuccess(this);
+								if (downloadOnly && onSuccess != null) onSuccess(this);
 								break;
 							case DownloadableAsset.DownloadStatus.Failure:
+								downloadFailed = true;
 								if (onFailure != null) onFailure(this, errorMessage);
 								break;
 							case DownloadableAsset.DownloadStatus.Timeout:
+								downloadFailed = true;
 								if (onFailure != null) onFailure(this, "Operation timed out.");
 								break;
 							case DownloadableAsset.DownloadStatus.Exists:
-								if (onSuccess != null) onSuccess(this);
+								if (downloadOnly && onSuccess != null) onSuccess(this);
 								break;
 						}
 					}, force));
 
 			    // With downloadOnly the files stay packed; onSuccess has already been called from
 			    // the download callback.
-			    if (downloadOnly) yield break;
+			    if (downloadFailed || downloadOnly) yield break;
 			}
 			else if(downloadOnly)
 			{
@@ -751,9 +755,17 @@ namespace ZennoVik.Libraries
 				yield break;
 			}
 
+			_errorMessage = null;
 			if (!ExistsTemporaryFiles() || force)
 			{
 			    yield return UnpackAll(force);
+			}
+
+			if (_errorMessage != null)
+			{
+				if (onFailure != null) onFailure(this, _errorMessage);
+				RemoveTemporaryFiles();
+				yield break;
 			}
 			
 			switch (ri.resourceType)
@@ -765,6 +777,13 @@ namespace ZennoVik.Libraries
 				case ResourceInformation.ResourceType.AudioItem:
 					yield return LoadAudios();
 					break;
+			}
+
+			if (_errorMessage != null)
+			{
+				if (onFailure != null) onFailure(this, _errorMessage);
+				RemoveTemporaryFiles();
+				yield break;
 			}
 
 			if (onSuccess != null) onSuccess(this);
@@ -805,10 +824,9 @@ namespace ZennoVik.Libraries
 				.Select(x => Unit.Default));
             });
 
-		    // Errors are only logged, so after a failed unpack LoadCoroutine still goes on to load
-		    // textures or audio and calls onSuccess.
+		    // Errors are logged and recorded, so LoadCoroutine can report a failed unpack.
 		    return Observable.Zip(unpackObservableList)
-				.StartAsCoroutine(e => Debug.LogError(e.Message), CancellationToken.None);
+				.StartAsCoroutine(e => { Debug.LogError(e.Message); _errorMessage = e.Message; }, CancellationToken.None);
 		}
 
 		private Coroutine LoadTextures()
@@ -844,7 +862,7 @@ namespace ZennoVik.Libraries
 			});
 
 			return Observable.Zip(loadTextureObservableList)
-				.StartAsCoroutine(e => Debug.LogError(e.Message), CancellationToken.None);
+				.StartAsCoroutine(e => { Debug.LogError(e.Message); _errorMessage = e.Message; }, CancellationToken.None);
 		}
 
 		private Coroutine LoadAudios()
@@ -880,7 +898,7 @@ namespace ZennoVik.Libraries
 			});
 
 			return Observable.Zip(loadAudioObservableList)
-				.StartAsCoroutine(e => Debug.LogError(e.Message), CancellationToken.None);
+				.StartAsCoroutine(e => { Debug.LogError(e.Message); _errorMessage = e.Message; }, CancellationToken.None);
 		}
 
 		public void RemoveDownloadFiles()
@@ -907,6 +925,7 @@ namespace ZennoVik.Libraries
 
 		private IEnumerator Download(OnDownloadCompleteDelegate onDownloadComplete, bool force = false)
 		{
+			bool failed = false;
 			if (!Directory.Exists(GetDownloadDirectoryPath(ri.version)))
 			{
 				Directory.CreateDirectory(GetDownloadDirectoryPath(ri.version));
@@ -932,7 +951,7 @@ namespace ZennoVik.Libraries
 						_downloadingCount++;
 						File.Copy(
 							informationMapInnerEntry.Value.GetAssetArchiveFilePathInEditor(),
-							informationMapInnerEntry.Value.GetDownloadFilePath());
+							informationMapInnerEntry.Value.GetDownloadFilePath(), true);
 						_downloadedCount++;
 					}
 				}
@@ -967,11 +986,13 @@ namespace ZennoVik.Libraries
 									x => { data = x; },
 									(e) =>
 									{
+										failed = true;
 										onDownloadComplete(e is TimeoutException ? DownloadStatus.Timeout : DownloadStatus.Failure, e.Message);
 									}
 								);
 
-						// This write still runs after a failed download; data is then null.
+						// A failed download leaves data null and skips the write.
+						if (data == null) continue;
 						yield return Observable.Start(
 								() =>
 								{
@@ -986,9 +1007,9 @@ namespace ZennoVik.Libraries
 				}
 			}
 
-			// Success is reported after the loop even when a file was reported as a failure or as
-			// already present, so the callback can run more than once for one load.
-			onDownloadComplete(DownloadableAsset.DownloadStatus.Success, null);
+			// Success is reported after the loop unless a file failed, even when a file was reported
+			// as already present, so the callback can run more than once for one load.
+			if (!failed) onDownloadComplete(DownloadableAsset.DownloadStatus.Success, null);
 		}
 
 		private static void Pack(string sourceFilePath, string destinationFilePath, Options options)
