@@ -362,9 +362,17 @@ namespace ZennoVik.Libraries
 				yield break;
 			}
 
-			// A full load reports success after the coroutine ends even when loading logged an
-			// error.
-			yield return Coroutiner.instance.StartCoroutine(LoadAssetBundleCoroutine());
+			// A full load reports failure when loading the package fails, else success.
+			string loadErrorMessage = null;
+			yield return Coroutiner.instance.StartCoroutine(LoadAssetBundleCoroutine(null, Observer.Create<Unit>(_ => { }, e => loadErrorMessage = e.Message, () => { })));
+			if (loadErrorMessage != null)
+			{
+				if (onFailure != null)
+				{
+					onFailure(this, loadErrorMessage);
+				}
+				yield break;
+			}
 			if (onSuccess != null)
 			{
 				onSuccess(this);
@@ -386,6 +394,7 @@ namespace ZennoVik.Libraries
 			{
 				// エディター実行中は、コピーでキャッシュディレクトリに追加する
 				++_downloadingCount;
+				Directory.CreateDirectory(Path.GetDirectoryName(this.information.GetDownloadFilePath()));
 				File.Copy(this.information.GetAssetBundleFilePathInEditor(), this.information.GetDownloadFilePath(), overwrite: true);
 				++_downloadedCount;
 			}
@@ -401,9 +410,19 @@ namespace ZennoVik.Libraries
 				++_downloadingCount;
 				// Each attempt times out after 30 seconds and is retried up to three times; the
 				// fetched package is unloaded at once together with its loaded objects.
+				Exception downloadError = null;
 				yield return ObservableUnityWebRequest.GetAssetBundle(GetAssetBundleFileURL()).Timeout(TimeSpan.FromSeconds(30)).Retry(3).Finally(() => ++_downloadedCount).StartAsCoroutine(
 					assetBundle => assetBundle.Unload(true),
-					e => Debug.LogErrorFormat("Failure to download AssetBundle from UnityWebRequest. [ Message: {0} ]", e.Message));
+					e =>
+					{
+						downloadError = e;
+						Debug.LogErrorFormat("Failure to download AssetBundle from UnityWebRequest. [ Message: {0} ]", e.Message);
+					});
+				if (downloadError != null)
+				{
+					onDownloadComplete(DownloadStatus.Failure, downloadError.Message);
+					yield break;
+				}
 			}
  			// ダウンロード成功時
 			onDownloadComplete(DownloadStatus.Success, null);
@@ -437,6 +456,7 @@ namespace ZennoVik.Libraries
 
 			// Loads every extension's asset from the one package in parallel and only returns the
 			// package when all are done.
+			Exception loadError = null;
 			yield return ObservableUnityWebRequest.GetAssetBundle(GetAssetBundleFileURL())
 				.Timeout(TimeSpan.FromSeconds(30))
 				.Retry(3)
@@ -466,12 +486,18 @@ namespace ZennoVik.Libraries
 				},
 				onError: e =>
 				{
+					loadError = e;
 					Debug.LogErrorFormat("Failure to load AssetBundle from UnityWebRequest. [ Message: {0} ]", e.Message);
 				});
 
-			// Signals the caller even when loading failed, since the error is only logged.
+			// Signals the caller, passing on the error when loading failed.
 			if (observer != null)
 			{
+				if (loadError != null)
+				{
+					observer.OnError(loadError);
+					yield break;
+				}
 				observer.OnNext(Unit.Default);
 				observer.OnCompleted();
 			}
@@ -540,7 +566,7 @@ namespace ZennoVik.Libraries
 			{
 				// Part name is the child object name before the first ':', placed under the
 				// prefix.
-				var name = StringExtension.Sprintf("{0}/{1}", namePrefix, componentLinkPrefab.gameObject.name.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries)[0]);
+				var name = StringExtension.Sprintf("{0}{1}{2}", namePrefix, string.IsNullOrEmpty(namePrefix) ? string.Empty : "/", componentLinkPrefab.gameObject.name.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries)[0]);
 				// Several parts may share one name; only the first starts a load, and the rest
 				// reuse its result through assetNameMap.
 				var exists = assetNameMap.ContainsValue(name);
@@ -575,7 +601,16 @@ namespace ZennoVik.Libraries
 			});
 
 			// Waits for every linked part before any prefab is assigned.
-			yield return Observable.Zip(loadObservableList).StartAsCoroutine();
+			var subAssetLoadFailed = false;
+			yield return Observable.Zip(loadObservableList).StartAsCoroutine(onError: e =>
+			{
+				subAssetLoadFailed = true;
+				Debug.LogErrorFormat("Failure to load linked AssetBundle. [ Message: {0} ]", e.Message);
+			});
+			if (subAssetLoadFailed)
+			{
+				yield break;
+			}
 
 			componentLinkPrefabList.ForEach(componentLinkPrefab =>
 			{
