@@ -17,7 +17,7 @@ namespace ZennoVik.Libraries
 			} else {
 				File.WriteAllBytes (path, texture.EncodeToJPG ());
 			}
-			#if !UNITY_EDITOR
+			#if UNITY_ANDROID && !UNITY_EDITOR
 			Save(fileName, path);
 			#endif
 		}
