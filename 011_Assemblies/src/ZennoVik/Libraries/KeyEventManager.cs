@@ -120,7 +120,7 @@ namespace ZennoVik.Libraries
 						if(!map.ContainsKey(pair.Key)){
 							map[pair.Key] = new LinkedList<KeyEventHandler>();
 						}
-						map[pair.Key].AddFirst(item);
+						map[pair.Key].AddLast(item);
 					}
 				}
 			}
@@ -162,7 +162,7 @@ namespace ZennoVik.Libraries
 						if(!map.ContainsKey(pair.Key)){
 							map[pair.Key] = new LinkedList<KeyEventHandler>();
 						}
-						map[pair.Key].AddFirst(item);
+						map[pair.Key].AddLast(item);
 					}
 				}
 			}
@@ -294,7 +294,7 @@ namespace ZennoVik.Libraries
 			// has to run once per frame to see every press.
 			foreach (KeyValuePair<KeyEventType, List<KeyCode>> pair in this.registeredKeyCodeListMap) {
 				if (0 < pair.Value.Count) {
-					foreach (KeyCode keyCode in pair.Value) {
+					foreach (KeyCode keyCode in new List<KeyCode>(pair.Value)) {
 						if ((pair.Key == KeyEventType.Down && Input.GetKeyDown(keyCode)) ||
 							(pair.Key == KeyEventType.Up && Input.GetKeyUp(keyCode))
 						   ) {
