@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using ZennoVik.Settings;
@@ -227,13 +228,13 @@ namespace ZennoVik.Libraries
 				case "System.Int32":
 					int intValue = 0;
 					// Parse failures leave 0 rather than throwing; float and bool below behave the
-					// same, and float parsing follows the current culture.
+					// same, and float parsing uses the invariant culture.
 					int.TryParse(value, out intValue);
 					this.localizeIntList.Add(intValue);
 					break;
 				case "System.Single":
 					float floatValue = 0.0f;
-					float.TryParse(value, out floatValue);
+					float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
 					this.localizeFloatList.Add(floatValue);
 					break;
 				case "System.Boolean":
