@@ -359,9 +359,9 @@ namespace ZennoVik.Libraries
 			string localeString = string.Empty;
 			bool hasMask = false;
 			
-			// The optional "e" lets "Animation" also match "Animations"; Text is not matched here,
-			// so text assets give an empty type and fail ToEnum below.
-			match = Regex.Match(value, "^(SpriteSheet|RawImage|AudioItem|Font|Particle|Animation)e?s/(.+)\\.[a-zA-Z0-9]+$");
+			// The optional "e" lets "Animation" also match "Animations"; Text is matched here as
+			// well, so text assets get their type from the Texts folder.
+			match = Regex.Match(value, "^(SpriteSheet|RawImage|AudioItem|Font|Particle|Text|Animation)e?s/(.+)\\.[a-zA-Z0-9]+$");
 			resourceType = match.Groups[1].Value;		// SpriteSheets, Text 等
 			resourceName_orig = match.Groups[2].Value;	// リソースの検索に使う名前
 
