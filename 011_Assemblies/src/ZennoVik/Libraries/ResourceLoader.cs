@@ -1983,7 +1983,7 @@ namespace ZennoVik.Libraries
 				return false;
 			}
 			// A pending play counts as playing even before the source starts.
-			return this.hasPreparePlay[audioSourceName] || this.audioSourceMap[audioSourceName].isPlaying;
+			return ( this.hasPreparePlay.ContainsKey( audioSourceName ) && this.hasPreparePlay[audioSourceName] ) || this.audioSourceMap[audioSourceName].isPlaying;
 		}
 
 		public bool IsPlayingBGM()
