@@ -75,7 +75,8 @@ namespace ZennoVik.UI.Loading
         /// </summary>
         public virtual void Hide()
         {
-            // Fades out over 0.25s with no initial delay.
+            // Fades out over 0.25s with no initial delay, and stops a fade-in still waiting.
+            if( sequence.Exists( "ShowLoadingContainer" ) ) sequence.Load( "ShowLoadingContainer" ).StopImmediately();
             sequence.InitOrLoad( "HideLoadingContainer" )
                     .FadeOutWithWait( this, 0.25f, EaseType.easeInOutSine, LoopType.none )
                     .Run();
