@@ -590,8 +590,7 @@ namespace ZennoVik.UI.Menu
             foreach (IObservable<Unit> observable in observableList)
             {
                 // At most five downloads are subscribed at once. Each slot is released in the
-                // completion callback, so a source that errors without completing never frees its
-                // slot.
+                // completion or error callback.
                 while (countProcessing >= 5)
                 {
                     yield return null;
@@ -600,7 +599,12 @@ namespace ZennoVik.UI.Menu
                 countProcessing++;
                 // A failed image is only logged here. It shows up later as countSucceed falling
                 // short of the list size, so one bad file fails the whole batch.
-                observable.Subscribe(_ => { countSucceed++; }, e => { Debug.LogException(e); }, () =>
+                observable.Subscribe(_ => { countSucceed++; }, e =>
+                {
+                    Debug.LogException(e);
+                    countComplete++;
+                    countProcessing--;
+                }, () =>
                 {
                     countComplete++;
                     countProcessing--;
@@ -766,21 +770,19 @@ namespace ZennoVik.UI.Menu
         {
             var startIndex = ZennoVik.Libraries.SingletonMonoBehaviour<ZennoVik.Models.UI.Menu>.instance.startIndex;
 
+            if (itemDataList.Count == 0)
+            {
+                return;
+            }
+
             // Builds seven items at relative positions -3 to +3 around startIndex. Each index
-            // wraps once, for example with 10 items and startIndex 0, i = 0 gives -3, which
-            // becomes 7.
+            // wraps around the list, for example with 10 items and startIndex 0, i = 0 gives -3,
+            // which becomes 7.
             for (var i = 0; i < 7; i++)
             {
                 var index = i + ZennoVik.Libraries.SingletonMonoBehaviour<ZennoVik.Models.UI.Menu>.instance.startIndex - 3;
 
-                if (index < 0)
-                {
-                    index += itemDataList.Count;
-                }
-                else if (index >= itemDataList.Count)
-                {
-                    index -= itemDataList.Count;
-                }
+                index = ((index % itemDataList.Count) + itemDataList.Count) % itemDataList.Count;
 
                 var item = this.Instantiate<Item>();
                 item.relativePosition = (Item.RelativePosition) (i - 3);
