@@ -18,8 +18,8 @@ namespace ZennoVik.UI.Menu
 		const string CUSTOM_URL_SCHEMA = "jalsatia://";
 
 		/// <summary>
-		/// Every in-app link the banner may hold must be a key here, or the lookup in
-		/// ShowRedirectURL throws.
+		/// Every in-app link the banner may hold must be a key here, or ShowRedirectURL
+		/// ignores it.
 		/// </summary>
 		static readonly Dictionary<string, string> DIRECT_LAUNCH_PAVILION_NAMES = new Dictionary<string, string>()
 		{
@@ -143,7 +143,11 @@ namespace ZennoVik.UI.Menu
 			{
 				Application.OpenURL(redirectURL);
 			}else{
-				Container.instance.onStartPavilion(DIRECT_LAUNCH_PAVILION_NAMES[redirectURL]);
+				string pavilionName;
+				if (DIRECT_LAUNCH_PAVILION_NAMES.TryGetValue(redirectURL, out pavilionName) && Container.instance.onStartPavilion != null)
+				{
+					Container.instance.onStartPavilion(pavilionName);
+				}
 			}
 		}
 	}
