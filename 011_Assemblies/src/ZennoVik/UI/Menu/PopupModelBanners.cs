@@ -60,16 +60,26 @@ namespace ZennoVik.UI.Menu
 			ObservableUnityWebRequest.GetText (url)
 				.Subscribe (text => {
 					Instance = JsonUtility.FromJson<PopupModelBanners> (text);
-					// With PlaceCode.Unknown only the list is parsed, and Loaded is never set to
-					// true on that path.
+					// With PlaceCode.Unknown only the list is parsed, and Loaded is set to true
+					// right away on that path.
 					if(PlaceCode.Unknown != placeCode)
 					{
-						// GetBanner returns null when no banner matches, and banner.Id then throws
-						// inside the subscriber.
+						// GetBanner returns null when no banner matches, which is handled like a
+						// failed load.
 						var banner = Instance.GetBanner (placeCode.ToString ().ToLower ());
+						if(banner == null)
+						{
+							Instance = null;
+							Loaded = true;
+							return;
+						}
 						Instance.BannerId = banner.Id;
 						Instance.RedirectURL = banner.RedirectURL;
 						LoadBannerImage (banner);
+					}
+					else
+					{
+						Loaded = true;
 					}
 				}, (Exception exception) => {
 					// Any failure clears Instance but still sets Loaded, so callers must check
