@@ -448,10 +448,13 @@ namespace ZennoVik.UI.Review
 
 			switch (displayCycleMode) {
 			case DisplayCycleMode.Once:
-				// Once mode returns the AlreadyDisplay flag as stored, and nothing shown here
-				// writes that key.
+				// Once mode shows the dialog while the AlreadyDisplay flag is unset, and sets it
+				// when showing.
 				ret =
-					PreviewLabs.PlayerPrefs.GetBool ("Review_AlreadyDisplay_{0}".Sprintf (UnityEngine.Application.version), false);
+					!PreviewLabs.PlayerPrefs.GetBool ("Review_AlreadyDisplay_{0}".Sprintf (UnityEngine.Application.version), false);
+				if (ret) {
+					PreviewLabs.PlayerPrefs.SetBool ("Review_AlreadyDisplay_{0}".Sprintf (UnityEngine.Application.version), true);
+				}
 				break;
 			case DisplayCycleMode.Count:
 				// Each check decrements the stored count. With the default of 3, the dialog first
@@ -463,12 +466,15 @@ namespace ZennoVik.UI.Review
 				PreviewLabs.PlayerPrefs.SetInt ("Review_DisplayCycleCount_{0}".Sprintf (UnityEngine.Application.version), dcc);
 				break;
 			case DisplayCycleMode.Time:
-				// Time.time is seconds since this launch. Nothing shown here writes the timestamp
-				// key, so the default equals current and the difference is 0.
-				float current = Time.time;
+				// The current time is wall-clock seconds since 1970 (UTC). The timestamp is stored
+				// on the first check and whenever the dialog is shown.
+				float current = (float)System.DateTime.UtcNow.Subtract (new System.DateTime (1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc)).TotalSeconds;
 				float last = PreviewLabs.PlayerPrefs.GetFloat ("Review_LastDisplayTimestamp_{0}".Sprintf (UnityEngine.Application.version), current);
 
 				ret = ((current - last) >= displayCycleTime);
+				if (ret || last == current) {
+					PreviewLabs.PlayerPrefs.SetFloat ("Review_LastDisplayTimestamp_{0}".Sprintf (UnityEngine.Application.version), current);
+				}
 				break;
 			case DisplayCycleMode.Force:
 				ret = true;
