@@ -596,7 +596,7 @@ namespace ZennoVik.Utilities
 		/// <param name="url">URL.</param>
 		private static bool IsZennoVikDomain (string url)
 		{
-			return	Regex.IsMatch (url, @"^https?://(([^.]+\.)*(toyhouse\.(example|[a-z]+)|photobox\.example)|localhost|127\.0\.0\.1|192\.168\.\d{1,3}\.\d{1,3}(:\d+)?)/");
+			return	Regex.IsMatch (url, @"^https?://(([a-zA-Z0-9-]+\.)*(toyhouse\.(example|[a-z]+)|photobox\.example)|localhost|127\.0\.0\.1|192\.168\.\d{1,3}\.\d{1,3}(:\d+)?)/");
 		}
 
 		/// <summary>
