@@ -228,7 +228,7 @@ namespace ZennoVik.Utilities
 			int _cliping_y = (int)( baseTexture.height * ancherX -  clipingTexture.height * pivotX ); //対象画像の開始位置Y
 			// This is the start of the source region, clamped to the source bounds in the lines
 			// below. A negative start means the output extends past the source edge.
-			int _cliping_x = (int)( baseTexture.width * ancherY -  clipingTexture.width * pivotX); //対象画像の開始位置X
+			int _cliping_x = (int)( baseTexture.width * ancherY -  clipingTexture.width * pivotY); //対象画像の開始位置X
 			int _cliping_y_end = _cliping_y +  clipingTexture.height;  //対象画像の終了位置Y
 			int _cliping_x_end = _cliping_x +  clipingTexture.width; //対象画像の終了位置X
 
@@ -261,12 +261,12 @@ namespace ZennoVik.Utilities
 			int _x_cnt = 0;
 
 			//基本画像
-			for( int _line_cnt = _cliping_y; _line_cnt < _cliping_y_end ; _line_cnt++ ){
-				for( int _x = _cliping_x; _x < _cliping_x_end; _x++ ){
+			for( int _line_cnt = _cliping_y + _y_start; _line_cnt < _cliping_y + _y_start + clipingTexture.height ; _line_cnt++ ){
+				for( int _x = _cliping_x + _x_start; _x < _cliping_x + _x_start + clipingTexture.width; _x++ ){
 
-					// The output index is counted from the clamped source loop, so it starts at 0
-					// no matter where the source region begins.
-					if(_line_line_cnt > _y_start && _x_cnt > _x_start && _line_line_cnt < _y_end  && _x_cnt < _x_end )
+					// The output index is counted from the loop over the whole output region, so it
+					// starts at 0 no matter where the source region begins.
+					if(_line_cnt >= _cliping_y && _x >= _cliping_x && _line_cnt < _cliping_y_end  && _x < _cliping_x_end )
 						clipingPixcels[ _x_cnt + ( _line_line_cnt * clipingTexture.width )   ] = basePixcels[ _x + ( _line_cnt * baseTexture.width ) ];
 					else
 						clipingPixcels[ _x_cnt + ( _line_line_cnt * clipingTexture.width ) ] = blankColor;
