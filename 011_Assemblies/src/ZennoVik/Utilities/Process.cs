@@ -115,8 +115,7 @@ namespace ZennoVik.Utilities
 				};
 				process.BeginOutputReadLine();
 				process.BeginErrorReadLine();
-				// In async mode the exit handler fires later, after finally has already disposed
-				// this process object.
+				// In async mode the exit handler fires later and releases this process object itself.
 				if (runAsync)
 				{
 					process.Exited += (object sender, System.EventArgs e) =>
@@ -126,6 +125,7 @@ namespace ZennoVik.Utilities
 						process.Close();
 						this.onExited.OnNext(UniRx.Unit.Default);
 					};
+					process.EnableRaisingEvents = true;
 				}
 				else
 				{
@@ -140,7 +140,7 @@ namespace ZennoVik.Utilities
 			}
 			finally
 			{
-				if (process != null)
+				if (process != null && !runAsync)
 				{
 					process.Dispose();
 				}
