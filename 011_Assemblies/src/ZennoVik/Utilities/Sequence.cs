@@ -198,6 +198,7 @@ namespace ZennoVik.Utilities
                         {
                             if (StopSequenceContainerIfNeeded(sequenceContainer))
                             {
+                                sequenceContainer.waitForResultDelegate = null;
                                 yield break;
                             }
                             yield return null;
@@ -1505,8 +1506,7 @@ namespace ZennoVik.Utilities
             }
 
             /// <summary>
-            /// Also halts every recorded tween now. Every recorded entry is dereferenced, so an
-            /// entry that has become null throws here.
+            /// Also halts every recorded tween now. Entries that have become null are skipped.
             /// </summary>
             public SequenceContainer StopImmediately()
             {
@@ -1515,7 +1515,8 @@ namespace ZennoVik.Utilities
                 {
                     foreach (var tween in tweenMap.Value)
                     {
-                        tween.Value.StopByID();
+                        if (null != tween.Value)
+                            tween.Value.StopByID();
                     }
                 }
 
