@@ -265,9 +265,13 @@ namespace ZennoVik.Utilities
 			
 			private void UpdateLastShownTimestamp()
 			{
-				// Time.time counts seconds since this launch, so a stored stamp from an earlier
-				// session can be larger than the current time.
-				PreviewLabs.PlayerPrefs.SetFloat(PREFS_KEY_LAST_SHOWN_TIMESTAMP.Sprintf(UnityEngine.Application.version), Time.time);
+				// The stamp is wall-clock seconds, so it stays comparable across sessions.
+				PreviewLabs.PlayerPrefs.SetFloat(PREFS_KEY_LAST_SHOWN_TIMESTAMP.Sprintf(UnityEngine.Application.version), GetCurrentTimestamp());
+			}
+
+			private static float GetCurrentTimestamp()
+			{
+				return (float)(System.DateTime.UtcNow - new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc)).TotalSeconds;
 			}
 
 			public static void Show()
@@ -327,12 +331,17 @@ namespace ZennoVik.Utilities
 
 					case ShowCycleMode.Time:
 						{
-							float current = UnityEngine.Time.time;
-							// With no stored stamp the current time is used, so the difference is
-							// 0 and nothing shows until cycleTime has passed.
-							float last = PreviewLabs.PlayerPrefs.GetFloat(PREFS_KEY_LAST_SHOWN_TIMESTAMP.Sprintf(UnityEngine.Application.version), current);
-							// Nothing in the Time path resets the stamp; it only changes when a
-							// dialog is closed or answered.
+							float current = GetCurrentTimestamp();
+							// With no stored stamp the current time is stored, so nothing shows
+							// until cycleTime has passed from then.
+							float last = PreviewLabs.PlayerPrefs.GetFloat(PREFS_KEY_LAST_SHOWN_TIMESTAMP.Sprintf(UnityEngine.Application.version), float.NaN);
+							if (float.IsNaN(last))
+							{
+								PreviewLabs.PlayerPrefs.SetFloat(PREFS_KEY_LAST_SHOWN_TIMESTAMP.Sprintf(UnityEngine.Application.version), current);
+								last = current;
+							}
+							// Apart from that first stamp, it only changes when a dialog is
+							// closed or answered.
 							return (cycleTime <= current - last);
 						}
 
