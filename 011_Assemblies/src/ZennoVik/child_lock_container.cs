@@ -127,11 +127,11 @@ namespace ZennoVik
 				public override System.Collections.IEnumerator Perform()
 				{
 
-					// Perform unlocks as soon as the base Perform finishes, so a show reaches
-					// DidUnlock with no star being picked.
+					// Perform builds the content once the base Perform finishes. Unlocking is left
+					// to the star taps.
 					yield return StartCoroutine(base.Perform());
 					
-					DidUnlock();
+					content = Instantiate<Content>();
 				}
 
 				public void DidUnlock()
