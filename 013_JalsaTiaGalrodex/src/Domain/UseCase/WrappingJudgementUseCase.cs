@@ -39,6 +39,9 @@ namespace JalsaTia.Galrodex.Domain.UseCase {
       // Once a point is found covered it stays true; later rectangles can only turn a false into
       // true.
       foreach (Vector2 edgePoint in EdgePoints) {
+        if (!map.ContainsKey(edgePoint)) {
+          map[edgePoint] = false;
+        }
         foreach (Rect filmRect in FilmRects) {
           if (!map.ContainsKey(edgePoint) || !map[edgePoint]) {
             map[edgePoint] = filmRect.Contains(edgePoint);
@@ -46,8 +49,8 @@ namespace JalsaTia.Galrodex.Domain.UseCase {
         }
       }
 
-      // With no film rectangles the map stays empty and this returns true, as it also does for an
-      // empty edge point array.
+      // With no film rectangles every point stays false and this returns false; an empty edge
+      // point array returns true.
       return map.Values.Where(x => !x).Count() == 0;
     }
 
