@@ -35,11 +35,11 @@ namespace JalsaTia.Galrodex.Domain.UseCase {
     public AudioClip GetRandomSupportVoice() {
       int supportVoiceId = 0;
 
-      // Rerolls while the pick equals the previous one; with exactly one clip this never ends, and
+      // Rerolls while the pick equals the previous one, unless there is only one clip, and
       // with none Range returns 0 and the array access throws.
       do {
         supportVoiceId = UnityEngine.Random.Range(0, ZiplocSupportVoiceModel.SupportVoices.Length);
-      } while (PrevSupportVoiceId == supportVoiceId);
+      } while (PrevSupportVoiceId == supportVoiceId && ZiplocSupportVoiceModel.SupportVoices.Length > 1);
 
       PrevSupportVoiceId = supportVoiceId;
 
