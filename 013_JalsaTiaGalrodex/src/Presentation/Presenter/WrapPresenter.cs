@@ -157,6 +157,10 @@ namespace JalsaTia.Galrodex.Presentation.Presenter
                 WrapPackageUseCase.StartMoving();
                 WrapTimerUseCase.Resume();
             }
+            else if ( WrapRoundUseCase.CurrentPhase == WrapRoundUseCase.Phase.Cut )
+            {
+                WrapTimerUseCase.Resume();
+            }
             IsPaused = false;
         }
 
