@@ -97,7 +97,7 @@ namespace JalsaTia.Galrodex.Presentation.Presenter
                     .OnBehaviourStopAsObservable()
                     .Select(_ => 1)
                     .Scan((total, one) => total + one)
-                    .Where(totalEnd => (starNum == 3 && totalEnd == 4) || (starNum == 4 && totalEnd == 3) || totalEnd == starNum)
+                    .Where(totalEnd => (starNum == 3 && totalEnd == 4) || (starNum == 4 && totalEnd == 3) || (starNum < 3 && totalEnd == starNum))
                     .First()
                     .Subscribe(_ => ShowHighScoreOrGoToFinish());
             }
