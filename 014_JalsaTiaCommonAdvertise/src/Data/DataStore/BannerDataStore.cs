@@ -22,7 +22,7 @@ namespace JalsaTia.Common.Advertise.Data.DataStore
         public IObservable<List<IBannerEntity>> LoadAsObservable()
         {
             // Only the first call starts the request; later calls reuse the same subject, so the
-            // list is fetched at most once.
+            // list is fetched at most once unless a request fails.
             if (LoadBehaviorSubject == null)
             {
                 // Seeded with null so subscribers before the response arrive get nothing until the
@@ -33,7 +33,14 @@ namespace JalsaTia.Common.Advertise.Data.DataStore
                 ObservableUnityWebRequest.GetText($"https://dlc{(Debug.isDebugBuild ? "-dev" : string.Empty)}.content.example/Data/ad/banner.json")
                     .Select(UnityEngine.JsonUtility.FromJson<BannerEntityListEntity>)
                     .Select(x => x.BannerList.Cast<IBannerEntity>().ToList())
-                    .SubscribeWithState(LoadBehaviorSubject, (x, l) => l.OnNext(x));
+                    .SubscribeWithState(LoadBehaviorSubject, (x, l) => l.OnNext(x), (e, l) =>
+                    {
+                        if (LoadBehaviorSubject == l)
+                        {
+                            LoadBehaviorSubject = null;
+                        }
+                        l.OnError(e);
+                    });
             }
 
             // Hides the initial null so callers only ever see a loaded list.
