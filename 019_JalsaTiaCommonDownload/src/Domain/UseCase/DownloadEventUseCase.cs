@@ -41,7 +41,7 @@ namespace JalsaTia.Common.Download.Domain.UseCase {
             get; set;
         }
         public IObservable<Unit> OnFinishDownloadAsObservable {
-            get {return FinishDownloadSubject;}
+            get {return Observable.Defer(() => FinishDownloadSubject);}
         }
         public IObservable<Unit> OnCloseErrorDialogAsObservable {
             get {return CloseErrorDialogSubject;}
@@ -51,11 +51,11 @@ namespace JalsaTia.Common.Download.Domain.UseCase {
             FinishDownloadSubject.OnNext(Unit.Default);
         }
         /// <summary>
-        /// OnError terminates the subject, so after a failure no later success or error reaches any
-        /// subscriber.
+        /// OnError terminates the subject, so a fresh subject replaces it for later successes or errors.
         /// </summary>
         public void FinishDownloadError (Exception exception) {
             FinishDownloadSubject.OnError(exception);
+            FinishDownloadSubject = new Subject<Unit>();
         }
         public void CloseErrorDialog () {
             CloseErrorDialogSubject.OnNext(Unit.Default);
