@@ -47,7 +47,7 @@ namespace JalsaTia.Common.PavilionLoader.Domain.UseCase
                 .Cast<ProjectName>()
                 .ToDictionary(x => x.ToString().ToLower(), x => new { Key = x.ToString(), Value = x });
 
-            var key = uri.AbsolutePath.Split('/').Last();
+            var key = uri.AbsolutePath.Split('/').Last().ToLower();
 
             if (!enumToPairs.ContainsKey(key))
             {
