@@ -93,7 +93,7 @@ namespace JalsaTia.Common.Dialog.Assembly
                 case Type.Error:
                 {
                     // Yes-only mode hides the close button as well, so the back key, which goes
-                    // through ButtonClose, is the only other way out.
+                    // through ButtonClose, is ignored and the yes button is the only way out.
                     goButtonYes.SetActive(false);
                     goButtonNo.SetActive(false);
                     
@@ -126,6 +126,7 @@ namespace JalsaTia.Common.Dialog.Assembly
                 // Guards against repeat presses; Disabled is set before the call so a second
                 // Escape in the next frames is ignored.
                 if(this.Disabled) return;
+                if(!this.ButtonClose.gameObject.activeInHierarchy) return;
                 this.Disabled = true;
                 this.ButtonClose.OnPointerDown();
             }
