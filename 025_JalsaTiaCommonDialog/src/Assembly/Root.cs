@@ -28,11 +28,18 @@ namespace JalsaTia.Common.Dialog.Assembly
         /// from Start and later.
         /// </summary>
         public static Root Instance { private set; get; }
+        private bool prevMultiTouchEnabled;
         private void Awake()
         {
             Instance = this;
             // Single touch only, so two fingers cannot press two dialog buttons at once.
+            prevMultiTouchEnabled = Input.multiTouchEnabled;
             Input.multiTouchEnabled = false;
+        }
+
+        private void OnDestroy()
+        {
+            Input.multiTouchEnabled = prevMultiTouchEnabled;
         }
 
         public void Hide()
