@@ -55,7 +55,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookSeal
             for (var i = 0; i < num.ToString().Length; i++)
             {
                 var radix = (int) Math.Pow(10, i + 1);
-                var value = int.Parse(((num % radix).ToString()).Substring(0, 1));
+                var value = num / (radix / 10) % 10;
 
                 // New digit images are added under the circle, so their on-screen order follows
                 // the layout of that parent.
