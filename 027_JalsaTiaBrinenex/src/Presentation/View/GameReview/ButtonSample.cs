@@ -96,11 +96,26 @@ namespace JalsaTia.Brinenex.Presentation.View.GameReview
         
         void HideButtonSample()
         {
-            gameObject.SetActive(false);
+            var canvasGroup = SampleCanvasGroup();
+            canvasGroup.alpha = 0f;
+            canvasGroup.interactable = false;
+            canvasGroup.blocksRaycasts = false;
         }
         void ShowButtonSample()
         {
-            gameObject.SetActive(true);
+            var canvasGroup = SampleCanvasGroup();
+            canvasGroup.alpha = 1f;
+            canvasGroup.interactable = true;
+            canvasGroup.blocksRaycasts = true;
+        }
+        CanvasGroup SampleCanvasGroup()
+        {
+            var canvasGroup = GetComponent<CanvasGroup>();
+            if (canvasGroup == null)
+            {
+                canvasGroup = gameObject.AddComponent<CanvasGroup>();
+            }
+            return canvasGroup;
         }
         /// <summary>
         /// Reuses a single AudioSource, so a new clip stops the one already playing.
