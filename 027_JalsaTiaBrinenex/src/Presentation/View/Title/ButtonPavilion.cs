@@ -45,12 +45,11 @@ namespace JalsaTia.Brinenex.Presentation.View.Title
                 )
                 .AddTo(this);
 
-            // Escape is ignored until the presenter reports no additive scene is loaded; SkipWhile
-            // stops checking after the first pass, and the EventActivator check blocks it while
-            // input is deactivated.
+            // Escape is ignored while the presenter reports an additive scene is loaded, and the
+            // EventActivator check blocks it while input is deactivated.
             this
                 .OnKeyDownAsObservable(KeyCode.Escape)
-                .SkipWhile(_ => this.GetPresenter().LoadedAdditiveScene())
+                .Where(_ => !this.GetPresenter().LoadedAdditiveScene())
                 .Where(_ => Singleton<EventActivator>.Instance.IsActive())
                 .ThrottleFirst(System.TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
                 .SelectMany(_ => this.TapAsObservable(true, true).Take(1))
