@@ -48,7 +48,7 @@ namespace JalsaTia.Brinenex.Presentation.View.TitleParent
                 .OnKeyDownAsObservable(KeyCode.Escape)
                 .SkipWhile(_ => !this.GetComponent<Image>().raycastTarget)
                 .First()
-                .SelectMany(_ => this.TapAsObservable(true, true))
+                .SelectMany(_ => this.TapAsObservable(true, true).Take(1))
                 .Subscribe(_ =>
                     {
                         FirebaseAnalytics.Instance.LogEventTap("title_parent", "back_android");
