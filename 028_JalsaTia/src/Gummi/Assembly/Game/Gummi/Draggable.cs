@@ -30,6 +30,7 @@ namespace JalsaTia.Gummi.Assembly.Game.Gummi
 
         private Vector3 latestPointerPosition;
         private Vector3 pointerDifference;
+        private readonly SerialDisposable edgeSubscription = new SerialDisposable();
 
         protected override void Start()
         {
@@ -92,7 +93,7 @@ namespace JalsaTia.Gummi.Assembly.Game.Gummi
 
                     // After release, the first contact with a tube edge while still on top decides
                     // whether to push the piece off the rim.
-                    this.OnTriggerStay2DAsObservable()
+                    edgeSubscription.Disposable = this.OnTriggerStay2DAsObservable()
                         .Where(__ => this.Gummi().Adhesion.IsTop)
                         .Where(x => x.gameObject.HasComponent<Edge>())
                         .Select(x => x as CircleCollider2D)
