@@ -81,9 +81,9 @@ namespace JalsaTia.Gummi.Assembly.Package
                     {
                         targetPackageIndex = i;
                         // Spreads packs evenly over 0 to 1: with 5 packs, index 2 gives 0.5. One
-                        // pack divides by zero. This uses PackList indexes, which can differ from
+                        // pack gives 0. This uses PackList indexes, which can differ from
                         // Packages if version filtering skipped any packs.
-                        targetNomalizedPosition = 1.0f / (Model.Manager.Instance.Game.PackList.Count - 1) * i;
+                        targetNomalizedPosition = Model.Manager.Instance.Game.PackList.Count > 1 ? 1.0f / (Model.Manager.Instance.Game.PackList.Count - 1) * i : 0.0f;
                         break;
                     }
                 }
@@ -225,8 +225,8 @@ namespace JalsaTia.Gummi.Assembly.Package
 
             int packageIndex = CurrentPackageIndex();
             targetPackageIndex = packageIndex;
-            // Snaps to the nearest pack; with one pack this divides by zero.
-            targetNomalizedPosition = 1.0f / (Packages.Count - 1) * packageIndex;
+            // Snaps to the nearest pack; with one pack the target is 0.
+            targetNomalizedPosition = Packages.Count > 1 ? 1.0f / (Packages.Count - 1) * packageIndex : 0.0f;
         }
 
         private int CurrentPackageIndex()
