@@ -52,6 +52,7 @@ namespace JalsaTia.Gummi.Model
       // Reset before either load path polls it, so a flag left over from a previous load cannot
       // end the wait early.
       LoadedFromServer = false;
+      GameFromServer = null;
 
       // ゲーム情報のキャッシュがあるかどうか
       var isCachedGame = File.Exists(JSON_FILE_PATH);
@@ -235,9 +236,9 @@ namespace JalsaTia.Gummi.Model
           {
             server.PackList[packServerIndex].OverWrite(cache.PackList[packCacheIndex]);
 
-            // Stages are paired by index, not by Id. A server pack with more stages than the
-            // cached one throws ArgumentOutOfRangeException.
-            for (int stageCacheIndex = 0; stageCacheIndex < server.PackList[packServerIndex].StageList.Count; stageCacheIndex++)
+            // Stages are paired by index, not by Id. Only indices present in both packs are
+            // overwritten.
+            for (int stageCacheIndex = 0; stageCacheIndex < server.PackList[packServerIndex].StageList.Count && stageCacheIndex < cache.PackList[packCacheIndex].StageList.Count; stageCacheIndex++)
             {
               server.PackList[packServerIndex].StageList[stageCacheIndex].OverWrite(cache.PackList[packCacheIndex].StageList[stageCacheIndex]);
             }
@@ -266,9 +267,8 @@ namespace JalsaTia.Gummi.Model
       }
 
       // チュートリアルのブロックをゲーム情報の先頭に挿入する
-      instance = GameFromServer;
-      // Fails with a NullReferenceException if the request failed, because GameFromServer stays
-      // null.
+      instance = GameFromServer ?? new Game { PackList = new List<Pack>() };
+      // If the request failed, GameFromServer stays null and only the tutorial pack is used.
       instance.PackList.Insert(0, LoadTutorialPackageFromCache());
 
       // ゲーム情報のキャッシュ
