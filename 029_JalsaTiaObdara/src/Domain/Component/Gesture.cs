@@ -49,7 +49,7 @@ namespace JalsaTia.Obdara.Domain.Component
             // release check reads.
             observableEventTrigger
                 .OnPointerDownAsObservable()
-                .TakeUntilDisable(this)
+                .Where(_ => isActiveAndEnabled)
                 .Select(eventData => eventData.position)
                 .Subscribe(position =>
                 {
@@ -62,7 +62,7 @@ namespace JalsaTia.Obdara.Domain.Component
             // each filter with the same event.
             var onPointerUp = observableEventTrigger
                 .OnPointerUpAsObservable()
-                .TakeUntilDisable(this)
+                .Where(_ => isActiveAndEnabled)
                 .Where(eventData => (DateTime.Now - beginTime).TotalSeconds < ThresholdSenconds)
                 .Select(eventData => eventData.position)
                 .Share();
