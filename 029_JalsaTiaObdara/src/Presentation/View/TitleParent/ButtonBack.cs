@@ -27,6 +27,7 @@ namespace JalsaTia.Obdara.Presentation.View.TitleParent
             this.OnPointerDownAsObservable()
                 .First()
                 .SelectMany(_ => this.TapAsObservable())
+                .First()
                 .Subscribe(_ =>
                 {
                     // Firebase Analytics
