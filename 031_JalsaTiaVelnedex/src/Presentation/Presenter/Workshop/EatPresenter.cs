@@ -148,6 +148,7 @@ namespace JalsaTia.Velnedex.Presentation.Presenter.Workshop
 			FirebaseAnalytics.Instance.LogEventTimeline (AnalyticsSceneName, timeline.ToString());
 			var playableDirector = this.GetPlayableDirector (timeline);
 			playableDirector.OnBehaviourStopAsObservable ()
+				.Take (1)
 				.Where (_ => action != null)
 				.Subscribe(_ => action());
 			// Stop before Play restarts the timeline from its beginning, even if this director is
