@@ -23,9 +23,11 @@ namespace JalsaTia.Velnedex.Presentation.View.Workshop.ChoiceBowl
 
             // DragAndDropを有効化
             this.OnBeginDragAsObservable()
+                .Where(_ => enabled)
                 .Subscribe(_ => { GetComponent<CanvasGroup>().blocksRaycasts = false; })
                 .AddTo(this);
             this.OnDragAsObservable()
+                .Where(_ => enabled)
                 .Subscribe(OnDrag)
                 .AddTo(this);
             this.OnEndDragAsObservable()
