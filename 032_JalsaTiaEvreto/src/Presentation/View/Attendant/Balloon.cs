@@ -81,8 +81,8 @@ namespace JalsaTia.Evreto.Presentation.View.Attendant
         /// </summary>
         public void Open()
         {
-            // IsOpen is set but never cleared here, so after a first Open every later Close plays
-            // the close animation, even if the balloon is already closed.
+            // IsOpen is set here and cleared by Close, so Close plays the close animation
+            // only while the balloon is open.
             IsOpen = true;
 
             // 開くアニメーションを再生する
@@ -98,6 +98,8 @@ namespace JalsaTia.Evreto.Presentation.View.Attendant
             // 開いている場合
             if (IsOpen)
             {
+                IsOpen = false;
+
                 // 閉じるアニメーションを再生する
                 animator.Play(CloseAnimationHash);
             }
