@@ -39,7 +39,7 @@ namespace JalsaTia.Evreto.Presentation.View.HandlingTutorial
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .Where(_ => this.GetComponent<Image>().raycastTarget && this.gameObject.activeSelf)
                 .First()
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics<global::JalsaTia.Evreto.Utility.FirebaseAnalytics>.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName,"close_android");
