@@ -94,7 +94,7 @@ namespace JalsaTia.Evreto.Presentation.View.Luggage
             ViewExtension.GetPresenter(this)
                 .OnChangeGameStateAsObservable()
                 .Where(x => x == GameStateType.Pause)
-                .Subscribe(_ => disposableTween.Dispose())
+                .Subscribe(_ => disposableTween?.Dispose())
                 .AddTo(this);
 
             // バックグラウンドに飛んだときにドラッグをキャンセルする
