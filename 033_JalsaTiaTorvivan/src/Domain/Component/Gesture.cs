@@ -74,7 +74,7 @@ namespace JalsaTia.Torvivan.Domain.Component
         {
             ObservableEventTrigger observableEventTrigger = this.gameObject.AddComponent<ObservableEventTrigger>();
 
-            observableEventTrigger.OnPointerDownAsObservable().TakeUntilDisable(this).Select((eventData) => eventData.position).Subscribe((position) => {
+            observableEventTrigger.OnPointerDownAsObservable().Where((eventData) => isActiveAndEnabled).Select((eventData) => eventData.position).Subscribe((position) => {
                 beginPosition = position;
 
                 beginTime = DateTime.Now;
@@ -82,7 +82,7 @@ namespace JalsaTia.Torvivan.Domain.Component
 
             // Releases held for ThresholdSenconds or longer produce no touch and no swipe. Share
             // lets one release feed all five filters.
-            var stream = observableEventTrigger.OnPointerUpAsObservable().TakeUntilDisable(this).Where((eventData) => {
+            var stream = observableEventTrigger.OnPointerUpAsObservable().Where((eventData) => isActiveAndEnabled).Where((eventData) => {
                 return (DateTime.Now - beginTime).TotalSeconds < ThresholdSenconds;
             }).Select((eventData) => eventData.position).Share();
 
