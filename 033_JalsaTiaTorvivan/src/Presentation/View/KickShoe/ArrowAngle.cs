@@ -82,7 +82,7 @@ namespace JalsaTia.Torvivan.Presentation.View.KickShoe
         /// </summary>
         private float GetDegree()
         {
-            var angle = transform.eulerAngles.z;
+            var angle = Mathf.DeltaAngle(0f, transform.eulerAngles.z);
             if (angle > _maxDegree)
             {
                 return _maxDegree;
