@@ -54,6 +54,7 @@ namespace JalsaTia.Torvivan.Presentation.View.KickShoeResult
         {
             //小数点以下も考慮して、DecimalPlacesNum桁分足してから、計算する
             distance = distance * (float)Math.Pow(10, DecimalPlacesNum);
+            distance = (float)Math.Round(distance, MidpointRounding.AwayFromZero);
 
             // The distance is scaled by 10^2 and zero-padded to one character per digit image. For
             // example, 12.34 with 5 images becomes 1234, then "01234", then [4,3,2,1,0], lowest
