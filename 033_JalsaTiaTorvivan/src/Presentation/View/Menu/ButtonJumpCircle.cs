@@ -45,11 +45,12 @@ namespace JalsaTia.Torvivan.Presentation.View.Menu
             // ---
 
             this.OnPointerDownAsObservable()
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().First())
+                .First()
                 .SelectMany(_ =>
                 {
                     // The choice sound plays in full before the move: a 1.5 s clip delays logging
-                    // and the transition by 1.5 s. Each tap starts its own delayed transition.
+                    // and the transition by 1.5 s. Only the first tap starts the delayed transition.
                     this.AudioSource.clip = this.ChoiceAudioClip;
                     this.AudioSource.Play();
                     return Observable.ReturnUnit().Delay(TimeSpan.FromSeconds(this.ChoiceAudioClip.length));
