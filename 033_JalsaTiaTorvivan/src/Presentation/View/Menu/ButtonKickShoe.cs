@@ -46,10 +46,11 @@ namespace JalsaTia.Torvivan.Presentation.View.Menu
 
             this.OnPointerDownAsObservable()
                 .SelectMany(_ => this.TapAsObservable())
+                .Take(1)
                 .SelectMany(_ =>
                 {
                     // Selection and transition wait for the whole choice clip, for example 0.8 s
-                    // for a 0.8 s clip. Each tap starts its own delayed run.
+                    // for a 0.8 s clip. Only the first tap starts a delayed run.
                     this.AudioSource.clip = this.ChoiceAudioClip;
                     this.AudioSource.Play();
                     return Observable.ReturnUnit().Delay(TimeSpan.FromSeconds(this.ChoiceAudioClip.length));
