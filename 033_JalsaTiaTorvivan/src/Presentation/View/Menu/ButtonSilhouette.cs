@@ -45,11 +45,12 @@ namespace JalsaTia.Torvivan.Presentation.View.Menu
             // ---
 
             this.OnPointerDownAsObservable()
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().Take(1))
+                .First()
                 .SelectMany(_ =>
                 {
-                    // Nothing is logged or selected until the choice clip has played out. Every
-                    // tap that gets through queues its own delayed transition.
+                    // Nothing is logged or selected until the choice clip has played out. Only
+                    // the first tap queues the delayed transition.
                     this.AudioSource.clip = this.ChoiceAudioClip;
                     this.AudioSource.Play();
                     return Observable.ReturnUnit().Delay(TimeSpan.FromSeconds(this.ChoiceAudioClip.length));
