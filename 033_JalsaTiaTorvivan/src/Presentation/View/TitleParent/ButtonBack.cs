@@ -27,6 +27,7 @@ namespace JalsaTia.Torvivan.Presentation.View.TitleParent
 			this.OnPointerDownAsObservable()
 				.First()
 				.SelectMany( _ => this.TapAsObservable() )
+				.First()
 				.Subscribe( _ => {
 					FirebaseAnalytics.Instance.LogEventTap( "title_parent", "back" );
 					this.GetPresenter().UnLoadScene();
@@ -39,6 +40,7 @@ namespace JalsaTia.Torvivan.Presentation.View.TitleParent
 				.SkipWhile( x => this.GetComponent<Image>().raycastTarget == false )
 				.First()
 				.SelectMany( _ => this.TapAsObservable() )
+				.First()
 				.Subscribe( _ => {
 					FirebaseAnalytics.Instance.LogEventTap( "title_parent", "back_android" );
 					this.GetPresenter().UnLoadScene();
