@@ -44,15 +44,15 @@ namespace JalsaTia.Life.Presentation.View.Stamp
 
         private void SetDigit()
         {
-            // The digit sprites are added least significant first. For 123, the loop reads 123 %
-            // 10 = 3, then 123 % 100 = 23 and takes "2", then 123 % 1000 = 123 and takes "1".
+            // The digit sprites are added least significant first. For 123, the loop reads 123 /
+            // 1 % 10 = 3, then 123 / 10 % 10 = 2, then 123 / 100 % 10 = 1.
             var num = NumberAreaModel.Number.Value;
             var numLength = num.ToString().Length;
 
             for (var i = 0; i < numLength; i++)
             {
-                var digitSize = (int)Math.Pow(10, i + 1);
-                var digit = int.Parse((num % digitSize).ToString().Substring(0, 1));
+                var digitSize = (int)Math.Pow(10, i);
+                var digit = num / digitSize % 10;
 
                 GameObject number = Instantiate(NumberPrefab, numberCircle.transform);
                 number.GetComponent<Image>().sprite = ((GenericPairEntity<int, Sprite, int, Sprite>)this.GetPresenter().GetGrayDigit(digit)).Value;
