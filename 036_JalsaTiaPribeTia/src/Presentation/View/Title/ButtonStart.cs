@@ -50,7 +50,8 @@ namespace JalsaTia.PribeTia.Presentation.View.Title
             
             // No throttle here, so every press followed by a tap starts the game.
             this.OnPointerDownAsObservable()
-                .SelectMany( _ => this.TapAsObservable() )
+                .Select( _ => this.TapAsObservable() )
+                .Switch()
                 .Subscribe( _ =>
                 {
                     FirebaseAnalytics.Instance.LogEventTap( this.GetPresenter().AnalyticsSceneName, "start" );
