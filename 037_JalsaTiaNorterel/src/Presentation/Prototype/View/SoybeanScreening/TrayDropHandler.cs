@@ -43,7 +43,7 @@ namespace JalsaTia.Norterel.Presentation.Prototype.View.SoybeanScreening
 
         private void Clear()
         {
-            foreach (var x in this.TrayCollider.GetComponentsInChildren<IDismissable>())
+            foreach (var x in this.TrayCollider.GetComponentsInChildren<IDismissable>(true))
             {
                 x.Dismiss(false);
             }
