@@ -22,7 +22,8 @@ namespace JalsaTia.Norterel.Presentation.View.Menu
             base.Start();
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .Where(_ => this.GetComponent<Image>().raycastTarget)
-                .SelectMany(_ => this.TapAsObservable().First())
+                .Select(_ => this.TapAsObservable().First())
+                .Switch()
                 .Subscribe(_ => {
                     this.GetPresenter().TransitionToTitle();
                     FirebaseAnalytics.Instance.LogEventTap<IAnalyticsPresenter>(this.GetPresenter<IAnalyticsPresenter>(), "back_android");
