@@ -27,7 +27,7 @@ namespace JalsaTia.Norterel.Presentation.View.TitleParent
             this
                 .OnPointerDownAsObservable()
                 .First()
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().First())
                 .Subscribe(_ =>
                 {
                     this.GetPresenter().UnLoadScene();
@@ -40,7 +40,7 @@ namespace JalsaTia.Norterel.Presentation.View.TitleParent
                 .OnKeyDownAsObservable(KeyCode.Escape)
                 .SkipWhile(x => !GetComponent<Image>().raycastTarget)
                 .First()
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().First())
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, "back_android");
