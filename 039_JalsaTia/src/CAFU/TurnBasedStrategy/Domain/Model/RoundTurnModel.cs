@@ -50,10 +50,10 @@ namespace CAFU.TurnBasedStrategy.Domain.Model
 
         public void Clear()
         {
-            // New instances, so subscriptions made before Clear stay on the old properties and see
-            // no later changes.
-            Turn = new ReactiveProperty<int>(0);
-            Round = new ReactiveProperty<int>(0);
+            // Existing properties are reset in place, so subscriptions made before Clear keep
+            // seeing later changes.
+            if (Turn == null) Turn = new ReactiveProperty<int>(0); else Turn.Value = 0;
+            if (Round == null) Round = new ReactiveProperty<int>(0); else Round.Value = 0;
 
             PlayerCount = 0;
 
@@ -64,12 +64,12 @@ namespace CAFU.TurnBasedStrategy.Domain.Model
         {
             // Writes into the target's existing properties so its subscribers are notified. A null
             // or empty list becomes a fresh empty list.
-            model.Round.Value = Round.Value;
-            model.Turn.Value = Turn.Value;
             model.PlayerCount = PlayerCount;
             model.PlayOrderList = PlayOrderList.IsNullOrEmpty()
                 ? new List<int>()
                 : new List<int>(PlayOrderList);
+            model.Round.Value = Round.Value;
+            model.Turn.Value = Turn.Value;
         }
     }
 }
