@@ -39,7 +39,7 @@ namespace JalsaTia.Solbevio.Domain.Translator
 				return null;
 			}
 
-			// CharacterId is written from Id, and Items shares the model's list instance rather
+			// Items shares the model's list instance rather
 			// than copying it.
 			return new PlayerEntity
 			{
@@ -49,7 +49,7 @@ namespace JalsaTia.Solbevio.Domain.Translator
 				FinishedRound = model.FinishedRound,
 				FinishedTurn = model.FinishedTurn,
 				Color = model.Color,
-				CharacterId = model.Id,
+				CharacterId = model.CharacterId,
 				Money = model.Money,
 				Items = model.Items,
 				OfferedItem = model.OfferedItem,
