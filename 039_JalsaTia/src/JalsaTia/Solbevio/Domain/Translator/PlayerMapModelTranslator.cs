@@ -49,8 +49,8 @@ namespace JalsaTia.Solbevio.Domain.Translator
 				return null;
 			}
 
-			// CharacterId is taken from the entity's Id, not its CharacterId, so both always equal
-			// the id after loading.
+			// CharacterId is taken from the entity's CharacterId, so it is kept as saved after
+			// loading.
 			return new PlayerModel
 			{
 				Id = entity.Id,
@@ -59,7 +59,7 @@ namespace JalsaTia.Solbevio.Domain.Translator
 				FinishedRound = entity.FinishedRound,
 				FinishedTurn = entity.FinishedTurn,
 				Color = entity.Color,
-				CharacterId = entity.Id,
+				CharacterId = entity.CharacterId,
 				Money = entity.Money,
 				OfferedItem = entity.OfferedItem,
 				Items = entity.Items,
