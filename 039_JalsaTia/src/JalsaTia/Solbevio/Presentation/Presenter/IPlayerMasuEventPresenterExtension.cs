@@ -54,7 +54,7 @@ namespace JalsaTia.Solbevio.Presentation.Presenter
 		}
 
 		/// <summary>
-		/// A bad square without a popup attribute does nothing and never calls FinishMasuEvent
+		/// A bad square without a popup attribute starts no scene and ends the event at once
 		/// here.
 		/// </summary>
 		private static void ProcessBadEvent(this IPlayerMasuEventPresenter presenter, IMasuModel model)
@@ -64,6 +64,10 @@ namespace JalsaTia.Solbevio.Presentation.Presenter
 				var popupScene = model.GetAttribute<MasuAttributePopup>().Scene
 					.ToFullQualifiedName();
 				presenter.RoutingUseCase.LoadScene(popupScene, LoadSceneMode.Additive);
+			}
+			else
+			{
+				presenter.FinishMasuEvent();
 			}
 		}
 
