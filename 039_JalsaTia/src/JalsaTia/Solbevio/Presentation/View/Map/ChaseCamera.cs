@@ -82,9 +82,9 @@ namespace JalsaTia.Solbevio.Presentation.View.Map
       // ピンの移動中にカメラ追従
       this.GetPresenter().PinMoveAsObservable.Subscribe(pos =>
         {
-          // Each reported pin position becomes the camera position in full, so the camera follows
-          // the pin without a tween.
-          Camera.transform.position = pos;
+          // The camera takes the x of each reported pin position, keeping its height and depth, so
+          // it follows the pin without a tween.
+          Camera.transform.position = new Vector3(pos.x, Camera.transform.position.y, Camera.transform.position.z);
         });
       
       // ターン開始時のカメラ固定をやめる
