@@ -44,8 +44,17 @@ namespace JalsaTia.Solbevio.Presentation.View.MapBadItem
 
         void Render(IList<ItemModel> itemList)
 		{
-			for (int i = InitialChildCount ; i < transform.childCount; i++)
+			int start = InitialChildCount;
+			if (Prefab.transform.parent == transform && Prefab.transform.GetSiblingIndex() >= InitialChildCount)
 			{
+				start--;
+			}
+			for (int i = start ; i < transform.childCount; i++)
+			{
+				if (transform.GetChild(i) == Prefab.transform)
+				{
+					continue;
+				}
 				var item = transform.GetChild(i).GetComponent<JalsaTia.Solbevio.Presentation.View.Common.ItemCell>();
 				Pooling.Return(item);
 			}
