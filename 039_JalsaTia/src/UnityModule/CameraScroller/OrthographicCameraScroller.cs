@@ -35,7 +35,7 @@ namespace UnityModule.CameraScroller
             this.OnDragAsObservable()
                 .Select(it => it.delta)
                 .TakeUntilDisable(this)
-                .Select(it => ScrollSpeed * it * Camera.main.orthographicSize / (float)Screen.width)
+                .Select(it => ScrollSpeed * it * Camera.orthographicSize / (float)Screen.width)
                 .Select(it => it)
                 .Select(it => -it)
                 .Subscribe(Move)
