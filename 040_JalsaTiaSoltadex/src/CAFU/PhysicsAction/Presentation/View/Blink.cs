@@ -19,7 +19,8 @@ namespace CAFU.PhysicsAction.Presentation.View
             // repeating until the object is disabled.
             ObservableEx.Returns(BlinkPattern)
                 .WithIndexed()
-                .SelectMany(it => Observable.Return(it.Index).Delay(TimeSpan.FromSeconds(it.Value)))
+                .Select(it => Observable.Return(it.Index).Delay(TimeSpan.FromSeconds(it.Value)))
+                .Concat()
                 .Repeat()
                 .TakeUntilDisable(this)
                 .Subscribe(index => Switch(index%2 == 1));
