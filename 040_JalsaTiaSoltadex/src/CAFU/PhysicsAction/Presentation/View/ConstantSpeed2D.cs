@@ -13,10 +13,9 @@ namespace CAFU.PhysicsAction.Presentation.View
 
         void FixedUpdate()
         {
-            // Speed is multiplied by the fixed step before being set as velocity, so the body
-            // moves about Speed times fixedDeltaTime squared units per second, not Speed units per
+            // Speed is set as velocity directly, so the body moves Speed units per
             // second.
-            var currentSpeed = Speed * Time.fixedDeltaTime;
+            var currentSpeed = Speed;
             // The velocity is overwritten on every physics step, so forces and collisions cannot
             // change the speed or heading for longer than one step.
             GetComponent<Rigidbody2D>().velocity = Direction.normalized * currentSpeed;
