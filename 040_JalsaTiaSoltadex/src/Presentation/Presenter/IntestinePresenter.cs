@@ -78,7 +78,7 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
         public TargetStateModel RingTargetState = new TargetStateModel();
 
         public bool IsPlaying => StopwatchUseCase.IsPlaying;
-        public System.IObservable<bool> IsPlayingAsObservable => IsPlayingAsObservable;
+        public System.IObservable<bool> IsPlayingAsObservable => StopwatchUseCase.IsPlayingAsObservable;
 
         public string AnalyticsSceneName => "intestine";
 
