@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CAFU.Core.Presentation.View;
 using ExtraCollection;
 using UniRx;
@@ -30,12 +31,13 @@ namespace JalsaTia.Soltadex.Presentation.Prototype.View.Intestine
         {
             base.Start();
 
-            // Throttle passes only the last stay event once no new events arrive for WaitForKill
-            // seconds, and inclusion is then checked again.
+            // Buffer collects the stay events of every WaitForKill seconds, each object is taken once,
+            // and inclusion is then checked again.
             this.Area.OnTriggerStay2DAsObservable()
                 .Where(it => it.gameObject.GetComponent<IKillable>() != null)
                 .Where(it => this.Area.bounds.IncludesBounds2D(it.bounds)) // 侵入時はまだエリア外の可能性がある
-                .Throttle(TimeSpan.FromSeconds(this.WaitForKill)) // エリア内に入った初回にそのフレームの情報しかないので、まだ動いている可能性がある
+                .Buffer(TimeSpan.FromSeconds(this.WaitForKill)) // エリア内に入った初回にそのフレームの情報しかないので、まだ動いている可能性がある
+                .SelectMany(it => it.Distinct())
                 .Where(it => this.Area.bounds.IncludesBounds2D(it.bounds))
                 .Select(it => it.gameObject.GetComponent<IKillable>())
                 .Subscribe(this.Kill)
