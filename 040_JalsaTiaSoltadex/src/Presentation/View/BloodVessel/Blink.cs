@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UniRx;
+using UniRx.Triggers;
 using UnityEngine;
 using UnityModule;
 using JalsaTia.Soltadex.Util;
@@ -28,13 +29,13 @@ namespace JalsaTia.Soltadex.Presentation.View.BloodVessel
         private void OnEnable()
         {
             Blink blinkScript = this.GetComponent<Blink>();
-            // All delays start together, not one after another. With {1.0, 0.5}, index 1 (hide)
-            // fires at 0.5 s and index 0 (show) at 1.0 s, then the cycle repeats. Even indices
-            // show and odd ones hide.
+            // Delays run one after another. With {1.0, 0.5}, index 0 (show) fires after 1.0 s and
+            // index 1 (hide) 0.5 s later, then the cycle repeats. Even indices show and odd ones hide.
             ObservableEx.Returns(this.BlinkPattern)
                 .WithIndexed()
-                .SelectMany(it =>
+                .Select(it =>
                     Observable.Return(it.Index).Delay(TimeSpan.FromSeconds(it.Value)))
+                .Concat()
                 .RepeatUntilDisable(this)
                 .TakeWhile(_ => blinkScript.enabled)
                 .Subscribe(index =>
@@ -46,17 +47,20 @@ namespace JalsaTia.Soltadex.Presentation.View.BloodVessel
             // are active only while visible.
             eventDispatcher.OnDispatchEndAsObservable()
                 .Where(x => x.animatorClipInfo.clip.name == this.AnimPattern[1])
+                .TakeUntilDisable(this)
                 .Subscribe(_ => this.Switch(false))
                 .AddTo(this);
 
             eventDispatcher.OnDispatchBeginAsObservable()
                 .Where(x => x.animatorClipInfo.clip.name == this.AnimPattern[0])
+                .TakeUntilDisable(this)
                 .Subscribe(_ => this.Switch(true))
                 .AddTo(this);
 
             // Any clip listed here stops blinking until Blink is enabled again.
             eventDispatcher.OnDispatchBeginAsObservable()
                 .Where(x => this.EndBlinkOnBegin.Contains(x.animatorClipInfo.clip.name))
+                .TakeUntilDisable(this)
                 .Subscribe(_ => this.GetComponent<Blink>().enabled = false)
                 .AddTo(this);
         }
