@@ -24,7 +24,7 @@ namespace JalsaTia.Soltadex.Util
 
             // Only x and y are multiplied, so z never affects the area. For example, bounds from
             // (0,0) to (2,2) and from (1,1) to (3,3) give 1×1 = 1.
-            return (interseceMax.x - intersectMin.x) * (interseceMax.y - intersectMin.y);
+            return Mathf.Max(0f, interseceMax.x - intersectMin.x) * Mathf.Max(0f, interseceMax.y - intersectMin.y);
         }
 
         public static bool IncludesBounds2D(this Bounds bounds, Bounds innerBounds)
