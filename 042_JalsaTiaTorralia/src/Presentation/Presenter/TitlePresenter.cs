@@ -264,12 +264,12 @@ namespace JalsaTia.Torralia.Presentation.Presenter
     public IObservable<IBannerModel> GetMovieBannerModelAsObservable() => this.MovieBannerUseCase.OnLoadBannerModelAsObservable();
 
     /// <summary>
-    /// Each call adds another subscription with no Take(1), so every later banner load runs the
-    /// click handling once for each call made so far.
+    /// Each call adds a subscription with Take(1), so only the next banner load runs the click
+    /// handling, once for that call.
     /// </summary>
     public void PerformMovieBannerClick()
     {
-      this.MovieBannerUseCase.OnLoadBannerModelAsObservable().Subscribe(bannerModel =>
+      this.MovieBannerUseCase.OnLoadBannerModelAsObservable().Take(1).Subscribe(bannerModel =>
       {
         if (!string.IsNullOrEmpty(this.MovieAdvertiseUseCase.GetPavilionName()))
         {
