@@ -61,9 +61,8 @@ namespace JalsaTia.Renbevia.Domain.Model
 
         /// <summary>
         /// Builds count random houses where each house maps to a different tank than the one before
-        /// it. Only houses from other tank groups are appended, so with count 0 the list never
-        /// reaches that size and the loop does not end; with count 1 it does not end either, since
-        /// the first append makes the count 2.
+        /// it. Only houses from other tank groups are appended until the list holds count houses;
+        /// the result is cut to count, so a count of 0 or 1 gives that many houses.
         /// </summary>
         private List<HouseType> GetRandomHouseType(int count)
         {
@@ -71,7 +70,7 @@ namespace JalsaTia.Renbevia.Domain.Model
                 GetRandomHouseType(),
             };
             var i = 0;
-            while (true)
+            while (houseTypes.Count < count)
             {
                 var nextHouseType = GetRandomHouseType();
                 // Comparing tanks, not house types, stops two houses of the same tank group from
@@ -87,7 +86,7 @@ namespace JalsaTia.Renbevia.Domain.Model
                 }
             }
 
-            return houseTypes;
+            return houseTypes.Take(count).ToList();
         }
 
         /// <summary>
