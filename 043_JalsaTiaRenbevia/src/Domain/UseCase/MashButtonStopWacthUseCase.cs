@@ -27,6 +27,7 @@ namespace JalsaTia.Renbevia.Domain.UseCase
         private ReactiveProperty<float> TimeRound { get; } = new ReactiveProperty<float>();
         public IObservable<float> OnRoundedTimeChangedAsObservable => TimeRound.AsObservable();
         private IDisposable RoundedTimeDisposable { get; set; }
+        private IDisposable MaxCountTimeDisposable { get; set; }
 
         private IGenericRepository<CountTimeEntity> MashButtonStopWacthRepository { get; set; }
         private ICountTimeEntity CountTimeEntity { get; set; }
@@ -52,7 +53,8 @@ namespace JalsaTia.Renbevia.Domain.UseCase
                 });
             // First completes after one hit, so the max signal fires at most once per
             // StartStopWatch call.
-            OnRoundedTimeChangedAsObservable
+            MaxCountTimeDisposable?.Dispose();
+            MaxCountTimeDisposable = OnRoundedTimeChangedAsObservable
             .First(time => time >= CountTimeEntity.MaxCountTime)
             .Subscribe(_ =>
             {
@@ -105,19 +107,18 @@ namespace JalsaTia.Renbevia.Domain.UseCase
         public void Resume()
         {
             // Moves the start back by the elapsed time so the time spent paused is not counted.
-            var timeStart = Time.time - TimeRound.Value;
+            TimeStart = Time.time - TimeRound.Value;
             RoundedTimeDisposable = Observable
                 .EveryUpdate()
                 .Subscribe(_ =>
                 {
-                    TimeRound.Value = Math.Min(Time.time - timeStart, CountTimeEntity.MaxCountTime);
+                    TimeRound.Value = Math.Min(Time.time - TimeStart, CountTimeEntity.MaxCountTime);
                 });
         }
 
         public void Resset()
         {
-            // Does not touch the running subscription, which keeps its own start time; TimeStart
-            // is read only by StartStopWatch.
+            // Does not touch the running subscription, which reads TimeStart on every update.
             TimeStart = Time.time;
             TimeRound.Value = 0f;
         }
