@@ -50,13 +50,13 @@ namespace JalsaTia.Renbevia.Presentation.View.TransportGasChallenge
 		private void Start()
 		{
 			// A level change marks this area as done and sends it off to the end position; this
-			// subscription is not tied to this object's lifetime.
+			// subscription is tied to this object's lifetime.
 			this.GetPresenter().OnChangeLevelAsObservable().Subscribe( _ =>
 			{
 				IsDoneSet = true;
 				
 				MoveToPositon();
-			} );
+			} ).AddTo( this );
 
 			// stop AnimationHouseArea when endgame
 			this.GetPresenter().OnBeginFinishAsObservable().Subscribe( _ =>
