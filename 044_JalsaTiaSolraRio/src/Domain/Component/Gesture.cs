@@ -53,7 +53,7 @@ namespace JalsaTia.SolraRio.Domain.Component
             var eventTrigger = base.gameObject.AddComponent<ObservableEventTrigger>();
 
             eventTrigger.OnPointerDownAsObservable()
-                .TakeUntilDisable(this)
+                .TakeUntilDestroy(this)
                 .Select(eventData => eventData.position)
                 .Subscribe(position =>
                 {
@@ -69,7 +69,7 @@ namespace JalsaTia.SolraRio.Domain.Component
             // Share lets the five classifiers below use one upstream subscription instead of each
             // filtering the release separately.
             var endPosition = eventTrigger.OnPointerUpAsObservable()
-                .TakeUntilDisable(this)
+                .TakeUntilDestroy(this)
                 .Where(eventData => (DateTime.Now - this.beginTime).TotalSeconds < ThresholdSenconds)
                 .Select(eventData => eventData.position)
                 .Share();
