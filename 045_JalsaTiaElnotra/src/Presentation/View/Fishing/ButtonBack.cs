@@ -31,12 +31,12 @@ namespace JalsaTia.Elnotra.Presentation.View.Fishing
                     FirebaseAnalytics.Instance.LogEventTap(sceneName: "fishing", item: "back");
                     this.GetPresenter().TransitionToMenuScene();
                 });
-            // The Escape key works as back on Android. Both SkipWhile checks must pass in turn:
-            // input must be active and the ready scene must be gone. After that, SkipWhile stops
-            // checking for good.
+            // The Escape key works as back on Android. Both Where checks must pass on the same press:
+            // input must be active and the ready scene must be gone. Every press is
+            // checked again.
             this.OnKeyDownAsObservable(KeyCode.Escape)
-                .SkipWhile(x => !this.Image.raycastTarget)
-                .SkipWhile(_ => this.GetPresenter().LoadedFishingReadyScene())
+                .Where(x => this.Image.raycastTarget)
+                .Where(_ => !this.GetPresenter().LoadedFishingReadyScene())
                 .Take(1)
                 .SelectMany(_ => this.TapAsObservable())
                 .Subscribe(_ =>
