@@ -28,7 +28,8 @@ namespace JalsaTia.Elnotra.Presentation.View.Sushi
 				.Subscribe(positionX =>
 				{
 					rectTransform.anchoredPosition = new Vector2(positionX, rectTransform.anchoredPosition.y);
-				});
+				})
+				.AddTo(this);
 		}
 	}
 }
