@@ -114,10 +114,16 @@ namespace JalsaTia.Top.Application
     public static RuntimePlatform PlatformType { get; } = UnityEngine.Application.platform;
 
     /// <summary>
-    /// Evaluated once when the class initialises; on any platform other than iOS or Android the
-    /// indexer throws, so the first use of Constant fails there, including in the editor.
+    /// Evaluated once when the class initialises; on any platform other than iOS or Android,
+    /// including the editor, the platform enum name is used instead.
     /// </summary>
-    public static string PlatformName { get; } = PlatformNameMap[Constant.PlatformType];
+    public static string PlatformName { get; } = GetPlatformName(Constant.PlatformType);
+
+    private static string GetPlatformName(RuntimePlatform platform)
+    {
+      string name;
+      return PlatformNameMap.TryGetValue(platform, out name) ? name : platform.ToString();
+    }
 
     /// <summary>
     /// FirebaseAnalytics用定数クラス
