@@ -72,10 +72,12 @@ namespace JalsaTia.Top.Data.DataStore
         public class DefaultResolverToLoad : IDataStoreResolver<IPavilionDataStore, PavilionListType>
         {
             /// <summary>
-            /// Kept per resolver instance. The first online resolve goes to the web and later ones
-            /// read the local cache, so a new resolver instance fetches again.
+            /// Kept per resolver instance. The first online resolve of each list type goes to the
+            /// web and later ones read the local cache, so a new resolver instance fetches again.
             /// </summary>
             bool HasRetrievedFromWebAPI { get; set; } = false;
+
+            readonly HashSet<PavilionListType> retrievedPavilionListTypes = new HashSet<PavilionListType>();
 
             public IPavilionDataStore Resolve(PavilionListType pavilionListType)
             {
@@ -88,7 +90,7 @@ namespace JalsaTia.Top.Data.DataStore
                         : new Factory<ScriptableObject>().Create(pavilionListType) as IPavilionDataStore;
                 }
 
-                if (!HasRetrievedFromWebAPI)
+                if (retrievedPavilionListTypes.Add(pavilionListType))
                 {
                     // Set before the store is returned, so a failed download is not retried by
                     // this resolver. Later calls go to the cache.
