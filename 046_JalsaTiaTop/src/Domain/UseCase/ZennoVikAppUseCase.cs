@@ -123,10 +123,11 @@ namespace JalsaTia.Top.Domain.UseCase
             }
 
             // Page index over (count - 1) gives the normalized position; with 5 elements page 3 is
-            // 3 / 4 = 0.75. The index is not clamped here, so it can leave 0 to count - 1.
-            SnapPositionSubject.OnNext(new Vector2((ScrollStateModel.CurrentIndex.Value + sign) /
-                                       (ScrollStateModel.ElementCount - 1f), 0));
-            ScrollStateModel.CurrentIndex.Value += (int)sign;
+            // 3 / 4 = 0.75. The index is clamped here, so it stays within 0 to count - 1.
+            var targetIndex = Mathf.Clamp(ScrollStateModel.CurrentIndex.Value + (int)sign, 0, Mathf.Max(ScrollStateModel.ElementCount - 1, 0));
+            SnapPositionSubject.OnNext(new Vector2(ScrollStateModel.ElementCount > 1 ? targetIndex /
+                                       (ScrollStateModel.ElementCount - 1f) : 0f, 0));
+            ScrollStateModel.CurrentIndex.Value = targetIndex;
             // Reset so a later EndScroll without BeginScroll measures from zero.
             ScrollStateModel.InitialPosition = Vector2.zero;
         }
