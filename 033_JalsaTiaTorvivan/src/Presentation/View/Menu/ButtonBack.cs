@@ -33,6 +33,7 @@ namespace JalsaTia.Torvivan.Presentation.View.Menu
             this.OnPointerDownAsObservable()
                 .First()
                 .SelectMany(_ => this.TapAsObservable())
+                .First()
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics.Instance.LogEventTap("menu", "back");
@@ -46,6 +47,7 @@ namespace JalsaTia.Torvivan.Presentation.View.Menu
                 .SkipWhile(x => !this.GetComponent<Image>().raycastTarget)
                 .First()
                 .SelectMany(_ => this.TapAsObservable())
+                .First()
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics.Instance.LogEventTap("menu", "back_android");
