@@ -65,6 +65,7 @@ namespace JalsaTia.Torvivan.Presentation.View.KickShoeTutorial
                 .Where(_ => _image.raycastTarget)
                 .Take(1)
                 .SelectMany(_ => this.TapAsObservable())
+                .First()
                 .Subscribe(_ =>
                 {
                     // Only the first pointer-down that lands while the image takes raycasts is
@@ -78,6 +79,7 @@ namespace JalsaTia.Torvivan.Presentation.View.KickShoeTutorial
                 .Where(_ => _image.raycastTarget)
                 .Take(1)
                 .SelectMany(_ => this.TapAsObservable())
+                .First()
                 .Subscribe(_ =>
                 {
                     // Escape serves as the Android back key; it is logged under a separate label
