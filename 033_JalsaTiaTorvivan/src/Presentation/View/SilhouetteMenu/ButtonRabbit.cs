@@ -23,6 +23,7 @@ namespace JalsaTia.Torvivan.Presentation.View.SilhouetteMenu
 
 			this.OnPointerDownAsObservable()
 				.SelectMany(_ => this.TapAsObservable())
+				.First()
 				.Subscribe(_ =>
 				{
 					FirebaseAnalytics.Instance.LogEventTap("silhouette_menu", "silhouette_rabbit");
