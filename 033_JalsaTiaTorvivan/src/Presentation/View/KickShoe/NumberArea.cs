@@ -35,6 +35,7 @@ namespace JalsaTia.Torvivan.Presentation.View.KickShoe
         {
             // refrect decimal places
             distance *= (float)Math.Pow(10, NumberArea.DecimalPlacesNum);
+            distance = (float)Math.Round(distance, MidpointRounding.AwayFromZero);
             // Zero-pads the number to the digit count. With 6 digits, 1234 becomes "001234". A
             // number with more digits than _digits.Count produces a longer string, and only the
             // lowest digits are drawn.
