@@ -9,8 +9,11 @@ using JalsaTia.Torvivan.Domain.Enumerates.KickShoe;
 using JalsaTia.Torvivan.Domain.UseCase;
 using JalsaTia.Torvivan.Presentation.Presenter;
 using UniRx;
+using UniRx.Triggers;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.Playables;
+using Gesture = JalsaTia.Torvivan.Domain.Component.Gesture;
 using Xunit;
 using Engine = StandIn.Engine;
 using ResultTimeline = JalsaTia.Torvivan.Domain.Enumerates.TimelineName.KickShoeResult;
@@ -119,5 +122,22 @@ public class TorvivanTests
         better.UpdateBestScore();
         Assert.Equal(JumpResult.ResultNewRecord, better.GetResultTimelineName());
         Assert.Equal(LevelType.Normal, better.GetLevel());
+    }
+
+    [Fact]
+    public void A_gesture_area_hidden_and_shown_again_still_reads_a_tap()
+    {
+        Engine.Reset();
+        var gesture = new GameObject("GestureArea").AddComponent<Gesture>();
+        var touches = 0;
+        gesture.OnTouchAsObservable.Subscribe(_ => touches++);
+        Engine.Step();
+        gesture.gameObject.SetActive(false);
+        gesture.gameObject.SetActive(true);
+        var press = new PointerEventData(null) { position = new Vector2(200, 300) };
+        var trigger = gesture.GetComponent<ObservableEventTrigger>();
+        ((IPointerDownHandler)trigger).OnPointerDown(press);
+        ((IPointerUpHandler)trigger).OnPointerUp(press);
+        Assert.Equal(1, touches);
     }
 }
