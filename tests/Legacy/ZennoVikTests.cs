@@ -118,6 +118,25 @@ public class ZennoVikTests
     }
 
     [Fact]
+    public void A_shown_child_lock_waits_for_three_taps_on_the_named_star()
+    {
+        Engine.Reset();
+        var root = LegacyScene.Start<Assemblies.Main.Root>();
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Main.Top.Container>()?.performed == true, 10f));
+        var unlocked = 0;
+        var gate = ZennoVik.Utilities.UI.ChildLock(() => unlocked++);
+        ZennoVik.UI.ChildLock.ButtonStar[] stars = null;
+        Assert.True(LegacyScene.Until(() => (stars = gate.GetComponentsInChildren<ZennoVik.UI.ChildLock.ButtonStar>()).Length == 3 && Array.TrueForAll(stars, s => s.performed), 5f));
+        Engine.Run(1);
+        Assert.Equal(0, unlocked);
+
+        var star = Array.Find(stars, s => s.starColor == gate.starColor);
+        for (var i = 0; i < 3; i++) star.GetComponent<UnityEngine.EventSystems.EventTrigger>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+        Engine.Run(1);
+        Assert.Equal(1, unlocked);
+    }
+
+    [Fact]
     public void The_points_agent_answers_offline_at_once_and_online_by_the_platform_message()
     {
         Engine.Reset();
