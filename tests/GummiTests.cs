@@ -45,6 +45,44 @@ public class GummiTests
     }
 
     [Fact]
+    public void A_server_pack_with_more_stages_than_its_cached_copy_still_loads_and_keeps_the_cached_clear()
+    {
+        Engine.Reset();
+        M.Manager.Instance.Game = null;
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "game.json"),
+            "{\"game_groups\":[{\"id\":0,\"games\":[" + Red + "}]},{\"id\":1,\"games\":[" + Red + ",\"id\":5,\"cleared\":true}]}]}");
+        using (new World.Server("{\"game_groups\":[{\"id\":1,\"games\":[" + Red + ",\"id\":5}," + Red + ",\"id\":6}]}]}"))
+        {
+            M.Game.Load();
+            Assert.True(World.Until(() => M.Manager.Instance.Game != null && M.Manager.Instance.Game.Loaded));
+        }
+
+        var pack = M.Manager.Instance.Game.PackList[1];
+        Assert.Equal(2, pack.StageList.Count);
+        Assert.True(pack.StageList[0].Cleared);
+        Assert.False(pack.StageList[1].Cleared);
+    }
+
+    [Fact]
+    public void A_reload_whose_request_fails_keeps_the_cached_packs_as_they_were()
+    {
+        Engine.Reset();
+        M.Manager.Instance.Game = null;
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "game.json"),
+            "{\"game_groups\":[{\"id\":0,\"games\":[" + Red + "}]},{\"id\":1,\"games\":[" + Red + "}]}]}");
+        using (new World.Server("{\"game_groups\":[{\"id\":1,\"games\":[" + Red + "}]}]}"))
+        {
+            M.Game.Load();
+            Assert.True(World.Until(() => M.Manager.Instance.Game != null && M.Manager.Instance.Game.Loaded));
+        }
+
+        M.Manager.Instance.Game = null;
+        M.Game.Load();
+        Assert.True(World.Until(() => M.Manager.Instance.Game != null && M.Manager.Instance.Game.Loaded));
+        Assert.Equal(new[] { 0, 1 }, M.Manager.Instance.Game.PackList.Select(x => x.Id));
+    }
+
+    [Fact]
     public void A_board_is_correct_only_when_every_cell_holds_the_ordered_flavour()
     {
         var stage = Stage(Red + "}");
