@@ -42,7 +42,7 @@ namespace JalsaTia.PribeTia.Presentation.View.Menu
                     return GetComponent<Image>().raycastTarget;
                 })
                 .Take(1)
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics<PribeTia.Utilty.FirebaseAnalytics>.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, "back_android");
