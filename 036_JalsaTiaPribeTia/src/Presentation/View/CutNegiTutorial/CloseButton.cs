@@ -37,11 +37,11 @@ namespace JalsaTia.PribeTia.Presentation.View.CutNegiTutorial
                 gameObject.SetActive(false);
             }
 
-            // Only the first pointer-down is used; after that, each tap on that press is
-            // forwarded, which guards against repeated close requests from new presses.
+            // Only the first pointer-down and its first tap are used, which guards against
+            // repeated close requests.
             this.OnPointerDownAsObservable()
                 .Take(1)
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics<PribeTia.Utilty.FirebaseAnalytics>.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, "close");
@@ -58,7 +58,7 @@ namespace JalsaTia.PribeTia.Presentation.View.CutNegiTutorial
                     return Image.raycastTarget && gameObject.activeSelf;
                 })
                 .Take(1)
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {
                     // The back-key path is logged under a different label from a touch tap, so
