@@ -36,7 +36,7 @@ namespace JalsaTia.PribeTia.Presentation.View.UdonTutorial
             // this button.
             this.OnPointerDownAsObservable()
                 .Take(1)
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics<Utilty.FirebaseAnalytics>.Instance.LogEventTap(
@@ -50,7 +50,7 @@ namespace JalsaTia.PribeTia.Presentation.View.UdonTutorial
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .Where(_ => this.Image.raycastTarget && this.gameObject.activeSelf)
                 .Take(1)
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics<Utilty.FirebaseAnalytics>.Instance.LogEventTap(
