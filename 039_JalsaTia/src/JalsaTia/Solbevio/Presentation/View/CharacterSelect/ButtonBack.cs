@@ -20,10 +20,10 @@ namespace JalsaTia.Solbevio.Presentation.View.CharacterSelect {
             this.RegisterEventActivationHandler();
 
             // First limits the pointer path to one back action, even across repeated taps; the tap
-            // stream itself comes from the first press onward.
+            // stream, too, takes only the first tap.
             this.OnPointerDownAsObservable()
                 .First()
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().First())
                 .Subscribe(_ => {
                     FirebaseAnalytics.Instance.LogEventTap("character_select", "back");
                     this.GetPresenter().BackToPlayerSelect();
@@ -35,7 +35,7 @@ namespace JalsaTia.Solbevio.Presentation.View.CharacterSelect {
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .SkipWhile(x => this.GetComponent<Image>().raycastTarget == false)
                 .First()
-                .SelectMany(_ => this.TapAsObservable())
+                .SelectMany(_ => this.TapAsObservable().First())
                 .Subscribe(_ => {
                     // A separate event label keeps hardware back presses apart from on-screen
                     // taps.
