@@ -25,7 +25,7 @@ namespace JalsaTia.Solbevio.Presentation.View.PlayerSelect {
 
             ////ボタン通常時処理	
             this.OnPointerDownAsObservable().First()
-               .SelectMany(_ => this.TapAsObservable(true))
+               .SelectMany(_ => this.TapAsObservable(true).First())
                .Subscribe(_ => {
                    FirebaseAnalytics.Instance.LogEventTap("player_select", "back");
 
@@ -35,7 +35,7 @@ namespace JalsaTia.Solbevio.Presentation.View.PlayerSelect {
             ////ボタンandroidの戻るボタン処理	
             this.OnKeyDownAsObservable(KeyCode.Escape).SkipWhile(x => !this.GetComponent<Image>().raycastTarget)
                 .First()
-                .SelectMany(_ => this.TapAsObservable(true))
+                .SelectMany(_ => this.TapAsObservable(true).First())
                 .Subscribe(_ => {
                     FirebaseAnalytics.Instance.LogEventTap("player_select", "back_android");
 
