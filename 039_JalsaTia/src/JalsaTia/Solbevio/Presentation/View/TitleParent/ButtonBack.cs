@@ -23,7 +23,7 @@ namespace JalsaTia.Solbevio.Presentation.View.TitleParent
             this.OnPointerDownAsObservable( )
                 .First( )
                 .SelectMany( _ =>
-                    this.TapAsObservable( true, true ) )
+                    this.TapAsObservable( true, true ).First( ) )
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics.Instance.LogEventTap( "title_parent", "back" );
@@ -37,7 +37,7 @@ namespace JalsaTia.Solbevio.Presentation.View.TitleParent
                 .SkipWhile( _ => !this.GetComponent<Image>( ).raycastTarget ) // フェードイン中かどうか
                 .First( )
                 .SelectMany( _ =>
-                    this.TapAsObservable( true, true ) )
+                    this.TapAsObservable( true, true ).First( ) )
                 .Subscribe(_ =>
                 {
                     FirebaseAnalytics.Instance.LogEventTap( "title_parent", "back_android" );
