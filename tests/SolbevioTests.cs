@@ -19,6 +19,7 @@ using JalsaTia.Solbevio.Presentation.Presenter.Map;
 using JalsaTia.Solbevio.Presentation.Presenter.MapDice;
 using JalsaTia.Solbevio.Presentation.Presenter.PlayerSelect;
 using JalsaTia.Solbevio.Presentation.View.CharacterSelect;
+using UniRx;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Playables;
@@ -178,6 +179,27 @@ public class SolbevioTests
         for (var i = 0; i < 4; i++, turns.NextTurn())
             seen.Add((turns.Model.Round.Value, turns.Model.Turn.Value, turns.Model.CurrentPlayerId));
         Assert.Equal(new[] { (0, 0, 4), (0, 1, 8), (0, 2, 6), (1, 0, 4) }, seen);
+    }
+
+    [Fact]
+    public void A_turn_watcher_sees_the_player_of_a_loaded_game_and_the_turns_after_a_clear()
+    {
+        var store = Store(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+        var saved = new RoundTurnUseCase(store);
+        saved.Load();
+        saved.SetUp(3, new[] { 4, 8, 6 });
+        saved.NextTurn();
+        saved.NextTurn();
+        saved.Save();
+        var turns = new RoundTurnUseCase(store);
+        turns.SetUp(2, new[] { 5, 7 });
+        var seen = new List<int>();
+        turns.Model.TurnStartedAsObservable.Subscribe(seen.Add);
+        turns.Load();
+        turns.Clear();
+        turns.SetUp(2, new[] { 5, 7 });
+        turns.NextTurn();
+        Assert.Equal(new[] { 5, 6, 4, 7 }, seen);
     }
 
     [Fact]
