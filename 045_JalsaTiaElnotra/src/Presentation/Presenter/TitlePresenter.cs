@@ -108,12 +108,13 @@ namespace JalsaTia.Elnotra.Presentation.Presenter
             => BannerMovieUseCase.OnLoadBannerModelAsObservable();
 
         /// <summary>
-        /// Each tap adds a new subscription to the banner model stream, so the handler runs on
-        /// every model that stream emits after the tap.
+        /// Each tap adds a subscription with Take(1), so the handler runs once, on the current
+        /// banner model, for that tap.
         /// </summary>
         public void OnTapMovieBanner()
         {
             BannerMovieUseCase.OnLoadBannerModelAsObservable()
+                .Take(1)
                 .Subscribe(model =>
                 {
                     // A tap is logged only when a pavilion name is registered. The model is still
