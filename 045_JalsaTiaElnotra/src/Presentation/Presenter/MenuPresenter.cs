@@ -105,9 +105,9 @@ namespace JalsaTia.Elnotra.Presentation.Presenter
         /// </summary>
         public void OnTapMovieBanner()
         {
-            // This subscribes to the banner model again on each tap. The event is logged, the
-            // model is registered, and the click action runs only after a model is delivered.
-            BannerMovieUseCase.OnLoadBannerModelAsObservable().Subscribe(model =>
+            // Each tap takes one banner model. The event is logged, the model is registered, and
+            // the click action runs only after a model is delivered.
+            BannerMovieUseCase.OnLoadBannerModelAsObservable().Take(1).Subscribe(model =>
             {
                 // The tap is logged only when a pavilion name is set. The default for that name is
                 // empty when the action is registered without one.
