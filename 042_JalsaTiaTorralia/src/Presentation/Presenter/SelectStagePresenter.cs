@@ -158,9 +158,9 @@ namespace JalsaTia.Torralia.Presentation.Presenter
         }
         public void PerformBannerClick()
         {
-            // Each call adds a new subscription; every banner load that follows will register the
-            // model and fire the click action again.
+            // Each call takes one banner model, so the click action runs once for that call.
             BannerUseCase.OnLoadBannerModelAsObservable()
+                .Take(1)
                 .Subscribe(bannerModel =>
                 {
                     AdvertiseUseCase.RegisterBannerModel(bannerModel);
