@@ -30,7 +30,8 @@ namespace JalsaTia.Soltadex.Presentation.View.StampNote
                           GetComponent<GridLayoutGroup>().cellSize.x / 2,
                     MOVE_ANIMATION_DURATION)
                 )
-                .Subscribe(x => { GetComponent<RectTransform>().anchoredPosition = new Vector2(x, 0); });
+                .Subscribe(x => { GetComponent<RectTransform>().anchoredPosition = new Vector2(x, 0); })
+                .AddTo(this);
         }
     }
 }
