@@ -22,7 +22,7 @@ namespace JalsaTia.SolraRio.Presentation.View.DispenseTablet
 
         private ITabletModel model;
 
-        private int TrayIndex => TrayIndex;
+        private int TrayIndex => this.trayIndex;
         private int Index => this.index;
 
         private ITabletModel Model => this.model;
