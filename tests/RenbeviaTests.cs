@@ -49,6 +49,16 @@ public class RenbeviaTests
     }
 
     [Fact]
+    public void A_level_of_one_house_on_top_and_none_below_lays_out_those_houses()
+    {
+        Reset();
+        World.Asset<TransportGasEntity>("{\"countHouseTop\":1,\"countHouseBottom\":0,\"firstViewHouseCount\":1}");
+        var created = System.Threading.Tasks.Task.Run(() => new TransportGasPresenter.Factory().Create());
+        Assert.True(created.Wait(5000));
+        Assert.Equal((1, 0), (created.Result.GetRamdomizedHouseModelListTop().Count, created.Result.GetRamdomizedHouseModelListBottom().Count));
+    }
+
+    [Fact]
     public void The_summary_adds_the_transmission_and_transport_stars_and_leaves_the_challenge_out()
     {
         Reset();
