@@ -62,6 +62,15 @@ public class Pavilion04Tests
     }
 
     [Fact]
+    public void Halfway_the_smile_sends_a_cavity_patient_on_to_the_cavity_treatment()
+    {
+        GameData.instance.orderOption = GameData.OrderOption.Cavity;
+        GameData.instance.currentProcess = GameData.Process.HalfwayPoint;
+        var root = LegacyScene.Open<Assemblies.Pavilion04.Root, Assemblies.Pavilion04.Title.Container, Assemblies.Pavilion04.Smile.Container>();
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Pavilion04.Cavity.Container>() != null, 20f));
+    }
+
+    [Fact]
     public void A_tooth_under_the_dental_mirror_is_checked_where_it_shows_on_the_screen()
     {
         var root = LegacyScene.Open<Assemblies.Pavilion04.Root, Assemblies.Pavilion04.Title.Container, Assemblies.Pavilion04.DentalMirror.Container>();
