@@ -45,7 +45,7 @@ namespace JalsaTia.Evreto.Presentation.View.LuggageTutorial
                 .Where(_ => GetComponent<Image>().raycastTarget && gameObject.activeSelf)
                 .First()
                 .SelectMany(_ => 
-                    this.TapAsObservable())
+                    this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {
                     // Logged apart from "close" so hardware back presses can be told from screen
