@@ -33,7 +33,7 @@ namespace JalsaTia.Evreto.Presentation.View.CleaningTutorial {
 			this.OnKeyDownAsObservable(KeyCode.Escape)
 				.Where(_ => this.GetComponent<Image>().raycastTarget && this.gameObject.activeSelf)
 				.First()
-				.SelectMany(_ => this.TapAsObservable(true))
+				.SelectMany(_ => this.TapAsObservable(true).Take(1))
 				.Subscribe(_ => {
 					FirebaseAnalytics<FirebaseAnalytics>.Instance.LogEventTap(this.GetPresenter().AnalyticsSceneName, "close_android");
 					this.GetPresenter().OnClickButtonClose();
