@@ -16,6 +16,8 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using Engine = StandIn.Engine;
 using StartTimelines = JalsaTia.Evreto.Data.DataStore.TimelineDataStore.Start;
+using LuggageTimelines = JalsaTia.Evreto.Data.DataStore.TimelineDataStore.Luggage;
+using Luggage = JalsaTia.Evreto.Presentation.View.Luggage;
 
 [Collection("Engine")]
 public class EvretoTests
@@ -91,5 +93,22 @@ public class EvretoTests
         Assert.InRange(over, 25, 35);
         timer.Clear();
         Assert.Equal(0f, timer.GetTimerValue());
+    }
+
+    [Fact]
+    public void Pausing_the_luggage_game_with_a_bag_on_the_belt_pauses_it()
+    {
+        Engine.Reset();
+        Factory<TimerUseCase>.Destroy();
+        var timelines = new GameObject().AddComponent<LuggageTimelines>();
+        foreach (var name in new[] { TimelineName.Luggage.Show, TimelineName.Luggage.Hide })
+            timelines.TimelineEntityList.Add(new TimelineEntity.Luggage { Name = name, PlayableDirector = new GameObject().AddComponent<PlayableDirector>() });
+        var game = new GameObject().AddComponent<Luggage.Controller>().Presenter;
+        var bag = new GameObject("bag", typeof(RectTransform), typeof(CanvasGroup)).AddComponent<Luggage.Bag>();
+        World.Set(bag, "bagImage", new GameObject("image", typeof(UnityEngine.UI.Image)));
+        bag.Inject(new JalsaTia.Evreto.Domain.Model.BagModel());
+        Engine.Step();
+        game.PauseGame();
+        Assert.True(game.IsPause());
     }
 }
