@@ -48,8 +48,8 @@ namespace JalsaTia.Life.Presentation.View.RewardStamp
             // layout decides the on-screen order.
             for (int i = 0, length = number.ToString().Length; i < length; i++)
             {
-                var power = (int) System.Math.Pow(10, i + 1);
-                var digit = int.Parse((number % power).ToString().Substring(0, 1));
+                var power = (int) System.Math.Pow(10, i);
+                var digit = number / power % 10;
 
                 var obj = Instantiate(NumberPrefab, numberCircle.transform);
                 obj.GetComponent<Image>().sprite = this.GetPresenter().GetGrayDigit(digit).Value;
