@@ -18,9 +18,8 @@ namespace JalsaTia.Norterel.Utility
             var intersectMin = new Vector3(Mathf.Max(boundsMin.x, otherMin.x), Mathf.Max(boundsMin.y, otherMin.y), Mathf.Max(boundsMin.z, otherMin.z));
             var intersectMax = new Vector3(Mathf.Min(boundsMax.x, otherMax.x), Mathf.Min(boundsMax.y, otherMax.y), Mathf.Min(boundsMax.z, otherMax.z));
  
-            // No overlap gives a zero or negative value, e.g. x ranges [0,1] and [2,3] give -1
-            // times the y span.
-            return (intersectMax.x - intersectMin.x) * (intersectMax.y - intersectMin.y);
+            // No overlap gives zero, e.g. x ranges [0,1] and [2,3] give 0 times the y span.
+            return Mathf.Max(0f, intersectMax.x - intersectMin.x) * Mathf.Max(0f, intersectMax.y - intersectMin.y);
         }
     }
 }
