@@ -100,6 +100,20 @@ public class ZennoVikTests
     }
 
     [Fact]
+    public void A_recording_whose_file_cannot_be_written_is_not_marked_saved_and_the_wait_for_the_save_ends()
+    {
+        Engine.Reset();
+        var item = ZennoVik.Assemblies.Components.RecordableAudioItem.CreateInstance("NoSuchFolder/VendingMachine0", 5);
+        item.audioClip = AudioClip.Create("VendingMachine0", 44100, 1, 44100, false);
+        var ended = false;
+        item.onAfterSave = _ => ended = true;
+        item.Save();
+
+        Assert.True(Engine.RunUntil(() => ended, 5));
+        Assert.False(item.hasCompleteSave);
+    }
+
+    [Fact]
     public void The_child_lock_opens_after_three_correct_taps_in_a_row()
     {
         Engine.Reset();
