@@ -114,6 +114,25 @@ public class ZennoVikTests
     }
 
     [Fact]
+    public void After_a_handler_is_removed_a_key_still_goes_to_the_newest_handler_and_polling_goes_on()
+    {
+        Engine.Reset();
+        var calls = new List<string>();
+        var screen = new GameObject("screen").AddComponent<ZennoVik.Assemblies.Core.Base>();
+        var dialog = new GameObject("dialog").AddComponent<ZennoVik.Assemblies.Core.Base>();
+        var keys = new KeyEventManager();
+        keys.RegisterKeyUpEventHandler(screen, KeyCode.Escape, () => { calls.Add("screen"); return true; });
+        keys.RegisterKeyUpEventHandler(dialog, KeyCode.Escape, () => { calls.Add("dialog"); return true; });
+        keys.RegisterKeyUpEventHandler(screen, KeyCode.Return, () => { calls.Add("return"); return true; });
+        keys.RemoveKeyEventHandlersByComponent(screen, KeyEventManager.KeyEventType.Up, KeyCode.Return);
+
+        Input.Released.UnionWith(new[] { KeyCode.Escape, KeyCode.Return });
+        try { keys.InvokeKeyEvent(); }
+        finally { Input.Released.Clear(); }
+        Assert.Equal(new[] { "dialog" }, calls);
+    }
+
+    [Fact]
     public void The_child_lock_opens_after_three_correct_taps_in_a_row()
     {
         Engine.Reset();
