@@ -518,7 +518,7 @@ namespace JalsaTia.Top.Presentation.Presenter
 					UnityEngine.Application.OpenURL(uri.ToString());
 					break;
 				case "jalsatia":
-					string result = Regex.Replace(uri.AbsolutePath, "^/launch/", string.Empty);
+					string result = Regex.Replace(uri.AbsolutePath, "^/launch/", string.Empty).ToLower();
 					Dictionary<string, (string, ProjectName)> pairs = Enum.GetValues(typeof(ProjectName)).Cast<ProjectName>().ToDictionary(x => x.ToString().ToLower(), x => (x.ToString(), x));
 					// An unknown project name throws instead of being ignored, so a bad link
 					// surfaces as an exception.
