@@ -22,6 +22,12 @@ public class DownloadTests
     {
         Engine.Reset(from);
         Factory<DownloadEventUseCase>.Destroy();
+        Open(open);
+    }
+
+    /// <summary>Opens the project from the scene as it stands, and lets the download screen's show animation end.</summary>
+    static void Open(System.Action open)
+    {
         World.Hold("Common_Download", typeof(Animator), typeof(GeneralDispatcher), typeof(JalsaTia.Common.Download.Presentation.View.Download.Controller), typeof(Content));
         World.Hold("Common_Dialog", typeof(DialogController));
         open();
@@ -36,6 +42,21 @@ public class DownloadTests
         Download();
         Assert.True(World.Until(() => DialogController.Instance?.Presenter.GetDialogModel() != null));
         Assert.Equal("ダウンロードエラー", DialogController.Instance.Presenter.GetDialogModel().Title);
+    }
+
+    [Fact]
+    public void After_a_failed_download_and_its_dialog_closed_a_second_try_loads_the_projects_initial_scene()
+    {
+        Download();
+        Assert.True(World.Until(() => DialogController.Instance?.Presenter.GetDialogModel() != null));
+        DialogController.Instance.Presenter.OnTapButtonPositive();
+        DialogController.Instance.Presenter.Hidden();
+        Assert.True(World.Until(() => Object.FindObjectOfType<Content>() == null));
+        using (new World.Server("bundle"))
+        {
+            Open(() => new PavilionLoaderUseCase.Factory().Create().Load(ProjectName.JalsaTia));
+            Assert.True(World.Until(() => World.Loaded("Top_Main")));
+        }
     }
 
     [Fact]
