@@ -74,6 +74,19 @@ public class GalrodexTests
     }
 
     [Fact]
+    public void With_a_single_support_voice_the_father_says_it_every_time()
+    {
+        Engine.Reset();
+        var voice = AudioClip.Create("voice", 1, 1, 1, false);
+        World.Set(World.Asset<ZiplocSupportVoiceListEntity>(), "list", new List<AudioClip> { voice });
+        var father = new ZiplocFatherUseCase.Factory().Create();
+        Assert.Same(voice, father.GetRandomSupportVoice());
+        var second = System.Threading.Tasks.Task.Run(father.GetRandomSupportVoice);
+        Assert.True(second.Wait(2000));
+        Assert.Same(voice, second.Result);
+    }
+
+    [Fact]
     public void After_the_limit_of_wrong_items_in_a_row_the_father_throws_the_right_one()
     {
         Engine.Reset();
