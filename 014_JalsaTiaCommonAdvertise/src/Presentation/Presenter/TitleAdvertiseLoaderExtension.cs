@@ -41,10 +41,11 @@ namespace JalsaTia.Common.Advertise.Presentation.Presenter
         {
             // Galleryを開く際にFirebase計測
             presenter.BannerUseCase.OnLoadBannerModelAsObservable()
+                .Take(1)
                 .Subscribe(bannerModel =>
                 {
-                    // Each call adds a new subscription, so calling this repeatedly on the same
-                    // presenter logs and registers every later banner more than once.
+                    // Each call takes one banner, so calling this again on the same presenter
+                    // logs and registers that call's banner once.
                     if (!string.IsNullOrEmpty(presenter.AdvertiseUseCase.GetPavilionName()))
                     {
                         Utility.FirebaseAnalytics.GetInstance(presenter.AdvertiseUseCase.GetPavilionName()).LogEventTap(Domain.Enumerates.SceneName.Advertise, "banner_icon", presenter.AdvertiseUseCase.GetTriggerName(),
