@@ -100,6 +100,39 @@ public class ZennoVikTests
     }
 
     [Fact]
+    public void A_recording_whose_file_cannot_be_written_is_not_marked_saved_and_the_wait_for_the_save_ends()
+    {
+        Engine.Reset();
+        var item = ZennoVik.Assemblies.Components.RecordableAudioItem.CreateInstance("NoSuchFolder/VendingMachine0", 5);
+        item.audioClip = AudioClip.Create("VendingMachine0", 44100, 1, 44100, false);
+        var ended = false;
+        item.onAfterSave = _ => ended = true;
+        item.Save();
+
+        Assert.True(Engine.RunUntil(() => ended, 5));
+        Assert.False(item.hasCompleteSave);
+    }
+
+    [Fact]
+    public void After_a_handler_is_removed_a_key_still_goes_to_the_newest_handler_and_polling_goes_on()
+    {
+        Engine.Reset();
+        var calls = new List<string>();
+        var screen = new GameObject("screen").AddComponent<ZennoVik.Assemblies.Core.Base>();
+        var dialog = new GameObject("dialog").AddComponent<ZennoVik.Assemblies.Core.Base>();
+        var keys = new KeyEventManager();
+        keys.RegisterKeyUpEventHandler(screen, KeyCode.Escape, () => { calls.Add("screen"); return true; });
+        keys.RegisterKeyUpEventHandler(dialog, KeyCode.Escape, () => { calls.Add("dialog"); return true; });
+        keys.RegisterKeyUpEventHandler(screen, KeyCode.Return, () => { calls.Add("return"); return true; });
+        keys.RemoveKeyEventHandlersByComponent(screen, KeyEventManager.KeyEventType.Up, KeyCode.Return);
+
+        Input.Released.UnionWith(new[] { KeyCode.Escape, KeyCode.Return });
+        try { keys.InvokeKeyEvent(); }
+        finally { Input.Released.Clear(); }
+        Assert.Equal(new[] { "dialog" }, calls);
+    }
+
+    [Fact]
     public void The_child_lock_opens_after_three_correct_taps_in_a_row()
     {
         Engine.Reset();
@@ -114,6 +147,25 @@ public class ZennoVikTests
         Engine.Run(0.3f);
         Assert.Equal(0, unlocked);
         Engine.Run(0.5f);
+        Assert.Equal(1, unlocked);
+    }
+
+    [Fact]
+    public void A_shown_child_lock_waits_for_three_taps_on_the_named_star()
+    {
+        Engine.Reset();
+        var root = LegacyScene.Start<Assemblies.Main.Root>();
+        Assert.True(LegacyScene.Until(() => root.GetContainer<Assemblies.Main.Top.Container>()?.performed == true, 10f));
+        var unlocked = 0;
+        var gate = ZennoVik.Utilities.UI.ChildLock(() => unlocked++);
+        ZennoVik.UI.ChildLock.ButtonStar[] stars = null;
+        Assert.True(LegacyScene.Until(() => (stars = gate.GetComponentsInChildren<ZennoVik.UI.ChildLock.ButtonStar>()).Length == 3 && Array.TrueForAll(stars, s => s.performed), 5f));
+        Engine.Run(1);
+        Assert.Equal(0, unlocked);
+
+        var star = Array.Find(stars, s => s.starColor == gate.starColor);
+        for (var i = 0; i < 3; i++) star.GetComponent<UnityEngine.EventSystems.EventTrigger>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+        Engine.Run(1);
         Assert.Equal(1, unlocked);
     }
 
