@@ -241,8 +241,8 @@ namespace ZennoVik.Utilities
 			if (_cliping_x_end > baseTexture.width)
 				_cliping_x_end = baseTexture.width;
 
-			// This is the same offset clamped to 0 or below. It is used to find which output cells
-			// fall outside the source and get blankColor.
+			// This is the same offset clamped to 0 or below. It moves the loop's start back to where
+			// the output begins when that lies past the source edge.
 			int _y_start = (int)(baseTexture.height * ancherX -  clipingTexture.height * pivotX); //対象画像の開始位置Y
 			int _x_start = (int)(baseTexture.width * ancherY -  clipingTexture.width * pivotY); //対象画像の開始位置X
 			if (_y_start > 0)
@@ -250,13 +250,6 @@ namespace ZennoVik.Utilities
 			if (_x_start > 0)
 				_x_start = 0;
 			
-			int _y_end = _y_start + clipingTexture.height;  //対象画像の終了位置Y
-			int _x_end = _x_start + clipingTexture.width; //対象画像の終了位置X
-
-			if (_y_end >  clipingTexture.height )
-				_y_end = clipingTexture.height;
-			if (_x_end >  clipingTexture.width )
-				_x_end = clipingTexture.width;
 			int _line_line_cnt = 0;
 			int _x_cnt = 0;
 
