@@ -75,8 +75,6 @@ namespace JalsaTia.Top.Data.DataStore
             /// Kept per resolver instance. The first online resolve of each list type goes to the
             /// web and later ones read the local cache, so a new resolver instance fetches again.
             /// </summary>
-            bool HasRetrievedFromWebAPI { get; set; } = false;
-
             readonly HashSet<PavilionListType> retrievedPavilionListTypes = new HashSet<PavilionListType>();
 
             public IPavilionDataStore Resolve(PavilionListType pavilionListType)
@@ -92,9 +90,8 @@ namespace JalsaTia.Top.Data.DataStore
 
                 if (retrievedPavilionListTypes.Add(pavilionListType))
                 {
-                    // Set before the store is returned, so a failed download is not retried by
+                    // Added before the store is returned, so a failed download is not retried by
                     // this resolver. Later calls go to the cache.
-                    HasRetrievedFromWebAPI = true;
                     return new Factory<WebAPI>().Create(pavilionListType) as IPavilionDataStore;
                 }
 
