@@ -43,7 +43,7 @@ namespace JalsaTia.Galrodex.Domain.UseCase {
           map[edgePoint] = false;
         }
         foreach (Rect filmRect in FilmRects) {
-          if (!map.ContainsKey(edgePoint) || !map[edgePoint]) {
+          if (!map[edgePoint]) {
             map[edgePoint] = filmRect.Contains(edgePoint);
           }
         }
