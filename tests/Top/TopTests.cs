@@ -10,10 +10,14 @@ using JalsaTia.Top.Domain.Model;
 using JalsaTia.Top.Domain.Repository;
 using JalsaTia.Top.Domain.UseCase;
 using JalsaTia.Top.Presentation.Presenter;
+using JalsaTia.Top.Presentation.View.Main;
+using ExtraUniRx;
 using JalsaTia.Top.Utility;
 using UniRx;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 using Cache = JalsaTia.Top.Data.Entity.LocalCache;
 using Bundled = JalsaTia.Top.Data.Entity.ScriptableObject;
@@ -143,5 +147,23 @@ public class TopTests
         Assert.Equal("x%20y", map["b"]);
         Assert.Equal(2, map.Count);
         Assert.Throws<ArgumentException>(() => new Uri("https://example/?a=1&a=2").GetQueryMap());
+    }
+
+    [Fact]
+    public void A_cloud_tapped_away_then_rented_again_goes_back_to_the_pool_once_when_it_drifts_off()
+    {
+        StandIn.Engine.Reset();
+        var prefab = new GameObject("cloud", typeof(RectTransform), typeof(SimpleAnimation));
+        prefab.SetActive(false);
+        var clouds = new GameObject("clouds", typeof(RectTransform)).AddComponent<Clouds>();
+        clouds.enabled = false;
+        var pool = new CloudPool { Prefab = prefab.AddComponent<Cloud>(), Parent = clouds.transform, ParentSize = new Vector2(1000, 500) };
+        World.Set(clouds, "<CloudPool>k__BackingField", pool);
+        var cloud = pool.Rent();
+        for (var i = 0; i < 3; i++) ExecuteEvents.Execute(cloud.gameObject, new PointerEventData(null), ExecuteEvents.pointerDownHandler);
+        Assert.True(World.Until(() => pool.Count == 1));
+        Assert.Same(cloud, pool.Rent());
+        StandIn.Engine.Run(31f);
+        Assert.Equal(1, pool.Count);
     }
 }

@@ -74,6 +74,7 @@ namespace JalsaTia.Top.Presentation.View.Main
             // 画面外まで移動したら削除
             this.ObserveEveryValueChanged(x => x.GetComponent<RectTransform>().anchoredPosition.x)
                 .Where(x => x < -pool.ParentSize.x / 2 - rect.sizeDelta.x / 2)
+                .TakeUntilDisable(this)
                 .Take(1)
                 .Subscribe(_ =>
                 {
