@@ -166,4 +166,17 @@ public class TopTests
         StandIn.Engine.Run(31f);
         Assert.Equal(1, pool.Count);
     }
+
+    [Fact]
+    public void A_banner_left_before_its_large_image_arrives_still_destroys_its_sprite()
+    {
+        StandIn.Engine.Reset();
+        var small = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
+        var banner = new GameObject("banner", typeof(RectTransform), typeof(CanvasGroup), typeof(Image)).AddComponent<PavilionBanner>();
+        World.Set(banner, "image", banner.GetComponent<Image>());
+        banner.Inject(new PavilionBannerModel { Code = "obdara", SmallSpriteModel = new Domain.Model.ImageModel { SpriteObservable = Observable.Return(small).Cache() }, LargeSpriteModel = new Domain.Model.ImageModel { SpriteObservable = new Subject<Sprite>().Cache() } });
+        UnityEngine.Object.Destroy(banner.gameObject);
+        StandIn.Engine.Run(0.1f);
+        Assert.True(small == null);
+    }
 }

@@ -112,8 +112,16 @@ namespace JalsaTia.Top.Presentation.View.Main
                 {
                     // Textures and the sprite are destroyed along with the banner, because Unity
                     // does not free assets created at runtime.
-                    UnityEngine.Object.Destroy(model.SmallSpriteModel.SpriteObservable.Value.texture);
-                    UnityEngine.Object.Destroy(model.LargeSpriteModel.SpriteObservable.Value.texture);
+                    var smallSprite = model.SmallSpriteModel.SpriteObservable.Value;
+                    if (smallSprite != null)
+                    {
+                        UnityEngine.Object.Destroy(smallSprite.texture);
+                    }
+                    var largeSprite = model.LargeSpriteModel.SpriteObservable.Value;
+                    if (largeSprite != null)
+                    {
+                        UnityEngine.Object.Destroy(largeSprite.texture);
+                    }
                     UnityEngine.Object.Destroy(this.Image.sprite);
                     this.Image.sprite = null;
                 });
