@@ -140,13 +140,13 @@ public class TopTests
     }
 
     [Fact]
-    public void The_query_map_keeps_values_escaped_skips_bare_names_and_refuses_repeats()
+    public void The_query_map_keeps_values_escaped_skips_bare_names_and_keeps_the_last_of_repeats()
     {
         var map = new Uri("https://example/path?a=1&flag&b=x%20y").GetQueryMap();
         Assert.Equal("1", map["a"]);
         Assert.Equal("x%20y", map["b"]);
         Assert.Equal(2, map.Count);
-        Assert.Throws<ArgumentException>(() => new Uri("https://example/?a=1&a=2").GetQueryMap());
+        Assert.Equal("2", new Uri("https://example/?a=1&a=2").GetQueryMap()["a"]);
     }
 
     [Fact]

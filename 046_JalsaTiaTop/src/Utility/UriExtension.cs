@@ -19,8 +19,8 @@ namespace JalsaTia.Top.Utility
 
             while (match.Success)
             {
-                // A repeated name throws, because Dictionary.Add rejects duplicate keys.
-                map.Add(match.Groups[1].Value, match.Groups[2].Value);
+                // A repeated name keeps its last value.
+                map[match.Groups[1].Value] = match.Groups[2].Value;
                 match = match.NextMatch();
             }
 
