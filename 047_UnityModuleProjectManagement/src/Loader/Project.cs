@@ -154,14 +154,14 @@ namespace UnityModule.ProjectManagement.Loader
         public IObservable<Unit> InitializeAsObservable()
         {
             // Repeat calls after completion return at once; calls during a running initialization
-            // start another fetch, though the root-bundle name check makes its downloads return
-            // null.
+            // get null for the root bundle, which the name check refuses, and wait for the first.
             if ( subjectHasCompleteInitialize.Value == true )
             {
                 return Observable.ReturnUnit();
             }
 
             FetchAssetBundleAsObservable(Constants.PLATFORM_NAME_MAP[Application.platform], true)
+                .Where(assetBundle => assetBundle != null)
                 .SelectMany(assetBundle =>
                 {
                     // The manifest must be read before Unload(false), which frees the bundle but
@@ -223,7 +223,10 @@ namespace UnityModule.ProjectManagement.Loader
                     {
                         // Stored so the unload handler in the constructor can free this package
                         // when the scene closes.
-                        LoadedSceneAssetBundleMap[sceneName] = assetBundle;
+                        if ( assetBundle != null )
+                        {
+                            LoadedSceneAssetBundleMap[sceneName] = assetBundle;
+                        }
 
                         return SceneManager.LoadSceneAsync(sceneName, loadSceneMode).AsObservable();
                     })
