@@ -23,7 +23,8 @@ namespace UnityModule {
         void Awake() {
             // A second Permanent on another object removes only its component, leaving that
             // GameObject alive and not persistent.
-            if (FindObjectOfType<Permanent>() != null && FindObjectOfType<Permanent>().gameObject != gameObject) {
+            var existing = instance != null ? instance : FindObjectOfType<Permanent>();
+            if (existing != null && existing.gameObject != gameObject) {
                 Destroy(this);
             }
             else {
