@@ -68,7 +68,7 @@ namespace JalsaTia.Top.Presentation.View.Main
                 );
 
             // After a drag ends, wait until the fling slows below 500 units per second, then snap;
-            // a new pointer down before that cancels the wait.
+            // a new pointer down before that ends the wait early and snaps at once.
             ScrollRect
                 .OnEndDragAsObservable()
                 .SelectMany(_ =>
