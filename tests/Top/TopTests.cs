@@ -10,10 +10,14 @@ using JalsaTia.Top.Domain.Model;
 using JalsaTia.Top.Domain.Repository;
 using JalsaTia.Top.Domain.UseCase;
 using JalsaTia.Top.Presentation.Presenter;
+using JalsaTia.Top.Presentation.View.Main;
+using ExtraUniRx;
 using JalsaTia.Top.Utility;
 using UniRx;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 using Cache = JalsaTia.Top.Data.Entity.LocalCache;
 using Bundled = JalsaTia.Top.Data.Entity.ScriptableObject;
@@ -136,12 +140,43 @@ public class TopTests
     }
 
     [Fact]
-    public void The_query_map_keeps_values_escaped_skips_bare_names_and_refuses_repeats()
+    public void The_query_map_keeps_values_escaped_skips_bare_names_and_keeps_the_last_of_repeats()
     {
         var map = new Uri("https://example/path?a=1&flag&b=x%20y").GetQueryMap();
         Assert.Equal("1", map["a"]);
         Assert.Equal("x%20y", map["b"]);
         Assert.Equal(2, map.Count);
-        Assert.Throws<ArgumentException>(() => new Uri("https://example/?a=1&a=2").GetQueryMap());
+        Assert.Equal("2", new Uri("https://example/?a=1&a=2").GetQueryMap()["a"]);
+    }
+
+    [Fact]
+    public void A_cloud_tapped_away_then_rented_again_goes_back_to_the_pool_once_when_it_drifts_off()
+    {
+        StandIn.Engine.Reset();
+        var prefab = new GameObject("cloud", typeof(RectTransform), typeof(SimpleAnimation));
+        prefab.SetActive(false);
+        var clouds = new GameObject("clouds", typeof(RectTransform)).AddComponent<Clouds>();
+        clouds.enabled = false;
+        var pool = new CloudPool { Prefab = prefab.AddComponent<Cloud>(), Parent = clouds.transform, ParentSize = new Vector2(1000, 500) };
+        World.Set(clouds, "<CloudPool>k__BackingField", pool);
+        var cloud = pool.Rent();
+        for (var i = 0; i < 3; i++) ExecuteEvents.Execute(cloud.gameObject, new PointerEventData(null), ExecuteEvents.pointerDownHandler);
+        Assert.True(World.Until(() => pool.Count == 1));
+        Assert.Same(cloud, pool.Rent());
+        StandIn.Engine.Run(31f);
+        Assert.Equal(1, pool.Count);
+    }
+
+    [Fact]
+    public void A_banner_left_before_its_large_image_arrives_still_destroys_its_sprite()
+    {
+        StandIn.Engine.Reset();
+        var small = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
+        var banner = new GameObject("banner", typeof(RectTransform), typeof(CanvasGroup), typeof(Image)).AddComponent<PavilionBanner>();
+        World.Set(banner, "image", banner.GetComponent<Image>());
+        banner.Inject(new PavilionBannerModel { Code = "obdara", SmallSpriteModel = new Domain.Model.ImageModel { SpriteObservable = Observable.Return(small).Cache() }, LargeSpriteModel = new Domain.Model.ImageModel { SpriteObservable = new Subject<Sprite>().Cache() } });
+        UnityEngine.Object.Destroy(banner.gameObject);
+        StandIn.Engine.Run(0.1f);
+        Assert.True(small == null);
     }
 }
