@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CAFU.Core.Presentation.View;
+using GameObjectExtension;
 using JalsaTia.Common.Button.Presentation.View;
 using JalsaTia.Common.Extension;
 using JalsaTia.Brinenex.Presentation.Presenter;
@@ -96,26 +97,17 @@ namespace JalsaTia.Brinenex.Presentation.View.GameReview
         
         void HideButtonSample()
         {
-            var canvasGroup = SampleCanvasGroup();
+            var canvasGroup = gameObject.GetOrAddComponent<CanvasGroup>();
             canvasGroup.alpha = 0f;
             canvasGroup.interactable = false;
             canvasGroup.blocksRaycasts = false;
         }
         void ShowButtonSample()
         {
-            var canvasGroup = SampleCanvasGroup();
+            var canvasGroup = gameObject.GetOrAddComponent<CanvasGroup>();
             canvasGroup.alpha = 1f;
             canvasGroup.interactable = true;
             canvasGroup.blocksRaycasts = true;
-        }
-        CanvasGroup SampleCanvasGroup()
-        {
-            var canvasGroup = GetComponent<CanvasGroup>();
-            if (canvasGroup == null)
-            {
-                canvasGroup = gameObject.AddComponent<CanvasGroup>();
-            }
-            return canvasGroup;
         }
         /// <summary>
         /// Reuses a single AudioSource, so a new clip stops the one already playing.
