@@ -5,7 +5,7 @@ namespace JalsaTia.Solbevio.Presentation.View.Finish
         /// <summary>
         /// A tap on the finish screen's banner: nothing more happens in the pavilion.
         /// </summary>
-        private void ks()
+        private void OnBannerClick()
         {
         }
     }

@@ -45,7 +45,7 @@ namespace JalsaTia.Solbevio.Presentation.View.Finish
 
 			this.GetPresenter()
 				.RegisterAdvertiseAction("solbevio_finish",
-										  ks,
+										  OnBannerClick,
 										  this.GetPresenter().OnButtonReplayClick,
 										  this.GetPresenter().OnButtonFinishClick,
 										  SolbevioFirebaseAnalytics.Instance.GetPavilionName(),
