@@ -140,10 +140,10 @@ namespace JalsaTia.Solbevio.Presentation.Presenter.MapBadMoney
 		/// </summary>
 		public void OnSubtractMoney()
 		{
-			var mesuModel =  this.GetCurrentPlayerMasuModel ().GetAttribute<MasuAttributeLostMoney> ();
+			var lostMoneyAttribute =  this.GetCurrentPlayerMasuModel ().GetAttribute<MasuAttributeLostMoney> ();
 			// The amount is read before subtracting, so the event reports the square's value
 			// rather than a recomputed balance.
-			var money = mesuModel.Money;
+			var money = lostMoneyAttribute.Money;
 			// 所持金から言われた金額を減らす
 			this.SubtractMoneyOnMasuEvent ();
 			// Publishes the negated square amount. For example, a square worth 300 emits -300.

@@ -101,8 +101,8 @@ namespace JalsaTia.Solbevio.Presentation.Presenter.MapBadRest
         {
             // Assumes the current square carries a rest attribute; RestType is cast to int and
             // used as the key into the rest voice map, so every rest type needs a voice entry.
-            var casted = this.GetCurrentPlayerMasuModel().GetAttribute<MasuAttributeRest>();
-            return this.RestVoiceMapUseCase.ModelMap[(int)casted.RestType].Voice;
+            var restAttribute = this.GetCurrentPlayerMasuModel().GetAttribute<MasuAttributeRest>();
+            return this.RestVoiceMapUseCase.ModelMap[(int)restAttribute.RestType].Voice;
         }
 
         public void Close(Scene scene)
