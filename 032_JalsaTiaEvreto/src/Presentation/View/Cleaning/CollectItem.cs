@@ -109,10 +109,10 @@ namespace JalsaTia.Evreto.Presentation.View.Cleaning {
 		public void PlayReleaseItemAnim(bool left) {
 			Vector3 DropPosition = this.transform.localPosition;
 			UniRx.ObservableTween.Tween(0f, (left ? -ReleaseAnimX : ReleaseAnimX), ReleaseAnimSec).Subscribe(def => {
-				this.transform.localPosition = new Vector2(DropPosition.x + (float)def, this.transform.localPosition.y);
+				this.transform.localPosition = new Vector2(DropPosition.x + def, this.transform.localPosition.y);
 			}).AddTo(this);
 			UniRx.ObservableTween.Tween(0f, ReleaseAnimY, ReleaseAnimSec, ObservableTween.EaseType.OutCircular).Subscribe(def => {
-				this.transform.localPosition = new Vector2(this.transform.localPosition.x, DropPosition.y + (float)def);
+				this.transform.localPosition = new Vector2(this.transform.localPosition.x, DropPosition.y + def);
 			}).AddTo(this);
 		}
 	}
