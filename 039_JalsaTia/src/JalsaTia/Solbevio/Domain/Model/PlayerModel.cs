@@ -58,7 +58,7 @@ namespace JalsaTia.Solbevio.Domain.Model
 
         public int ItemScore { get; set; }
 
-        public int OfferedItemScore => HasOfferedItem ? 5 : 0;
+        public int OfferedItemScore => HasOfferedItem ? Constants.Grading.OfferedItemScore : 0;
 
         /// <summary>
         /// For example, with rank score 10, item score 3 and the wished-for item held, the total is

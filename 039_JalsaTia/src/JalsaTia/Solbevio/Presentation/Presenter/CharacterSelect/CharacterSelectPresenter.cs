@@ -186,7 +186,7 @@ namespace JalsaTia.Solbevio.Presentation.Presenter.CharacterSelect
                     PlayerMapUseCase.SetPlayers(PlayerCount, mapList);
 
                     // 初期所持金、アイテム・ガチャのスロットの順番セット
-                    PlayerMapUseCase.InitGameState(money: 500, offeredItemIds: this.GetShopItemList().Select(it => it.Id).Shuffle().ToArray());
+                    PlayerMapUseCase.InitGameState(money: Constants.PlayerColorSelect.InitialMoney, offeredItemIds: this.GetShopItemList().Select(it => it.Id).Shuffle().ToArray());
 
                     // Saves the whole game setup, which the map scene reads after the transition.
                     Save();

@@ -1,4 +1,5 @@
 using CAFU.Core.Presentation.View;
+using JalsaTia.Solbevio.Application.Enumerates;
 using JalsaTia.Solbevio.Presentation.Presenter;
 using UniRx;
 using UnityEngine;
@@ -30,7 +31,7 @@ namespace JalsaTia.Solbevio.Presentation.View.MapBadMoney
             // protective item the Where drops the value and the banner stays hidden.
             Observable.ReturnUnit()
                 .Where(_ => this.GetPresenter().HasMasuConditionItemByCurrentPlayer())
-                .Delay(System.TimeSpan.FromSeconds(0.5f))
+                .Delay(System.TimeSpan.FromSeconds(Constants.BadLostMoney.BannerDelaySeconds))
                 .Subscribe(_ => Show(true))
                 .AddTo(this);
         }
