@@ -1,6 +1,7 @@
 using CAFU.Core.Presentation.View;
 using JalsaTia.Common.Button.Presentation.View;
 using JalsaTia.Evreto.Application.Enumerate;
+using JalsaTia.Evreto.Domain;
 using System;
 using UnityEngine;
 using UniRx;
@@ -52,7 +53,7 @@ namespace JalsaTia.Evreto.Presentation.View.Handling
 
             // 仕分けを確定させるボタンタップイベントを監視する
             this.OnPointerDownAsObservable()
-                .ThrottleFirst(TimeSpan.FromSeconds(0.8))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON_FOR_HANDLING))
                 .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ => Judge())
                 .AddTo(this);

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using CAFU.Core.Presentation.View;
 using JalsaTia.Evreto.Application.Enumerate;
+using JalsaTia.Evreto.Domain;
 using JalsaTia.Evreto.Domain.Model;
 using JalsaTia.Evreto.Presentation.Presenter;
 
@@ -58,7 +59,7 @@ namespace JalsaTia.Evreto.Presentation.View.Luggage
         {
             // The first bag comes after 1.5 seconds, and one more comes every 1.5 seconds after
             // that, skipping ticks while paused.
-            disposableInterval = Observable.Timer(TimeSpan.FromSeconds(1.5), TimeSpan.FromSeconds(1.5))
+            disposableInterval = Observable.Timer(TimeSpan.FromSeconds(Constants.BAG_SPAN_TIME), TimeSpan.FromSeconds(Constants.BAG_SPAN_TIME))
                 .Where(x => !ViewExtension.GetPresenter(this).IsPause())
                 .Subscribe(_ => AddBag())
                 .AddTo(this);

@@ -1,5 +1,6 @@
 using CAFU.Core.Presentation.View;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Evreto.Domain;
 using JalsaTia.Evreto.Domain.Model;
 using JalsaTia.Evreto.Presentation.Presenter;
 using UnityEngine;
@@ -47,7 +48,7 @@ namespace JalsaTia.Evreto.Presentation.View.Result
             // count is below the line size, so 4 waiting take about 1 second.
             int i = 0;
             Observable
-                .Interval(TimeSpan.FromSeconds(0.25f))
+                .Interval(TimeSpan.FromSeconds(Constants.AVATAR_INTERVAL))
                 .Where(_ => this.GetPresenter().GetWaitLineSize() > i)
                 .Subscribe(_ =>
                 {
