@@ -94,19 +94,19 @@ namespace JalsaTia.Evreto.Domain.Model
     public IAvatarModel Dequeue()
     {
       // Queue.Dequeue throws InvalidOperationException when the line is empty.
-      var get = this.Queue.Dequeue();
+      var avatarModel = this.Queue.Dequeue();
       this.ChangeOrder();
-      this.DequeueSubject.OnNext(get);
+      this.DequeueSubject.OnNext(avatarModel);
       this.DequeueCount.Value++;
 
       // Fires only when this dequeue empties the line. An empty line that is refilled can fire
       // this again later.
       if (this.Queue.Count == 0)
       {
-        this.DequeuLastSubject.OnNext(get);
+        this.DequeuLastSubject.OnNext(avatarModel);
       }
 
-      return get;
+      return avatarModel;
     }
 
     /// <summary>
