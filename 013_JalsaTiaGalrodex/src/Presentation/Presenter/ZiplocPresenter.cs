@@ -252,7 +252,7 @@ namespace JalsaTia.Galrodex.Presentation.Presenter
     /// This fires when the Finish timeline starts playing, which is after StopGame has already run
     /// in the time-complete handler.
     /// </summary>
-    public IObservable<Unit> OnBeginFinishAsObsthiservable()
+    public IObservable<Unit> OnBeginFinishAsObservable()
     {
       return this.GetPlayableDirector(TimelineName.Ziploc.Finish).OnBehaviourPlayAsObservable().AsUnitObservable();
     }

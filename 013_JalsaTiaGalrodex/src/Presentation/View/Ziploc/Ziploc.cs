@@ -46,7 +46,7 @@ namespace JalsaTia.Galrodex.Presentation.View.Ziploc
                 }).AddTo(this);
 
             this.GetPresenter()
-                .OnBeginFinishAsObsthiservable()
+                .OnBeginFinishAsObservable()
                 .Subscribe(_ =>
                 {
                     StopControlZiploc();
