@@ -32,7 +32,7 @@ namespace JalsaTia.Galrodex.Presentation.View.Wrap {
         // Finds the offset between this object's local position and its position in root-canvas
         // space, added to every collider point.
         Vector3 canvasPos = transform.TransformPoint( transform.localPosition );
-        Vector2 canvasPosGap = transform.root.GetComponent<Canvas>().GetComponent<RectTransform>().InverseTransformPoint( canvasPos ) - (Vector3)transform.localPosition;
+        Vector2 canvasPosGap = transform.root.GetComponent<Canvas>().GetComponent<RectTransform>().InverseTransformPoint( canvasPos ) - transform.localPosition;
         Vector2[] polygonPoints = DishGO.GetComponent<PolygonCollider2D>().points.Select( p => p = p * dishRectTransScale + canvasPosGap ).ToArray();
         this.GetPresenter().OnDishSet( polygonPoints );
       }).AddTo( this );

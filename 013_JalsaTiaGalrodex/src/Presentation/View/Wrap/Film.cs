@@ -70,7 +70,7 @@ namespace JalsaTia.Galrodex.Presentation.View.Wrap {
         RectTrans.SetParent( ParentTransAfterCutting );
         RectTrans.SetAsLastSibling();
         Vector3 canvasPos = transform.TransformPoint( transform.localPosition );
-        Vector2 canvasPosGap = transform.root.GetComponent<Canvas>().transform.InverseTransformPoint( canvasPos ) - (Vector3)transform.localPosition;
+        Vector2 canvasPosGap = transform.root.GetComponent<Canvas>().transform.InverseTransformPoint( canvasPos ) - transform.localPosition;
         Rect rect = RectTrans.rect;
         rect.xMin += canvasPosGap.x;
         rect.xMax += canvasPosGap.x;
