@@ -18,7 +18,7 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
         public static IObservable<Unit> OnUnloadCommonDialogSceneAsObservable(this IPausablePresenter presenter)
         {
             // "Common_Dialog" must match the scene name used when the dialog is loaded.
-            return ((IDialogControllablePresenter)presenter).RoutingUseCase.OnUnloadSceneAsObservable("Common_Dialog").AsUnitObservable();
+            return presenter.RoutingUseCase.OnUnloadSceneAsObservable("Common_Dialog").AsUnitObservable();
         }
     }
 }

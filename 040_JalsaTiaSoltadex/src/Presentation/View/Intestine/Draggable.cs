@@ -43,7 +43,7 @@ namespace Jalsatia.Soltadex.Presentation.View.Intestine
                 .Select(it => (Vector3)it)
                 .Subscribe(it => 
                     {
-                        startPositionOffset = it - (Vector3)rectTransform.localPosition;
+                        startPositionOffset = it - rectTransform.localPosition;
                     })
                 .AddTo(this);
             
