@@ -32,9 +32,7 @@ namespace JalsaTia.Galrodex.Domain.Translator
             }
 
             // Wrap types absent from the list have no key in the model.
-            IFilmModel filmModel = new FilmModel(filmPrefabs);
-
-            return filmModel;
+            return new FilmModel(filmPrefabs);
         }
     }
 }
