@@ -128,15 +128,13 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
             string tempSaveKey = "TempStampAvatarList";
             // Uses the most recent entry of the temporary list; returns null when the list is
             // empty.
-            AvatarModel tempAvatar = this.GetAvatarModelList(tempSaveKey).LastOrDefault();
-            return tempAvatar;
+            return this.GetAvatarModelList(tempSaveKey).LastOrDefault();
         }
         public AvatarModel GetParentAvatarModel()
         {
             string tempSaveKey = "TempParentAvatarList";
             // Same rule as the child avatar: last saved parent entry, or null if there is none.
-            AvatarModel parentAvatar = this.GetAvatarModelList(tempSaveKey).LastOrDefault();
-            return parentAvatar;
+            return this.GetAvatarModelList(tempSaveKey).LastOrDefault();
         }
 
         private PlayableDirector GetFirstTimeline()

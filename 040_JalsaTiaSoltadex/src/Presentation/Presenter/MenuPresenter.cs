@@ -77,8 +77,7 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
         /// </summary>
         public PlayableDirector GetShowDirector()
         {
-            var director = this.GetPlayableDirector(TimelineName.Menu.Show);
-            return director;
+            return this.GetPlayableDirector(TimelineName.Menu.Show);
         }
 
         /// <summary>

@@ -161,9 +161,8 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
 			// Stamps 1 to 10 map to index 0, 11 to 20 to 1, and 21 to 30 to 2. A count of 0 gives
 			// -1 and a count above 30 gives 3, both outside the list.
 			int rewardIndex = (int)Math.Floor((stampCount - 1) / 10d);
-			SceneName rewardSceneName = this._nextSceneNames[rewardIndex];
 
-			return rewardSceneName;
+			return this._nextSceneNames[rewardIndex];
 		}
 
 		/// <summary>
@@ -189,9 +188,7 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
 			int stampCount = GetStampCount();
 			// The background changes every five stamps: counts 1 to 5 give 0 and 6 to 10 give 1. A
 			// count of 0 gives -1.
-			int rewardIndex = (int)Math.Floor((stampCount - 1) / 5d);
-
-			return rewardIndex;
+			return (int)Math.Floor((stampCount - 1) / 5d);
 		}
 
 		private int GetStampCount()

@@ -37,9 +37,8 @@ namespace JalsaTia.Soltadex.Presentation.View.Menu
             var avatarPresenter = this.GetPresenter<IAvatarPartsPresenter>();
 
             var parts = avatarPresenter.GetAvatarParts();
-            var model = Select(parts);
 
-            return model;
+            return Select(parts);
         }
 
         /// <summary>
