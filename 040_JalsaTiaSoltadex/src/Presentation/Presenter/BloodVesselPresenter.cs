@@ -165,7 +165,7 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
 
         private void Start()
         {
-            this.StartTimer(60);
+            this.StartTimer(Constants.BloodVessel.StageTime);
 #if CAFU_FLOW
             // 生物の再生を開始。
             this.StartMultipleFlow(BacteriaType.Fine.ToString());

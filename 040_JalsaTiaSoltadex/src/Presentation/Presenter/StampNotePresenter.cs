@@ -58,7 +58,7 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
             var stampCount = GetStampCount();
             // The page holds stamps at offset to offset+4. A next page exists only if a stamp lies
             // beyond that page, for example offset 5 needs more than 10 stamps.
-            var endIndex = offset + 5;
+            var endIndex = offset + Constants.StampNote.PerPage;
 
             return stampCount > endIndex;
         }
@@ -107,7 +107,7 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
         public void OnPageChanged(int offset)
         {
             // Pages are counted from 1 with five stamps per page, so offset 10 gives page 3.
-            var page = offset / 5 + 1;
+            var page = offset / Constants.StampNote.PerPage + 1;
             
             var parameters = new[]
             {
@@ -127,7 +127,7 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
                 instance.AvatarStoreUseCase = new AvatarStoreUseCase.Factory().Create(Constants.KeyValueSavePath);
                 // The arguments are a start offset of 0, five per page and a limit of 30, which is
                 // six pages.
-                instance.PagerUseCase = new PagerUseCase.Factory().Create(0, 5, 30);
+                instance.PagerUseCase = new PagerUseCase.Factory().Create(0, Constants.StampNote.PerPage, Constants.StampNote.Total);
                 instance.RoutingUseCase = new RoutingUseCase.Factory().Create();
             }
         }

@@ -115,7 +115,7 @@ namespace JalsaTia.Soltadex.Presentation.Presenter
 
                 // The loop adds 30, 20 and 10 in descending order, which FindIndex needs so that
                 // the highest threshold reached wins.
-                for (var i = 30; i > 0; i -= 10)
+                for (var i = Constants.StampNote.Total; i > 0; i -= Constants.StampNote.PerSituation)
                 {
                     instance._threshold.Add(i);
                 }
