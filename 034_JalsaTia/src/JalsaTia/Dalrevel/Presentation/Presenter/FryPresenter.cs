@@ -165,7 +165,7 @@ namespace JalsaTia.Dalrevel.Presentation.Presenter
             // Time is compared in seconds. The first tick at or past 60 ends the game, so a 60.02
             // reading counts as time up.
             return this.GetTimeAsObservable()
-                       .Where(time => time >= 60f)
+                       .Where(time => time >= Constants.FryTime)
                        .Take(1);
         }
 

@@ -100,14 +100,14 @@ namespace JalsaTia.Dalrevel.Presentation.Presenter
         void EndOfStar()
         {
             // A saved total already at 1111 or above skips the rank-up and just saves and leaves.
-            if(GetCurrentPoint() >= 1111)
+            if(GetCurrentPoint() >= Constants.MaxPoint)
             {
                 SceneEnd();
             }
             else if(GetSumPoint() >= GetNextRankModel().RequiredPoint)
             {
                 // Reaching 1111 plays the top-rank timeline instead of the gauge animation.
-                if(GetSumPoint() >= 1111)
+                if(GetSumPoint() >= Constants.MaxPoint)
                 {
                     RankMax();
                 }

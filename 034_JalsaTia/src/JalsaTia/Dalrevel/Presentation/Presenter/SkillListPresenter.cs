@@ -59,7 +59,7 @@ namespace JalsaTia.Dalrevel.Presentation.Presenter
             var point = TotalPointUseCase.Point;
             // At 1111 points or more a separate top-rank timeline plays, the same threshold used
             // on the result screen.
-            if(point >= 1111)
+            if(point >= Constants.MaxPoint)
             {
                 var playableDirector1111 = this.GetPlayableDirector(TimelineName.Skill.Show1111);
                 playableDirector1111.Play();

@@ -60,7 +60,7 @@ namespace JalsaTia.Dalrevel.Presentation.Presenter
         {
             var point = TotalPointUseCase.Point;
             // 1111 is the same top-rank threshold used by the result and skill list screens.
-            if(point >= 1111)
+            if(point >= Constants.MaxPoint)
             {
                 var playableDirector = this.GetPlayableDirector(TimelineName.Skill.Show1111);
                 playableDirector.Play();

@@ -1,4 +1,5 @@
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -14,7 +15,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Result
         protected override void Start()
         {
             // Hidden once the current point reaches 1111 or more.
-            if ( this.GetPresenter().GetCurrentPoint() >= 1111 )
+            if ( this.GetPresenter().GetCurrentPoint() >= Constants.MaxPoint )
             {
                 gameObject.SetActive ( false );
             }

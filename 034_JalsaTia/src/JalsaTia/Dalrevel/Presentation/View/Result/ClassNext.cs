@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter;
 using UnityEngine.EventSystems;
 
@@ -15,7 +16,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Result
         {
 
             // The return keeps GetNextRankModel from being called when no next rank is shown.
-            if(this.GetPresenter().GetCurrentPoint() >= 1111){
+            if(this.GetPresenter().GetCurrentPoint() >= Constants.MaxPoint){
                 gameObject.SetActive(false);
                 return;
             }

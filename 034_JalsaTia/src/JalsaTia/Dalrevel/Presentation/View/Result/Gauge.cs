@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter;
 using UnityEngine.UI;
 using UniRx;
@@ -26,7 +27,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Result
         {
             // At 1111 points or more there is no next rank, so the gauge parent is hidden and no
             // timer starts.
-            if(this.GetPresenter().GetCurrentPoint() >= 1111){
+            if(this.GetPresenter().GetCurrentPoint() >= Constants.MaxPoint){
                 ParentGauge.SetActive(false);
                 return;
             }

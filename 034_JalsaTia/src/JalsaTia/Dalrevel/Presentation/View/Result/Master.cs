@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter;
 using UnityEngine.EventSystems;
 
@@ -13,7 +14,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Result
     {
         protected override void Start()
         {
-            if(this.GetPresenter().GetCurrentPoint() >= 1111){
+            if(this.GetPresenter().GetCurrentPoint() >= Constants.MaxPoint){
                 var resultMaster = gameObject.GetComponent<RectTransform>();
                 var anc = resultMaster.anchoredPosition;
                 // The offset is in anchored UI units and is applied once per Start.

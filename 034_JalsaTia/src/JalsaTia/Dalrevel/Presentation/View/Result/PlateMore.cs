@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter;
 using UnityEngine.EventSystems;
 
@@ -12,7 +13,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Result
     {
         protected override void Start()
         {
-            if(this.GetPresenter().GetCurrentPoint() >= 1111){
+            if(this.GetPresenter().GetCurrentPoint() >= Constants.MaxPoint){
                 gameObject.SetActive(false);
             }
         }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -22,7 +23,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Result
 
         protected override void Start()
         {
-            if(this.GetPresenter().GetCurrentPoint() >= 1111){
+            if(this.GetPresenter().GetCurrentPoint() >= Constants.MaxPoint){
                 // Only the sprite changes; the object stays active.
                 this.GetComponent<Image>().sprite = TextSubject1111;
             }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter.Component;
 using UnityEngine.EventSystems;
 using CAFU.Core.Presentation.View;
@@ -17,7 +18,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Skill
             var skillRankPresenter = this.GetPresenter<ISkillRankPresenter>();
             // The current signboard hides here, since SubjectPlate1111 and the lowered present
             // take over at the cap.
-            if(skillRankPresenter.GetCurrentPoint() >= 1111)
+            if(skillRankPresenter.GetCurrentPoint() >= Constants.MaxPoint)
             {
                 this.gameObject.SetActive(false);
                 return;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter.Component;
 using UnityEngine.EventSystems;
 using CAFU.Core.Presentation.View;
@@ -15,7 +16,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Skill
         {
             var skillRankPresenter = this.GetPresenter<ISkillRankPresenter>();
             // The return keeps GetNextRankModel from being called when no next rank is shown.
-            if(skillRankPresenter.GetCurrentPoint() >= 1111)
+            if(skillRankPresenter.GetCurrentPoint() >= Constants.MaxPoint)
             {
                 this.gameObject.SetActive(false);
                 return;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter;
 using JalsaTia.Dalrevel.Presentation.Presenter.Component;
 using CAFU.Core.Presentation.View;
@@ -21,7 +22,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Skill
             var CurPresent = Instantiate(this.GetPresenter<ISkillRankPresenter>().GetCurrentRankModel().Present, this.transform);
             // The 70-unit offset matches the result Master shift and is applied to the new
             // instance, not this object.
-            if(this.GetPresenter<ISkillRankPresenter>().GetCurrentPoint() >= 1111)
+            if(this.GetPresenter<ISkillRankPresenter>().GetCurrentPoint() >= Constants.MaxPoint)
             {
                 // The present prefab must have a RectTransform at its root.
                 var CurrentPresentRectTransform = CurPresent.GetComponent<RectTransform>();

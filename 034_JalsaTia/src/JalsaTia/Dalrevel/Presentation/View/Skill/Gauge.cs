@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter;
 using JalsaTia.Dalrevel.Presentation.Presenter.Component;
 using CAFU.Core.Presentation.View;
@@ -26,7 +27,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Skill
         protected override void Start()
         {
             // At 1111 points or more the whole gauge parent hides, since no next rank exists.
-            if(this.GetPresenter<ISkillRankPresenter>().GetCurrentPoint() >= 1111)
+            if(this.GetPresenter<ISkillRankPresenter>().GetCurrentPoint() >= Constants.MaxPoint)
             {
                 ParentGauge.SetActive(false);
             }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter;
 using JalsaTia.Dalrevel.Presentation.Presenter.Component;
 using CAFU.Core.Presentation.View;
@@ -16,7 +17,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Skill
         protected override void Start()
         {
             // ISkillRankModelから次のRankに対応したPrefabをInstantiate
-            if(this.GetPresenter<ISkillRankPresenter>().GetCurrentPoint() < 1111)
+            if(this.GetPresenter<ISkillRankPresenter>().GetCurrentPoint() < Constants.MaxPoint)
             {
                 Instantiate(this.GetPresenter<ISkillRankPresenter>().GetNextRankModel().NextPresent, this.transform);
             }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter;
 using JalsaTia.Dalrevel.Presentation.Presenter.Component;
 using CAFU.Core.Presentation.View;
@@ -17,7 +18,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Skill
         // UIBehaviourのMonoBehaviourメッセージは必要に応じてoverrideしてください。
         protected override void Start()
         {
-            gameObject.SetActive(this.GetPresenter<ISkillRankPresenter>().GetCurrentPoint() < 1111);
+            gameObject.SetActive(this.GetPresenter<ISkillRankPresenter>().GetCurrentPoint() < Constants.MaxPoint);
         }
     }
 }

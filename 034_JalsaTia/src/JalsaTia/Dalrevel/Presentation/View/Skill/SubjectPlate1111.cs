@@ -1,5 +1,6 @@
 using UnityEngine;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Dalrevel.Application;
 using JalsaTia.Dalrevel.Presentation.Presenter;
 using JalsaTia.Dalrevel.Presentation.Presenter.Component;
 using CAFU.Core.Presentation.View;
@@ -13,7 +14,7 @@ namespace JalsaTia.Dalrevel.Presentation.View.Skill
         protected override void Start()
         {
             // The mirror of SubjectPlate: active only at 1111 points or more.
-            gameObject.SetActive(this.GetPresenter<ISkillRankPresenter>().GetCurrentPoint() >= 1111);
+            gameObject.SetActive(this.GetPresenter<ISkillRankPresenter>().GetCurrentPoint() >= Constants.MaxPoint);
         }
     }
 }
