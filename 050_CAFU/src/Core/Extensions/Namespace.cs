@@ -1,1 +1,1 @@
-namespace CAFU.Core.Extensions.UniRx { }
+namespace CAFU.Core.Extensions { }

@@ -1,0 +1,1 @@
+namespace CAFU.Core.Extensions.UniRx { }
