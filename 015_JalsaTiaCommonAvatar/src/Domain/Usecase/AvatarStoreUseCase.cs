@@ -81,11 +81,11 @@ namespace JalsaTia.Common.Avatar.Domain.Usecase
         /// </summary>
         public void SetModelList(string key, List<AvatarModel> list)
         {
-            var list2 = list.Select(model => EntityTranslator.Translate(model)).ToList();
+            var entities = list.Select(model => EntityTranslator.Translate(model)).ToList();
             var entity =
                 new AvatarEntityList
                 {
-                    List = list2,
+                    List = entities,
                 };
             Repository.SetEntity(key, entity);
         }

@@ -49,7 +49,7 @@ namespace JalsaTia.Common.Transition.Domain.UseCase
                     // target scene loads. This stops the old and new scenes from being open at
                     // once.
                     return Observable
-                        .WhenAll(ActiveSceneNameList.Select(af => RoutingUseCase.UnloadSceneAsObservable(af)));
+                        .WhenAll(ActiveSceneNameList.Select(activeSceneName => RoutingUseCase.UnloadSceneAsObservable(activeSceneName)));
                 })
                 .SelectMany(_ => RoutingUseCase.LoadSceneAsObservable(sceneName, LoadSceneMode.Additive))
                 .Subscribe(_ => { Hide(); });
