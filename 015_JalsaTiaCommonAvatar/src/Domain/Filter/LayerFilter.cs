@@ -7,23 +7,23 @@ namespace JalsaTia.Common.Avatar.Domain.Filter {
     /// レイヤーフィルター
     /// </summary>
     public class LayerFilter : IFilter {
-        private LayerType[] layes;
+        private LayerType[] Layers;
 
         /// <summary>
         /// レイヤータイプを指定したフィルターを作成する
         /// </summary>
         /// <param name="layers">レイヤータイプ</param>
         public LayerFilter(params LayerType[] layers) {
-            layes = layers;
+            Layers = layers;
         }
 
         /// <inheritdoc />
         public bool Filter(IAvatarPartsModel parts, IAvatarInfoModel info) {
             // Copies the array so info cannot alter this filter's layers.
-            info.Layers = layes.ToArray();
+            info.Layers = Layers.ToArray();
             // Unlike the other filters, there is no wildcard: a part passes only if its layer is
             // listed.
-            return layes.Contains(parts.Layer);
+            return Layers.Contains(parts.Layer);
         }
     }
 }
