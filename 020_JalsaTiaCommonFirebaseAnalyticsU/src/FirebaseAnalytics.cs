@@ -44,7 +44,7 @@ namespace JalsaTia.Common.FirebaseAnalytics.Utility
 				// Lazily creates one instance per closed type T, because each constructed generic
 				// type has its own static field. There is no locking, so two threads reading this
 				// at the same time can each create an instance.
-				if (FirebaseAnalytics<T>.instance == (T)null) {
+				if (FirebaseAnalytics<T>.instance == null) {
 					instance = new T();
 				}
 				return instance;

@@ -146,7 +146,7 @@ namespace JalsaTia.Common.Dialog.Presentation.Presenter
             presenter.RoutingUseCase.LoadSceneAsObservable("Common_Dialog", UnityEngine.SceneManagement.LoadSceneMode.Additive)
                 .Select(x => x.Controller as Controller)
                 .SelectMany(x => x.OnAwakeAsObservable())
-                .Select(x => (x as Controller)?.GetPresenter())
+                .Select(x => x?.GetPresenter())
                 .Subscribe(x =>
                 {
                     x.SetDialogModel(dialogModel);

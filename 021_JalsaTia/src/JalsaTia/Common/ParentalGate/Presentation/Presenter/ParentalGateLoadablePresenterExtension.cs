@@ -40,7 +40,7 @@ namespace JalsaTia.Common.ParentalGate.Presentation.Presenter
                 .LoadSceneAsObservable("Common_ParentalGate", LoadSceneMode.Additive)
                 .Select(x => x.Controller as View.ParentalGate.Controller)
                 .SelectMany(x => x.OnAwakeAsObservable())
-                .Select(x => (x as View.ParentalGate.Controller)?.GetPresenter())
+                .Select(x => x?.GetPresenter())
                 .Subscribe(x =>
                 {
                     x.SetParentalGateModel(parentalGateModel);
