@@ -62,7 +62,7 @@ namespace JalsaTia.Elnotra.Presentation.View.Result
             this.transform.localPosition = GetLocalPosition();
 
             // Towers appear 1 second apart, tower 0 right away.
-            Observable.Delay(Observable.ReturnUnit(), TimeSpan.FromSeconds((float)DELAY_SECONDS * (float)Index))
+            Observable.Delay(Observable.ReturnUnit(), TimeSpan.FromSeconds(DELAY_SECONDS * Index))
               .Subscribe(_ =>
               {
                   // 影を表示
