@@ -104,21 +104,16 @@ namespace JalsaTia.Torvivan.Presentation.Presenter
             {
                 base.Initialize(instance);
 
-                var kickShoeMenuUseCase = new KickShoeMenuUseCase.Factory().Create();
-                instance.KickShoeMenuUseCase = kickShoeMenuUseCase;
+                instance.KickShoeMenuUseCase = new KickShoeMenuUseCase.Factory().Create();
 
-                var timelineUseCase = new TimelineUseCase<TimelineName.KickShoeMenu, KickShoeMenu>.Factory().Create();
-                instance.TimelineUseCase = timelineUseCase;
+                instance.TimelineUseCase = new TimelineUseCase<TimelineName.KickShoeMenu, KickShoeMenu>.Factory().Create();
 
-                var routingUseCase = new RoutingUseCase.Factory().Create();
-                instance.RoutingUseCase = routingUseCase;
+                instance.RoutingUseCase = new RoutingUseCase.Factory().Create();
 
-                var transitionUseCase = new TransitionUseCase.Factory().Create();
-                instance.TransitionUseCase = transitionUseCase;
+                instance.TransitionUseCase = new TransitionUseCase.Factory().Create();
 
                 // Must use the same path the game and result presenters load the difficulty from.
-                var keyValueUseCase = new DefaultKeyValueUseCase.Factory().Create(Constants.SELECTED_DIFFICULTY_SAVE_PATH);
-                instance.KeyValueUseCase = keyValueUseCase;
+                instance.KeyValueUseCase = new DefaultKeyValueUseCase.Factory().Create(Constants.SELECTED_DIFFICULTY_SAVE_PATH);
 
                 // C# 7.0 以下では Dictionary<Enum, Any> が上手くシリアライズできない.
                 // https://issuetracker.unity3d.com/issues/opening-an-assets-which-contains-dictionaryenumtimelinename-null-is-returned-when-getting-directorbasedictionary
