@@ -13,13 +13,13 @@ namespace JalsaTia.Life.Domain.UseCase
         /// </summary>
         public IEnumerable<IBoxModel> GetBoxModelList(int page)
         {
-            var startNumber = (page - 1) * 4 * 5 + 1;
+            var startNumber = (page - 1) * Constants.BOX_COUNT_FOR_ONE_PAGE * Constants.NUMBER_COUNT_FOR_ONE_BOX + 1;
             var boxModelList = new List<IBoxModel>();
             for (var p = 0; p < Constants.BOX_COUNT_FOR_ONE_PAGE; p++)
             {
                 var boxModel = new DefaultModelFactory<BoxModel>().Create();
                 // Each box covers five numbers.
-                boxModel.StartNumber.Value = startNumber + p * 5;
+                boxModel.StartNumber.Value = startNumber + p * Constants.NUMBER_COUNT_FOR_ONE_BOX;
                 boxModelList.Add(boxModel);
             }
 
