@@ -40,10 +40,7 @@ namespace JalsaTia.Torvivan.Presentation.View.KickShoe
             // number with more digits than _digits.Count produces a longer string, and only the
             // lowest digits are drawn.
             var format = new string('0', _digits.Count);
-            List<int> spriteIndice = distance.ToString(format).Select(c =>
-                {
-                    var nString = c.ToString();
-                    return Int32.Parse(nString); })
+            List<int> spriteIndice = distance.ToString(format).Select(c => Int32.Parse(c.ToString()))
                 .Reverse()
                 .ToList();
 
