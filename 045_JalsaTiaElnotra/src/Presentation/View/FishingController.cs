@@ -8,7 +8,7 @@ using UniRx.Triggers;
 using UnityEngine;
 using UnityModule;
 using FirebaseAnalytics = JalsaTia.Elnotra.Utility.FirebaseAnalytics;
-using FishingPlayableDirector = JalsaTia.Elnotra.Domain.Enumerates.TimelineName.Fishing;
+using FishingTimelineName = JalsaTia.Elnotra.Domain.Enumerates.TimelineName.Fishing;
 
 namespace JalsaTia.Elnotra.Presentation.View
 {
@@ -37,9 +37,9 @@ namespace JalsaTia.Elnotra.Presentation.View
                 {
                     FirebaseAnalytics.Instance.LogEventShow("fishing");
                     this.GetPresenter().PlayMusic(MusicName.Sea, isLoop: true, queue: true);
-                    this.GetPresenter().GetPlayableDirector(FishingPlayableDirector.ShowStart).Play();
+                    this.GetPresenter().GetPlayableDirector(FishingTimelineName.ShowStart).Play();
                 });
-            this.GetPresenter().GetPlayableDirector(FishingPlayableDirector.ShowStart)
+            this.GetPresenter().GetPlayableDirector(FishingTimelineName.ShowStart)
                 .OnGraphStopAsObservable()
                 .Subscribe(_ =>
                 {
@@ -49,7 +49,7 @@ namespace JalsaTia.Elnotra.Presentation.View
                     Singleton<EventActivator>.Instance.Activate();
                 });
             // When the finish timeline stops, the game moves on to the prepare scene.
-            this.GetPresenter().GetPlayableDirector(FishingPlayableDirector.ShowFinish)
+            this.GetPresenter().GetPlayableDirector(FishingTimelineName.ShowFinish)
                 .OnGraphStopAsObservable()
                 .Subscribe(_ => this.GetPresenter().TransitionToPrepareScene());
         }
