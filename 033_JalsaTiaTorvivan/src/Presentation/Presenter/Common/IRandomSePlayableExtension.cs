@@ -5,7 +5,7 @@ using JalsaTia.Torvivan.Domain.Enumerates;
 
 namespace JalsaTia.Torvivan.Presentation.Presenter.Common
 {
-    public static class IIRandomSePlayableExtension
+    public static class IRandomSePlayableExtension
     {
         public static void Play(this IRandomSePlayable presenter, List<AudioSource> sounds)
         {
