@@ -23,9 +23,9 @@ namespace JalsaTia.Obdara.Presentation.View.StackSpecialBento
 		protected override void Start()
 		{
 			// Each model becomes one set cell, laid out in the same order as the grid cells.
-			var idolModelList = this.GetPresenter().GetGridModelListByGridType( gridType );
+			var gridModelList = this.GetPresenter().GetGridModelListByGridType( gridType );
 
-			foreach( var i in idolModelList )
+			foreach( var i in gridModelList )
 			{
 				CAFU.Core.Presentation.View.ViewExtension.AddChildView( 
 					this.transform,
