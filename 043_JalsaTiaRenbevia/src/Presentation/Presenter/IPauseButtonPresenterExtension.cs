@@ -7,8 +7,8 @@ using UniRx;
 namespace JalsaTia.Renbevia.Presentation.Presenter
 {
     /// <summary>
-    /// These extensions cast to IDialogControllablePresenter, so an implementer that lacks that
-    /// interface throws InvalidCastException.
+    /// These extensions reach the routing use case through IDialogControllablePresenter, which
+    /// IPauseButtonPresenter extends.
     /// </summary>
     public static class IPauseButtonPresenterExtension
     {
@@ -16,12 +16,12 @@ namespace JalsaTia.Renbevia.Presentation.Presenter
         {
             // The scene name must match the shared dialog scene exactly. AsUnitObservable drops
             // the payload.
-            return ((IDialogControllablePresenter)presenter).RoutingUseCase.OnUnloadSceneAsObservable("Common_Dialog").AsUnitObservable();
+            return presenter.RoutingUseCase.OnUnloadSceneAsObservable("Common_Dialog").AsUnitObservable();
         }
 
         public static IObservable<Unit> OnLoadCommonDialogSceneAsObservable(this IPauseButtonPresenter presenter)
         {
-            return ((IDialogControllablePresenter)presenter).RoutingUseCase.OnLoadSceneAsObservable("Common_Dialog").AsUnitObservable();
+            return presenter.RoutingUseCase.OnLoadSceneAsObservable("Common_Dialog").AsUnitObservable();
         }
     }
 }
