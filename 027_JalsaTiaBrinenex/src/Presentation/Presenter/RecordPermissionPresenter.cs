@@ -58,9 +58,7 @@ namespace JalsaTia.Brinenex.Presentation.Presenter {
 			if (!hasDialog) return null;
 
 			// If several entries share this platform, only the first is used.
-			var dialog = dialogImageEntityList.List.First(x => x.Key == Application.platform).Value;
-
-			return dialog;
+			return dialogImageEntityList.List.First(x => x.Key == Application.platform).Value;
 		}
 
 		/// <summary>
