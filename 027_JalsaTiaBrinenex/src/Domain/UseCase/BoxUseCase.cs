@@ -14,10 +14,10 @@ namespace JalsaTia.Brinenex.Domain.UseCase
             var start = (page - 1) * 20 + 1;
             var result = new List<IBoxModel>();
             // Page 1 starts at 1; page 0 or below gives zero or negative start numbers.
-            for (var i = 0; i < 4; i++)
+            for (var i = 0; i < Constants.BOX_COUNT_FOR_ONE_PAGE; i++)
             {
                 var boxModel = new DefaultModelFactory<BoxModel>().Create();
-                boxModel.StartNumber.Value = start + i * 5;
+                boxModel.StartNumber.Value = start + i * Constants.NUMBER_COUNT_FOR_ONE_BOX;
                 result.Add(boxModel);
             }
 

@@ -10,6 +10,7 @@ using CAFU.Routing.Domain.Enumerates;
 using CAFU.Routing.Domain.UseCase;
 using static JalsaTia.Brinenex.Data.Entity.TimelineEntity;
 using JalsaTia.Brinenex.Data.Repository;
+using JalsaTia.Brinenex.Domain;
 using JalsaTia.Brinenex.Domain.UseCase;
 using JalsaTia.Brinenex.Domain.Enumerates;
 using UniRx;
@@ -87,7 +88,7 @@ namespace JalsaTia.Brinenex.Presentation.Presenter
 		{
 			// The length is in seconds; Setup must run first, since the file name and sample rate
 			// come from there.
-			this.VoiceRecorderUseCase.Start(3.0f);
+			this.VoiceRecorderUseCase.Start(Constants.VOICE_RECORD_DURATION);
 		}
 
 		/// <summary>

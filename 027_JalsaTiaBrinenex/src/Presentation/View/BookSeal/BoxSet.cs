@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using CAFU.Core.Presentation.View;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using JalsaTia.Brinenex.Domain;
 using JalsaTia.Brinenex.Domain.Model;
 using JalsaTia.Common.Button.Presentation.View;
 
@@ -45,7 +46,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookSeal
         protected override void Start()
         {
             // The count of 5 must match the entries in POSITION_LIST, which is indexed by i.
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < Constants.NUMBER_COUNT_FOR_ONE_BOX; i++)
             {
                 INumberAreaModel numberAreaModel = this.GetPresenter().GetNewNumberAreaModel();
                 // For a start number of 11 the slots are numbered 11 to 15.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using CAFU.Core.Presentation.View;
 using CAFU.Generics.Data.Entity;
+using JalsaTia.Brinenex.Domain;
 using JalsaTia.Brinenex.Domain.Enumerates;
 using JalsaTia.Brinenex.Domain.Model;
 using JalsaTia.Brinenex.Presentation.Presenter;
@@ -174,7 +175,7 @@ namespace JalsaTia.Brinenex.Presentation.View.GameClassroom
         /// </summary>
         private void PlayGood()
         {
-            if(UnityEngine.Random.Range(0, 100) > 25)
+            if(UnityEngine.Random.Range(0, 100) > Constants.PLAY_GOOD_VOICE_PERCENTAGE)
                 return;
 
             GetComponent<AudioSource>().clip = GoodVoiceList.GetRandom();

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CAFU.Core.Presentation.View;
+using JalsaTia.Brinenex.Domain;
 using JalsaTia.Brinenex.Domain.Model;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -36,7 +37,7 @@ namespace JalsaTia.Brinenex.Presentation.View.RewardSeal
         {
             // Lays out five number areas, one per position in POSITION_LIST, numbered StartNumber
             // through StartNumber + 4; the loop bound must match the list length.
-            for (var i = 0; i < 5; i++)
+            for (var i = 0; i < Constants.NUMBER_COUNT_FOR_ONE_BOX; i++)
             {
                 var model = this.GetPresenter().GetNewNumberAreaModel();
                 model.Number.Value = boxModel.StartNumber.Value + i;
