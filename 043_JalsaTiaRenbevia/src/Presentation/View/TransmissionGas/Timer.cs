@@ -88,27 +88,28 @@ namespace JalsaTia.Renbevia.Presentation.View.TransmissionGas
         }
 
         /// <summary>
-        /// Example: 12.345 gives a = 12, b = 35, shown as 12 and 35 with the hundreds digit hidden.
+        /// Example: 12.345 gives wholeNumber = 12, decimalNumber = 35, shown as 12 and 35 with the
+        /// hundreds digit hidden.
         /// </summary>
         private void Render(float number)
         {
-            var a = (int)number;
+            var wholeNumber = (int)number;
             // Rounding can give 100 (e.g. 0.996), which would index past the sprites, so it is
             // held at 99.
-            var b = (int)(Math.Round(number - a, 2, MidpointRounding.AwayFromZero) * 100);
-            b = Math.Min(b, MAXIMUM_NUMBER);
+            var decimalNumber = (int)(Math.Round(number - wholeNumber, 2, MidpointRounding.AwayFromZero) * 100);
+            decimalNumber = Math.Min(decimalNumber, MAXIMUM_NUMBER);
 
             // Leading digits are hidden below 10 and 100 so no zeros are shown in front.
             this.Digit0.gameObject.SetActive(number >= 100);
             this.Digit1.gameObject.SetActive(number >= 10);
 
-            this.Digit0.sprite = this.NumberImageList[a / 100];
-            // From 100 up, only the tens place is kept. Above 999, a / 100 exceeds the ten
-            // sprites.
-            this.Digit1.sprite = this.NumberImageList[a < 100 ? a / 10 : a / 10 % 10];
-            this.Digit2.sprite = this.NumberImageList[a % 10];
-            this.Digit3.sprite = this.NumberImageList[b / 10];
-            this.Digit4.sprite = this.NumberImageList[b % 10];
+            this.Digit0.sprite = this.NumberImageList[wholeNumber / 100];
+            // From 100 up, only the tens place is kept. Above 999, wholeNumber / 100 exceeds the
+            // ten sprites.
+            this.Digit1.sprite = this.NumberImageList[wholeNumber < 100 ? wholeNumber / 10 : wholeNumber / 10 % 10];
+            this.Digit2.sprite = this.NumberImageList[wholeNumber % 10];
+            this.Digit3.sprite = this.NumberImageList[decimalNumber / 10];
+            this.Digit4.sprite = this.NumberImageList[decimalNumber % 10];
         }
 
         /// <summary>
