@@ -35,14 +35,14 @@ namespace JalsaTia.Obdara.Presentation.View.Finish
 
             var isSpecial = this.GetPresenter().IsSelectedSpecialBento();
 
-            var x0 = this.GetPresenter().GetPlayableDirector(TimelineName.Finish.Show);
-            var x1 = this.GetPresenter().GetAvatarFinishPlayableDirector(isSpecial);
-            var x2 = this.GetPresenter().GetClerkFinishPlayableDirector();
+            var timeline = this.GetPresenter().GetPlayableDirector(TimelineName.Finish.Show);
+            var avatarTimeline = this.GetPresenter().GetAvatarFinishPlayableDirector(isSpecial);
+            var clerkTimeline = this.GetPresenter().GetClerkFinishPlayableDirector();
 
             // Tracks must be bound before Play. The avatar director depends on whether a special
             // meal was chosen.
-            x0.SetReferenceValueByTrackName("AvatarTrack", x1.gameObject);
-            x0.SetReferenceValueByTrackName("ClerkTrack", x2.gameObject);
+            timeline.SetReferenceValueByTrackName("AvatarTrack", avatarTimeline.gameObject);
+            timeline.SetReferenceValueByTrackName("ClerkTrack", clerkTimeline.gameObject);
 
             // The advert scene loads only after the show timeline stops.
             this.GetPresenter()
@@ -53,7 +53,7 @@ namespace JalsaTia.Obdara.Presentation.View.Finish
                 this.GetPresenter().LoadFinishAdvertiseScene();
             }).AddTo(this);
 
-            x0.Play();
+            timeline.Play();
 
             LoadAdvertise();
         }
