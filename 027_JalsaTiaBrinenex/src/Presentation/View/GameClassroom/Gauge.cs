@@ -31,12 +31,12 @@ namespace JalsaTia.Brinenex.Presentation.View.GameClassroom
             this.GetPresenter().OnChangeTimerAsObservable()
                 .Subscribe(time =>
                 {
-                    var s = time / MAX_TIME;
+                    var ratio = time / MAX_TIME;
                     // Negative so the gauge slides down as the ratio grows; with height 400 and
                     // time 15, y becomes -100.
-                    var f = maxHeight * s * -1;
+                    var y = maxHeight * ratio * -1;
                     var v2 = GetComponent<RectTransform>().anchoredPosition;
-                    v2.y = f;
+                    v2.y = y;
                     GetComponent<RectTransform>().anchoredPosition = v2;
                 })
                 .AddTo(this);
