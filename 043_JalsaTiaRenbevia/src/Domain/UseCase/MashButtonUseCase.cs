@@ -171,12 +171,12 @@ namespace JalsaTia.Renbevia.Domain.UseCase
 
         private void StartDecreaseAutoGauge()
         {
-            var decreaseAutoGauseDisposable = 0f;
+            var decreaseAutoGaugeTime = 0f;
             DecreaseIncreaseGaugeDisposable = Observable
                 .EveryUpdate()
-                .Do(_ => decreaseAutoGauseDisposable += Time.deltaTime * 1000)
-                .Select(_ => ((int)decreaseAutoGauseDisposable) / MashButtonEntity.DecreaseAutoGaugeIntervalMillSeconds)
-                .Do(count => decreaseAutoGauseDisposable -= MashButtonEntity.DecreaseAutoGaugeIntervalMillSeconds * count)
+                .Do(_ => decreaseAutoGaugeTime += Time.deltaTime * 1000)
+                .Select(_ => ((int)decreaseAutoGaugeTime) / MashButtonEntity.DecreaseAutoGaugeIntervalMillSeconds)
+                .Do(count => decreaseAutoGaugeTime -= MashButtonEntity.DecreaseAutoGaugeIntervalMillSeconds * count)
                 .Subscribe(count =>
                 {
                     for (var i = 0; i < count; i++)
