@@ -31,7 +31,7 @@ namespace JalsaTia.Renbevia.Domain.UseCase
         }
 
         private IDisposable AutoIncreaseGaugeDisposable { get; set; }
-        private IDisposable DecreaseIncreaseGaugeDisposable { get; set; }
+        private IDisposable DecreaseAutoGaugeDisposable { get; set; }
         private IDisposable CountTimeNotTapDisposable { get; set; }
 
         private Subject<IMashButtonModel> ChangeGaugeSubject { get; } = new Subject<IMashButtonModel>();
@@ -172,7 +172,7 @@ namespace JalsaTia.Renbevia.Domain.UseCase
         private void StartDecreaseAutoGauge()
         {
             var decreaseAutoGaugeTime = 0f;
-            DecreaseIncreaseGaugeDisposable = Observable
+            DecreaseAutoGaugeDisposable = Observable
                 .EveryUpdate()
                 .Do(_ => decreaseAutoGaugeTime += Time.deltaTime * 1000)
                 .Select(_ => ((int)decreaseAutoGaugeTime) / MashButtonEntity.DecreaseAutoGaugeIntervalMillSeconds)
@@ -202,8 +202,8 @@ namespace JalsaTia.Renbevia.Domain.UseCase
 
         private void StopDecreaseAutoGauge()
         {
-            DecreaseIncreaseGaugeDisposable?.Dispose();
-            DecreaseIncreaseGaugeDisposable = null;
+            DecreaseAutoGaugeDisposable?.Dispose();
+            DecreaseAutoGaugeDisposable = null;
         }
 
         private void ResetAutoGauge()
