@@ -1,10 +1,8 @@
 using System;
 using CAFU.Core.Domain.Translator;
-using CAFU.Generics.Data.Entity;
 using JalsaTia.Renbevia.Application.Enumerates;
 using JalsaTia.Renbevia.Data.Entity;
 using JalsaTia.Renbevia.Domain.Model;
-using UnityEngine;
 
 namespace JalsaTia.Renbevia.Domain.Translator
 {
@@ -18,13 +16,12 @@ namespace JalsaTia.Renbevia.Domain.Translator
             Func<HouseDropGasCorrectEntity> entity4
         )
         {
-            // Sprite lookups stay deferred; each read reinvokes the entity function and casts to
-            // the pair entity.
+            // Sprite lookups stay deferred; each read reinvokes the entity function.
             return new HouseModel(
                 entity1,
                 entity2,
-                () => ((GenericPairEntity<HouseType, Sprite, HouseType, Sprite>) entity3.Invoke()).Value,
-                () => ((GenericPairEntity<HouseType, Sprite, HouseType, Sprite>) entity4.Invoke()).Value
+                () => entity3.Invoke().Value,
+                () => entity4.Invoke().Value
             );
         }
     }
