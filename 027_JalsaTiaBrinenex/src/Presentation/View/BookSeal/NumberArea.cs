@@ -1,6 +1,5 @@
 using System;
 using CAFU.Core.Presentation.View;
-using CAFU.Generics.Data.Entity;
 using JalsaTia.Common.Button.Presentation.View;
 using JalsaTia.Brinenex.Domain.Model;
 using UnityEngine;
@@ -61,7 +60,7 @@ namespace JalsaTia.Brinenex.Presentation.View.BookSeal
                 // the layout of that parent.
                 GameObject numberObj = GameObject.Instantiate(NumberPrefab, numberCircle.transform);
                 Image numberImage = numberObj.GetComponent<Image>();
-                numberImage.sprite = ((GenericPairEntity<int, Sprite, int, Sprite>) this.GetPresenter().GetGrayDigit(value)).Value;
+                numberImage.sprite = this.GetPresenter().GetGrayDigit(value).Value;
             }
         }
 

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using JalsaTia.Common.Button.Presentation.View;
-using CAFU.Generics.Data.Entity;
 
 namespace JalsaTia.Brinenex.Presentation.View.RewardSeal
 {
@@ -50,7 +49,7 @@ namespace JalsaTia.Brinenex.Presentation.View.RewardSeal
                 var primary = (int)Math.Pow(10, digit + 1);
                 var number = (num % primary) / (primary / 10);
                 var numberObj = Instantiate(NumberPrefab, numberCircle.transform);
-                numberObj.GetComponent<Image>().sprite = ((GenericPairEntity<int, Sprite, int, Sprite>)this.GetPresenter().GetGrayDigit(number)).Value;
+                numberObj.GetComponent<Image>().sprite = this.GetPresenter().GetGrayDigit(number).Value;
             }
         }
 
