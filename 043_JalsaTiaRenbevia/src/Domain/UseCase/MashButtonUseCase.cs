@@ -31,7 +31,7 @@ namespace JalsaTia.Renbevia.Domain.UseCase
         }
 
         private IDisposable AutoIncreaseGaugeDisposable { get; set; }
-        private IDisposable DecreaseIncreaseGaugeDisposable { get; set; }
+        private IDisposable DecreaseAutoGaugeDisposable { get; set; }
         private IDisposable CountTimeNotTapDisposable { get; set; }
 
         private Subject<IMashButtonModel> ChangeGaugeSubject { get; } = new Subject<IMashButtonModel>();
@@ -171,12 +171,12 @@ namespace JalsaTia.Renbevia.Domain.UseCase
 
         private void StartDecreaseAutoGauge()
         {
-            var decreaseAutoGauseDisposable = 0f;
-            DecreaseIncreaseGaugeDisposable = Observable
+            var decreaseAutoGaugeTime = 0f;
+            DecreaseAutoGaugeDisposable = Observable
                 .EveryUpdate()
-                .Do(_ => decreaseAutoGauseDisposable += Time.deltaTime * 1000)
-                .Select(_ => ((int)decreaseAutoGauseDisposable) / MashButtonEntity.DecreaseAutoGaugeIntervalMillSeconds)
-                .Do(count => decreaseAutoGauseDisposable -= MashButtonEntity.DecreaseAutoGaugeIntervalMillSeconds * count)
+                .Do(_ => decreaseAutoGaugeTime += Time.deltaTime * 1000)
+                .Select(_ => ((int)decreaseAutoGaugeTime) / MashButtonEntity.DecreaseAutoGaugeIntervalMillSeconds)
+                .Do(count => decreaseAutoGaugeTime -= MashButtonEntity.DecreaseAutoGaugeIntervalMillSeconds * count)
                 .Subscribe(count =>
                 {
                     for (var i = 0; i < count; i++)
@@ -202,8 +202,8 @@ namespace JalsaTia.Renbevia.Domain.UseCase
 
         private void StopDecreaseAutoGauge()
         {
-            DecreaseIncreaseGaugeDisposable?.Dispose();
-            DecreaseIncreaseGaugeDisposable = null;
+            DecreaseAutoGaugeDisposable?.Dispose();
+            DecreaseAutoGaugeDisposable = null;
         }
 
         private void ResetAutoGauge()
