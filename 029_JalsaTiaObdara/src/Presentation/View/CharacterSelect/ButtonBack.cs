@@ -2,6 +2,7 @@ using System;
 using CAFU.Core.Presentation.Presenter;
 using CAFU.Core.Presentation.View;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Obdara.Application;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UniRx;
@@ -26,7 +27,7 @@ namespace JalsaTia.Obdara.Presentation.View.CharacterSelect
             // that completes the press fires the action only once.
             this
                     .OnPointerDownAsObservable()
-                    .ThrottleFirst(TimeSpan.FromSeconds(1.0f))
+                    .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                     .SelectMany(_ => this.TapAsObservable().Take(1))
                     .Subscribe(_ => this.GetPresenter().OnTapButtonBack())
                     .AddTo(this);
@@ -38,7 +39,7 @@ namespace JalsaTia.Obdara.Presentation.View.CharacterSelect
             this
                 .OnKeyDownAsObservable(UnityEngine.KeyCode.Escape)
                 .SkipWhile(x => !GetComponent<Image>().raycastTarget)
-                .ThrottleFirst(TimeSpan.FromSeconds(1.0f))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .Take(1)
                 .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ => this.GetPresenter().OnTapButtonBack()).AddTo(this);

@@ -2,6 +2,7 @@ using System;
 using CAFU.Core.Presentation.Presenter;
 using CAFU.Core.Presentation.View;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Obdara.Application;
 using UnityEngine.EventSystems;
 using UniRx;
 using UniRx.Triggers;
@@ -24,7 +25,7 @@ namespace JalsaTia.Obdara.Presentation.View.CharacterSelect
         {
             this
                 .OnPointerDownAsObservable()
-                .ThrottleFirst(TimeSpan.FromSeconds(1.0f))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ => this.GetPresenter().OnTapButtonMan())
                 .AddTo(this);

@@ -2,6 +2,7 @@ using System;
 using CAFU.Core.Presentation.View;
 using JalsaTia.Common.Button.Presentation.View;
 using JalsaTia.Obdara.Presentation.Presenter;
+using JalsaTia.Obdara.Application;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UniRx;
@@ -26,7 +27,7 @@ namespace JalsaTia.Obdara.Presentation.View.CharacterSelect
             // A pointer-down opens the tap window; taps within one second of an accepted press are
             // dropped, and Take(1) counts only the first tap per press.
             this.OnPointerDownAsObservable()
-                .ThrottleFirst(TimeSpan.FromSeconds(1))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {

@@ -2,6 +2,7 @@ using System;
 using CAFU.Core.Presentation.View;
 using JalsaTia.Common.Button.Presentation.View;
 using JalsaTia.Obdara.Presentation.Presenter;
+using JalsaTia.Obdara.Application;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UniRx;
@@ -27,7 +28,7 @@ namespace JalsaTia.Obdara.Presentation.View.CharacterSelect
             // Only the first tap after a pointer-down counts, and further presses within one
             // second are ignored.
             this.OnPointerDownAsObservable()
-                .ThrottleFirst(TimeSpan.FromSeconds(1))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {

@@ -47,7 +47,7 @@ namespace JalsaTia.Obdara.Presentation.View.CommonBento
 
             // タップ時の処理
             this.OnPointerDownAsObservable()
-                .ThrottleFirst(TimeSpan.FromSeconds(1))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {
@@ -63,7 +63,7 @@ namespace JalsaTia.Obdara.Presentation.View.CommonBento
             // 戻るボタンをタップしたらボタンを押した処理と同じにする
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .Where(_ => this.GetComponent<Image>().raycastTarget)
-                .ThrottleFirst(TimeSpan.FromSeconds(1))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {

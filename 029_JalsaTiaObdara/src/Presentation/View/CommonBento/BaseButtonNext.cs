@@ -50,7 +50,7 @@ namespace JalsaTia.Obdara.Presentation.View.CommonBento
 
             // タップ時の処理
             this.OnPointerDownAsObservable()
-                .ThrottleFirst(TimeSpan.FromSeconds(1))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
                 {

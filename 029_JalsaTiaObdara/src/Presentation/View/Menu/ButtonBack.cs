@@ -1,5 +1,6 @@
 using System;
 using JalsaTia.Common.Button.Presentation.View;
+using JalsaTia.Obdara.Application;
 using CAFU.Core.Presentation.View;
 using UniRx;
 using UniRx.Triggers;
@@ -33,7 +34,7 @@ namespace JalsaTia.Obdara.Presentation.View.Menu
             // A pointer-down counts only if a tap follows it. Presses within one second of the
             // last one are ignored, which stops repeated back actions.
             this.OnPointerDownAsObservable()
-            .ThrottleFirst(TimeSpan.FromSeconds(1))
+            .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
             .SelectMany(_ => this.TapAsObservable().Take(1))
             .Subscribe(_ => {
                 this.GetPresenter().OnTapButtonBack();
@@ -47,7 +48,7 @@ namespace JalsaTia.Obdara.Presentation.View.Menu
             // the key. The key still waits for a tap to finish.
             this.OnKeyDownAsObservable(KeyCode.Escape)
             .Where(_ => this.GetComponent<Image>().raycastTarget)
-            .ThrottleFirst(TimeSpan.FromSeconds(1))
+            .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
             .SelectMany(_ => this.TapAsObservable().Take(1))
             .Subscribe(_ => {
                 this.GetPresenter().OnTapButtonBack();

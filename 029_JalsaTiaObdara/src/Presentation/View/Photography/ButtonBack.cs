@@ -4,6 +4,7 @@ using CAFU.Core.Presentation.View;
 using JalsaTia.Obdara.Application.Presenter;
 using JalsaTia.Obdara.Presentation.Presenter;
 using JalsaTia.Obdara.Presentation.Presenter.Recapture;
+using JalsaTia.Obdara.Application;
 using CAFU.WebCam.Presentation.Presenter;
 using UniRx;
 using UniRx.Triggers;
@@ -37,7 +38,7 @@ namespace JalsaTia.Obdara.Presentation.View.Photography
             // A pointer-down counts only when a tap follows it. A one-second throttle stops
             // repeated back actions.
             this.OnPointerDownAsObservable()
-            .ThrottleFirst(TimeSpan.FromSeconds(1))
+            .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
             .SelectMany(_ => this.TapAsObservable().Take(1))
             .Subscribe(_ => {
                 this.GetPresenter().OnTapButtonBack();
@@ -50,7 +51,7 @@ namespace JalsaTia.Obdara.Presentation.View.Photography
             // Escape is ignored while the button does not accept raycasts.
             this.OnKeyDownAsObservable(KeyCode.Escape)
             .Where(_ => this.GetComponent<Image>().raycastTarget)
-            .ThrottleFirst(TimeSpan.FromSeconds(1))
+            .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
             .SelectMany(_ => this.TapAsObservable().Take(1))
             .Subscribe(_ => {
                 this.GetPresenter().OnTapButtonBack();

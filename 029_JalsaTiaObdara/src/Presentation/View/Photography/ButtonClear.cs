@@ -3,6 +3,7 @@ using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using JalsaTia.Obdara.Application;
 
 namespace JalsaTia.Obdara.Presentation.View.Photography
 {
@@ -24,7 +25,7 @@ namespace JalsaTia.Obdara.Presentation.View.Photography
             // Button Event Disposable
             gameObject
                 .OnPointerDownAsObservable()
-                .ThrottleFirst(TimeSpan.FromSeconds(1.0))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .Subscribe(_ => { PlayClear(); })
                 .AddTo(this);
 

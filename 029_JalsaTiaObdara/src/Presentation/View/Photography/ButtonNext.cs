@@ -2,6 +2,7 @@ using System;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine.EventSystems;
+using JalsaTia.Obdara.Application;
 
 namespace JalsaTia.Obdara.Presentation.View.Photography
 {
@@ -21,7 +22,7 @@ namespace JalsaTia.Obdara.Presentation.View.Photography
             // Button Event Disposable
             gameObject
                 .OnPointerDownAsObservable()
-                .ThrottleFirst(TimeSpan.FromSeconds(1.0))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .Subscribe(_ => { PlayNext(); })
                 .AddTo(this);
 

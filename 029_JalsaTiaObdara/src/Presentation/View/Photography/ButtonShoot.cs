@@ -6,6 +6,7 @@ using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Zenject;
+using JalsaTia.Obdara.Application;
 
 namespace JalsaTia.Obdara.Presentation.View.Photography
 {
@@ -35,7 +36,7 @@ namespace JalsaTia.Obdara.Presentation.View.Photography
             // Button Event Disposable
             gameObject
                 .OnPointerDownAsObservable()
-                .ThrottleFirst(TimeSpan.FromSeconds(1.0))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .Subscribe(_ => { PlayShoot(); })
                 .AddTo(this);
 

@@ -10,6 +10,7 @@ using UnityModule;
 using JalsaTia.Obdara.Application.Enumerate;
 using JalsaTia.Common.FirebaseAnalytics.Utility;
 using JalsaTia.Obdara.Utility;
+using JalsaTia.Obdara.Application;
 
 namespace JalsaTia.Obdara.Presentation.View.StackSpecialBento
 {
@@ -30,7 +31,7 @@ namespace JalsaTia.Obdara.Presentation.View.StackSpecialBento
 
       // タップ継続してる時でも一定間隔で
       this.OnPointerDownAsObservable()
-        .ThrottleFirst(TimeSpan.FromSeconds(1))
+        .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
         .SelectMany(_ => this.TapAsObservable().First())
         .Subscribe(_ =>
         {

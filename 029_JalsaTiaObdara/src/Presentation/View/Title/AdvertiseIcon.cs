@@ -3,6 +3,7 @@ using CAFU.Core.Presentation.View;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Advertise.Presentation.Presenter;
 using JalsaTia.Obdara.Application.Enumerate;
+using JalsaTia.Obdara.Application;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -44,7 +45,7 @@ namespace JalsaTia.Obdara.Presentation.View.Title
 			// ThrottleFirst allows at most one ad-scene load per second, however many times the
 			// icon is pressed.
 			this.OnPointerDownAsObservable()
-				.ThrottleFirst(TimeSpan.FromSeconds(1))
+				.ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
 				.Subscribe(_ =>
 				{
 					this.GetPresenter().LoadTitleAdvertiseScene();

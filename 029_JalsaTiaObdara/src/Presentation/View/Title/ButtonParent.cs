@@ -29,7 +29,7 @@ namespace JalsaTia.Obdara.Presentation.View.Title
 			// Pointer-down is throttled to one per second, and only the first tap that follows
 			// counts, so a held or repeated press logs and loads once.
 			this.OnPointerDownAsObservable()
-				.ThrottleFirst(TimeSpan.FromSeconds(1))
+				.ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
 				.SelectMany(_ => this.TapAsObservable().Take(1))
 				.Subscribe(_ =>
 				{

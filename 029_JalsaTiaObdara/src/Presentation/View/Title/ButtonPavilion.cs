@@ -36,7 +36,7 @@ namespace JalsaTia.Obdara.Presentation.View.Title
 
 			// 広告パビリオン離脱
 			this.OnPointerDownAsObservable()
-				.ThrottleFirst(TimeSpan.FromSeconds(1))
+				.ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
 				.Where(_ => OpenableDialog)
 				.Where(_ => !this.GetPresenter().LoadedTitleAdvertiseScene() && !this.GetPresenter().LoadedTitleParentScene())
 				.SelectMany(_ => this.TapAsObservable().Take(1))
@@ -49,7 +49,7 @@ namespace JalsaTia.Obdara.Presentation.View.Title
 
 			// 広告パビリオン離脱（android戻るボタン対応）
 			this.OnKeyDownAsObservable(KeyCode.Escape)
-				.ThrottleFirst(TimeSpan.FromSeconds(1))
+				.ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
 				.Where(_ => OpenableDialog)
 				.Where(_ => !this.GetPresenter().LoadedTitleAdvertiseScene() && !this.GetPresenter().LoadedTitleParentScene())
 				.SelectMany(_ => this.TapAsObservable().Take(1))

@@ -26,7 +26,7 @@ namespace JalsaTia.Obdara.Presentation.View.TitleParent
 
             // ボタンが押されたら親ゲートを開く
             this.OnPointerDownAsObservable()
-                .ThrottleFirst(TimeSpan.FromSeconds(1))
+                .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
                 .SelectMany(_ => this.TapAsObservable(true, false).Take(1))
                 .Subscribe(_ =>
                 {
