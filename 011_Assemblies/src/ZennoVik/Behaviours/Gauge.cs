@@ -38,10 +38,10 @@ namespace ZennoVik.Behaviours
 			{
 				throw new ZennoVikException("`assembly` does not implements IAssemblySprite.");
 			}
-			var foo = assembly.gameObject.AddComponentOnce<Gauge>();
-			foo.assembly = assembly;
-			foo.image = assembly;
-			return foo;
+			var gauge = assembly.gameObject.AddComponentOnce<Gauge>();
+			gauge.assembly = assembly;
+			gauge.image = assembly;
+			return gauge;
 		}
 		#endregion
 

@@ -32,11 +32,11 @@ namespace ZennoVik.Behaviours
 		/// </summary>
 		public static LaunchParameterWatcher AddComponentTo(Base assembly, CallbackPredecate callbackPredecate, OnDetectLaunchParameter onDetectLaunchParameter, bool suicide=false)
 		{
-			var foo = assembly.gameObject.AddComponent<LaunchParameterWatcher>();
-			foo._callbackPredecate = callbackPredecate;
-			foo._onDetectLaunchParameter = onDetectLaunchParameter;
-			foo._suicide = suicide;
-			return foo;
+			var watcher = assembly.gameObject.AddComponent<LaunchParameterWatcher>();
+			watcher._callbackPredecate = callbackPredecate;
+			watcher._onDetectLaunchParameter = onDetectLaunchParameter;
+			watcher._suicide = suicide;
+			return watcher;
 		}
 		#endregion
 		
@@ -49,10 +49,10 @@ namespace ZennoVik.Behaviours
 			{
 				return;
 			}
-			var foo = _callbackPredecate();
-			if( null != foo)
+			var watcher = _callbackPredecate();
+			if( null != watcher)
 			{
-				_onDetectLaunchParameter(foo);
+				_onDetectLaunchParameter(watcher);
 				// With suicide set, the handler runs once; otherwise it runs on every frame that
 				// the predicate returns non-null.
 				if( _suicide)

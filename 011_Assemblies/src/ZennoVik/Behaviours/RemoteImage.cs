@@ -57,12 +57,12 @@ namespace ZennoVik.Behaviours
 				throw new ZennoVikException("Assembly is not instance of `RawImage`");
 			}
 			
-			RemoteImage foo = assembly.gameObject.AddComponent<RemoteImage>();
-			foo.assembly = assembly;
-			foo.dataURI = dataURI;
-			foo.loadType = RemoteImage.LoadType.Direct;
+			RemoteImage remoteImage = assembly.gameObject.AddComponent<RemoteImage>();
+			remoteImage.assembly = assembly;
+			remoteImage.dataURI = dataURI;
+			remoteImage.loadType = RemoteImage.LoadType.Direct;
 			
-			return foo;
+			return remoteImage;
 		}
 		
 		public static RemoteImage AddComponentTo(ZennoVik.Assemblies.Core.Base assembly, string remoteURL, Dictionary<string, object> requestParameterDict, OnLoadSucceedDelegate onLoadSucceedDelegate = null, OnLoadFailureDelegate onLoadFailureDelegate = null)
@@ -72,26 +72,26 @@ namespace ZennoVik.Behaviours
 				throw new ZennoVikException("Assembly is not instance of `RawImage`");
 			}
 			
-			RemoteImage foo = assembly.gameObject.AddComponent<RemoteImage>();
-			foo.assembly = assembly;
-			foo.remoteURL = remoteURL;
+			RemoteImage remoteImage = assembly.gameObject.AddComponent<RemoteImage>();
+			remoteImage.assembly = assembly;
+			remoteImage.remoteURL = remoteURL;
 			// Null arguments keep the current defaults instead of overwriting them.
 			if (null != requestParameterDict)
 			{
-				foo.requestParameterDict = requestParameterDict;
+				remoteImage.requestParameterDict = requestParameterDict;
 			}
 			if (null != onLoadSucceedDelegate)
 			{
-				foo.onLoadSucceedDelegate = onLoadSucceedDelegate;
+				remoteImage.onLoadSucceedDelegate = onLoadSucceedDelegate;
 			}
 			if (null != onLoadFailureDelegate)
 			{
-				foo.onLoadFailureDelegate = onLoadFailureDelegate;
+				remoteImage.onLoadFailureDelegate = onLoadFailureDelegate;
 			}
 			
-			foo.loadType = RemoteImage.LoadType.RemoteURL;
+			remoteImage.loadType = RemoteImage.LoadType.RemoteURL;
 			
-			return foo;
+			return remoteImage;
 		}
 		
 		public static RemoteImage AddComponentTo(ZennoVik.Assemblies.Core.Base assembly, string remoteURL, Dictionary<string, object> requestParameterDict, ParseAPIResultDelegate callback, OnLoadSucceedDelegate onLoadSucceedDelegate = null, OnLoadFailureDelegate onLoadFailureDelegate = null)
@@ -101,25 +101,25 @@ namespace ZennoVik.Behaviours
 				throw new ZennoVikException("Assembly is not instance of `RawImage`");
 			}
 			
-			RemoteImage foo = assembly.gameObject.AddComponent<RemoteImage>();
-			foo.assembly = assembly;
-			foo.parseAPIResultDelegate = callback;
-			foo.remoteURL = remoteURL;
+			RemoteImage remoteImage = assembly.gameObject.AddComponent<RemoteImage>();
+			remoteImage.assembly = assembly;
+			remoteImage.parseAPIResultDelegate = callback;
+			remoteImage.remoteURL = remoteURL;
 			if (null != requestParameterDict)
 			{
-				foo.requestParameterDict = requestParameterDict;
+				remoteImage.requestParameterDict = requestParameterDict;
 			}
 			if (null != onLoadSucceedDelegate)
 			{
-				foo.onLoadSucceedDelegate = onLoadSucceedDelegate;
+				remoteImage.onLoadSucceedDelegate = onLoadSucceedDelegate;
 			}
 			if (null != onLoadFailureDelegate)
 			{
-				foo.onLoadFailureDelegate = onLoadFailureDelegate;
+				remoteImage.onLoadFailureDelegate = onLoadFailureDelegate;
 			}
-			foo.loadType = RemoteImage.LoadType.RemoteAPI;
+			remoteImage.loadType = RemoteImage.LoadType.RemoteAPI;
 			
-			return foo;
+			return remoteImage;
 		}
 		#endregion
 		
