@@ -881,7 +881,7 @@ namespace ZennoVik.Libraries
 					ObjectPacker target = new ObjectPacker();
 					var audioInformation = target.Unpack<AudioInformation>(File.ReadAllBytes(informationMapMap[extension][Information.AssetArchiveType.Information].GetTemporaryFilePath()));
 
-					AudioClip audioClip = AudioClip.Create(audioInformation.name, (int)audioInformation.sampleLength, (int)audioInformation.channelCount, (int)audioInformation.frequency, audioInformation.isStreaming);
+					AudioClip audioClip = AudioClip.Create(audioInformation.name, audioInformation.sampleLength, audioInformation.channelCount, audioInformation.frequency, audioInformation.isStreaming);
 
 					// Raw bytes are reinterpreted as 32-bit floats, so a file of 4000 bytes gives
 					// 1000 samples. A length that is not a multiple of 4 throws in BlockCopy
