@@ -25,8 +25,7 @@ namespace ZennoVik {
                 }
                 var requestHeaders = Utilities.HTTP.CreateRequestHeaderMap(headers, requestUrl);
                 
-                var observable = ObservableWWW.Get(requestUrl, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
-                return observable;
+                return ObservableWWW.Get(requestUrl, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
             }).Retry(RETRY_COUNT).AsObservable();
         }
         
@@ -38,8 +37,7 @@ namespace ZennoVik {
                 }
                 var requestHeaders = Utilities.HTTP.CreateRequestHeaderMap(headers, requestUrl);
 
-                var observable = ObservableWWW.GetAndGetBytes(requestUrl, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
-                return observable;
+                return ObservableWWW.GetAndGetBytes(requestUrl, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
             }).Retry(RETRY_COUNT).AsObservable();
         }
         
@@ -51,8 +49,7 @@ namespace ZennoVik {
                 }
                 var requestHeaders = Utilities.HTTP.CreateRequestHeaderMap(headers, requestUrl);
 
-                var observable = ObservableWWW.GetWWW(requestUrl, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
-                return observable;
+                return ObservableWWW.GetWWW(requestUrl, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
             }).Retry(RETRY_COUNT).AsObservable();
         }
         
@@ -64,8 +61,7 @@ namespace ZennoVik {
                 var requestData = System.Text.Encoding.UTF8.GetBytes(CreateQueryString(parameters, noCache, false));
                 var requestHeaders = Utilities.HTTP.CreateRequestHeaderMap(headers, requestUrl);
 
-                var observable = ObservableWWW.Post(requestUrl, requestData, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
-                return observable;
+                return ObservableWWW.Post(requestUrl, requestData, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
             }).Retry(RETRY_COUNT).AsObservable();
         }
         
@@ -75,8 +71,7 @@ namespace ZennoVik {
                 var requestData = System.Text.Encoding.UTF8.GetBytes(CreateQueryString(parameters, noCache, false));
                 var requestHeaders = Utilities.HTTP.CreateRequestHeaderMap(headers, requestUrl);
 
-                var observable = ObservableWWW.PostAndGetBytes(requestUrl, requestData, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
-                return observable;
+                return ObservableWWW.PostAndGetBytes(requestUrl, requestData, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
             }).Retry(RETRY_COUNT).AsObservable();
         }
         
@@ -86,8 +81,7 @@ namespace ZennoVik {
                 var requestData = System.Text.Encoding.UTF8.GetBytes(CreateQueryString(parameters, noCache, false));
                 var requestHeaders = Utilities.HTTP.CreateRequestHeaderMap(headers, requestUrl);
 
-                var observable = ObservableWWW.PostWWW(requestUrl, requestData, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
-                return observable;
+                return ObservableWWW.PostWWW(requestUrl, requestData, requestHeaders).Timeout(TimeSpan.FromSeconds(TIMEOUT_THRESHOLD));
             }).Retry(RETRY_COUNT).AsObservable();
         }
         

@@ -595,8 +595,7 @@ namespace ZennoVik.Libraries
 						}
 					}));
 
-					var iEnumerator = ab.LoadAssetBundleCoroutine((extension, asset) => loadedLinkPrefabList[assetNameMap[componentLinkPrefab]] = asset as GameObject, observer);
-					return iEnumerator;
+					return ab.LoadAssetBundleCoroutine((extension, asset) => loadedLinkPrefabList[assetNameMap[componentLinkPrefab]] = asset as GameObject, observer);
 				}));
 			});
 

@@ -364,8 +364,7 @@ namespace ZennoVik.Assemblies.Core
             // Strips one leading "Assemblies." or "ZennoVik." and turns the remaining dots into
             // slashes. For example, "ZennoVik.Assemblies.Core.Rect" becomes
             // "Assemblies/Core/Rect"; the regex removes only the first matching segment.
-            var className = Regex.Replace(Regex.Replace(typeof(T).FullName, @"^(Assemblies|ZennoVik)\.", string.Empty), @"\.", "/");
-            return className;
+            return Regex.Replace(Regex.Replace(typeof(T).FullName, @"^(Assemblies|ZennoVik)\.", string.Empty), @"\.", "/");
         }
 
 		private GameObject LoadPrefabInstanceForChild<T>() where T : ZennoVik.Assemblies.Core.Base

@@ -804,8 +804,7 @@ namespace ZennoVik.Assemblies.Core
                             return child.gameObject;
                         }
                     }
-                    var panel = Panel.CreatePanel(candidateParent, this.DeterminateSortingLayerName(candidateParent));
-                    return panel;
+                    return Panel.CreatePanel(candidateParent, this.DeterminateSortingLayerName(candidateParent));
                 }
             }
             return base.DeterminateParentGameObject(candidateParent);
