@@ -8,7 +8,7 @@ namespace JalsaTia.Velnedex.Utility
 	public class FirebaseAnalytics : FirebaseAnalytics<FirebaseAnalytics>
 	{
 		// Event names
-		private const string EVENT_NAME_SWIPE = "timeline";
+		private const string EVENT_NAME_TIMELINE = "timeline";
 
 		protected override string PavilionName
 		{
@@ -26,7 +26,7 @@ namespace JalsaTia.Velnedex.Utility
 		public void LogEventTimeline<TSceneName>(TSceneName sceneName, params Parameter[] parameters)
 		{
 			// Parameter order is pavilion, then scene, then whatever the caller passes.
-			LogEvent(EVENT_NAME_SWIPE,
+			LogEvent(EVENT_NAME_TIMELINE,
 				new Parameter[]
 				{
 					new ParameterPavilion(PavilionName),
