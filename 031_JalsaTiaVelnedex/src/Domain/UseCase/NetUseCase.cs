@@ -126,7 +126,7 @@ namespace JalsaTia.Velnedex.Domain.UseCase
         {
             // Reload sets Turn to 1 and each non-final TurnEnd adds 1, so this becomes true during
             // turn 3.
-            return Turn >= 3;
+            return Turn >= Constants.Constants.BOIL_FORCE_CLEAR_TURN;
         }
                 
 

@@ -31,14 +31,14 @@ namespace JalsaTia.Velnedex.Domain.UseCase
             // Each time HandleScore passes 150 during an active Handle, one crank is counted.
             // NextHandle makes the handle inactive and zeroes the score, so the same total cannot
             // fire twice.
-            NoodleMachineModel.HandleScore.Where(x => x > 150)
+            NoodleMachineModel.HandleScore.Where(x => x > Constants.Constants.NOODLEMACHINE_HANDLE_SCORE_THRESHOLD)
                               .Where(_ => NoodleMachineModel.State.Value == NoodleMachineState.Handle)
                               .Where(_ => NoodleMachineModel.HandleState.Value == NoodleMachineHandleState.Active)
                               .Where(_ => HasNextHandle())
                               .Subscribe(_ => NextHandle());
             // Once NoodleScore passes 10 after the cranks, the state advances. Zeroing it
             // afterwards keeps that score from counting toward the next threshold.
-            NoodleMachineModel.NoodleScore.Where(x => x > 10)
+            NoodleMachineModel.NoodleScore.Where(x => x > Constants.Constants.NOODLEMACHINE_CUT_SCORE_THRESHOLD)
                               .Where(_ => NoodleMachineModel.State.Value == NoodleMachineState.HandleFinish)
                               .Subscribe(_ =>
                               {
@@ -47,7 +47,7 @@ namespace JalsaTia.Velnedex.Domain.UseCase
                               });
 
             // In CutFinish, passing 100 calls NextState.
-            NoodleMachineModel.NoodleScore.Where(x => x > 100)
+            NoodleMachineModel.NoodleScore.Where(x => x > Constants.Constants.NOODLEMACHINE_PUT_SCORE_THRESHOLD)
                               .Where(_ => NoodleMachineModel.State.Value == NoodleMachineState.CutFinish)
                               .Subscribe(_ =>
                               {
