@@ -11,6 +11,7 @@ using CAFU.Timeline.Data.Entity;
 using CAFU.Timeline.Domain.UseCase;
 using CAFU.Timeline.Presentation.Presenter;
 using JalsaTia.Common.Transition.Domain.UseCase;
+using JalsaTia.Velnedex.Domain.Constants;
 using JalsaTia.Velnedex.Domain.Enumerates;
 using static JalsaTia.Velnedex.Domain.Enumerates.Workshop.TimelineName;
 using JalsaTia.Velnedex.Domain.Model;
@@ -148,7 +149,7 @@ namespace JalsaTia.Velnedex.Presentation.Presenter.Workshop
             Subscriptions.Add(NetUseCase.OnNextTurnAsObservable().Take(1).Subscribe(_ => GameStart()));
             // Each turn restarts the timer at 25 seconds, after the subscriptions are in place so
             // no threshold or finish event fires before they are attached.
-            this.StartTimer(25f);
+            this.StartTimer(Constants.TIMER_START_SECOND);
         }
 
         void GameClear()

@@ -24,8 +24,8 @@ namespace JalsaTia.Velnedex.Presentation.View.Workshop.Boil
             // The fraction is (25 - wait - 2) / 25 of that travel; for example, wait 10 gives
             // 13/25 * 900 = 468.
             var ypos_locate_line = (
-                    ((25.0f - Constants.NOODLE_BOIL_STATE_WAIT_SECOND[(int)this.Type]) - 2.0f)
-                    / 25.0f
+                    ((Constants.TIMER_START_SECOND - Constants.NOODLE_BOIL_STATE_WAIT_SECOND[(int)this.Type]) - 2.0f)
+                    / Constants.TIMER_START_SECOND
                 ) * (height_red_line * 12.5f);
             var rectTransform = GetComponent<RectTransform>();
             rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x, height_red_line);

@@ -1,3 +1,4 @@
+using JalsaTia.Velnedex.Domain.Constants;
 using JalsaTia.Velnedex.Utility.Presentation.Presenter;
 using JalsaTia.Velnedex.Utility.Presentation.View;
 using UniRx;
@@ -26,7 +27,7 @@ namespace JalsaTia.Velnedex.Presentation.View.Workshop.Boil
             // height; zero and below are ignored, so the gauge keeps its last size.
             this.GetPresenter().GetRemainTimeAsObservable()
                 .Where(x => x > 0)
-                .Subscribe(x => { rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x, baseHeight * x / 25f); })
+                .Subscribe(x => { rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x, baseHeight * x / Constants.TIMER_START_SECOND); })
                 .AddTo(this);
         }
     }
