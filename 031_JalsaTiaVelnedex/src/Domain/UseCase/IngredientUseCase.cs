@@ -46,20 +46,20 @@ namespace JalsaTia.Velnedex.Domain.UseCase
 
         void InitializeIngredientModel() {
             // 粉
-            var model01 = new CAFU.Core.Domain.Model.DefaultModelFactory<IngredientModel>().Create();
-            model01.Type = IngredientType.Flour;
+            var flourModel = new CAFU.Core.Domain.Model.DefaultModelFactory<IngredientModel>().Create();
+            flourModel.Type = IngredientType.Flour;
 
             // 水
-            var model02 = new CAFU.Core.Domain.Model.DefaultModelFactory<IngredientModel>().Create();
-            model02.Type = IngredientType.Water;
+            var waterModel = new CAFU.Core.Domain.Model.DefaultModelFactory<IngredientModel>().Create();
+            waterModel.Type = IngredientType.Water;
 
             // List order is the fixed add order: Flour first, then Water. CurrentModel and
             // ActivateNextModel depend on this order.
-            IngredientModelList.Add( model01 );
-            IngredientModelList.Add( model02 );
+            IngredientModelList.Add( flourModel );
+            IngredientModelList.Add( waterModel );
 
-            InitializedIngredientSubject.OnNext( model01 );
-            InitializedIngredientSubject.OnNext( model02 );
+            InitializedIngredientSubject.OnNext( flourModel );
+            InitializedIngredientSubject.OnNext( waterModel );
         }
                 
 
