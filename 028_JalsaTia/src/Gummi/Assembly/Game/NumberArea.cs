@@ -22,14 +22,14 @@ namespace JalsaTia.Gummi.Assembly.Game
             // The tens digit is only added from 10 up, so 7 shows a single "7" rather than "07".
             if(10<=BestMoveCount)
             {
-                var gameObject_Number = Instantiate(prefabNumber, this.transform);
-                Number number = gameObject_Number.GetComponent<Number>();
-                number.Index = int.Parse(text.Substring(0,1));
+                var goTensDigit = Instantiate(prefabNumber, this.transform);
+                Number tensDigit = goTensDigit.GetComponent<Number>();
+                tensDigit.Index = int.Parse(text.Substring(0,1));
             }
-            var gameObject_Number2 = Instantiate(prefabNumber, this.transform);
-            Number number2 = gameObject_Number2.GetComponent<Number>();
+            var goOnesDigit = Instantiate(prefabNumber, this.transform);
+            Number onesDigit = goOnesDigit.GetComponent<Number>();
             // The second character is always the ones digit while the value stays below 100.
-            number2.Index = int.Parse(text.Substring(1,1));
+            onesDigit.Index = int.Parse(text.Substring(1,1));
         }
 
         void Update()

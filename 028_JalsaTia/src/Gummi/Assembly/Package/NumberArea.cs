@@ -16,11 +16,11 @@ namespace JalsaTia.Gummi.Assembly.Package
             string starCount = string.Format("{0:D2}", StarCount);
             if (10 <= StarCount)
             {
-                var number = Instantiate(prefabNumber, transform).GetComponent<Number>();
-                number.Index = int.Parse(starCount.Substring(0, 1));
+                var tensDigit = Instantiate(prefabNumber, transform).GetComponent<Number>();
+                tensDigit.Index = int.Parse(starCount.Substring(0, 1));
             }
-            var number2 = Instantiate(prefabNumber, transform).GetComponent<Number>();
-            number2.Index = int.Parse(starCount.Substring(1, 1));
+            var onesDigit = Instantiate(prefabNumber, transform).GetComponent<Number>();
+            onesDigit.Index = int.Parse(starCount.Substring(1, 1));
         }
 
         // Update is called once per frame
