@@ -643,13 +643,13 @@ namespace ZennoVik.Utilities
 				requestHeaderMap [REQUEST_HEADER_KEY_DEVICE_TYPE]			= "1";
 				requestHeaderMap [REQUEST_HEADER_KEY_DEVICE_WIDTH]			= UnityEngine.Screen.width.ToString();
 				requestHeaderMap [REQUEST_HEADER_KEY_DEVICE_HEIGHT]			= UnityEngine.Screen.height.ToString();
-				requestHeaderMap [REQUEST_HEADER_KEY_PLATFORM_TYPE]			= 1.ToString();
+				requestHeaderMap [REQUEST_HEADER_KEY_PLATFORM_TYPE]			= Application.PLATFORM_TYPE.ToString();
 				requestHeaderMap [REQUEST_HEADER_KEY_OS_TYPE]				= 1.ToString();
 				// The version number is taken from an "Android OS x.y..." string. On any other
 				// format, the whole operatingSystem string is sent unchanged.
 				requestHeaderMap [REQUEST_HEADER_KEY_PLATFORM_VERSION]		= Regex.Replace (SystemInfo.operatingSystem, @"^Android OS ([0-9.]+).*", "$1");
 				requestHeaderMap [REQUEST_HEADER_KEY_OS_VERSION]			= Regex.Replace (SystemInfo.operatingSystem, @"^Android OS ([0-9.]+).*", "$1");
-				requestHeaderMap [REQUEST_HEADER_KEY_MARKET_TYPE]			= 1.ToString();
+				requestHeaderMap [REQUEST_HEADER_KEY_MARKET_TYPE]			= Application.MARKET_TYPE.ToString();
 
 				// The user/device pair is sent only when both values are stored: an id above 0 and
 				// a non-empty hash. A partial pair is never sent.
