@@ -43,7 +43,7 @@ namespace ZennoVik.UI.Review
 				areaSize = size;
 				// Colour is an I18N hex string without "#"; the label falls back to "666666".
 				text = "<color=#{1}>{0}</color>".Sprintf (buttonLabelMap [button.buttonType], I18N.GetString ("ui_default_font_color", "666666"));
-				fontSize = 60;
+				fontSize = Container.FONT_SIZE_BUTTON;
 				uiText.horizontalOverflow = HorizontalWrapMode.Wrap;
 				uiText.verticalOverflow = VerticalWrapMode.Truncate;
 				uiText.resizeTextMaxSize = 60;

@@ -32,7 +32,7 @@ namespace ZennoVik.UI.Review
 					// localised "ui_default_font_color" entry and falls back to 666666 when that
 					// key is absent.
 					text = "<color=#{1}>{0}</color>".Sprintf(Container.instance.textMessage, I18N.GetString("ui_default_font_color", "666666"));
-					fontSize = 60;
+					fontSize = Container.FONT_SIZE_MESSAGE;
 					size = Container.instance.CalculateSizeContentMessage();
 					// The text area is kept equal to the computed size so wrapping happens inside
 					// the same box the message occupies.
@@ -69,7 +69,7 @@ namespace ZennoVik.UI.Review
 					// Same colour handling as the message, but the title keeps its default size
 					// and overflow settings.
 					text = "<color=#{1}>{0}</color>".Sprintf(Container.instance.textTitle, I18N.GetString("ui_default_font_color", "666666"));
-					fontSize = 75;
+					fontSize = Container.FONT_SIZE_TITLE;
 					return true;
 				}
 			);
