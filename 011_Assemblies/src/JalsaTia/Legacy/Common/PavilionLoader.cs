@@ -15,20 +15,20 @@ namespace JalsaTia.Legacy.Common
         {
             // The path must be "/launch/<name>". The name is matched against ProjectName values
             // written in lower case, and the match is case-sensitive.
-            var scheme = Regex.Replace(uri.AbsolutePath, @"^/launch/", string.Empty);
+            var name = Regex.Replace(uri.AbsolutePath, @"^/launch/", string.Empty);
             // Keys are the lower-case enum names. Two members that differ only by case would make
             // ToDictionary throw.
             var nameMap = Enum.GetValues(typeof(ProjectName))
                 .Cast<ProjectName>()
                 .ToDictionary(x => x.ToString().ToLower(), x => new KeyValuePair<string, ProjectName>(x.ToString(), x));
             
-            if (false == nameMap.ContainsKey(scheme))
+            if (false == nameMap.ContainsKey(name))
             {
                 // An unknown or mixed-case name throws instead of being ignored.
-                throw new KeyNotFoundException($"The key '{scheme}' does not contains in ProjectName enum.");
+                throw new KeyNotFoundException($"The key '{name}' does not contains in ProjectName enum.");
             }
             
-            Load(nameMap[scheme].Value);
+            Load(nameMap[name].Value);
         }
         
         public static void Load(ProjectName projectName)
