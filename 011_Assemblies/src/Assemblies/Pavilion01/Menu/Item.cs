@@ -66,7 +66,7 @@ namespace Assemblies.Pavilion01.Menu
 			// the other tiles.
 			sequence.InitOrLoad("Forcus").Add(() =>
 			{
-				position = (Vector2)Models.Pavilion01.Menu.itemMap[menuItem.type].positionSelected;
+				position = Models.Pavilion01.Menu.itemMap[menuItem.type].positionSelected;
 				sortingOrder += 10;
 				scale = new Vector3(1.25f, 1.25f, 1.25f);
 			}).Run();

@@ -19,7 +19,7 @@ namespace Assemblies.Pavilion01.Menu
 				// Indexes itemMap by the current cake type, so a type missing from the map throws
 				// here.
 				Models.Pavilion01.Menu.Item item = Models.Pavilion01.Menu.itemMap[Models.Pavilion01.Cake.instance.cakeType];
-				position = (Vector2)item.positionSelected;
+				position = item.positionSelected;
 				return true;
 			});
 		}

@@ -151,7 +151,7 @@ namespace Assemblies.Pavilion02.Topping
 
         public override void Awake()
         {
-            _instance = this as Container;
+            _instance = this;
         }
 
         #endregion
@@ -276,7 +276,7 @@ namespace Assemblies.Pavilion02.Topping
         {
             // Advances exactly one stage per call. Each correct drop must call this only once, or
             // a stage is skipped.
-            currentProccess = (Process)(currentProccess + 1);
+            currentProccess = currentProccess + 1;
 
             switch (currentProccess)
             {

@@ -820,12 +820,12 @@ namespace Assemblies.Pavilion04.Cleaning
                         // indices 6, 8 and 15 leave the finger at its last alpha. The index comes
                         // straight from Show, so any value from 0 to 15 is valid and anything
                         // larger throws.
-                        if( !Container.instance.disabled && POSITION_LIST[(int)currentProcessIndex].Length == 2 )
+                        if( !Container.instance.disabled && POSITION_LIST[currentProcessIndex].Length == 2 )
                         {
                             alpha = 0.8f;
 
-                            position = (Vector2)POSITION_LIST[(int)currentProcessIndex][0];
-                            MoveTo( POSITION_LIST[(int)currentProcessIndex][1]
+                            position = (Vector2)POSITION_LIST[currentProcessIndex][0];
+                            MoveTo( POSITION_LIST[currentProcessIndex][1]
                                   , 2.0f
                                   , ZennoVik.Tweens.EaseType.easeOutQuad
                                   , ZennoVik.Tweens.LoopType.none
