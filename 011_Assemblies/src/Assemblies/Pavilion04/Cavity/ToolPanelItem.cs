@@ -31,7 +31,7 @@ namespace Assemblies.Pavilion04.Cavity
 				// position never come from -1.
 				if (index == -1) return false;
 				// For example, index 3 gives "tool_item_03".
-				imageName = "tool_item_{0:D2}".Sprintf((object)index);
+				imageName = "tool_item_{0:D2}".Sprintf(index);
 				position = POSITION_LIST[index];
 				return true;
 			});

@@ -38,7 +38,7 @@ namespace Assemblies.Pavilion04.Cavity
 				// the sorting order all depend on it.
 				if (index == -1) return false;
 				// For example, pattern 1 and index 2 give "Pavilion04/Cavity/Tooth_01_02".
-				spriteSheetName = "Pavilion04/Cavity/Tooth_{0:D2}_{1:D2}".Sprintf((object)Container.instance.teethPatternIndex, (object)index);
+				spriteSheetName = "Pavilion04/Cavity/Tooth_{0:D2}_{1:D2}".Sprintf(Container.instance.teethPatternIndex, index);
                 imageName = "tooth_00_00";
                 position = POSITION_LIST[index];
 				
@@ -55,23 +55,23 @@ namespace Assemblies.Pavilion04.Cavity
 
 		public void Shave(int amount)
 		{
-			imageName = "tooth_00_{0:D2}".Sprintf((object)amount);
+			imageName = "tooth_00_{0:D2}".Sprintf(amount);
 		}
 
 		public void Disinfect(int amount)
 		{
-			imageName = "tooth_01_{0:D2}".Sprintf((object)amount);
+			imageName = "tooth_01_{0:D2}".Sprintf(amount);
 		}
 
 		public void FillResin(int amount)
 		{
-			imageName = "tooth_02_{0:D2}".Sprintf((object)amount);
+			imageName = "tooth_02_{0:D2}".Sprintf(amount);
 		}
 
 		public void Show()
 		{
-			spriteSheetName = "Pavilion04/Cavity/Tooth_{0:D2}_03".Sprintf((object)Container.instance.teethPatternIndex);
-			imageName = "tooth_{0:D2}".Sprintf((object)index);
+			spriteSheetName = "Pavilion04/Cavity/Tooth_{0:D2}_03".Sprintf(Container.instance.teethPatternIndex);
+			imageName = "tooth_{0:D2}".Sprintf(index);
 			LoadImage();
 
 			FadeIn(4f);
@@ -84,8 +84,8 @@ namespace Assemblies.Pavilion04.Cavity
 		public void Shape(int amount)
 		{
 			sortingOrder += 1;
-			spriteSheetName = "Pavilion04/Cavity/Tooth_{0:D2}_04".Sprintf((object)Container.instance.teethPatternIndex);
-			imageName = "tooth_{0:D2}".Sprintf((object)index);
+			spriteSheetName = "Pavilion04/Cavity/Tooth_{0:D2}_04".Sprintf(Container.instance.teethPatternIndex);
+			imageName = "tooth_{0:D2}".Sprintf(index);
 			LoadImage();
 			AlphaTo(1f / ToothCavity.SHAPE_AMOUNT * amount, 0.25f, EaseType.linear, LoopType.none);
 		}
