@@ -334,8 +334,7 @@ namespace Assemblies.Pavilion05
 
 		public bool PerformBackToMainScene()
 		{
-			var dialogModel = SingletonMonoBehaviour<Models.Main.Top>.instance;
-			dialogModel.launchMode = Models.Main.Top.LaunchMode.Menu;
+			SingletonMonoBehaviour<Models.Main.Top>.instance.launchMode = Models.Main.Top.LaunchMode.Menu;
 			JalsaTia.Legacy.Common.PavilionLoader.Load(JalsaTia.Common.Projects.Application.Enumerates.ProjectName.Main);
 			return true;
 		}

@@ -27,9 +27,7 @@ namespace Assemblies.Pavilion01.Prepare
             {
                 string suffix = string.Empty;
 
-                CakeType ct = Cake.instance.cakeType;
-
-                switch (ct)
+                switch (Cake.instance.cakeType)
                 {
                     case CakeType.Cake14:
                         suffix = "chocolate";

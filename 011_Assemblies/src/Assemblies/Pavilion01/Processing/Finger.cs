@@ -147,8 +147,7 @@ namespace Assemblies.Pavilion01.Processing
 			// rightTop, leftTop, leftBottom.
 			for(int i = (int)startPosition; i > 0; i--)
             {
-				var tmpAction = moveList[0];
-				moveList.Add(tmpAction);
+				moveList.Add(moveList[0]);
 				moveList.RemoveAt(0);
             }
 

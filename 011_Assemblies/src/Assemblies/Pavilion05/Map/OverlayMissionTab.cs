@@ -48,8 +48,7 @@ namespace Assemblies.Pavilion05.Map
                     return false;
                 }
 
-                var gameDataPavilion05 = GameDataPavilion05.GetClearedMission();
-                if (!gameDataPavilion05.Contains((int)this.missionNo))
+                if (!GameDataPavilion05.GetClearedMission().Contains((int)this.missionNo))
                 {
                     // Tabs for missions not yet cleared show the active art; cleared ones keep
                     // their base image until DoCheck sets it.
@@ -77,8 +76,7 @@ namespace Assemblies.Pavilion05.Map
             var overlayMissionItem = this.Instantiate<OverlayMissionItem>();
             overlayMissionItem.missionNo = this.missionNo;
 
-            var gameDataPavilion05 = GameDataPavilion05.GetClearedMission();
-            if (gameDataPavilion05.Contains((int)this.missionNo))
+            if (GameDataPavilion05.GetClearedMission().Contains((int)this.missionNo))
             {
                 // Only the mission cleared just now plays the check animation; earlier clears are
                 // checked silently.

@@ -101,8 +101,7 @@ namespace Assemblies.Pavilion06.MakeBurger
 		{
 			if( debugButtonReset != null ){ Destroy(debugButtonReset.gameObject); }
 
-			var b = Models.Pavilion06.MakeBurger.instance.selected;
-			switch( b )
+			switch( Models.Pavilion06.MakeBurger.instance.selected )
 			{
 				case Models.Pavilion06.MakeBurger.Burger.Special:
 					ResourceLoader.instance.PlayVoice("Pavilion06/MakeBurger/VO_mc_hamburger_cook_special_start");

@@ -31,8 +31,7 @@ namespace Assemblies.Pavilion06.Title
                 .Add(delegate {
                     GoogleAnalyticsManager.instance.LogEvent(GoogleAnalyticsManager.EventAction.Tap, "Pavilion06:ForParent");
 
-                    Container container = Container.instance;
-                    container.Instantiate<ParentBG1>();
+                    Container.instance.Instantiate<ParentBG1>();
                 })
                 .Wait(0.5f)
                 .Add(delegate{
