@@ -393,8 +393,8 @@ namespace Assemblies.Pavilion01.Decoration
 
         private void ShowSponge()
         {
-            var background = this.Instantiate<Assemblies.Pavilion01.Decoration.Sponge>();
-            this.SetupSpriteWithModelItem<Sponge>(background, this.model.sponge);
+            var sponge = this.Instantiate<Assemblies.Pavilion01.Decoration.Sponge>();
+            this.SetupSpriteWithModelItem<Sponge>(sponge, this.model.sponge);
         }
     }
 }
