@@ -247,9 +247,9 @@ namespace Assemblies.Pavilion01.Decoration
         {
             float x;
             float y;
-            float velocity;
+            float distance;
 
-            float tmp = float.MaxValue;
+            float nearest = float.MaxValue;
             ReceiverItem target = null;
 
             float sampling = 200;
@@ -259,15 +259,15 @@ namespace Assemblies.Pavilion01.Decoration
                 x = position.x - receiverItm.position.x;
                 y = position.y - receiverItm.position.y;
 
-                // Straight-line distance despite the name. For example, offsets of 120 and 160
+                // Straight-line distance. For example, offsets of 120 and 160
                 // give 200, which fails the strict less-than-sampling test.
-                velocity = Mathf.Sqrt((x * x) + (y * y));
+                distance = Mathf.Sqrt((x * x) + (y * y));
 
                 // The strict comparison against the best distance so far keeps the first receiver
                 // in list order when two are equally close.
-                if (velocity < sampling && velocity < tmp)
+                if (distance < sampling && distance < nearest)
                 {
-                    tmp = velocity;
+                    nearest = distance;
                     target = receiverItm;
                 }
             }
