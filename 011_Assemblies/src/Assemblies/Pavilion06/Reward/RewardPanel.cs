@@ -56,12 +56,12 @@ namespace Assemblies.Pavilion06.Reward
             // 箱
             for (int i = 0; i < 4; i++)
             {
-                RewardPresentBox tmp;
-                tmp = Instantiate<RewardPresentBox>();
-                tmp.parent = this;
-                tmp.pageIndex = pageIndex;
-                tmp.itemIndex = i;
-                boxList.Add(tmp);
+                RewardPresentBox box;
+                box = Instantiate<RewardPresentBox>();
+                box.parent = this;
+                box.pageIndex = pageIndex;
+                box.itemIndex = i;
+                boxList.Add(box);
             }
         }
 
