@@ -37,9 +37,9 @@ namespace Assemblies.Pavilion05.VoiceRecord
 		{
 			yield return StartCoroutine (base.Perform ());
 			
-			// Fills the mask over a fixed 5 seconds, for example 2.5 s gives half the bar width.
+			// Fills the mask over the recording time, for example 2.5 s of 5 gives half the bar width.
 			Tween (
-				5.0f, 
+				Root.RECORD_TIME, 
 				delegate(float value) {
 					parent.rect.sizeDelta = new Vector2 (rect.sizeDelta.x * value, rect.sizeDelta.y);
 				}, 
