@@ -105,8 +105,8 @@ namespace Assemblies.Pavilion03.Leading {
       this.signPointer = this.Instantiate<SignPointer>();
       this.car = this.Instantiate<Car>();
       this.ghost = this.Instantiate<CarGhost>();
-      // One feeder per lane; three matches Feeder.AMOUNT and the length of its position list.
-      for (int i = 0; i < 3; ++ i) {
+      // One feeder per lane; Feeder.AMOUNT is the length of its position list.
+      for (int i = 0; i < Feeder.AMOUNT; ++ i) {
         var feeder = this.Instantiate<Feeder>();
         feeder.index = i;
       }
