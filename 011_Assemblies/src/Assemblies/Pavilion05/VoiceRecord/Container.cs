@@ -183,7 +183,7 @@ namespace Assemblies.Pavilion05.VoiceRecord
 				onCheckedMicrophone (true);
 			}
 
-			//再チュートリアルの問題対応
+			// Cleared once called, so a later check never calls this callback again.
 			onCheckedMicrophone = null;
 		}
 
