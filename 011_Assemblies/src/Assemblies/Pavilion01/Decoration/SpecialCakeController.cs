@@ -99,14 +99,14 @@ namespace Assemblies.Pavilion01.Decoration
 
                     foreach (DCRSpecialCake.Item item in model.topDecorationItems)
                     {
-                        var ret = Container.instance.Instantiate<SenderItem>();
-                        ret = base.SetupSpriteWithModelItem(ret, item);
+                        var sender = Container.instance.Instantiate<SenderItem>();
+                        sender = base.SetupSpriteWithModelItem(sender, item);
                         // Top senders are drawn at three-quarter scale. Plate and sash senders
                         // keep the scale from their model item.
-                        ret.scale = new Vector3(0.75f, 0.75f, 0.75f);
+                        sender.scale = new Vector3(0.75f, 0.75f, 0.75f);
 
-                        ret.DidDragDecorationItem = this.DecorateCreamAndFruit;
-                        SynchronaizedAnimationComponents.Add(ret);
+                        sender.DidDragDecorationItem = this.DecorateCreamAndFruit;
+                        SynchronaizedAnimationComponents.Add(sender);
                     }
 
                     FadeInSynchronaizedAnimationComponents();
@@ -121,12 +121,12 @@ namespace Assemblies.Pavilion01.Decoration
 
                             foreach (DCRSpecialCake.ItemMap itemMap in model.topDecorationItemMap)
                             {
-                                var ret = Container.instance.Instantiate<ReceiverItem>();
-                                ret = base.SetupSpriteWithModelItem(ret, itemMap);
-                                ret.DidEnableDecoSprite = this.CheckEnableTopDecorations;
-                                ret.Disable();
+                                var receiver = Container.instance.Instantiate<ReceiverItem>();
+                                receiver = base.SetupSpriteWithModelItem(receiver, itemMap);
+                                receiver.DidEnableDecoSprite = this.CheckEnableTopDecorations;
+                                receiver.Disable();
 
-                                decorations.Add(ret);
+                                decorations.Add(receiver);
                             }
                         }
                     }).
@@ -154,10 +154,10 @@ namespace Assemblies.Pavilion01.Decoration
 
                     foreach (DCRSpecialCake.Item item in model.topPlateDecorationItems)
                     {
-                        var ret = Container.instance.Instantiate<SenderItem>();
-                        ret = base.SetupSpriteWithModelItem(ret, item);
-                        ret.DidDragDecorationItem = this.decoratePlate;
-                        SynchronaizedAnimationComponents.Add(ret);
+                        var sender = Container.instance.Instantiate<SenderItem>();
+                        sender = base.SetupSpriteWithModelItem(sender, item);
+                        sender.DidDragDecorationItem = this.decoratePlate;
+                        SynchronaizedAnimationComponents.Add(sender);
                     }
 
                     FadeInSynchronaizedAnimationComponents();
@@ -170,14 +170,14 @@ namespace Assemblies.Pavilion01.Decoration
 
                         foreach (DCRSpecialCake.ItemMap itemMap in model.topPlateDecorationItemMap)
                         {
-                            var ret = Container.instance.Instantiate<ReceiverItem>();
+                            var receiver = Container.instance.Instantiate<ReceiverItem>();
                             // Plate receivers are hidden and disabled before the sprite is set up,
                             // so the plate looks empty until something is dropped on it.
-                            ret.DisableWithHide();
-                            ret = base.SetupSpriteWithModelItem(ret, itemMap);
-                            ret.DidEnableDecoSprite = this.CheckEnableTopPlateDecoration;
+                            receiver.DisableWithHide();
+                            receiver = base.SetupSpriteWithModelItem(receiver, itemMap);
+                            receiver.DidEnableDecoSprite = this.CheckEnableTopPlateDecoration;
 
-                            plateDecorations.Add(ret);
+                            plateDecorations.Add(receiver);
                         }
                     }
                 }).
@@ -205,11 +205,11 @@ namespace Assemblies.Pavilion01.Decoration
 
                                     foreach (DCRSpecialCake.Item item in model.sideDecorationItems)
                                     {
-                                        var ret = Container.instance.Instantiate<SenderItem>();
-                                        ret = base.SetupSpriteWithModelItem(ret, item);
-                                        ret.DidDragDecorationItem = this.DecorateSide;
+                                        var sender = Container.instance.Instantiate<SenderItem>();
+                                        sender = base.SetupSpriteWithModelItem(sender, item);
+                                        sender.DidDragDecorationItem = this.DecorateSide;
 
-                                        SynchronaizedAnimationComponents.Add(ret);
+                                        SynchronaizedAnimationComponents.Add(sender);
                                     }
 
                                     FadeInSynchronaizedAnimationComponents();
@@ -222,11 +222,11 @@ namespace Assemblies.Pavilion01.Decoration
 
                                         foreach (DCRSpecialCake.ItemMap itemMap in model.sideDecorationItemMap)
                                         {
-                                            var ret = Container.instance.Instantiate<ReceiverItem>();
-                                            ret = base.SetupSpriteWithModelItem(ret, itemMap);
-                                            ret.DidEnableDecoSprite = this.CheckEnableSideDecorations;
+                                            var receiver = Container.instance.Instantiate<ReceiverItem>();
+                                            receiver = base.SetupSpriteWithModelItem(receiver, itemMap);
+                                            receiver.DidEnableDecoSprite = this.CheckEnableSideDecorations;
 
-                                            sideDecorations.Add(ret);
+                                            sideDecorations.Add(receiver);
                                         }
                                     }
                                 }).
