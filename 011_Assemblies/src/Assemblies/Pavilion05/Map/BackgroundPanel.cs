@@ -18,8 +18,8 @@ namespace Assemblies.Pavilion05.Map {
     public override System.Collections.IEnumerator Perform () {
       yield return base.Perform();
       // 自動販売機をシャッフルして配置
-      System.Collections.Generic.List<UnityEngine.Vector2> tmpList = Models.Pavilion05.Map.vendingMachineList;
-      ZennoVik.CollectionExtension.Shuffle(tmpList);
+      System.Collections.Generic.List<UnityEngine.Vector2> vendingMachinePositions = Models.Pavilion05.Map.vendingMachineList;
+      ZennoVik.CollectionExtension.Shuffle(vendingMachinePositions);
       // Count of active vending-machine missions (7 to 9) that are not yet cleared. For example,
       // missions 7 and 9 active with 9 cleared gives 1.
       var vendingMachineCount = 0;
@@ -36,14 +36,14 @@ namespace Assemblies.Pavilion05.Map {
         }
       }
       // 配置
-      foreach (UnityEngine.Vector2 position in tmpList) {
-        VendingMachine obj = this.Instantiate<VendingMachine>();
-        obj.position = position; // 位置格納
+      foreach (UnityEngine.Vector2 position in vendingMachinePositions) {
+        VendingMachine vendingMachine = this.Instantiate<VendingMachine>();
+        vendingMachine.position = position; // 位置格納
         // Only the first vendingMachineCount machines in the shuffled order are put into
         // operation, with indices counting down from count-1 to 0.
         if (vendingMachineCount > 0) {
-          obj.isOperationMode = true;
-          obj.operationNoIndex = vendingMachineCount - 1;
+          vendingMachine.isOperationMode = true;
+          vendingMachine.operationNoIndex = vendingMachineCount - 1;
           vendingMachineCount -= 1;
         }
       }
