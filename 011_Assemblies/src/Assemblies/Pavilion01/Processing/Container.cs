@@ -93,7 +93,7 @@ namespace Assemblies.Pavilion01.Processing
 		private int upCakeCount = 0;
 		private BlackBack blackBack;
 		private ButtonPause buttonPause;
-		private Vector2 tmpPosition;
+		private Vector2 savedSpongePosition;
 		/// <summary>
 		/// Holds only the non-null entries of spongeDataList, in the same order. Indexes here can
 		/// therefore differ from indexes in the data list.
@@ -436,7 +436,7 @@ namespace Assemblies.Pavilion01.Processing
 					}).Run();
 					break;
 				case StepTypeEnum.DropToppingWithChangeImage:
-					this.tmpPosition = spongeList[1].position;
+					this.savedSpongePosition = spongeList[1].position;
 					this.sequence.InitOrLoad("DropToppingWithChangeImage").Add(() => {
 						// The sort order goes down by 2 here and back up by 2 later. The two
 						// changes must stay paired.
@@ -459,7 +459,7 @@ namespace Assemblies.Pavilion01.Processing
 						spongeList[1].alpha = 0.0f;
 						spongeList[0].alpha = 1.0f;
 						spongeList[1].sortingOrder += 2;
-						spongeList[1].position = this.tmpPosition;
+						spongeList[1].position = this.savedSpongePosition;
 					}).Wait(0.5f).Add(() => {
 						UnityEngine.Object.Destroy(topping.gameObject);
 						this.NextStep();
