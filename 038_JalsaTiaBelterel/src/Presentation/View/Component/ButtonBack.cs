@@ -60,7 +60,7 @@ namespace JalsaTia.Belterel.Presentation.View.Component
         private void OnPointerDown()
         {
             // 戻るボタン遷移後の新しいシーンのPresenterでアナリティクスの処理が動かないため、ここで送信します
-            FirebaseAnalyticsPRNM.Instance.LogEventTap(((IFirebaseAnalyticsPresenter)Presenter).AnalyticsSceneName, "back");
+            FirebaseAnalyticsPRNM.Instance.LogEventTap(Presenter.AnalyticsSceneName, "back");
 
             // Sent before the call because after the scene changes this scene's presenter no
             // longer reports analytics.
@@ -73,7 +73,7 @@ namespace JalsaTia.Belterel.Presentation.View.Component
         private void OnKeyDown()
         {
             // 戻るボタン遷移後の新しいシーンのPresenterでアナリティクスの処理が動かないため、ここで送信します
-            FirebaseAnalyticsPRNM.Instance.LogEventTap(((IFirebaseAnalyticsPresenter)Presenter).AnalyticsSceneName, "back_android");
+            FirebaseAnalyticsPRNM.Instance.LogEventTap(Presenter.AnalyticsSceneName, "back_android");
 
             Presenter.OnTapBackButton();
         }

@@ -8,7 +8,7 @@ namespace JalsaTia.Belterel.Presentation.View.Result
 		public static ResultPresenter GetPresenter(this IView view)
 		{
 			// Result views share the presenter held by the Result controller instance.
-			return Controller<Controller, ResultPresenter, ResultPresenter.Factory>.Instance.Presenter as ResultPresenter;
+			return Controller<Controller, ResultPresenter, ResultPresenter.Factory>.Instance.Presenter;
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace JalsaTia.Belterel.Presentation.View.ResultMagazine
 		{
 			// All ResultMagazine views reach the one presenter through the scene controller's
 			// singleton.
-			return Controller<Controller, ResultMagazinePresenter, ResultMagazinePresenter.Factory>.Instance.Presenter as ResultMagazinePresenter;
+			return Controller<Controller, ResultMagazinePresenter, ResultMagazinePresenter.Factory>.Instance.Presenter;
 		}
 	}
 }

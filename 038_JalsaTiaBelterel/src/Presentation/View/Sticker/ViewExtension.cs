@@ -8,7 +8,7 @@ namespace JalsaTia.Belterel.Presentation.View.Sticker
 		public static StickerPresenter GetPresenter(this IView view)
 		{
 			// Sticker views share the presenter held by the Sticker controller instance.
-			return Controller<Controller, StickerPresenter, StickerPresenter.Factory>.Instance.Presenter as StickerPresenter;
+			return Controller<Controller, StickerPresenter, StickerPresenter.Factory>.Instance.Presenter;
 		}
 	}
 }
