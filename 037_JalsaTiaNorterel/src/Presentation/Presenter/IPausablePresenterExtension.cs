@@ -32,9 +32,7 @@ namespace JalsaTia.Norterel.Presentation.Presenter
 
 		public static IObservable<Unit> OnUnloadCommonDialogSceneAsObservable(this IPausablePresenter presenter)
 		{
-			// The cast throws if the presenter does not also implement
-			// IDialogControllablePresenter.
-			return ((IDialogControllablePresenter)presenter).RoutingUseCase.OnUnloadSceneAsObservable("Common_Dialog").AsUnitObservable();
+			return presenter.RoutingUseCase.OnUnloadSceneAsObservable("Common_Dialog").AsUnitObservable();
 		}
 	}
 }
