@@ -49,7 +49,7 @@ namespace JalsaTia.SolnoNex.Presentation.View.DropFruit
             // The end and duration are re-read each loop from the remaining count. Speed stays at
             // 5430/12.5 = 434.4 per second, so 2 remaining takes about 10.9 s. A count outside 1
             // to 3 throws KeyNotFoundException.
-            this.MoveTweenStream = ObservableTween.Tween(() => 0f, () => MOVE_DISTANCE_MAP[this.GetPresenter().GetRemainingPersonCount()], () => Mathf.Abs(MOVE_DISTANCE_MAP[this.GetPresenter().GetRemainingPersonCount()] / (float)BASE_MOVE_DISTANCE * (float)BASE_MOVE_DURATION), ObservableTween.EaseType.Linear, ObservableTween.LoopType.Repeat, () => this.GetPresenter().RestartMove())
+            this.MoveTweenStream = ObservableTween.Tween(() => 0f, () => MOVE_DISTANCE_MAP[this.GetPresenter().GetRemainingPersonCount()], () => Mathf.Abs(MOVE_DISTANCE_MAP[this.GetPresenter().GetRemainingPersonCount()] / BASE_MOVE_DISTANCE * BASE_MOVE_DURATION), ObservableTween.EaseType.Linear, ObservableTween.LoopType.Repeat, () => this.GetPresenter().RestartMove())
                 .Subscribe(x =>
                 {
                     this.GetComponent<RectTransform>().anchoredPosition = new Vector2(x, 0);
