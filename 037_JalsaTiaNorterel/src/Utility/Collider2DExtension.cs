@@ -21,13 +21,12 @@ namespace JalsaTia.Norterel.Utility
             var overlapped = collider2D.OverlapCollider(new ContactFilter2D(), tmp);
             if (overlapped > 0)
             {
-                var mostOverlappedAreaCollider = tmp
+                return tmp
                     .Where(it => it != null)
                     .Where(it => selector(it))
                     .Select(it => new { OverlappedArea = it.bounds.CalcIntersectArea2D(collider2D.bounds), Collider = it })
                     .Where(it => it.OverlappedArea > 0)    // overlappedAreaが0のコライダーは採用しない
                     .FindMaxOrDefault(it => it.OverlappedArea)?.Collider;
-                return mostOverlappedAreaCollider;
             }
             return null;
         }
