@@ -15,8 +15,7 @@ namespace JalsaTia.Top.Utility
         public static bool OpenURL(string url1, string url2)
         {
             // Returns whatever the Java openURL reports.
-            var result = DeviceUtil.CallStatic<bool>("openURL", url1, url2);
-            return result;
+            return DeviceUtil.CallStatic<bool>("openURL", url1, url2);
         }
 
         /// <summary>

@@ -38,7 +38,7 @@ namespace JalsaTia.Top.Domain.Translator
         /// </summary>
         public IPavilionBannerModel Translate(IPavilionEntity pavilionEntity, IObservable<Texture2D> smallImageObservable, IObservable<Texture2D> largeImageObservable, IDownloadableProjectContext projectContext, int index)
         {
-            var model = new PavilionBannerModel()
+            return new PavilionBannerModel()
             {
                 Index = index,
                 ProjectName = pavilionEntity.ProjectName,
@@ -55,7 +55,6 @@ namespace JalsaTia.Top.Domain.Translator
                                                          .Cache())
 
             };
-            return model;
         }
 
         /// <summary>
