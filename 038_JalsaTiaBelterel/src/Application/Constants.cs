@@ -5,8 +5,7 @@ using UnityEngine;
 namespace JalsaTia.Belterel.Application
 {
     /// <summary>
-    /// Shared settings for this pavilion, read-only after static initialization and never
-    /// reassigned in the code shown.
+    /// Shared settings for this pavilion, read-only after static initialization.
     /// </summary>
     public static class Constants
     {
@@ -29,8 +28,7 @@ namespace JalsaTia.Belterel.Application
         #endregion
         #region RootMenu
         /// <summary>
-        /// The file comment above is written in Japanese and says these are placement codes for
-        /// interstitial ads.
+        /// Page the parents' title screen opens from its external link button.
         /// </summary>
         public static readonly string EXTERNAL_LINK_URL = "https://goo.gl/phZ6UD";
         #endregion
