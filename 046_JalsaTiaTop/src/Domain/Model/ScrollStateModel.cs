@@ -19,7 +19,7 @@ namespace JalsaTia.Top.Domain.Model
         {
             // Threshold is one eighth of a page in normalized scroll units. With 5 elements: 1/4 *
             // 0.125 = 0.03125.
-            return new Vector2(((1 / ((float)ElementCount - 1)) * 0.125f), 0);
+            return new Vector2(((1 / ((float)ElementCount - 1)) * Application.Constant.ZennoVikAppScrollThreshold), 0);
         }
     }
 }

@@ -62,7 +62,7 @@ namespace JalsaTia.Top.Presentation.View.Main
             MoveStream =
                 ObservableTween.Tween(rect.anchoredPosition.x,
                     rect.anchoredPosition.x - pool.ParentSize.x - rect.sizeDelta.x * 2, 
-                    30, 
+                    Application.Constant.CloudMoveDuration, 
                     ObservableTween.EaseType.Linear)
                     .Subscribe(x =>
                     {

@@ -27,7 +27,7 @@ namespace JalsaTia.Top.Presentation.View.Main
 
             // Preloads 15 clouds. While Preloading is true, rented clouds start at random x across
             // the width. After that, new clouds start just off the right edge.
-            CloudPool.PreloadAsync(15, 15)
+            CloudPool.PreloadAsync(Application.Constant.CloudPreloadCount, 15)
                 .ForEachAsync(_ =>
                     {
                         PreSpawn();
@@ -51,7 +51,7 @@ namespace JalsaTia.Top.Presentation.View.Main
         {
             // Each 3 s tick adds a random 0 to 1 s delay. SelectMany runs the delays in parallel,
             // so they never accumulate. For example, rents happen at 3.4 s and 6.9 s.
-            Observable.Interval(TimeSpan.FromSeconds(3))
+            Observable.Interval(TimeSpan.FromSeconds(Application.Constant.CloudSpawnInterval))
                 .SelectMany(_ => Observable.Timer(TimeSpan.FromSeconds(UnityEngine.Random.Range(0.0f, 1.0f))))
                 .Subscribe(_ => { CloudPool.Rent(); })
                 .AddTo(this);

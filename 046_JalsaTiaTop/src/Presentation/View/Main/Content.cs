@@ -22,14 +22,14 @@ namespace JalsaTia.Top.Presentation.View.Main
             var positionMap = new System.Collections.Generic.Dictionary<ContentPosition, Vector2>
             {
                 { ContentPosition.Lower, rectTransform.anchoredPosition },
-                { ContentPosition.Upper, rectTransform.anchoredPosition - new Vector2(0.0f, 300.0f) }
+                { ContentPosition.Upper, rectTransform.anchoredPosition - new Vector2(0.0f, Application.Constant.ContentSlideDistance) }
             };
 
             // Default positions are filtered out so no tween starts on the initial value, but the
             // sound below still plays for every emission.
             this.GetPresenter().OnChangeContentPositionAsObservable
                 .IsNotDefault()
-                .SelectMany(x => UniRx.ObservableTween.Tween(rectTransform.anchoredPosition.y, positionMap[x].y, 0.5f))
+                .SelectMany(x => UniRx.ObservableTween.Tween(rectTransform.anchoredPosition.y, positionMap[x].y, Application.Constant.ContentSlideDuration))
                 .Subscribe(y => { GetComponent<RectTransform>().anchoredPosition = new Vector2(GetComponent<RectTransform>().anchoredPosition.x, y); });
 
             this.GetPresenter().OnChangeContentPositionAsObservable

@@ -60,7 +60,7 @@ namespace JalsaTia.Top.Presentation.View.Main
                 .SelectMany(calculatedNormalizedPosition => UniRx.ObservableTween.Tween(
                     scrollRect.normalizedPosition.x,
                     calculatedNormalizedPosition.x,
-                    0.5f,
+                    Application.Constant.ZennoVikAppScrollDuration,
                     UniRx.ObservableTween.EaseType.InOutSine,
                     UniRx.ObservableTween.LoopType.Once,
                     () => { UnityModule.EventActivator.Instance.Activate(); }))
