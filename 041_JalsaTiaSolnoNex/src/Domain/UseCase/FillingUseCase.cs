@@ -88,7 +88,7 @@ namespace JalsaTia.SolnoNex.Domain.UseCase
             // Eases the tilt from its current value back to 0 over 0.25 s; the subscription is
             // kept so BeginTilt can cancel it.
             TiltingReverseStream = ObservableTween
-                .Tween(TiltModel.TiltRatio.Value, 0f, 0.25f, ObservableTween.EaseType.OutSinusoidal)
+                .Tween(TiltModel.TiltRatio.Value, 0f, FillingModel.TILT_DURATION_REVERT, ObservableTween.EaseType.OutSinusoidal)
                 .Subscribe(x => TiltModel.TiltRatio.Value = x);
         }
 
@@ -161,7 +161,7 @@ namespace JalsaTia.SolnoNex.Domain.UseCase
             // Full tilt needs 400 units of upward drag, e.g. y = 200 gives 0.5; downward drag
             // clamps to 0.
             DragDistance // TiltRatio
-                .Select(distance => Mathf.Clamp(distance.y / 400, 0, 1))
+                .Select(distance => Mathf.Clamp(distance.y / TiltModel.MAXIMUM_DRAG_DISTANCE, 0, 1))
                 .Subscribe(x => TiltModel.TiltRatio.Value = x);
 
             // Particles are on exactly while the tilt is at least 0.6, the same threshold that
@@ -173,7 +173,7 @@ namespace JalsaTia.SolnoNex.Domain.UseCase
             // poured gives RoundToInt(2.4) = level 2.
             FillingModel.FillingDuration // FillingLevel
                 .Where(x => x > 0)
-                .Select(x => Mathf.RoundToInt(x / (FillingModel.FILLING_DURATION_MAP[CurrentSceneName] / 5)))
+                .Select(x => Mathf.RoundToInt(x / (FillingModel.FILLING_DURATION_MAP[CurrentSceneName] / FillingModel.FILLING_LEVEL_COUNT)))
                 .Subscribe(x => FillingModel.FillingLevel.Value = x);
 
             // Each frame with tilt at or above 0.6 adds deltaTime to the duration; at 0.9 or more

@@ -66,11 +66,11 @@ namespace JalsaTia.SolnoNex.Presentation.View.PourLorvora
                     // The offset scales linearly with fill time: x equal to the maximum duration
                     // lifts the gauge by 576.5, and half of it lifts it by about 288.25. A zero
                     // maximum duration would give an infinite or NaN position.
-                    RectGauge.anchoredPosition = new Vector2(ORIGINAL_POSITION_GAUGE.x, ORIGINAL_POSITION_GAUGE.y + x / this.GetPresenter().GetMaximumFillingDuration() * 576.5f);
+                    RectGauge.anchoredPosition = new Vector2(ORIGINAL_POSITION_GAUGE.x, ORIGINAL_POSITION_GAUGE.y + x / this.GetPresenter().GetMaximumFillingDuration() * Domain.Model.FillingModel.GAUGE_HEIGHT);
 
                     // The guide must rise by exactly the same amount as the gauge, or the two
                     // drift apart as the gauge fills.
-                    RectGuide.anchoredPosition = new Vector2(ORIGINAL_POSITION_GUIDE.x, ORIGINAL_POSITION_GUIDE.y + x / this.GetPresenter().GetMaximumFillingDuration() * 576.5f);
+                    RectGuide.anchoredPosition = new Vector2(ORIGINAL_POSITION_GUIDE.x, ORIGINAL_POSITION_GUIDE.y + x / this.GetPresenter().GetMaximumFillingDuration() * Domain.Model.FillingModel.GAUGE_HEIGHT);
                 });
         }
 

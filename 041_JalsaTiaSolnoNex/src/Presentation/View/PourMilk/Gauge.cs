@@ -65,8 +65,8 @@ namespace JalsaTia.SolnoNex.Presentation.View.PourMilk
                         // Moves up 576.5 units at the maximum fill duration. For example, with a
                         // maximum of 4 s, a duration of 2 s gives y = -714 + 288.25 = -425.75. A
                         // maximum of zero gives a non-finite position.
-                        this.RectGauge.anchoredPosition = new Vector2(Gauge.ORIGINAL_POSITION_GAUGE.x, Gauge.ORIGINAL_POSITION_GAUGE.y + x / this.GetPresenter().GetMaximumFillingDuration() * 576.5f);
-                        this.RectGuide.anchoredPosition = new Vector2(Gauge.ORIGINAL_POSITION_GUIDE.x, Gauge.ORIGINAL_POSITION_GUIDE.y + x / this.GetPresenter().GetMaximumFillingDuration() * 576.5f);
+                        this.RectGauge.anchoredPosition = new Vector2(Gauge.ORIGINAL_POSITION_GAUGE.x, Gauge.ORIGINAL_POSITION_GAUGE.y + x / this.GetPresenter().GetMaximumFillingDuration() * Domain.Model.FillingModel.GAUGE_HEIGHT);
+                        this.RectGuide.anchoredPosition = new Vector2(Gauge.ORIGINAL_POSITION_GUIDE.x, Gauge.ORIGINAL_POSITION_GUIDE.y + x / this.GetPresenter().GetMaximumFillingDuration() * Domain.Model.FillingModel.GAUGE_HEIGHT);
                     });
         }
         #endregion
