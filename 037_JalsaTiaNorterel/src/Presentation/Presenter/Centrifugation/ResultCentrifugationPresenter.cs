@@ -117,11 +117,11 @@ namespace JalsaTia.Norterel.Presentation.Presenter.Centrifugation
 			// uses Show3.
 			var target = TimelineName.ResultCentrifugation.Show1;
 
-			if (TotalScore() >= 300f)
+			if (TotalScore() >= Constants.Centrifugation.TotalScoreThreshold_High)
 			{
 				target = TimelineName.ResultCentrifugation.Show3;
 			}
-			else if (TotalScore() >= 100f)
+			else if (TotalScore() >= Constants.Centrifugation.TotalScoreThreshold_Middle)
 			{
 				target = TimelineName.ResultCentrifugation.Show2;
 			}

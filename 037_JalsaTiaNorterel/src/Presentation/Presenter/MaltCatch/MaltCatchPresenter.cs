@@ -87,7 +87,7 @@ namespace JalsaTia.Norterel.Presentation.Presenter.MaltCatch
         {
             this.LoadFlow();
             // The game round lasts 30 seconds.
-            this.StartTimer(30);
+            this.StartTimer(Constants.MaltCatch.StageTime);
             this.StartFlow();
         }
 

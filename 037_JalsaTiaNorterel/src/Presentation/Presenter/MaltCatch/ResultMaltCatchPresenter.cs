@@ -148,11 +148,11 @@ namespace JalsaTia.Norterel.Presentation.Presenter.MaltCatch
             
             // Grade bands: 300 and above plays Show3, 100 to 299 plays Show2, and anything lower,
             // including zero, plays Show1.
-            if (TotalScore() >= 300f)
+            if (TotalScore() >= Constants.MaltCatch.TotalScoreThreshold_High)
             {
                 timeline = TimelineName.ResultMaltCatch.Show3;
             }
-            else if (TotalScore() >= 100f)
+            else if (TotalScore() >= Constants.MaltCatch.TotalScoreThreshold_Middle)
             {
                 timeline = TimelineName.ResultMaltCatch.Show2;
             }

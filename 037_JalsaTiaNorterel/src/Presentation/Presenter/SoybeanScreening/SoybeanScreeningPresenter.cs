@@ -226,7 +226,7 @@ namespace JalsaTia.Norterel.Presentation.Presenter.SoybeanScreening
             this.StopDemo();
             this.LoadFlow();
 
-            this.StartTimer(30.0f);
+            this.StartTimer(Constants.SoybeanScreening.StageTime);
             this.StartFlow();
         }
 
