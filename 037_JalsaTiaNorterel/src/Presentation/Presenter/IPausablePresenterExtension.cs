@@ -4,7 +4,6 @@ using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
 using JalsaTia.Common.Transition.Domain.UseCase;
-using JalsaTia.Common.Dialog.Presentation.Presenter;
 using JalsaTia.Norterel.Application;
 using static CAFU.Core.Utility.Factory;
 

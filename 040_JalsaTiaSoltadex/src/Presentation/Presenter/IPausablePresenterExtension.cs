@@ -1,4 +1,3 @@
-using JalsaTia.Common.Dialog.Presentation.Presenter;
 using JalsaTia.Soltadex.Application.Enumerates;
 using System;
 using UniRx;
