@@ -1,5 +1,4 @@
 using System;
-using CAFU.Generics.Data.Entity;
 using CAFU.Point.Presentation.Presenter;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -55,7 +54,7 @@ namespace JalsaTia.Life.Presentation.View.Stamp
                 var digit = num / digitSize % 10;
 
                 GameObject number = Instantiate(NumberPrefab, numberCircle.transform);
-                number.GetComponent<Image>().sprite = ((GenericPairEntity<int, Sprite, int, Sprite>)this.GetPresenter().GetGrayDigit(digit)).Value;
+                number.GetComponent<Image>().sprite = this.GetPresenter().GetGrayDigit(digit).Value;
             }
         }
 

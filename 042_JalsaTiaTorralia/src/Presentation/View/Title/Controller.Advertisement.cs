@@ -75,8 +75,8 @@ namespace JalsaTia.Torralia.Presentation.View.Title
       if (UnityEngine.Application.platform == RuntimePlatform.Android)
       {
         //AndroidはOpenするだけ
-        TitlePresenter presenter = this.GetPresenter() as TitlePresenter;
-        (presenter as IParentalGateControllablePresenter).OpenParentalGate(bannerClickAction, () => { }, FirebaseAnalytics<FirebaseAnalytics>.Instance.GetPavilionName(), triggerName);
+        TitlePresenter presenter = this.GetPresenter();
+        presenter.OpenParentalGate(bannerClickAction, () => { }, FirebaseAnalytics<FirebaseAnalytics>.Instance.GetPavilionName(), triggerName);
       }
       else
       {
