@@ -38,7 +38,7 @@ namespace JalsaTia.Galrodex.Presentation.View.ZiplocTutorial
                 .Subscribe(_ => Toggle(true))
                 .AddTo(this);
             
-            // A tap counts only if it follows a pointer down on this button, once per press.
+            // A pointer down on this button plays the tap animation, and closes when it ends.
             this.OnPointerDownAsObservable()
                 .SelectMany(_ => this.TapAsObservable().Take(1))
                 .Subscribe(_ =>
@@ -48,8 +48,8 @@ namespace JalsaTia.Galrodex.Presentation.View.ZiplocTutorial
                 })
                 .AddTo(this);
 
-            // Escape acts only while the image is a raycast target and still waits for a following
-            // tap before closing.
+            // Escape acts only while the image is a raycast target, and also closes when the tap
+            // animation it plays ends.
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .Where(_ => Image.raycastTarget)
                 .SelectMany(_ => this.TapAsObservable().First())

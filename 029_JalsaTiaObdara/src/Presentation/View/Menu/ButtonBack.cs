@@ -31,8 +31,8 @@ namespace JalsaTia.Obdara.Presentation.View.Menu
 
         void StartObservingPointerDown()
         {
-            // A pointer-down counts only if a tap follows it. Presses within one second of the
-            // last one are ignored, which stops repeated back actions.
+            // A pointer-down plays the tap animation, and the back action runs when it ends. Presses
+            // within one second of the last one are ignored, which stops repeated back actions.
             this.OnPointerDownAsObservable()
             .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))
             .SelectMany(_ => this.TapAsObservable().Take(1))
@@ -45,7 +45,7 @@ namespace JalsaTia.Obdara.Presentation.View.Menu
         void StartObservingKeyDown()
         {
             // Escape acts only while the image accepts raycasts, so a disabled button also ignores
-            // the key. The key still waits for a tap to finish.
+            // the key. The key also plays the tap animation and acts when it ends.
             this.OnKeyDownAsObservable(KeyCode.Escape)
             .Where(_ => this.GetComponent<Image>().raycastTarget)
             .ThrottleFirst(TimeSpan.FromSeconds(Constants.DURATION_SECONDS_ACTIVATE_BUTTON))

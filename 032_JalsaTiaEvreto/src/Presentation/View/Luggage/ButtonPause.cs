@@ -37,7 +37,7 @@ namespace JalsaTia.Evreto.Presentation.View.Luggage
         {
             this.RegisterEventActivationHandler(true);
 
-            // A pointer-down only arms the button; the pause happens on the next tap.
+            // A pointer-down plays the tap animation; the pause happens when it ends.
             this.OnPointerDownAsObservable()
                 .ThrottleFirst(TimeSpan.FromSeconds(DURATION_SECONDS_ACTIVATE_BUTTON))
                 .SelectMany(_ => this.TapAsObservable().Take(1))
@@ -52,7 +52,7 @@ namespace JalsaTia.Evreto.Presentation.View.Luggage
                 .AddTo(this);
 
             // Escape counts only while no dialog is open and the button image takes raycasts, and
-            // it still waits for a tap.
+            // it also pauses when the tap animation it plays ends.
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .Where(_ => OpenableDialog)
                 .Where(_ => GetComponent<Image>().raycastTarget)

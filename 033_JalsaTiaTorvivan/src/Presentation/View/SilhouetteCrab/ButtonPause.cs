@@ -54,7 +54,7 @@ namespace JalsaTia.Torvivan.Presentation.View.SilhouetteCrab
                 .AddTo(this);
 
             // The back key counts only while no dialog is open and the button still takes
-            // raycasts, and the dialog opens on the tap that follows.
+            // raycasts, and the dialog opens when the tap animation it plays ends.
             this
                 .OnKeyDownAsObservable(KeyCode.Escape)
                 .Where(_ => OpenableDialog)

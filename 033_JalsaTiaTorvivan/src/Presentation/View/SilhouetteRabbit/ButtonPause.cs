@@ -57,7 +57,7 @@ namespace JalsaTia.Torvivan.Presentation.View.SilhouetteRabbit
                 })
                 .AddTo(this);
 
-            // The Escape path still waits for a tap on the button before it pauses, and it is
+            // The Escape path plays the button's tap animation and pauses when it ends, and it is
             // logged under its own event name.
             this
                 .OnKeyDownAsObservable(KeyCode.Escape)

@@ -53,8 +53,8 @@ namespace JalsaTia.Torralia.Presentation.View.Component
         private void StartObservingEscapeKeyDown()
         {
             var presenter = this.GetPresenter<IBackButtonPresenter>();
-            // Uses the same lock as the pointer stream. After a key press, the action still waits
-            // for a tap on this button.
+            // Uses the same lock as the pointer stream. A key press plays this button's tap
+            // animation, and the action runs when it ends.
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .Where(_ => presenter.ButtonBackEnabled)
                 .Do(_ => presenter.ButtonBackEnabled = false)

@@ -45,8 +45,8 @@ namespace JalsaTia.Velnedex.Presentation.View.Workshop.Knead
 
         void StartObservingPointerDown()
         {
-            // The tap counts only when a press and a following tap both happen; Take(1) makes the
-            // back action fire once, so repeated taps cannot start two transitions.
+            // A press plays the tap animation and the back action runs when it ends; Take(1) makes
+            // the back action fire once, so repeated taps cannot start two transitions.
             this.OnPointerDownAsObservable()
                 .Take(1)
                 .SelectMany(_ => this.TapAsObservable().Take(1))
@@ -60,8 +60,8 @@ namespace JalsaTia.Velnedex.Presentation.View.Workshop.Knead
 
         void StartObservingKeyDown()
         {
-            // Escape is the Android back key; it still waits for a tap before leaving, and it
-            // fires at most once.
+            // Escape is the Android back key; it plays the tap animation and leaves when it ends,
+            // and it fires at most once.
             this.OnKeyDownAsObservable(KeyCode.Escape)
                 .Take(1)
                 .SelectMany(_ => this.TapAsObservable().Take(1))

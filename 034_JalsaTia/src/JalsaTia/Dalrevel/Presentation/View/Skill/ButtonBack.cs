@@ -24,8 +24,8 @@ namespace JalsaTia.Dalrevel.Presentation.View.Skill
 
         private void StartObservingPointerDown()
         {
-            // A press opens one tap, and further presses are ignored for 1 s, so rapid taps cannot
-            // go back twice.
+            // A press plays one tap animation, and further presses are ignored for 1 s, so rapid
+            // taps cannot go back twice.
             this.OnPointerDownAsObservable()
             .ThrottleFirst(TimeSpan.FromSeconds(1.0f))
             .SelectMany(_ => this.TapAsObservable().Take(1))
@@ -38,8 +38,8 @@ namespace JalsaTia.Dalrevel.Presentation.View.Skill
 
         private void StartObservingKeyDown()
         {
-            // Take(1) lets only the first Escape press through, and it waits for one tap before
-            // going back.
+            // Take(1) lets only the first Escape press through; it plays the tap animation and goes
+            // back when that ends.
             this.OnKeyDownAsObservable(KeyCode.Escape)
             .ThrottleFirst(TimeSpan.FromSeconds(1.0f))
             .Take(1)
