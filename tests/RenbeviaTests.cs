@@ -49,6 +49,19 @@ public class RenbeviaTests
     }
 
     [Fact]
+    public void A_challenge_level_after_the_first_is_not_done_while_one_of_its_houses_is_empty()
+    {
+        Reset();
+        var levels = World.Asset<LevelTransportGasEntityList>();
+        foreach (var (level, top) in new[] { (1, 1), (2, 2) })
+            levels.List.Add(new LevelTransportGasEntityPair { Key = level, Value = World.Asset<TransportGasEntity>($"{{\"countHouseTop\":{top},\"firstViewHouseCount\":{top}}}") });
+        var challenge = new TransportGasChallengeUseCase.Factory().Create();
+        challenge.IncreaseCountHouseCorrect();
+        challenge.IncreaseCountHouseCorrect();
+        Assert.False(challenge.IsDoneSet());
+    }
+
+    [Fact]
     public void A_level_of_one_house_on_top_and_none_below_lays_out_those_houses()
     {
         Reset();

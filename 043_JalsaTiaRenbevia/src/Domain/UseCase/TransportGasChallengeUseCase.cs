@@ -77,11 +77,10 @@ namespace JalsaTia.Renbevia.Domain.UseCase
         /// </summary>
         public void IncreaseCountHouseCorrect()
         {
-            // The reactive value rises first, so its subscribers run a level change, and
-            // TransportGasModel may be replaced before the next line. The increment below then
-            // lands on the new level's model, not the one that was just filled.
-            CountHouseCorrectReactiveProperty.Value++;
+            // The model that was just filled is counted first: the reactive value's subscribers may
+            // run a level change that replaces TransportGasModel with the next level's.
             TransportGasModel.CountHouseCorrect++;
+            CountHouseCorrectReactiveProperty.Value++;
         }
 
         /// <summary>
