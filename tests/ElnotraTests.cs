@@ -62,6 +62,8 @@ public class ElnotraTests
     {
         var model = new ScoreTranslator().Translate(new ScoreEntity(47, Digits[4], Digits[7]));
         Assert.Equal((47, Digits[4], Digits[7]), (model.Score, model.Digit2Image, model.Digit1Image));
+        var entity = new ScoreTranslator().Translate(model);
+        Assert.Equal((47, Digits[4], Digits[7]), (entity.Score, entity.Digit2Image, entity.Digit1Image));
     }
 
     [Fact]

@@ -19,14 +19,14 @@ namespace JalsaTia.Elnotra.Domain.Translator
         }
 
         /// <summary>
-        /// Fills digit2 from the model's Digit1Image and digit1 from its Digit2Image.
+        /// Fills digit2 from the model's Digit2Image and digit1 from its Digit1Image.
         /// </summary>
         public IScoreEntity Translate(IScoreModel model)
         {
             return new ScoreEntity(
                     score: model.Score
-                  , digit2: model.Digit1Image
-                  , digit1: model.Digit2Image
+                  , digit2: model.Digit2Image
+                  , digit1: model.Digit1Image
             );
         }
     }
