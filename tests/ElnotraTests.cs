@@ -2,14 +2,17 @@ using System;
 using System.Linq;
 using CAFU.Core.Utility;
 using JalsaTia.Elnotra.Data.DataStore.Scene;
+using JalsaTia.Elnotra.Data.DataStore.Timeline;
 using JalsaTia.Elnotra.Data.Entity;
 using JalsaTia.Elnotra.Data.Entity.ScriptableObject;
 using JalsaTia.Elnotra.Domain.Enumerates;
 using JalsaTia.Elnotra.Domain.Translator;
 using JalsaTia.Elnotra.Domain.UseCase;
 using JalsaTia.Elnotra.Presentation.Presenter;
+using Result = JalsaTia.Elnotra.Presentation.View.Result;
 using UniRx;
 using UnityEngine;
+using UnityEngine.Playables;
 using Xunit;
 using Engine = StandIn.Engine;
 
@@ -64,6 +67,24 @@ public class ElnotraTests
         Assert.Equal((47, Digits[4], Digits[7]), (model.Score, model.Digit2Image, model.Digit1Image));
         var entity = new ScoreTranslator().Translate(model);
         Assert.Equal((47, Digits[4], Digits[7]), (entity.Score, entity.Digit2Image, entity.Digit1Image));
+    }
+
+    [Fact]
+    public void A_round_of_no_sushi_still_ends_the_drumroll_and_reveals_the_score()
+    {
+        Round(0);
+        new ScoreUseCase.Factory().Create().SetScoreModel(0);
+        var store = new GameObject("Timelines").AddComponent<ResultDataStore>();
+        foreach (TimelineName.Result name in Enum.GetValues(typeof(TimelineName.Result)))
+            store.TimelineEntityList.Add(new TimelineEntity.Result { Name = name, PlayableDirector = new GameObject(name.ToString()).AddComponent<PlayableDirector>() });
+        var revealed = 0;
+        store.GetPlayableDirector(TimelineName.Result.FinishDrumroll).played += _ => revealed++;
+        new GameObject("Result").AddComponent<Result.Controller>();
+        var tower = new GameObject("PlateTower").AddComponent<Result.PlateTower>();
+        World.Set(tower, "prefabShadow", new GameObject("Shadow"));
+        World.Set(new GameObject("PlateTowers").AddComponent<Result.PlateTowers>(), "prefabPlateTower", tower.gameObject);
+        Engine.Run(2);
+        Assert.Equal(1, revealed);
     }
 
     [Fact]

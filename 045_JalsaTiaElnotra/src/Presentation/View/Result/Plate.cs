@@ -70,7 +70,7 @@ namespace JalsaTia.Elnotra.Presentation.View.Result
                 () =>
                 {
                     // Only the plate matching the score ends the drumroll and reveals the score;
-                    // if none is marked, the reveal never happens.
+                    // with a score of 0 there is none, and PlateTowers ends it.
                     if (IsLastPlate)
                     {
                         // ドラムロールストップ

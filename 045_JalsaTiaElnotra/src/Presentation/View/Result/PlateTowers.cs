@@ -41,6 +41,13 @@ namespace JalsaTia.Elnotra.Presentation.View.Result
 
                     // 皿のタワーを表示
                     ShowPlateTowers();
+
+                    // A score of 0 puts no plate down, so no last plate ends the drumroll: it ends here.
+                    if (this.Score == 0)
+                    {
+                        this.GetPresenter().GetPlayableDirector(TimelineName.Result.StartDrumroll).Stop();
+                        this.GetPresenter().GetPlayableDirector(TimelineName.Result.FinishDrumroll).Play();
+                    }
                 });
         }
 
