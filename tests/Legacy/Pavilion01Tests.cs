@@ -86,6 +86,14 @@ public class Pavilion01Tests
     }
 
     [Fact]
+    public void The_apple_pie_screen_plays_its_first_guide_then_the_dough_fold_guide()
+    {
+        Cake.instance.DeterminateCakeType(CakeType.Cake15);
+        LegacyScene.Open<Assemblies.Pavilion01.Root, Assemblies.Pavilion01.Title.Container, Assemblies.Pavilion01.ApplePie01.Container>();
+        Assert.True(LegacyScene.Until(() => ZennoVik.Libraries.ResourceLoader.instance.GetAudioSource("Voice")?.clip?.name.EndsWith("VO_guide_dough_fold") == true, 15f));
+    }
+
+    [Fact]
     public void The_bowl_takes_each_ingredient_dropped_on_it_and_its_first_drag_starts_the_stir()
     {
         Cake.instance.DeterminateCakeType(CakeType.Cake09);

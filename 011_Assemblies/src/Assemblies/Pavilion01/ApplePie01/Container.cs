@@ -76,8 +76,8 @@ namespace Assemblies.Pavilion01.ApplePie01
 			Models.Pavilion01.ApplePie.instance.Clear();
 
 			ResourceLoader.instance.PlayBGM("Pavilion01/Prepare/BGM_cook");
-			// Guide voice loops until a later step plays another voice.
-			ResourceLoader.instance.PlayVoice("Pavilion01/Prepare/VO_guide_01", true, loopCount: -1);
+			// Guide voice plays once; the dough's fold guide waits for it to end.
+			ResourceLoader.instance.PlayVoice("Pavilion01/Prepare/VO_guide_01", true);
 
 			Instantiate<Common.ButtonPause>().parent = this;
 			Instantiate<Background>();
