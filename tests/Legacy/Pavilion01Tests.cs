@@ -65,6 +65,23 @@ public class Pavilion01Tests
     }
 
     [Fact]
+    public void The_title_app_link_opened_closed_and_opened_again_hides_its_spinner_again()
+    {
+        StandIn.Engine.Reset();
+        var root = LegacyScene.Start<Assemblies.Pavilion01.Root>();
+        Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<Assemblies.Pavilion01.Title.AppLink>()?.performed == true, 10f));
+        var link = root.GetComponentInChildren<Assemblies.Pavilion01.Title.AppLink>();
+        var spinner = Assemblies.Pavilion01.Title.Container.instance.spinner;
+        link.Open();
+        Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<Assemblies.Pavilion01.Title.AppLinkCloseButton>()?.performed == true && spinner.alpha == 0f, 5f));
+        ExecuteEvents.Execute(root.GetComponentInChildren<Assemblies.Pavilion01.Title.AppLinkCloseButton>().gameObject, new PointerEventData(null), ExecuteEvents.pointerDownHandler);
+        StandIn.Engine.Run(2f);
+        link.Open();
+        StandIn.Engine.Run(2f);
+        Assert.Equal(0f, spinner.alpha);
+    }
+
+    [Fact]
     public void The_chosen_cake_gives_its_phase_script_and_ingredients()
     {
         Cake.instance.DeterminateCakeType(CakeType.Cake09);

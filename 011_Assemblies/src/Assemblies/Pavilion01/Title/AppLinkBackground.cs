@@ -99,6 +99,8 @@ namespace Assemblies.Pavilion01.Title
 		/// </summary>
 		public void Show()
 		{
+			Container.instance.spinner.Hide();
+
 			appLink.position = UnityEngine.Vector2.zero;
 			appLink.scale = UnityEngine.Vector3.one;
 
