@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Models.Pavilion01;
 using Models.Pavilion01.Enumerates;
 using UnityEngine;
@@ -79,6 +80,27 @@ public class Pavilion01Tests
         link.Open();
         StandIn.Engine.Run(2f);
         Assert.Equal(0f, spinner.alpha);
+    }
+
+    [Fact]
+    public void A_free_piece_dropped_on_a_free_spot_of_cake22_shows_the_piece_not_its_tray_icon()
+    {
+        Cake.instance.DeterminateCakeType(CakeType.Cake22);
+        var root = LegacyScene.Open<Assemblies.Pavilion01.Root, Assemblies.Pavilion01.Title.Container, Assemblies.Pavilion01.Decoration.Container>();
+        Assemblies.Pavilion01.Decoration.Cake22Controller Rounds() => root.GetContainer<Assemblies.Pavilion01.Decoration.Container>()?.decorationController as Assemblies.Pavilion01.Decoration.Cake22Controller;
+        Assemblies.Pavilion01.Decoration.SenderItem Piece() => root.GetComponentsInChildren<Assemblies.Pavilion01.Decoration.SenderItem>().FirstOrDefault(s => s.Identifier == -1 && s.performed);
+        // The rounds before the free one end as their finish flags say.
+        Assert.True(LegacyScene.Until(() =>
+        {
+            if (Rounds() is not { } c) return false;
+            if (c.sideDecorations == null) c.isFinishTopDecorationPart = true; else c.isFinishSideDecorationPart = true;
+            return c.decorations?[0].Identifier == -1 && Piece() != null;
+        }, 30f));
+        var (piece, spot, data) = (Piece(), Rounds().decorations[0], new PointerEventData(null));
+        ExecuteEvents.Execute(piece.gameObject, data, ExecuteEvents.pointerDownHandler);
+        piece.position = spot.position + new Vector2(root.GetContainer<Assemblies.Pavilion01.Decoration.Container>().size.x / 2f, 0f);
+        piece.uEventTrigger.OnPointerUp(data);
+        Assert.StartsWith("free_deco", spot.imageName);
     }
 
     [Fact]

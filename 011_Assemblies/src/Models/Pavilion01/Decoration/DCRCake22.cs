@@ -209,6 +209,7 @@ namespace Models.Pavilion01.Decoration
                 _position       = position;
                 _itemType       = items;
                 _index          = index;
+                draggingImageName = draggingImage;
             }
 
             public override int itemType
