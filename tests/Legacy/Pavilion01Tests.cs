@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Models.Pavilion01;
 using Models.Pavilion01.Enumerates;
 using UnityEngine;
@@ -65,6 +66,44 @@ public class Pavilion01Tests
     }
 
     [Fact]
+    public void The_title_app_link_opened_closed_and_opened_again_hides_its_spinner_again()
+    {
+        StandIn.Engine.Reset();
+        var root = LegacyScene.Start<Assemblies.Pavilion01.Root>();
+        Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<Assemblies.Pavilion01.Title.AppLink>()?.performed == true, 10f));
+        var link = root.GetComponentInChildren<Assemblies.Pavilion01.Title.AppLink>();
+        var spinner = Assemblies.Pavilion01.Title.Container.instance.spinner;
+        link.Open();
+        Assert.True(LegacyScene.Until(() => root.GetComponentInChildren<Assemblies.Pavilion01.Title.AppLinkCloseButton>()?.performed == true && spinner.alpha == 0f, 5f));
+        ExecuteEvents.Execute(root.GetComponentInChildren<Assemblies.Pavilion01.Title.AppLinkCloseButton>().gameObject, new PointerEventData(null), ExecuteEvents.pointerDownHandler);
+        StandIn.Engine.Run(2f);
+        link.Open();
+        StandIn.Engine.Run(2f);
+        Assert.Equal(0f, spinner.alpha);
+    }
+
+    [Fact]
+    public void A_free_piece_dropped_on_a_free_spot_of_cake22_shows_the_piece_not_its_tray_icon()
+    {
+        Cake.instance.DeterminateCakeType(CakeType.Cake22);
+        var root = LegacyScene.Open<Assemblies.Pavilion01.Root, Assemblies.Pavilion01.Title.Container, Assemblies.Pavilion01.Decoration.Container>();
+        Assemblies.Pavilion01.Decoration.Cake22Controller Rounds() => root.GetContainer<Assemblies.Pavilion01.Decoration.Container>()?.decorationController as Assemblies.Pavilion01.Decoration.Cake22Controller;
+        Assemblies.Pavilion01.Decoration.SenderItem Piece() => root.GetComponentsInChildren<Assemblies.Pavilion01.Decoration.SenderItem>().FirstOrDefault(s => s.Identifier == -1 && s.performed);
+        // The rounds before the free one end as their finish flags say.
+        Assert.True(LegacyScene.Until(() =>
+        {
+            if (Rounds() is not { } c) return false;
+            if (c.sideDecorations == null) c.isFinishTopDecorationPart = true; else c.isFinishSideDecorationPart = true;
+            return c.decorations?[0].Identifier == -1 && Piece() != null;
+        }, 30f));
+        var (piece, spot, data) = (Piece(), Rounds().decorations[0], new PointerEventData(null));
+        ExecuteEvents.Execute(piece.gameObject, data, ExecuteEvents.pointerDownHandler);
+        piece.position = spot.position + new Vector2(root.GetContainer<Assemblies.Pavilion01.Decoration.Container>().size.x / 2f, 0f);
+        piece.uEventTrigger.OnPointerUp(data);
+        Assert.StartsWith("free_deco", spot.imageName);
+    }
+
+    [Fact]
     public void The_chosen_cake_gives_its_phase_script_and_ingredients()
     {
         Cake.instance.DeterminateCakeType(CakeType.Cake09);
@@ -83,6 +122,14 @@ public class Pavilion01Tests
         Cake.instance.DeterminateCakeType(CakeType.Cake15);
         Assert.Equal(ContainerPreparePhase.ApplePie_01, Prepare.instance.phaseList[0]);
         Assert.Empty(Prepare.ingredientListMap[CakeType.Cake15]);
+    }
+
+    [Fact]
+    public void The_apple_pie_screen_plays_its_first_guide_then_the_dough_fold_guide()
+    {
+        Cake.instance.DeterminateCakeType(CakeType.Cake15);
+        LegacyScene.Open<Assemblies.Pavilion01.Root, Assemblies.Pavilion01.Title.Container, Assemblies.Pavilion01.ApplePie01.Container>();
+        Assert.True(LegacyScene.Until(() => ZennoVik.Libraries.ResourceLoader.instance.GetAudioSource("Voice")?.clip?.name.EndsWith("VO_guide_dough_fold") == true, 15f));
     }
 
     [Fact]
