@@ -64,8 +64,8 @@ namespace Assemblies.Pavilion03.OptionOil
         /// </summary>
         public void LiftUpBody()
         {
-            // Raises the car by 90 units over 1 s with the lift sound. Container waits 2 s before
-            // its next step.
+            // Two passes, each raising the car by 90 units over 1 s with the lift sound. Container
+            // waits those 2 s before its next step.
             sequence.Init("LiftUpBody", true, 2)
                 .PlaySE(Container.RESOURCE_PREFIX + "SE_lift_up")
                 .MoveByYWithWait(this, 90f, 1f, ZennoVik.Tweens.EaseType.linear)
