@@ -100,9 +100,11 @@ namespace ZennoVik.Assemblies.Core
 		/// </summary>
 		private void ApplyInputFieldProperties()
 		{
-			this.uiInputField.contentType = this.contentType;
 			this.uiInputField.inputType = this.inputType;
 			this.uiInputField.lineType = this.lineType;
+			// The content type comes last: an input or line type set after it can turn it to
+			// Custom, and a password field would then stop masking its text.
+			this.uiInputField.contentType = this.contentType;
 
 			// The text component is set after the type settings so the input field draws with the
 			// Text from the template.
