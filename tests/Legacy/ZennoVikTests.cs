@@ -65,6 +65,21 @@ public class ZennoVikTests
     }
 
     [Fact]
+    public void A_step_removed_from_a_sequence_does_not_run()
+    {
+        Engine.Reset();
+        var piece = new GameObject("piece").AddComponent<Piece>();
+        (piece.log, piece.frames) = (new List<string>(), 0);
+        Engine.Step();
+        var steps = new List<string>();
+        Sequence.SequenceCallbackDelegate b = () => steps.Add("b");
+        piece.sequence.InitOrLoad("steps").Add(() => steps.Add("a")).Add(b).Remove(b).Add(() => steps.Add("c")).Run();
+
+        Assert.True(Engine.RunUntil(() => steps.Contains("c"), 1f));
+        Assert.Equal(new[] { "a", "c" }, steps);
+    }
+
+    [Fact]
     public void Save_data_is_written_and_read_back()
     {
         DAO.Prefs.Base.Clear();

@@ -333,6 +333,10 @@ namespace ZennoVik.Utilities
             /// by one.
             /// </summary>
             private List<SequenceDelegate> _cachedSequenceDelegate = new List<SequenceDelegate>();
+            /// <summary>
+            /// The step each callback given to Add was wrapped in, so Remove can take that step out.
+            /// </summary>
+            private Dictionary<SequenceCallbackDelegate, SequenceDelegate> _callbackSequenceDelegateMap = new Dictionary<SequenceCallbackDelegate, SequenceDelegate>();
 
 
             public SequenceContainer(string name, Sequence sequence)
@@ -510,6 +514,7 @@ namespace ZennoVik.Utilities
                     
                     sequenceDelegate += d;
                     cachedSequenceDelegate.Add(d);
+                    _callbackSequenceDelegateMap[callback] = d;
                 }
 
                 return this;
@@ -1547,18 +1552,15 @@ namespace ZennoVik.Utilities
 
 
             /// <summary>
-            /// A new lambda never equals any delegate already in the event, so this removal matches
-            /// nothing and the step list stays as it was.
+            /// Takes out the step that Add made for this callback; a callback never added changes
+            /// nothing.
             /// </summary>
             public SequenceContainer Remove(SequenceCallbackDelegate callback)
             {
-                if (!skipForRun)
+                SequenceDelegate d;
+                if (!skipForRun && _callbackSequenceDelegateMap.TryGetValue(callback, out d))
                 {
-                    sequenceDelegate -= () =>
-                    {
-                        callback();
-                        return 0;
-                    };
+                    sequenceDelegate -= d;
                 }
 
                 return this;
@@ -1597,6 +1599,7 @@ namespace ZennoVik.Utilities
 
                 sequenceDelegate = null; // まさかとは思うが一応
                 cachedSequenceDelegate.Clear();
+                _callbackSequenceDelegateMap.Clear();
             }
         }
     }
