@@ -64,6 +64,31 @@ public class GummiTests
     }
 
     [Fact]
+    public void An_app_at_1_10_is_shown_the_packs_up_to_its_version_and_not_one_that_needs_2_0()
+    {
+        Engine.Reset();
+        M.Manager.Instance.Game = null;
+        string Packs(params string[] versions) => "{\"game_groups\":[" + string.Join(",", versions.Select(v => "{\"require_version\":\"" + v + "\",\"games\":[" + Red + "}]}")) + "]}";
+        // The cached list's first pack is the tutorial; the server sends the others.
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "game.json"), Packs("v1.0.0"));
+        var packageSet = new GameObject();
+        packageSet.SetActive(false);
+        packageSet.AddComponent<Animator>().gameObject.AddComponent<JalsaTia.Gummi.Assembly.Package.PackageSet>();
+        System.Environment.SetEnvironmentVariable("STANDIN_VERSION", "1.10.0");
+        try
+        {
+            using (new World.Server(Packs("v1.9.0", "v2.0.0")))
+            {
+                var content = new GameObject().AddComponent<JalsaTia.Gummi.Assembly.Package.Content>();
+                World.Set(content, "goPackageSet", packageSet);
+                Assert.True(World.Until(() => content.PackageSets != null));
+                Assert.Equal(2, content.PackageSets.Count);
+            }
+        }
+        finally { System.Environment.SetEnvironmentVariable("STANDIN_VERSION", null); }
+    }
+
+    [Fact]
     public void A_reload_whose_request_fails_keeps_the_cached_packs_as_they_were()
     {
         Engine.Reset();

@@ -111,13 +111,13 @@ namespace JalsaTia.Gummi.Model
     }
 
     /// <summary>
-    /// RequireVersion を数値型に修正したもの。バージョン判定に使う
+    /// RequireVersion を Version 型に修正したもの。バージョン判定に使う
     /// </summary>
-    public int RequireVersionNumber
+    public Version RequireVersionNumber
     {
-      // Removes "v" and the dots, so "v1.2.3" becomes 123. This compares correctly only while
-      // every part of the version is a single digit; "1.10.0" gives 1100.
-      get { return int.Parse(this.require_version.Replace("v", string.Empty).Replace(".", string.Empty)); }
+      // Removes "v" and reads the parts as numbers, so "v1.10.0" becomes 1.10.0 and comes after
+      // 1.9.0.
+      get { return new Version(this.require_version.Replace("v", string.Empty)); }
     }
 
     public LevelCode LevelCode

@@ -63,9 +63,9 @@ namespace JalsaTia.Gummi.Assembly.Package
         private void ShowPackages()
         {
             packageSets = new List<GameObject>();
-            // Turns the app version into a number by removing the dots: "1.2.3" becomes 123. Any
-            // part that is not a digit makes int.Parse throw.
-            int version = int.Parse(Application.version.Replace(".", string.Empty));
+            // Reads the app version part by part, so "1.10.0" comes after "1.9.0". A part that is
+            // not a number makes the Version constructor throw.
+            Version version = new Version(Application.version);
             // サーバのパッケージ情報からパックセットをリストに追加
             for (int i = 0; i < Model.Manager.Instance.Game.PackList.Count; ++i)
             {
